@@ -1,0 +1,32 @@
+using CommunicationLayer.Exceptions;
+using CommunicationLayer.ProtocolHeader;
+using CommunicationLayer.RciProtocolMapper;
+using CommunicationLayer.TaskRunner;
+using ExchangeData.DeviceIdentity;
+using CommunicationLayer.Properties;
+using log4net;
+
+namespace CommunicationLayer.TaskRunner.RciTasks
+{
+    /// <summary>
+    /// Diese Klasse ist dafür zuständig den RTM zu starten
+    /// </summary>
+    internal sealed class RciCaratRtmStartTask : BaseAsyncTask
+    {
+        /// <summary>
+        /// Starts the real-time monitor with one exchange and a 500 timeout, without retry.
+        /// </summary>
+        internal RciCaratRtmStartTask(BaseTaskRunner baseTaskRunner) : base(baseTaskRunner)
+        {
+            _taskName = TaskName.StartRtm;
+            _taskKind = TaskKind.OneTime;
+        }
+
+        internal override void ExecuteTask()
+        {
+            ((RciTaskRunner) _baseTaskRunner).ProtocolHeader.Interact(null,
+                RciCommandFactory.GetRciCommand(CommandName.RtmStart, DeviceGroupName.Rci8Bit), 0, null, 500);
+
+        }
+    }
+}

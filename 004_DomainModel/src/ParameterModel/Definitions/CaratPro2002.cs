@@ -1,0 +1,563 @@
+using System;
+using ExchangeData.TLV;
+using System.Collections.Generic;
+using ExchangeData.Enums;
+using ExchangeData.DeviceIdentity;
+using ExchangeData;
+
+namespace DomainModel.ParameterModel.Definitions
+{
+    //The constructor creates all parameters with their allowed values (which can change according to the SetupFlags) and dependencies.
+    //The constructor also creates the lookup table for each group 1 parameter's default value and filtering mask
+    //depending on the current ventilation mode.
+    internal class CaratPro2002 : BaseLookup
+    {
+        /// <summary>
+        /// Builds every lookup table for this device family from setupFlags. setupFlags is cast to
+        /// SetupFlagsCaratPro throughout, so only bits defined there change the result. The steps
+        /// run in a fixed order: allowed values, per-set parameters, group 2 to 4 parameters, mode
+        /// maps, the invasive-only pruning of those maps, then display, access, operation and
+        /// dependency data.
+        /// </summary>
+        internal CaratPro2002(int setupFlags)
+            : base(setupFlags)
+        {
+            //Ventilation
+            AllowedValueTypes.Add(TlvTag.VentilationTherapy, typeof(ValuesTherapyMode));
+            // The order of this array is kept as written and is not sorted. Anything that lists
+            // therapy choices from it sees them in this order.
+            AllowedValues.Add(TlvTag.VentilationTherapy, new int[] { 3, 9, 4, 10, 7, 8, 5, 6, 1 });
+            //P-Startramp
+            AllowedValueTypes.Add(TlvTag.PositiveStartrampCharacteristicType, typeof(ValuesPressureSlopePattern)); //pressureSlopePattern
+            AllowedValues.Add(TlvTag.PositiveStartrampCharacteristicType, new int[] { 1,2,3,4,5 });
+            //Flow Startramp
+            AllowedValueTypes.Add(TlvTag.PositiveStartrampFlowCharacteristicType, typeof(ValuesFlowPattern)); //flowStartrampPattern
+            AllowedValues.Add(TlvTag.PositiveStartrampFlowCharacteristicType, new int[] { 1,2,3,4,5 });
+            //Sigh Mode
+            AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));//sighMode
+            AllowedValues.Add(TlvTag.SighMode, new int[] { 0, 1 });
+            //Parameter Set Name
+            AllowedValueTypes.Add(TlvTag.ParameterSetDesignation, typeof(ValuesSetName)); //parameterSetname
+            AllowedValues.Add(TlvTag.ParameterSetDesignation, new int[] { 1, 2, 3 });
+            //User Mode
+            AllowedValueTypes.Add(TlvTag.UserModeMode, typeof(ValuesUserMode));
+            AllowedValues.Add(TlvTag.UserModeMode, new int[] { (int)ValuesUserMode.Beginner, (int)ValuesUserMode.Standard});
+            //FiO2 Monitoring
+            AllowedValueTypes.Add(TlvTag.FIO2MonitoringEnabled, typeof(ValuesFiO2Monitoring));
+            AllowedValues.Add(TlvTag.FIO2MonitoringEnabled, new int[] { (int)ValuesFiO2Monitoring.Off, (int)ValuesFiO2Monitoring.FiO2Var });
+            //Special Screen Mode
+            AllowedValueTypes.Add(TlvTag.SpecialScreenMode, typeof(ValuesSpecialScreenMode));
+            AllowedValues.Add(TlvTag.SpecialScreenMode, new int[] { (int)ValuesSpecialScreenMode.SimVent, (int)ValuesSpecialScreenMode.MainSetup, (int)ValuesSpecialScreenMode.SetupDefinition });
+            //Language Id
+            AllowedValueTypes.Add(TlvTag.LanguageId, typeof(ValuesLanguageId));
+            AllowedValues.Add(TlvTag.LanguageId, new int[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese });
+            //Pressure Unit
+            AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
+            AllowedValues.Add(TlvTag.PressureUnit, new int[] { (int)ValuesPressureUnit.CMH20, (int)ValuesPressureUnit.HPA, (int)ValuesPressureUnit.MBAR});
+            //Volume Unit
+            AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
+            AllowedValues.Add(TlvTag.VolumeUnit, new int[] { (int)ValuesVolumeUnit.ML, (int)ValuesVolumeUnit.L});
+            //Time Plot Y-Axis
+            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory1, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlotYAxisCategory1, new int[] { (int)ValuesTimePlotYAxisCategory.Inactive, (int)ValuesTimePlotYAxisCategory.Pressure, (int)ValuesTimePlotYAxisCategory.Flow, (int)ValuesTimePlotYAxisCategory.Volume, (int)ValuesTimePlotYAxisCategory.Co2 });
+            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory2, typeof(ValuesTimePlotYAxisCategory));
+            // This stores the same int[] instance as TimePlotYAxisCategory1, not a copy. Changing
+            // an element of one array changes all three Y-axis lists.
+            AllowedValues.Add(TlvTag.TimePlotYAxisCategory2, AllowedValues[TlvTag.TimePlotYAxisCategory1]);
+            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory3, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlotYAxisCategory3, AllowedValues[TlvTag.TimePlotYAxisCategory1]);
+            //XY-Plot Type
+            AllowedValueTypes.Add(TlvTag.XYPlotType, typeof(ValuesXYPlotType));
+            AllowedValues.Add(TlvTag.XYPlotType, new int[] { (int)ValuesXYPlotType.PV, (int)ValuesXYPlotType.FV });
+            //Pecentile Plot Type 1-2
+            if ((((SetupFlagsCaratPro)setupFlags).HasFlag(SetupFlagsCaratPro.InvasivAndSIMVIsPresent)))
+            {
+                AllowedValueTypes.Add(TlvTag.PercentilePlot1Type, typeof(ValuesPecentilePlotType));
+                // The leading 0 is a raw value with no enum name, listed next to the named plot
+                // types. The SIMV variant is the only one that allows PlateauPressure.
+                AllowedValues.Add(TlvTag.PercentilePlot1Type, new int[] { 0, (int)ValuesPecentilePlotType.Pmean, (int)ValuesPecentilePlotType.PPeak, (int)ValuesPecentilePlotType.PInsp, (int)ValuesPecentilePlotType.PEEP, (int)ValuesPecentilePlotType.MV, (int)ValuesPecentilePlotType.PlateauPressure});
+                AllowedValueTypes.Add(TlvTag.PercentilePlot2Type, typeof(ValuesPecentilePlotType));
+                // This shares the Plot1 array instance, so both percentile plots always offer the
+                // same choices.
+                AllowedValues.Add(TlvTag.PercentilePlot2Type, AllowedValues[TlvTag.PercentilePlot1Type]);
+            }
+            if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.InvasivIsPresent)))
+            {
+                AllowedValueTypes.Add(TlvTag.PercentilePlot1Type, typeof(ValuesPecentilePlotType));
+                // This is the same list as the SIMV variant without PlateauPressure.
+                AllowedValues.Add(TlvTag.PercentilePlot1Type, new int[] { 0, (int)ValuesPecentilePlotType.Pmean, (int)ValuesPecentilePlotType.PPeak, (int)ValuesPecentilePlotType.PInsp, (int)ValuesPecentilePlotType.PEEP, (int)ValuesPecentilePlotType.MV});//do not allow (int)ValuesPecentilePlotType.PlateauPressure
+                AllowedValueTypes.Add(TlvTag.PercentilePlot2Type, typeof(ValuesPecentilePlotType));
+                AllowedValues.Add(TlvTag.PercentilePlot2Type, AllowedValues[TlvTag.PercentilePlot1Type]);
+            }
+            //MeasureBox1-12
+            AllowedValueTypes.Add(TlvTag.MSSetting1, typeof(ValuesMeasureBox));
+            // The leading 0 is a raw value listed next to the named boxes. MSSetting2 to
+            // MSSetting12 below all reference this one array instance, so an edit here applies to
+            // all twelve boxes.
+            AllowedValues.Add(TlvTag.MSSetting1, new int[] { 0, (int)ValuesMeasureBox.PPeak, (int)ValuesMeasureBox.PPeakAndPlateau, (int)ValuesMeasureBox.CompliancesStatic, (int)ValuesMeasureBox.CompliancesDynamic, (int)ValuesMeasureBox.I2E, (int)ValuesMeasureBox.Resistance, (int)ValuesMeasureBox.PEEP, (int)ValuesMeasureBox.MV, (int)ValuesMeasureBox.Vt, (int)ValuesMeasureBox.MVFrac });
+            AllowedValueTypes.Add(TlvTag.MSSetting2, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting2, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValueTypes.Add(TlvTag.MSSetting3, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting3, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValueTypes.Add(TlvTag.MSSetting4, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting4, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValueTypes.Add(TlvTag.MSSetting5, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting5, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValueTypes.Add(TlvTag.MSSetting6, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting6, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValueTypes.Add(TlvTag.MSSetting7, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting7, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValueTypes.Add(TlvTag.MSSetting8, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting8, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValueTypes.Add(TlvTag.MSSetting9, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting9, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValueTypes.Add(TlvTag.MSSetting10, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting10, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValueTypes.Add(TlvTag.MSSetting11, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting11, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValueTypes.Add(TlvTag.MSSetting12, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MSSetting12, AllowedValues[TlvTag.MSSetting1]);
+            //Actual Status AccuData
+            AllowedValueTypes.Add(TlvTag.ActualStatusAccuData, typeof(ValuesActualStatusAccuData));
+            AllowedValues.Add(TlvTag.ActualStatusAccuData, new int[] { 0, 1, 2 });
+            //Alarm Button Handling
+            AllowedValueTypes.Add(TlvTag.AlarmButtonHandling, typeof(ValuesAlarmButtonHandling));
+            AllowedValues.Add(TlvTag.AlarmButtonHandling, new int[] { (int)ValuesAlarmButtonHandling.Standard, (int)ValuesAlarmButtonHandling.Extended });
+            // This loops over the allowed set designations (1, 2, 3) in array order. Each pass
+            // registers one group and its group 1 parameters. Adding a value to
+            // ParameterSetDesignation's allowed list adds another pass.
+            foreach (int setNameInt in AllowedValues[TlvTag.ParameterSetDesignation])
+            {
+                ValuesSetName setName = (ValuesSetName)setNameInt;
+                ValuesTherapyMode correspondingVentMode;
+                // This chooses the ventilation mode that becomes the default for each parameter
+                // set.
+                switch (setName)
+                {
+                    case (ValuesSetName.Set1):
+                        correspondingVentMode = ValuesTherapyMode.CPAP;
+                        break;
+                    case (ValuesSetName.Set2):
+                        correspondingVentMode = ValuesTherapyMode.PCVAPRV;
+                        break;
+                    case (ValuesSetName.Set3):
+                        correspondingVentMode = ValuesTherapyMode.CMV;
+                        break;
+                    // Any designation other than Set1 to Set3 falls back to CPAP, the same default
+                    // as Set1.
+                    default://Set1
+                        correspondingVentMode = ValuesTherapyMode.CPAP;
+                        break;
+                }
+                // The group is registered before the AddParameter calls that are keyed by it.
+                Groups.Add(setName);
+                //The respective parameters in the following lists will be the part of the lookup only and only if the parameter's user group is group 1 parameter.
+                AddParameter(TlvTag.VentilationTherapy, setName, correspondingVentMode);    //Ventilation
+                // IPAP and EPAP share the same limits. Their display entries below match as well.
+                AddParameter(TlvTag.IPAP, setName, 2000, 5000, 400, 50);                                            //IPAP
+                AddParameter(TlvTag.EPAP, setName, 2000, 5000, 400, 50);                                            //EPAP
+                AddParameter(TlvTag.BreathFrequency, setName, 12, 50, 4, 1);                                     //Breath Frequency
+                AddParameter(TlvTag.PositiveStartrampTime, setName, 500, 2000, 0, 50);                    //PStartramp Time
+                AddParameter(TlvTag.IPAPSwitchTrigger, setName, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch); //IPAP Switch Trigger
+                // This is the only group 1 entry whose range reaches below zero (down to -300).
+                // Its display uses the I2E conversion, not a plain unit.
+                AddParameter(TlvTag.IPAPSwitchExhalationTrigger, setName, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch);//IPAP Switch Exhalation Trigger
+                AddParameter(TlvTag.StartPressureIHF, setName, 300, 1000, 300, 50);                                //Start pressure IHF
+                AddParameter(TlvTag.BreathFrequencyAlarmMax, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch); //Breath frequency alarm max
+                AddParameter(TlvTag.BreathFrequencyAlarmMin, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);    //Breath frequency alarm min
+                AddParameter(TlvTag.BiasFlow, setName, 500, 2000, 50, 10);                                         //Bias flow
+                AddParameter(TlvTag.InspiratoryFlow, setName, 40, 2000, 50, 10, Parameter.SwitchType.OffSwitch);   //Inspiratory flow
+                AddParameter(TlvTag.InspiratoryFlowModifierTime, setName, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch); //iFlow mod time
+                AddParameter(TlvTag.PressureLimitMax, setName, 3000, 5000, 1100, 50);                              //Pressure limit max
+                AddParameter(TlvTag.PressureLimitMin, setName, 1000, 4000, 100, 50);                               //Pressure limit min
+                AddParameter(TlvTag.FlowTrigger, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);    //Flow trigger
+                AddParameter(TlvTag.ExpiratoryFlowTrigger, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch); //Expiratory flow trigger
+                AddParameter(TlvTag.MinuteVolumeAlarmMax, setName, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch); //Minute volume alarm max
+                AddParameter(TlvTag.MinuteVolumeAlarmMin, setName, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch);   //Minute volume alarm min
+                AddParameter(TlvTag.InspirationTimeMax, setName, 4000, 10000, 1000, 100);                          //Inspiration time max
+                AddParameter(TlvTag.InspirationTimeMin, setName, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch); //Inspiration time min
+                AddParameter(TlvTag.FiO2AlarmMax, setName, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch);        //FiO2 alarm max
+                AddParameter(TlvTag.FiO2AlarmMin, setName, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch);         //FiO2 alarm min
+                AddParameter(TlvTag.SpO2AlarmMax, setName, 69, 100, 70, 1, Parameter.SwitchType.OffSwitch);        //SpO2 alarm max
+                // SpO2 max and min share the same range and default. Keeping them apart is left to
+                // the dependency rules.
+                AddParameter(TlvTag.SpO2AlarmMin, setName, 69, 100, 70, 1, Parameter.SwitchType.OffSwitch);        //SpO2 alarm min
+                AddParameter(TlvTag.PulseAlarmMax, setName, 59, 200, 60, 1, Parameter.SwitchType.OffSwitch);       //Pulse alarm max
+                AddParameter(TlvTag.PulseAlarmMin, setName, 29, 90, 30, 1, Parameter.SwitchType.OffSwitch);        //Pulse alarm min
+                AddParameter(TlvTag.DisparatorOpeningPressure, setName, 400, 2000, 400, 50);                       //Disparator opening pressure
+                AddParameter(TlvTag.InspiratoryPauseTime, setName, 10, 60, 0, 1);                                  //Inspiratory pause time
+                // Enum-valued defaults must be among the AllowedValues registered above for the
+                // same tag.
+                AddParameter(TlvTag.PositiveStartrampCharacteristicType, setName, ValuesPressureSlopePattern.Medium); //P Startramp
+                AddParameter(TlvTag.PositiveStartrampFlowCharacteristicType, setName, ValuesFlowPattern.Default); //Flow Startramp
+                AddParameter(TlvTag.SensitivityLevel, setName, 3, 10, 1, 1, Parameter.SwitchType.AutoSwitch);     //Sensitivity level
+                AddParameter(TlvTag.SighDistance, setName, 30, 90, 10, 1);                                     //Sigh distance
+                AddParameter(TlvTag.SighMode, setName, ValuesSighMode.Off); //Sigh mode
+                AddParameter(TlvTag.SighAmplitude, setName, 300, 1000, 100, 50);                               //Sigh amplitude  
+                AddParameter(TlvTag.SighAmplitudePressure, setName, 300, 1000, 100, 50);                       //Sigh amplitude Pressure
+
+                // PeepTriggerCorrectionType is left out of the lookup on trumpet-only displays.
+                // The mode maps below still list the tag, so consumers must handle a mode tag that
+                // has no parameter.
+                if (!(((SetupFlagsCaratPro)setupFlags).HasFlag(SetupFlagsCaratPro.DisplayHasTrumpetShowOnly)))
+                {
+                    AddParameter(TlvTag.PeepTriggerCorrectionType, setName, false, false);  //PEEP Trigger Correction Type
+                }
+
+                // EndExpiratoryPauseTime is defined differently per setup variant. With SpO2
+                // monitoring it has an Off switch, and when monitoring is impossible it has no
+                // switch and a different default. If neither flag is set, the tag is not added at
+                // all.
+                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.SpO2MonitoringIsPresent)))
+                {
+                    AddParameter(TlvTag.EndExpiratoryPauseTime, setName, 10, 60, 1, 1, Parameter.SwitchType.OffSwitch); //End expiratory pause Time
+                }
+
+                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.SpO2MonitoringImpossible)))
+                {
+                    AddParameter(TlvTag.EndExpiratoryPauseTime, setName, 10, 60, 3, 1);  //End expiratory pause Time
+                }
+
+                // SpO2SaturationSetAlarm is added as a boolean in the invasive variant and as a
+                // ranged value with an Off switch in the SIMV variant. The shadow triggers exist
+                // only in the SIMV variant.
+                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.InvasivIsPresent)))
+                {
+                    AddParameter(TlvTag.SpO2SaturationSetAlarm, setName, false, false);                  //SpO2 Saturation Set Alarm
+                }
+
+                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.InvasivAndSIMVIsPresent)))
+                {
+                    AddParameter(TlvTag.SpO2SaturationSetAlarm, setName, 19, 200, 20, 1, Parameter.SwitchType.OffSwitch);      //SpO2 Saturation Set Alarm
+                    // The shadow triggers use the same ranges as FlowTrigger and
+                    // ExpiratoryFlowTrigger above. Keep them in step.
+                    AddParameter(TlvTag.ShadowFlowTrigger, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);      //Shadow flow trigger
+                    AddParameter(TlvTag.ShadowExpiratoryFlowTrigger, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch); //Shadow expiratory flow trigger
+                }
+            }
+            //Create dependency for group 2 parameter.
+            Groups.Add(ValuesSetName.Group2);
+            // The default designation must be one of the values iterated above.
+            AddParameter(TlvTag.ParameterSetDesignation, ValuesSetName.Group2, ValuesSetName.Set1);                 //Parameter set designation
+            AddParameter(TlvTag.UserComment, ValuesSetName.Group2, 0, 9999, 0, 1);                                  //User comment
+            // The minimum and maximum are both 3, which pins the count to the three sets built in
+            // the loop.
+            AddParameter(TlvTag.NumberOfParameterSets, ValuesSetName.Group2, 3, 3, 1, 1);                           //Number of parameter sets
+            AddParameter(TlvTag.UserModeMode, ValuesSetName.Group2, ValuesUserMode.Beginner);                       //User mode
+            AddParameter(TlvTag.FIO2MonitoringEnabled, ValuesSetName.Group2, ValuesFiO2Monitoring.Off);             //FiO2 Monitoring
+            AddParameter(TlvTag.SpecialScreenMode, ValuesSetName.Group2, ValuesSpecialScreenMode.SimVent); //Special screen mode
+            // This is the only call that passes the longer argument list with an explicit unit
+            // (Second).
+            AddParameter(TlvTag.ShadowTrigger, ValuesSetName.Group2, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Second, Parameter.SwitchType.OffSwitch); //Shadow trigger
+            // int.MaxValue is used as the upper bound, so any non-negative timer value above the
+            // first argument passes the range check.
+            AddParameter(TlvTag.PowerFailureTimer, ValuesSetName.Group2, 31, int.MaxValue, 0, 1, true);      //Power failure timer
+
+            //Create dependency for group 3 parameter.
+            Groups.Add(ValuesSetName.Group3);
+            AddParameter(TlvTag.TriggerNoiseSupressionLevel, ValuesSetName.Group3, 20, 100, 5, 5);                  //Trigger noise suppres. LEVEL
+            AddParameter(TlvTag.TriggerNoiseSupressionSlope, ValuesSetName.Group3, 20, 100, 5, 5);                  //Trigger noise suppres. SLOPE
+            AddParameter(TlvTag.InhalationTimeNoiseSuppressionLevel, ValuesSetName.Group3, 20, 100, 0, 5);          //I-time noise suppres. LEVEL   
+            AddParameter(TlvTag.InhalationTimeNoiseSuppressionSlope, ValuesSetName.Group3, 20, 100, 5, 5);          //I-time noise suppres. SLOPE
+            AddParameter(TlvTag.LanguageId, ValuesSetName.Group3, ValuesLanguageId.English);                        //Language Id
+            AddParameter(TlvTag.PressureUnit, ValuesSetName.Group3, ValuesPressureUnit.CMH20);                      //Pressure Unit
+            AddParameter(TlvTag.VolumeUnit, ValuesSetName.Group3, ValuesVolumeUnit.ML);                             //Volume Unit
+            AddParameter(TlvTag.WaveformsEnabled, ValuesSetName.Group3, false);                                     //Waveforms enabled
+            // The minimum and maximum are both 3, so this value cannot be changed.
+            AddParameter(TlvTag.DisplayCalibrationPressureLevel, ValuesSetName.Group3, 3, 3, 1, 1);                 //Display Calibration Pressure Level
+            // The values are in milliseconds: the range 60000 to 60000 pins it to 60000 ms. The
+            // step is 5000 ms.
+            AddParameter(TlvTag.SilentOperationTime, ValuesSetName.Group3, 60000, 60000, 20000, 5000);              //Silent Operation time. It is in msec.
+            //Startup Page
+            AddParameter(TlvTag.UseOnStartup, ValuesSetName.Group3, true);                                          //Use On Startup
+            AddParameter(TlvTag.UseLoop, ValuesSetName.Group3, true);                                               //Use Loop
+            AddParameter(TlvTag.ShowCommentButton, ValuesSetName.Group3, true);                                     //Show Comment Button
+            //Main Screen settings
+            AddParameter(TlvTag.TimePlotYAxisCategory1, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.Pressure); //Time plot 1 Y-axis
+            AddParameter(TlvTag.TimePlotYAxisCategory2, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.Flow);     //Time plot 2 Y-axis
+            AddParameter(TlvTag.TimePlotYAxisCategory3, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.Volume);   //Time plot 3 Y-axis
+
+            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMax, ValuesSetName.Group3, 6000, 6000, 1000, 1000);           //MainScreen Pressure vs Time XYPlot Vertical Scale Max
+            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMin, ValuesSetName.Group3, 0, 5000, 0, 1000);                  //MainScreen Pressure vs Time XYPlot Vertical Scale Min
+            // These horizontal scale bounds span negative and positive values (-200000 to 200000).
+            // They are paired with the Min entry on the next line, and their dependency bytes
+            // below keep the two apart.
+            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, ValuesSetName.Group3, 120000, 200000, -190000, 10000);  //MainScreen Pressure vs Time XYPlot Horizontal Scale Max
+            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, ValuesSetName.Group3, -120000, 190000, -200000, 10000);//MainScreen Pressure vs Time XYPlot Horizontal Scale Min
+
+            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, ValuesSetName.Group3, 1000, 3000, 100, 100);                  //MainScreen Flow vs Time XYPlot Vertical Scale Max 
+            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMin, ValuesSetName.Group3, 0, 2900, 0, 100);                       //MainScreen Flow vs Time XYPlot Vertical Scale Min
+            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMax, ValuesSetName.Group3, 100, 100, 10, 10);                     //MainScreen Flow vs Time XYPlot Horizontal Scale Max
+            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMin, ValuesSetName.Group3, 0, 90, 0, 10);                         //MainScreen Flow vs Time XYPlot Horizontal Scale Min
+      
+            AddParameter(TlvTag.MainScreenPresssureVsTimeXYPlotEnabled, ValuesSetName.Group3, true);                                       //MainScreen Presssure vs Time XYPlot Enabled
+            AddParameter(TlvTag.XYPlotType, ValuesSetName.Group3, ValuesXYPlotType.PV);                   //MainScreen XYPlot Type
+            //Percentile Plot
+            AddParameter(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, ValuesSetName.Group3, 6000, 6000, 1000, 1000);           //MainScreen Percentile Plot 1 Vertical Scale Max
+            AddParameter(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, ValuesSetName.Group3, 0, 5000, 0, 1000);                  //MainScreen Percentile Plot 1 Vertical Scale Min
+            AddParameter(TlvTag.MainScreenPercentilePlot1HorizontalScaleMax, ValuesSetName.Group3, 120000, 200000, -190000, 10000);  //MainScreen Percentile Plot 1 Horizontal Scale Max
+            AddParameter(TlvTag.MainScreenPercentilePlot1HorizontalScaleMin, ValuesSetName.Group3, -120000, 190000, -200000, 10000);//MainScreen Percentile Plot 1 Horizontal Scale Min
+            
+            AddParameter(TlvTag.MainScreenPercentilePlot2VerticalScaleMax, ValuesSetName.Group3, 1000, 3000, 100, 100);             //MainScreen Percentile Plot 2 Vertical Scale Max
+            AddParameter(TlvTag.MainScreenPercentilePlot2VerticalScaleMin, ValuesSetName.Group3, 0, 2900, 0, 100);                  //MainScreen Percentile Plot 2 Vertical Scale Min
+            // The Plot1 and Plot2 defaults must be in the PercentilePlot allowed values. If
+            // neither invasive flag is set, no allowed list exists for these tags.
+            AddParameter(TlvTag.PercentilePlot1Type, ValuesSetName.Group3, ValuesPecentilePlotType.Pmean);        //MainScreen Percentile Plot 1 Type           
+            AddParameter(TlvTag.PercentilePlot2Type, ValuesSetName.Group3, ValuesPecentilePlotType.PPeak);        //MainScreen Percentile Plot 2 Type
+            //Viewer Boxes 1-12
+            AddParameter(TlvTag.MSSetting1, ValuesSetName.Group3, ValuesMeasureBox.PPeak);              //Ppeak
+            AddParameter(TlvTag.MSSetting2, ValuesSetName.Group3, ValuesMeasureBox.Resistance);         //R
+            AddParameter(TlvTag.MSSetting3, ValuesSetName.Group3, ValuesMeasureBox.PPeakAndPlateau);    //Ppeak and plateau
+            AddParameter(TlvTag.MSSetting4, ValuesSetName.Group3, ValuesMeasureBox.CompliancesDynamic); //Cdyn
+            AddParameter(TlvTag.MSSetting5, ValuesSetName.Group3, ValuesMeasureBox.CompliancesStatic);  //Cstat
+            AddParameter(TlvTag.MSSetting6, ValuesSetName.Group3, ValuesMeasureBox.I2E);                //I2E
+            AddParameter(TlvTag.MSSetting7, ValuesSetName.Group3, ValuesMeasureBox.Vt);                 //Vt
+            AddParameter(TlvTag.MSSetting8, ValuesSetName.Group3, ValuesMeasureBox.MV);                 //MV
+            AddParameter(TlvTag.MSSetting9, ValuesSetName.Group3, ValuesMeasureBox.MVFrac);             //MV frak
+            AddParameter(TlvTag.MSSetting10, ValuesSetName.Group3, ValuesMeasureBox.PEEP);              //PEEP
+            // Boxes 11 and 12 default to None. None must be part of the allowed box values.
+            AddParameter(TlvTag.MSSetting11, ValuesSetName.Group3, ValuesMeasureBox.None);              //empty
+            AddParameter(TlvTag.MSSetting12, ValuesSetName.Group3, ValuesMeasureBox.None);              //empty
+            AddParameter(TlvTag.AlarmButtonHandling, ValuesSetName.Group3, ValuesAlarmButtonHandling.Standard); //Alarm Button Handling
+
+            //Create dependency for group 4 parameter.
+            Groups.Add(ValuesSetName.Group4);
+            // The DateTime arguments are given in the same order as the other group 4 calls: the
+            // later date first, then the earlier date, then two flags.
+            AddParameter(TlvTag.StartupTime144, ValuesSetName.Group4, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true, false);       //Startup time
+            AddParameter(TlvTag.MinOnTime, ValuesSetName.Group4, 0, 359999999, false);                                                                             //Minimum on time total                                             
+            AddParameter(TlvTag.ServiceOnTime142, ValuesSetName.Group4, 0, 359999999, false);                                                                    //Service on-time 142
+            AddParameter(TlvTag.ServiceOnTime143, ValuesSetName.Group4, 0, 359999999, false);                                                                    //Service on-time 143
+            AddParameter(TlvTag.ServiceOnTime140, ValuesSetName.Group4, 0, 359999999, false);                                                                    //Service on-time 140
+            AddParameter(TlvTag.MinOnTime141, ValuesSetName.Group4, 0, 359999999, false);                                                                        //Minimum on-time    
+            // Unlike the neighbouring on-time entries, this passes a large first value followed by
+            // 0.
+            AddParameter(TlvTag.HoursUntilShutdown, ValuesSetName.Group4, 54000000, 0, false);                                                                    //Hours until shutdown
+            AddParameter(TlvTag.ModelDesignation, ValuesSetName.Group4, "CARATpro", false);                                                                         //Model designation
+            AddParameter(TlvTag.DistributorName, ValuesSetName.Group4, "Default_Distr_Name", false);                                                                //Distributor name
+            AddParameter(TlvTag.UniqueUserComment, ValuesSetName.Group4, string.Empty, false);                                                                     //Unique user comment
+            // The default 1000 is kept apart from the value used internally, so an uninitialised
+            // revision can be recognised.
+            AddParameter(TlvTag.SoftwareRevisionNumber, ValuesSetName.Group4, 1000, 9999999, 1000, 1, false);                                      //Software revision number - the preinit value has to be different to the internally used
+            AddParameter(TlvTag.CalibrationsNeededAtHmi, ValuesSetName.Group4, 1000, 9999, 1000, 1, false);                                        //Calibration needed at HMI
+            AddParameter(TlvTag.DayOfUsage142, ValuesSetName.Group4, 0, 65535, 0, 1, false);               //Day of usage 142
+            AddParameter(TlvTag.DayOfUsage143, ValuesSetName.Group4, 0, 65535, 0, 1, false);               //Day of usage 143
+            AddParameter(TlvTag.DayOfUsage140, ValuesSetName.Group4, 0, 65535, 0, 1, false);               //Day of usage 140
+            AddParameter(TlvTag.SerialNoCompressor, ValuesSetName.Group4, "Default_SNR", false);                                                                 //Serial number compressor
+            AddParameter(TlvTag.UseAlarmSound, ValuesSetName.Group4, true, false);                                                                               //Use alarm sound
+            // The bounds cover the full int range, so any value is accepted.
+            AddParameter(TlvTag.PowerLossTime, ValuesSetName.Group4, 0, int.MaxValue, int.MinValue, 1, false);                        //Power loss time
+            AddParameter(TlvTag.ActualStatusAccuData, ValuesSetName.Group4, ValuesActualStatusAccuData.Idle, false);                     //Actual status accu data
+            AddParameter(TlvTag.ActualTimestampAccuData, ValuesSetName.Group4, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(1970, 1, 1), false, false); //Actual timestamp accu data       
+            AddParameter(TlvTag.AccuCharge42, ValuesSetName.Group4, 100, 254, 0, 1, false); //Accu Charge42
+
+            //create default lookup hash table for each group1 parameter
+            MapModeToParameter.Add(ValuesTherapyMode.Undefined, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.DisparatorOpeningPressure, TlvTag.BiasFlow, TlvTag.EPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PositiveStartrampCharacteristicType, TlvTag.PositiveStartrampFlowCharacteristicType, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.PressureLimitMax, TlvTag.PressureLimitMin, TlvTag.EndExpiratoryPauseTime, TlvTag.BreathFrequencyAlarmMax, TlvTag.BreathFrequencyAlarmMin, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            // Every mode list keeps VentilationTherapy and the shared alarm tags (FiO2, SpO2,
+            // pulse, sigh amplitude). New alarm parameters usually need to be added to every list.
+            MapModeToParameter.Add(ValuesTherapyMode.CPAP, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.PositiveStartrampCharacteristicType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.PCVSIMV, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.PositiveStartrampCharacteristicType, TlvTag.SensitivityLevel, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.BreathFrequencyAlarmMax, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.PCVAPRV, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PositiveStartrampCharacteristicType, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.BreathFrequencyAlarmMax, TlvTag.BreathFrequencyAlarmMin, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.PCVSIMVPRVCduo, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.PositiveStartrampTime, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PositiveStartrampCharacteristicType, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.EndExpiratoryPauseTime, TlvTag.BreathFrequencyAlarmMax, TlvTag.BreathFrequencyAlarmMin, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            // The flow-based modes (PCVAG, PCVVG, CMVPRVCduo) use BiasFlow and the flow startramp
+            // pattern in place of IPAP and the pressure startramp.
+            MapModeToParameter.Add(ValuesTherapyMode.PCVAG, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.BiasFlow, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.PositiveStartrampFlowCharacteristicType, TlvTag.SighMode, TlvTag.PressureLimitMax, TlvTag.PressureLimitMin, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.PCVVG, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.BiasFlow, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.PositiveStartrampFlowCharacteristicType, TlvTag.SensitivityLevel, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.PressureLimitMax, TlvTag.PressureLimitMin, TlvTag.BreathFrequencyAlarmMax, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.CMV, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.EPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PositiveStartrampCharacteristicType, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.BreathFrequencyAlarmMax, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.CMVPRVCduo, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.BiasFlow, TlvTag.EPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PositiveStartrampCharacteristicType, TlvTag.PositiveStartrampFlowCharacteristicType, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.PressureLimitMax, TlvTag.PressureLimitMin, TlvTag.BreathFrequencyAlarmMax, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            // VS lists no pressure, frequency or startramp settings, only the opening pressure,
+            // triggers and alarms.
+            MapModeToParameter.Add(ValuesTherapyMode.VS, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.DisparatorOpeningPressure, TlvTag.EndExpiratoryPauseTime, TlvTag.BreathFrequencyAlarmMax, TlvTag.BreathFrequencyAlarmMin, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+
+            // This must run after all mode lists are built. Without the SIMV flag the shadow
+            // triggers are never added as parameters, so they are also removed from every mode.
+            // List.Remove does nothing if the tag is absent.
+            if (((SetupFlagsCaratPro)setupFlags).HasFlag(SetupFlagsCaratPro.InvasivIsPresent))
+            {
+                foreach (List<TlvTag> modeParameters in MapModeToParameter.Values)
+                {
+                    modeParameters.Remove(TlvTag.ShadowFlowTrigger);
+                    modeParameters.Remove(TlvTag.ShadowExpiratoryFlowTrigger);
+                }
+            }
+
+            // Each DisplayInfo entry holds the display data for one tag: two numbers, a unit, and
+            // Display flags combined with |. Max and Min pairs must use matching entries so that
+            // both show on the same scale.
+            DisplayInfos.Add(TlvTag.IPAP, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//IPAP
+            DisplayInfos.Add(TlvTag.EPAP, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//EPAP
+            DisplayInfos.Add(TlvTag.BreathFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Bargraph));//BreathFrequency
+            DisplayInfos.Add(TlvTag.PositiveStartrampTime, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//PStartrampTime    
+            DisplayInfos.Add(TlvTag.IPAPSwitchTrigger, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//IPAPSwitchTrigger
+            // This is the only entry with the I2Econversion flag, to match its signed range.
+            DisplayInfos.Add(TlvTag.IPAPSwitchExhalationTrigger, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.Bargraph | Display.I2Econversion));//IPAPSwitchExhalationTrigger           
+            DisplayInfos.Add(TlvTag.StartPressureIHF, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//start pressure IHF * 10
+            DisplayInfos.Add(TlvTag.BreathFrequencyAlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm max
+            DisplayInfos.Add(TlvTag.BreathFrequencyAlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm min
+            DisplayInfos.Add(TlvTag.BiasFlow, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Bargraph | Display.VolumeValue));//BiasFlow
+            DisplayInfos.Add(TlvTag.InspiratoryFlow, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Bargraph | Display.VolumeValue));//InspiratoryFlow
+            DisplayInfos.Add(TlvTag.InspiratoryFlowModifierTime, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//iFlow mod time
+            DisplayInfos.Add(TlvTag.PressureLimitMax, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit max
+            DisplayInfos.Add(TlvTag.PressureLimitMin, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit min
+            DisplayInfos.Add(TlvTag.FlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Flow trigger;
+            DisplayInfos.Add(TlvTag.ExpiratoryFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Expiratory trigger
+            DisplayInfos.Add(TlvTag.ShadowFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowFlowTrigger
+            DisplayInfos.Add(TlvTag.ShadowExpiratoryFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowExpiratoryFlowTrigger
+            DisplayInfos.Add(TlvTag.MinuteVolumeAlarmMax, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm max
+            DisplayInfos.Add(TlvTag.MinuteVolumeAlarmMin, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm min
+            DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//Inspiration time max
+            DisplayInfos.Add(TlvTag.InspirationTimeMin, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//Inspiration time min
+            DisplayInfos.Add(TlvTag.FiO2AlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//FiO2 alarm max
+            DisplayInfos.Add(TlvTag.FiO2AlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//FiO2 alarm min
+            DisplayInfos.Add(TlvTag.SpO2AlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//SpO2 alarm max
+            DisplayInfos.Add(TlvTag.SpO2AlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//SpO2 alarm min
+            DisplayInfos.Add(TlvTag.PulseAlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));//Pulse alarm max
+            DisplayInfos.Add(TlvTag.PulseAlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));//Pulse alarm min
+            DisplayInfos.Add(TlvTag.DisparatorOpeningPressure, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//DisparatorOpeningPressure
+            DisplayInfos.Add(TlvTag.InspiratoryPauseTime, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Bargraph));//InspiratorPause
+            DisplayInfos.Add(TlvTag.SighDistance, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));//Sigh Abstand
+            DisplayInfos.Add(TlvTag.SighAmplitude, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Alarm | Display.Bargraph | Display.PressureValue));//Sigh amplitude
+            DisplayInfos.Add(TlvTag.SighAmplitudePressure, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Alarm | Display.Bargraph | Display.PressureValue));//Sigh amplitude Pressure
+            DisplayInfos.Add(TlvTag.EndExpiratoryPauseTime, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));//end expiratory pause
+            // The unit is given as Litre, as written, even though the tag is an SpO2 alarm.
+            DisplayInfos.Add(TlvTag.SpO2SaturationSetAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Litre, Display.Alarm | Display.Bargraph));//SpO2 Saturation Set Alarm
+            DisplayInfos.Add(TlvTag.UserComment, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//User comment
+            DisplayInfos.Add(TlvTag.NumberOfParameterSets, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//Number of parameter sets
+            DisplayInfos.Add(TlvTag.ShadowTrigger, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.NoFlags));//Shadow trigger
+            DisplayInfos.Add(TlvTag.TriggerNoiseSupressionLevel, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));//Trigger suppress level
+            DisplayInfos.Add(TlvTag.TriggerNoiseSupressionSlope, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));//Trigger noise suppres
+            DisplayInfos.Add(TlvTag.InhalationTimeNoiseSuppressionLevel, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));//I-time noise suppres. LEVEL   
+            DisplayInfos.Add(TlvTag.InhalationTimeNoiseSuppressionSlope, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));//I-time noise suppres. SLOPE
+            // The factor 1000 sits next to a value stored in milliseconds. The stored 60000
+            // corresponds to a thousandfold smaller displayed number.
+            DisplayInfos.Add(TlvTag.SilentOperationTime, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSec, Display.NoFlags));//Silent operation time
+            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMax, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMin, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Litre, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Litre, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, new DisplayInfo(100, 1, ValuesParameterUnit.LitrePerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMin, new DisplayInfo(100, 1, ValuesParameterUnit.LitrePerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Litre, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Litre, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMax, new DisplayInfo(100, 1, ValuesParameterUnit.LitrePerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMin, new DisplayInfo(100, 1, ValuesParameterUnit.LitrePerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.DisplayCalibrationPressureLevel, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//Display calibration pressure level
+            // The factor 3600 is used for every on-time counter shown in hours. For example, a
+            // stored 7200 goes with 2 hours.
+            DisplayInfos.Add(TlvTag.MinOnTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ServiceOnTime142, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ServiceOnTime143, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ServiceOnTime140, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MinOnTime141, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.HoursUntilShutdown, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            // This is the only entry with 3 in the second position. The DayOfUsage entries use 2.
+            DisplayInfos.Add(TlvTag.SoftwareRevisionNumber, new DisplayInfo(1, 3, ValuesParameterUnit.None, Display.NoFlags));//Software revision number
+            DisplayInfos.Add(TlvTag.DayOfUsage142, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.DayOfUsage143, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.DayOfUsage140, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.AccuCharge42, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));//Accu charge
+
+            //Access Rights
+            AccessRights[TlvTag.UserComment] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.ReadOnly }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.ReadOnly } };
+            // PowerFailureTimer is visible only to the Gerneric group and hidden from all others.
+            AccessRights[TlvTag.PowerFailureTimer] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.None }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.None }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.AlarmButtonHandling] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None } };
+            AccessRights[TlvTag.MinOnTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisibleNUnlockable }, { ParameterUserGroup.Service, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
+            AccessRights[TlvTag.ServiceOnTime142] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
+            AccessRights[TlvTag.ServiceOnTime143] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.None }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
+            AccessRights[TlvTag.ServiceOnTime140] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
+            AccessRights[TlvTag.MinOnTime141] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.None }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
+            AccessRights[TlvTag.HoursUntilShutdown] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
+            AccessRights[TlvTag.ModelDesignation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.DistributorName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.UniqueUserComment] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.SoftwareRevisionNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.CalibrationsNeededAtHmi] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.None }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.DayOfUsage142] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.DayOfUsage143] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.DayOfUsage140] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.SerialNoCompressor] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible } };
+            // UseAlarmSound is set to None for every group listed.
+            AccessRights[TlvTag.UseAlarmSound] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.None }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.None }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.None } };
+            AccessRights[TlvTag.ActualStatusAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
+            // Only NoGroup and None are given rights here. Service, Prisavan and Gerneric are not
+            // listed.
+            AccessRights[TlvTag.ActualTimestampAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.AccuCharge42] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible } };
+
+            //Create a list with all operations the length of their response messages
+            OperationLengths.Add(Operation.ReadDateTime, 2);
+            OperationLengths.Add(Operation.SingleUpdate, 1);
+            OperationLengths.Add(Operation.SingleUpdateAccept, 1);
+            OperationLengths.Add(Operation.ActualParameterUpdate, 2);
+            OperationLengths.Add(Operation.ParameterUpdate, 5);
+            OperationLengths.Add(Operation.ParameterUpdateAccept, 3);
+            OperationLengths.Add(Operation.ParameterUpdateNotAccept, 3);
+            OperationLengths.Add(Operation.ParameterUpdateReject, 5);
+            OperationLengths.Add(Operation.Error, 2);
+            OperationLengths.Add(Operation.DataPacket, 3);
+            OperationLengths.Add(Operation.SingleRequest, 4);
+            OperationLengths.Add(Operation.SingleRequestResult, 4);
+            OperationLengths.Add(Operation.SessionRequest, 4);
+
+            //Dependencies
+            Dependencies.Add(TlvTag.IPAPSwitchTrigger, new byte[0]);//IPAPSwitchTrigger
+            Dependencies.Add(TlvTag.IPAPSwitchExhalationTrigger, new byte[0]);//IPAPSwitchExhalationTrigger
+            // These byte arrays are rule data for another component. They must be kept byte for
+            // byte, because changing, adding or reordering a byte changes the rule. The arrays for
+            // max and min pairs and for the shadow triggers differ from each other only in a few
+            // bytes, so edit them together.
+            Dependencies.Add(TlvTag.PositiveStartrampTime, new byte[] { 0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42, 10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });  //pStarter duration
+            Dependencies.Add(TlvTag.StartPressureIHF, new byte[] { 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.BreathFrequencyAlarmMax, new byte[] { 0, 1, 10, 40, 0, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.BreathFrequencyAlarmMin, new byte[] { 0, 0, 10, 40, 0, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.BiasFlow, new byte[] { 0, 0, 10, 192, 1, 17, 4, 55, 0, 0, 0, 6, 220, 5, 8, 1, 1, 2, 1 });
+            Dependencies.Add(TlvTag.InspiratoryFlow, new byte[] { 0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30, 4, 61, 0, 2, 0, 1, 2, 1 }); //I-flow
+            Dependencies.Add(TlvTag.PressureLimitMax, new byte[] { 0, 1, 10, 192, 1, 15, 4, 49, 0, 0, 0, 5, 44, 1, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PressureLimitMin, new byte[] { 0, 0, 10, 192, 1, 15, 4, 51, 0, 0, 0, 5, 156, 255, 1, 2, 1, 0, 1, 10, 192, 1, 32, 4, 49, 0, 0, 0, 5, 200, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.InspiratoryFlowModifierTime, new byte[] { 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0, 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 1, 1, 2, 1 });
+            Dependencies.Add(TlvTag.FlowTrigger, new byte[] { 0, 1, 10, 63, 0, 59, 4, 61, 0, 0, 4, 4, 61, 0, 3, 3, 4, 73, 1, 0, 0, 5, 156, 255, 9, 7, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 4, 4, 61, 0, 3, 0, 1, 11, 73, 1, 59, 4, 73, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.ExpiratoryFlowTrigger, new byte[] { 0, 0, 10, 63, 0, 59, 4, 61, 0, 0, 3, 4, 61, 0, 3, 3, 4, 72, 1, 0, 0, 5, 100, 0, 9, 8, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 3, 4, 61, 0, 3, 0, 1, 11, 72, 1, 59, 4, 72, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.ShadowFlowTrigger, new byte[] { 0, 1, 10, 63, 0, 59, 4, 61, 0, 0, 4, 4, 61, 0, 3, 3, 4, 75, 1, 0, 0, 5, 156, 255, 9, 7, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 4, 4, 61, 0, 3, 0, 1, 11, 75, 1, 59, 4, 75, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.ShadowExpiratoryFlowTrigger, new byte[] { 0, 0, 10, 63, 0, 59, 4, 61, 0, 0, 3, 4, 61, 0, 3, 3, 4, 74, 1, 0, 0, 5, 100, 0, 9, 8, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 3, 4, 61, 0, 3, 0, 1, 11, 74, 1, 59, 4, 74, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.MinuteVolumeAlarmMax, new byte[] { 0, 1, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 11, 86, 0, 49, 4, 86, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 100, 0, 1 });
+            Dependencies.Add(TlvTag.MinuteVolumeAlarmMin, new byte[] { 0, 0, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 11, 84, 0, 49, 4, 84, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 156, 255, 1 });
+            Dependencies.Add(TlvTag.InspirationTimeMax, new byte[] { 0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.InspirationTimeMin, new byte[] { 0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.FiO2AlarmMax, new byte[] { 0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.FiO2AlarmMin, new byte[] { 0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.SpO2AlarmMax, new byte[] { 0, 1, 11, 92, 0, 15, 4, 92, 0, 0, 0, 5, 1, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.SpO2AlarmMin, new byte[] { 0, 0, 11, 1, 1, 15, 4, 1, 1, 0, 0, 5, 255, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PulseAlarmMax, new byte[] { 0, 1, 11, 5, 1, 15, 4, 5, 1, 0, 0, 5, 10, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PulseAlarmMin, new byte[] { 0, 0, 11, 3, 1, 15, 4, 3, 1, 0, 0, 5, 246, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.NumberOfParameterSets, new byte[] { 0, 1, 4, 97, 0, 0, 0, 1 });
+            // The three Y-axis rules each reference the other two axes. Changing one means
+            // checking the other two.
+            Dependencies.Add(TlvTag.TimePlotYAxisCategory1, new byte[] { 0, 1, 4, 161, 0, 0, 2, 4, 162, 0, 0, 0, 9, 9, 19, 5, 109, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.TimePlotYAxisCategory2, new byte[] { 0, 1, 4, 160, 0, 0, 2, 4, 162, 0, 0, 0, 9, 9, 19, 5, 109, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.TimePlotYAxisCategory3, new byte[] { 0, 1, 4, 160, 0, 0, 2, 4, 161, 0, 0, 0, 9, 9, 19, 5, 109, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PercentilePlot1Type, new byte[] { 0, 1, 4, 31, 0, 0, 0, 9, 9, 17, 5, 255, 127, 5, 13, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PercentilePlot2Type, new byte[] { 0, 1, 4, 30, 0, 0, 0, 9, 9, 17, 5, 255, 127, 5, 13, 0, 1, 2, 1 });
+            // The scale rules come in Max and Min pairs. The second byte differs between the two
+            // entries of each pair (2 for Max, 3 for Min).
+            Dependencies.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMax, new byte[] { 0, 2, 4, 171, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMin, new byte[] { 0, 3, 4, 172, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, new byte[] { 0, 2, 4, 173, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, new byte[] { 0, 3, 4, 174, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, new byte[] { 0, 2, 4, 175, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMin, new byte[] { 0, 3, 4, 176, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMax, new byte[] { 0, 2, 4, 177, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMin, new byte[] { 0, 3, 4, 178, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, new byte[] { 0, 2, 4, 179, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, new byte[] { 0, 3, 4, 180, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMax, new byte[] { 0, 2, 4, 181, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMin, new byte[] { 0, 3, 4, 182, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMax, new byte[] { 0, 2, 4, 183, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMin, new byte[] { 0, 3, 4, 184, 0, 0, 0, 1 });
+        }
+    }
+}

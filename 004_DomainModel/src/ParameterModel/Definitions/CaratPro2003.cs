@@ -1,0 +1,1098 @@
+using System;
+using System.Collections.Generic;
+using DomainModel.ParameterModel.Categories;
+using ExchangeData;
+using ExchangeData.Enums;
+using ExchangeData.TLV;
+using log4net;
+using SwitchType = DomainModel.ParameterModel.Parameter.SwitchType;
+
+namespace DomainModel.ParameterModel.Definitions
+{
+    /// <summary>
+    /// Settings table for this device family. The constructor fills the lookups inherited from
+    /// BaseLookup, and what it registers depends on the setup flags passed in.
+    /// </summary>
+    internal class CaratPro2003 : BaseLookup
+    {
+        /// <summary>
+        /// setupFlags is read as DeviceIdentity.SetupFlagsCaratPro. IsCarePro and IsHospitalPro
+        /// must not both be set. The percentile-plot entries are added with Dictionary.Add under
+        /// each flag, so the second Add of the same key would throw ArgumentException.
+        /// </summary>
+        internal CaratPro2003(int setupFlags)
+            : base(setupFlags)
+        {
+            // add TlvTag of parameter to check to documented value list of base class
+            AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
+            // Only these therapy modes are accepted as values for this family. Each mode listed
+            // here should also have an entry in MapModeToParameter further down.
+            AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.PCV_AC_TH, (int)ValuesTherapyMode.PCV_P_SIMV_AC_TH, (int)ValuesTherapyMode.PCV_P_SIMV_S_AC_TH, (int)ValuesTherapyMode.PCV_BIPHASE_TH, (int)ValuesTherapyMode.VCV_AC_TH, (int)ValuesTherapyMode.VCV_SIMV_AC_TH, (int)ValuesTherapyMode.PCV_BIPHASE_SIGH_TH, (int)ValuesTherapyMode.VCV_SIMV_S_AC_TH, (int)ValuesTherapyMode.CPAP_S_TH });
+            AllowedValueTypes.Add(TlvTag.PressureSlopePattern, typeof(ValuesPressureSlopePattern));
+            AllowedValues.Add(TlvTag.PressureSlopePattern, new[] { (int)ValuesPressureSlopePattern.Rectangle, (int)ValuesPressureSlopePattern._0_25, (int)ValuesPressureSlopePattern._0_50, (int)ValuesPressureSlopePattern._0_75, (int)ValuesPressureSlopePattern._1_00 });
+            AllowedValueTypes.Add(TlvTag.FlowPattern, typeof(ValuesFlowPattern));
+            AllowedValues.Add(TlvTag.FlowPattern, new[] { (int)ValuesFlowPattern._1, (int)ValuesFlowPattern._2, (int)ValuesFlowPattern._3, (int)ValuesFlowPattern._4, (int)ValuesFlowPattern._5 });
+            AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));
+            AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.Off, (int)ValuesSighMode.On, });
+            AllowedValueTypes.Add(TlvTag.SetName, typeof(ValuesSetName));
+            AllowedValues.Add(TlvTag.SetName, new[] { (int)ValuesSetName.ProtectedSetting, (int)ValuesSetName.NonProtectedSetting1, (int)ValuesSetName.NonProtectedSetting2 });
+            AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
+            AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.Setting, (int)ValuesUserMode.Hospital, });
+            AllowedValueTypes.Add(TlvTag.FiO2Monitoring, typeof(ValuesFiO2Monitoring));
+            AllowedValues.Add(TlvTag.FiO2Monitoring, new[] { (int)ValuesFiO2Monitoring.Disable, (int)ValuesFiO2Monitoring.Enable});
+            AllowedValueTypes.Add(TlvTag.SpecialScreenMode, typeof(ValuesSpecialScreenMode));
+            AllowedValues.Add(TlvTag.SpecialScreenMode, new[] { (int)ValuesSpecialScreenMode.None, (int)ValuesSpecialScreenMode.Option, (int)ValuesSpecialScreenMode.ManualTest});
+            AllowedValueTypes.Add(TlvTag.LanguageId, typeof(ValuesLanguageId));
+            AllowedValues.Add(TlvTag.LanguageId, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French, (int)ValuesLanguageId.Vietnamese });
+            AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
+            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.mbar, (int)ValuesPressureUnit.cmH2O, (int)ValuesPressureUnit.hPa });
+            AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
+            AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.ml, (int)ValuesVolumeUnit.Liter });
+            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory1, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlotYAxisCategory1, new[] { (int)ValuesTimePlotYAxisCategory.None, (int)ValuesTimePlotYAxisCategory.PatientPressure, (int)ValuesTimePlotYAxisCategory.Flow, (int)ValuesTimePlotYAxisCategory.TidalVolume, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
+            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory2, typeof(ValuesTimePlotYAxisCategory));
+            // This passes the same array reference, not a copy. All three time-plot categories
+            // share one array, so changing an element through one key changes it for the others.
+            AllowedValues.Add(TlvTag.TimePlotYAxisCategory2, AllowedValues[TlvTag.TimePlotYAxisCategory1]);
+            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory3, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlotYAxisCategory3, AllowedValues[TlvTag.TimePlotYAxisCategory1]);
+            AllowedValueTypes.Add(TlvTag.XYPlotType, typeof(ValuesXYPlotType));
+            AllowedValues.Add(TlvTag.XYPlotType, new[] { (int)ValuesXYPlotType.TypeA, (int)ValuesXYPlotType.TypeB });
+
+            // The percentile plot allows one more choice (MmpAll) here than in the IsCarePro
+            // branch below. The leading 0 is an accepted raw value that lies outside the enum
+            // list.
+            if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.IsHospitalPro))
+            {
+                AllowedValueTypes.Add(TlvTag.PecentilePlotType1, typeof(ValuesPecentilePlotType));
+                // The 0 at the start is accepted as a raw value alongside the enum members.
+                AllowedValues.Add(TlvTag.PecentilePlotType1, new[] { 0, (int)ValuesPecentilePlotType.VtInsp, (int)ValuesPecentilePlotType.VmInsp, (int)ValuesPecentilePlotType.RrAll, (int)ValuesPecentilePlotType.FFAll, (int)ValuesPecentilePlotType.PeakAll, (int)ValuesPecentilePlotType.MmpAll });
+
+                AllowedValueTypes.Add(TlvTag.PecentilePlotType2, typeof(ValuesPecentilePlotType));
+                // Shares the array of PecentilePlotType1 by reference.
+                AllowedValues.Add(TlvTag.PecentilePlotType2, AllowedValues[TlvTag.PecentilePlotType1]);
+            }
+            // either care pro OR professional
+            if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.IsCarePro))
+            {
+                // Same keys as the IsHospitalPro branch above. Only one of the two branches may
+                // run, or Dictionary.Add throws on the duplicate key.
+                AllowedValueTypes.Add(TlvTag.PecentilePlotType1, typeof(ValuesPecentilePlotType)); 
+                AllowedValues.Add(TlvTag.PecentilePlotType1, new[] { 0, (int)ValuesPecentilePlotType.VtInsp, (int)ValuesPecentilePlotType.VmInsp, (int)ValuesPecentilePlotType.RrAll, (int)ValuesPecentilePlotType.FFAll, (int)ValuesPecentilePlotType.PeakAll });
+
+                AllowedValueTypes.Add(TlvTag.PecentilePlotType2, typeof(ValuesPecentilePlotType));
+                // Shares the array of PecentilePlotType1 by reference.
+                AllowedValues.Add(TlvTag.PecentilePlotType2, AllowedValues[TlvTag.PecentilePlotType1]);
+            }
+
+            AllowedValueTypes.Add(TlvTag.MeasureBox1, typeof(ValuesMeasureBox)); 
+            // The leading 0 is accepted as a raw value. Measure boxes 2 to 12 reuse this same
+            // array instance.
+            AllowedValues.Add(TlvTag.MeasureBox1, new[] { 0, (int)ValuesMeasureBox.VtInsp, (int)ValuesMeasureBox.VmInsp, (int)ValuesMeasureBox.FFAll, (int)ValuesMeasureBox.IeAll, (int)ValuesMeasureBox.PeakAll, (int)ValuesMeasureBox.PeepAll, (int)ValuesMeasureBox.MmpAll, (int)ValuesMeasureBox.RrAll, (int)ValuesMeasureBox.ResistancePatient, (int)ValuesMeasureBox.VtExp, (int)ValuesMeasureBox.CompliancePatient, (int)ValuesMeasureBox.VmExp });
+
+            AllowedValueTypes.Add(TlvTag.MeasureBox2, typeof(ValuesMeasureBox)); 
+            // Every further measure box points at the MeasureBox1 array, so one edit there changes
+            // all twelve.
+            AllowedValues.Add(TlvTag.MeasureBox2, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValueTypes.Add(TlvTag.MeasureBox3, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.MeasureBox3, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValueTypes.Add(TlvTag.MeasureBox4, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.MeasureBox4, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValueTypes.Add(TlvTag.MeasureBox5, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.MeasureBox5, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValueTypes.Add(TlvTag.MeasureBox6, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.MeasureBox6, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValueTypes.Add(TlvTag.MeasureBox7, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.MeasureBox7, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValueTypes.Add(TlvTag.MeasureBox8, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.MeasureBox8, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValueTypes.Add(TlvTag.MeasureBox9, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.MeasureBox9, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValueTypes.Add(TlvTag.MeasureBox10, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.MeasureBox10, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValueTypes.Add(TlvTag.MeasureBox11, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.MeasureBox11, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValueTypes.Add(TlvTag.MeasureBox12, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.MeasureBox12, AllowedValues[TlvTag.MeasureBox1]);
+
+            AllowedValueTypes.Add(TlvTag.ActualStatusAccuData, typeof(ValuesActualStatusAccuData));
+            AllowedValues.Add(TlvTag.ActualStatusAccuData, new[] { (int)ValuesActualStatusAccuData.Load, (int)ValuesActualStatusAccuData.Fault, (int)ValuesActualStatusAccuData.NoAccu }); 
+
+            AllowedValueTypes.Add(TlvTag.AlarmButtonHandling, typeof(ValuesAlarmButtonHandling));
+            AllowedValues.Add(TlvTag.AlarmButtonHandling, new[] { (int)ValuesAlarmButtonHandling.Standard, (int)ValuesAlarmButtonHandling.AlarmMute}); 
+
+            // group is declared outside the loop because the fixed sets after the loop (Machine,
+            // DeviceSettings, Modules) reuse it.
+            ValuesSetName group;
+            // One therapy parameter set is built for every allowed SetName value. Adding a SetName
+            // value above therefore adds a complete set here.
+            foreach (int set in AllowedValues[TlvTag.SetName])
+            {
+                // Each set has its own default therapy mode. NonProtectedSetting1 starts in
+                // PCV_P_SIMV_S_AC_TH, NonProtectedSetting2 starts in PCV_BIPHASE_SIGH_TH, and
+                // every other set, including ProtectedSetting, starts in PCV_AC_TH.
+                group = (ValuesSetName)set;
+                var therapyMode = group == ValuesSetName.NonProtectedSetting1 ? ValuesTherapyMode.PCV_P_SIMV_S_AC_TH
+                    : group == ValuesSetName.NonProtectedSetting2 ? ValuesTherapyMode.PCV_BIPHASE_SIGH_TH
+                    : ValuesTherapyMode.PCV_AC_TH;
+                // The group is registered before its parameters are added to it.
+                Groups.Add(group);
+
+                // The meaning of each numeric argument of the AddParameter overloads is defined by
+                // BaseLookup. Every set gets the same ranges, and only the therapy mode differs.
+                AddParameter(TlvTag.TherapyMode, group, therapyMode, false);
+                
+                AddParameter(TlvTag.PInspiration, group, 2000, 5000, 400, 50, false);
+                AddParameter(TlvTag.PeakPressure3, group, 2000, 5000, 400, 50, false);
+                AddParameter(TlvTag.PInspirationTime, group, 12, 50, 4, 1, false);
+                AddParameter(TlvTag.PeepBaseline, group, 500, 2000, 0, 50, false);
+                // SwitchType.AutoSwitch and SwitchType.OffSwitch pick the switch behaviour
+                // attached to a parameter. Parameters without one use the overload that has no
+                // switch argument.
+                AddParameter(TlvTag.RateSetting, group, 2000, 8000, 300, 100, SwitchType.AutoSwitch, false);
+                AddParameter(TlvTag.I2EConversion, group, -50, 300, -300, 5, SwitchType.AutoSwitch, false);
+                AddParameter(TlvTag.PController, group, 300, 1000, 300, 50, false);
+                AddParameter(TlvTag.MinuteVolumeLimit, group, 30, 120, 10, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.LowMinuteVolumeLimit, group, 0, 50, 1, 1, SwitchType.OffSwitch, false);
+
+                AddParameter(TlvTag.VT, group, 500, 2000, 50, 10, false);
+                AddParameter(TlvTag.VTMinumum, group, 40, 2000, 50, 10, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.VInsFracOfExpMinuteVol, group, 400, 4000, 500, 100, SwitchType.OffSwitch, false);    
+                AddParameter(TlvTag.Pinsp2Behavior, group, 3000, 5000, 1100, 50, false);
+                AddParameter(TlvTag.VtController, group, 1000, 4000, 100, 50, false);
+                AddParameter(TlvTag.DynamicMaskLeakageLimit, group, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.PeakExtensionLimit, group, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.VTLimit, group, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.PeepS, group, 0, 20000, 100, 100, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.VtControllerMax, group, 4000, 10000, 1000, 100, false);
+                AddParameter(TlvTag.VtControllerMin, group, 400, 5000, 400, 100, SwitchType.OffSwitch, false);
+
+                AddParameter(TlvTag.FiO2, group, 29, 100, 30, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.FiO2MixedBreathAlarmLimit, group, 17, 90, 18, 1, SwitchType.OffSwitch, false);
+
+                AddParameter(TlvTag.FiO2NO, group, 69, 100, 70, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.FiO2NOMixedBreathAlarmLimit, group, 69, 100, 70, 1, SwitchType.OffSwitch, false);    
+
+                AddParameter(TlvTag.FiO2HE, group, 59, 200, 60, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.FiO2HEMixedBreathAlarmLimit, group, 29, 90, 30, 1, SwitchType.OffSwitch, false);
+
+                AddParameter(TlvTag.FreqBiphase, group, 400, 2000, 400, 50, false);
+                AddParameter(TlvTag.TInspBiphase, group, 10, 60, 0, 1, false);
+                AddParameter(TlvTag.PressureSlopePattern, group, ValuesPressureSlopePattern._0_50, false);
+                AddParameter(TlvTag.FlowPattern, group, ValuesFlowPattern._1, false);
+                AddParameter(TlvTag.TCease, group, 3, 10, 1, 1, SwitchType.AutoSwitch, false);
+                AddParameter(TlvTag.TPlateau, group, 30, 90, 10, 1, false);
+                AddParameter(TlvTag.SighMode, group, ValuesSighMode.Off, false);
+                AddParameter(TlvTag.RateSigh, group, 300, 1000, 100, 50, false);
+                AddParameter(TlvTag.PeakPressureSigh, group, 300, 1000, 100, 50, false);
+
+                // PTarget is registered as a boolean parameter only when WithPTarget is not set.
+                // With the flag set, this family registers no PTarget parameter at all, yet
+                // several mode lists still name it.
+                if (!((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.WithPTarget))
+                {
+                    AddParameter(TlvTag.PTarget, group, false, false);
+                }
+                // Both PressSupport variants use the same tag. If both flags are set, both calls
+                // run for the same group and tag.
+                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.WithPressSuppDynMask))
+                {
+                    AddParameter(TlvTag.PressSupport, group, 10, 60, 1, 1, SwitchType.OffSwitch, false);
+                }
+                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.WithPressSuppNonInvas))
+                {
+                    AddParameter(TlvTag.PressSupport, group, 10, 60, 3, 1, false); 
+                }
+                // Care devices get Pavg as a plain boolean. Hospital devices get a ranged Pavg
+                // together with the two PTarget thresholds.
+                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.IsCarePro))
+                {
+                    AddParameter(TlvTag.Pavg, group, false, false);
+                }
+                // PTargetMinThreshold and PTargetMaxThreshold are only ever registered here. For
+                // care devices they are also removed from the mode lists below.
+                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.IsHospitalPro))
+                {
+                    AddParameter(TlvTag.Pavg, group, 19, 200, 20, 1, SwitchType.OffSwitch, false); 
+                    AddParameter(TlvTag.PTargetMinThreshold, group, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
+                    AddParameter(TlvTag.PTargetMaxThreshold, group, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
+                }
+            }
+
+            // Mode independent Settings
+            group = ValuesSetName.Machine;
+            // The Machine group holds settings that do not depend on the therapy mode and are
+            // stored once per device.
+            Groups.Add(group);
+
+            AddParameter(TlvTag.SetName, group, ValuesSetName.ProtectedSetting, false);
+            AddParameter(TlvTag.VentilatedMinutes, group, 0, 9999, 0, 1, false);
+            AddParameter(TlvTag.SetNameLiterals, group, 3, 3, 1, 1, false);
+            AddParameter(TlvTag.UserMode, group, ValuesUserMode.Setting, false);
+            AddParameter(TlvTag.FiO2Monitoring, group, ValuesFiO2Monitoring.Disable, false);
+            AddParameter(TlvTag.SpecialScreenMode, group, ValuesSpecialScreenMode.None, false); 
+ 
+            // This overload takes more numeric arguments than the others, and its unit is given as
+            // ValuesParameterUnit.Minute. The DisplayInfos entry further down lists the unit as
+            // Second.
+            AddParameter(TlvTag.BacklightOnTime, group, 120, 60 * 20, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Minute, SwitchType.OffSwitch, false);
+            // int.MaxValue is one of the numeric bounds, and the final true argument marks this
+            // call differently from the others. Its meaning is defined in BaseLookup.
+            AddParameter(TlvTag.SwVersion, group, 31, int.MaxValue, 0, 1, true);
+
+            // Settings
+
+            // device
+            group = ValuesSetName.DeviceSettings;
+            // The DeviceSettings group holds display and user-interface settings for the whole
+            // device.
+            Groups.Add(group);
+
+            AddParameter(TlvTag.DisplayBrightnessPercentage, group, 20, 100, 5, 5, false);
+            AddParameter(TlvTag.DisplayBrightnessAmbientLightPercentage, group, 20, 100, 5, 5, false);
+            AddParameter(TlvTag.MainBarBrightnessPercentage, group, 20, 100, 0, 5, false);
+            AddParameter(TlvTag.MainBarBrightnessAmbientLightPercentage, group, 20, 100, 5, 5, false);
+            AddParameter(TlvTag.LanguageId, group, ValuesLanguageId.English, false);
+            AddParameter(TlvTag.PressureUnit, group, ValuesPressureUnit.mbar, false);
+            AddParameter(TlvTag.VolumeUnit, group, ValuesVolumeUnit.ml, false);
+            AddParameter(TlvTag.ShowAlarmOnOxyAssessment, group, false, false);
+            // SettingIndex uses the same numbers as SetNameLiterals in the Machine group.
+            AddParameter(TlvTag.SettingIndex, group, 3, 3, 1, 1, false);
+            AddParameter(TlvTag.PollingTimeDataExchange, group, 60000, 60000, 20000, 5000, false);
+            AddParameter(TlvTag.DisplayVentilationGraphic, group, true, false);
+            AddParameter(TlvTag.DisplayCircuitGraphic, group, true, false);
+            AddParameter(TlvTag.DisplayEfficaciousness, group, true, false);
+            // The three time-plot defaults are all different. This matters because the dependency
+            // tables for these tags relate each category to the other two.
+            AddParameter(TlvTag.TimePlotYAxisCategory1, group, ValuesTimePlotYAxisCategory.PatientPressure, false);
+            AddParameter(TlvTag.TimePlotYAxisCategory2, group, ValuesTimePlotYAxisCategory.Flow, false);
+            AddParameter(TlvTag.TimePlotYAxisCategory3, group, ValuesTimePlotYAxisCategory.TidalVolume, false);
+            // Pressure and volume axis settings come in two parallel blocks, suffixed 1 and 2.
+            // Each tag is paired with a dependency entry further down.
+            AddParameter(TlvTag.PressureYAxisCaption1, group, 6000, 6000, 1000, 1000, false);
+            AddParameter(TlvTag.PressureYAxisOffset1, group, 0, 5000, 0, 1000, false);
+            // Some bounds of the axis divisions are negative, so code that reads these ranges must
+            // handle signed values.
+            AddParameter(TlvTag.PressureYAxisDivision1, group, 120000, 200000, -190000, 10000, false);
+            AddParameter(TlvTag.PressureYAxisDivision2, group, -120000, 190000, -200000, 10000, false);
+            AddParameter(TlvTag.VolumeYAxisCaption1, group, 1000, 3000, 100, 100, false);
+            AddParameter(TlvTag.VolumeYAxisOffset1, group, 0, 2900, 0, 100, false);
+            AddParameter(TlvTag.VolumeYAxisDivision1, group, 100, 100, 10, 10, false);
+            AddParameter(TlvTag.VolumeYAxisDivision2, group, 0, 90, 0, 10, false);
+            AddParameter(TlvTag.ShowXYPlot, group, true, false);
+            AddParameter(TlvTag.XYPlotType, group, ValuesXYPlotType.TypeA, false);
+            AddParameter(TlvTag.PressureYAxisCaption2, group, 6000, 6000, 1000, 1000, false);
+            AddParameter(TlvTag.PressureYAxisOffset2, group, 0, 5000, 0, 1000, false);
+            AddParameter(TlvTag.PressureYAxisDivision3, group, 120000, 200000, -190000, 10000, false);
+            AddParameter(TlvTag.PressureYAxisDivision4, group, -120000, 190000, -200000, 10000, false);
+            AddParameter(TlvTag.VolumeYAxisCaption2, group, 1000, 3000, 100, 100, false);
+            AddParameter(TlvTag.VolumeYAxisOffset2, group, 0, 2900, 0, 100, false);
+            AddParameter(TlvTag.PecentilePlotType1, group, ValuesPecentilePlotType.VtInsp, false);
+            AddParameter(TlvTag.PecentilePlotType2, group, ValuesPecentilePlotType.VmInsp, false);
+            AddParameter(TlvTag.MeasureBox1, group, ValuesMeasureBox.VtInsp, false);
+            AddParameter(TlvTag.MeasureBox2, group, ValuesMeasureBox.VmInsp, false);
+            AddParameter(TlvTag.MeasureBox3, group, ValuesMeasureBox.FFAll, false);
+            AddParameter(TlvTag.MeasureBox4, group, ValuesMeasureBox.RrAll, false);
+            AddParameter(TlvTag.MeasureBox5, group, ValuesMeasureBox.IeAll, false);
+            AddParameter(TlvTag.MeasureBox6, group, ValuesMeasureBox.PeepAll, false);
+            AddParameter(TlvTag.MeasureBox7, group, ValuesMeasureBox.PeakAll, false);
+            AddParameter(TlvTag.MeasureBox8, group, ValuesMeasureBox.MmpAll, false);
+            AddParameter(TlvTag.MeasureBox9, group, ValuesMeasureBox.CompliancePatient, false);
+            AddParameter(TlvTag.MeasureBox10, group, ValuesMeasureBox.VtExp, false);
+            AddParameter(TlvTag.MeasureBox11, group, ValuesMeasureBox.VmExp, false);
+            AddParameter(TlvTag.MeasureBox12, group, ValuesMeasureBox.ResistancePatient, false);
+            AddParameter(TlvTag.AlarmButtonHandling, group, ValuesAlarmButtonHandling.Standard, false); 
+
+            // modules
+            group = ValuesSetName.Modules;
+            Groups.Add(group);
+
+            // The timestamp bounds are given as DateTime values rather than integers. The final
+            // booleans differ from those of ActualTimeAccuData below.
+            AddParameter(TlvTag.Timestamp, group, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true, false);
+            // The counter parameters all take the same two numeric bounds. DisplayInfos shows them
+            // with a divisor of 3600 in hours. For example, 359999999 divided by 3600 is about
+            // 99999.99.
+            AddParameter(TlvTag.Volume, group, 0, 359999999, false);
+            AddParameter(TlvTag.UsageTime, group, 0, 359999999, false);
+            AddParameter(TlvTag.ForceCount, group, 0, 359999999, false);
+            AddParameter(TlvTag.OpenTime, group, 0, 359999999, false);
+            AddParameter(TlvTag.AirTime, group, 0, 359999999, false);
+            // The first number here is not 0, unlike the counters above, which take 0 and
+            // 359999999.
+            AddParameter(TlvTag.O2Time, group, 54000000, 0, false);
+            // These string parameters take a literal default value.
+            AddParameter(TlvTag.SoftwareIdCpu1, group, "CARATpro", false);
+            AddParameter(TlvTag.SoftwareNameOld, group, "Default_Distr_Name", false);
+            // The serial number defaults to an empty string.
+            AddParameter(TlvTag.SerialNumber, group, string.Empty, false);
+            AddParameter(TlvTag.ArticleNumber, group, 1000, 9999999, 1000, 1, false);
+            AddParameter(TlvTag.ArticleNumberAccuBox, group, 1000, 9999, 1000, 1, false);
+            // These identifiers are limited to 16 bits (0xFFFF).
+            AddParameter(TlvTag.SoftwareIdCpu2, group, 0, 0xFFFF, 0, 1, false);
+            AddParameter(TlvTag.SoftwareIdCpu3, group, 0, 0xFFFF, 0, 1, false);
+            AddParameter(TlvTag.LibraryVersion, group, 0, 0xFFFF, 0, 1, false);
+
+            AddParameter(TlvTag.DistributionName, group, "Default_SNR", false);
+            AddParameter(TlvTag.PresetIrLoaded, group, true, false);
+            // RemainingTime spans the full int range, from int.MinValue to int.MaxValue.
+            AddParameter(TlvTag.RemainingTime, group, 0, int.MaxValue, int.MinValue, 1, false);
+            AddParameter(TlvTag.ActualStatusAccuData, group, ValuesActualStatusAccuData.Load, false);
+            // The accu time uses 1970-01-01 as one of its bounds, while Timestamp uses 2000-01-01.
+            AddParameter(TlvTag.ActualTimeAccuData, group, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(1970, 1, 1), false, false); // only read
+            AddParameter(TlvTag.SoftwareK3, group, 100, 254, 0, 1, false);
+            
+
+            // Now initialize relations between modes and parameters
+            MapModeToParameter.Add(ValuesTherapyMode.VCV_SIMV_AC_VV, new List<TlvTag> {
+                TlvTag.TherapyMode, 
+                TlvTag.PInspiration, 
+                TlvTag.FreqBiphase,
+                TlvTag.VT, 
+                TlvTag.PeakPressure3,
+                TlvTag.PeepBaseline, 
+                TlvTag.PInspirationTime, 
+                TlvTag.RateSetting, 
+                TlvTag.I2EConversion,
+                TlvTag.VtControllerMax,
+                TlvTag.VtControllerMin,
+                TlvTag.TInspBiphase,
+                TlvTag.PressureSlopePattern, 
+                TlvTag.FlowPattern, 
+                TlvTag.TCease,
+                TlvTag.TPlateau,
+                TlvTag.VInsFracOfExpMinuteVol, 
+                TlvTag.PTarget,
+                TlvTag.VTMinumum,
+                TlvTag.PController,
+                TlvTag.SighMode,
+                TlvTag.Pinsp2Behavior,
+                TlvTag.VtController,
+                TlvTag.PressSupport, 
+                TlvTag.MinuteVolumeLimit,
+                TlvTag.LowMinuteVolumeLimit,
+                TlvTag.DynamicMaskLeakageLimit,
+                TlvTag.PeakExtensionLimit,
+                TlvTag.PTargetMinThreshold,
+                TlvTag.PTargetMaxThreshold,
+                TlvTag.VTLimit,
+                TlvTag.PeepS,
+                TlvTag.Pavg,
+                TlvTag.FiO2,
+                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.FiO2NO,
+                TlvTag.FiO2NOMixedBreathAlarmLimit,
+                TlvTag.FiO2HE,
+                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.RateSigh,
+                TlvTag.PeakPressureSigh
+            });
+            // Each list names the parameters that belong to a therapy mode. A tag listed here that
+            // was not registered for the current flags is removed only in the care case below.
+            MapModeToParameter.Add(ValuesTherapyMode.PCV_AC_TH, new List<TlvTag> {
+                TlvTag.TherapyMode, 
+                TlvTag.PInspiration, 
+                TlvTag.PeepBaseline, 
+                TlvTag.PInspirationTime, 
+                TlvTag.RateSetting, 
+                TlvTag.I2EConversion,
+                TlvTag.PressureSlopePattern, 
+                TlvTag.VTMinumum,
+                TlvTag.PController,
+                TlvTag.SighMode,
+                TlvTag.DynamicMaskLeakageLimit, 
+                TlvTag.PeakExtensionLimit, 
+                TlvTag.PTargetMinThreshold,
+                TlvTag.PTargetMaxThreshold,
+                TlvTag.VTLimit,
+                TlvTag.PeepS,
+                TlvTag.Pavg,
+                TlvTag.FiO2,
+                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.FiO2NO,
+                TlvTag.FiO2NOMixedBreathAlarmLimit,
+                TlvTag.FiO2HE,
+                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.RateSigh, 
+                TlvTag.PeakPressureSigh
+            });
+            MapModeToParameter.Add(ValuesTherapyMode.PCV_P_SIMV_AC_TH, new List<TlvTag> {
+                TlvTag.TherapyMode, 
+                TlvTag.PInspiration, 
+                TlvTag.PeepBaseline, 
+                TlvTag.PInspirationTime, 
+                TlvTag.RateSetting, 
+                TlvTag.I2EConversion, 
+                TlvTag.PressureSlopePattern, 
+                TlvTag.TCease, 
+                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.PTarget,
+                TlvTag.VTMinumum,
+                TlvTag.PController, 
+                TlvTag.SighMode,
+                TlvTag.MinuteVolumeLimit, 
+                TlvTag.DynamicMaskLeakageLimit, 
+                TlvTag.PeakExtensionLimit, 
+                TlvTag.PTargetMinThreshold,
+                TlvTag.PTargetMaxThreshold,
+                TlvTag.VTLimit,
+                TlvTag.PeepS,
+                TlvTag.Pavg,
+                TlvTag.FiO2,
+                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.FiO2NO,
+                TlvTag.FiO2NOMixedBreathAlarmLimit,
+                TlvTag.FiO2HE,
+                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.RateSigh, 
+                TlvTag.PeakPressureSigh
+            });
+            MapModeToParameter.Add(ValuesTherapyMode.PCV_P_SIMV_S_AC_TH, new List<TlvTag> {
+                TlvTag.TherapyMode, 
+                TlvTag.PInspiration,  
+                TlvTag.PeepBaseline, 
+                TlvTag.PInspirationTime, 
+                TlvTag.RateSetting, 
+                TlvTag.I2EConversion, 
+                TlvTag.VtControllerMax,
+                TlvTag.VtControllerMin,
+                TlvTag.TInspBiphase,
+                TlvTag.PressureSlopePattern, 
+                TlvTag.TCease,
+                TlvTag.TPlateau,
+                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.PTarget,
+                TlvTag.VTMinumum,
+                TlvTag.PController,
+                TlvTag.SighMode,
+                TlvTag.MinuteVolumeLimit, 
+                TlvTag.LowMinuteVolumeLimit,
+                TlvTag.DynamicMaskLeakageLimit,
+                TlvTag.PeakExtensionLimit,
+                TlvTag.PTargetMinThreshold,
+                TlvTag.PTargetMaxThreshold,
+                TlvTag.VTLimit,
+                TlvTag.PeepS,
+                TlvTag.Pavg,
+                TlvTag.FiO2,
+                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.FiO2NO,
+                TlvTag.FiO2NOMixedBreathAlarmLimit,
+                TlvTag.FiO2HE,
+                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.RateSigh, 
+                TlvTag.PeakPressureSigh
+            });
+            MapModeToParameter.Add(ValuesTherapyMode.PCV_BIPHASE_TH, new List<TlvTag> {
+                TlvTag.TherapyMode, 
+                TlvTag.PInspiration, 
+                TlvTag.PeepBaseline, 
+                TlvTag.VtControllerMax,
+                TlvTag.VtControllerMin,
+                TlvTag.PressureSlopePattern, 
+                TlvTag.TCease, 
+                TlvTag.TPlateau,
+                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.PTarget,
+                TlvTag.VTMinumum,
+                TlvTag.PController, 
+                TlvTag.SighMode,
+                TlvTag.PressSupport, 
+                TlvTag.MinuteVolumeLimit,
+                TlvTag.LowMinuteVolumeLimit,
+                TlvTag.DynamicMaskLeakageLimit,
+                TlvTag.PeakExtensionLimit,
+                TlvTag.PTargetMinThreshold,
+                TlvTag.PTargetMaxThreshold,
+                TlvTag.VTLimit,
+                TlvTag.PeepS,
+                TlvTag.Pavg,
+                TlvTag.FiO2,
+                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.FiO2NO,
+                TlvTag.FiO2NOMixedBreathAlarmLimit,
+                TlvTag.FiO2HE,
+                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.RateSigh, 
+                TlvTag.PeakPressureSigh
+            });
+            MapModeToParameter.Add(ValuesTherapyMode.VCV_AC_TH, new List<TlvTag> {
+                TlvTag.TherapyMode, 
+                TlvTag.VT, 
+                TlvTag.PeepBaseline, 
+                TlvTag.PInspirationTime, 
+                TlvTag.RateSetting, 
+                TlvTag.I2EConversion, 
+                TlvTag.FlowPattern, 
+                TlvTag.SighMode,
+                TlvTag.Pinsp2Behavior,
+                TlvTag.VtController,
+                TlvTag.VTLimit,
+                TlvTag.PeepS,
+                TlvTag.Pavg,
+                TlvTag.FiO2,
+                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.FiO2NO,
+                TlvTag.FiO2NOMixedBreathAlarmLimit,
+                TlvTag.FiO2HE,
+                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.RateSigh, 
+                TlvTag.PeakPressureSigh
+            });
+            MapModeToParameter.Add(ValuesTherapyMode.VCV_SIMV_AC_TH, new List<TlvTag> {
+                TlvTag.TherapyMode, 
+                TlvTag.VT, 
+                TlvTag.PeepBaseline, 
+                TlvTag.PInspirationTime, 
+                TlvTag.RateSetting, 
+                TlvTag.I2EConversion, 
+                TlvTag.FlowPattern, 
+                TlvTag.TCease, 
+                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.PTarget,
+                TlvTag.SighMode,
+                TlvTag.Pinsp2Behavior,
+                TlvTag.VtController,
+                TlvTag.MinuteVolumeLimit, 
+                TlvTag.VTLimit,
+                TlvTag.PeepS,
+                TlvTag.Pavg,
+                TlvTag.FiO2,
+                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.FiO2NO,
+                TlvTag.FiO2NOMixedBreathAlarmLimit,
+                TlvTag.FiO2HE,
+                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.RateSigh, 
+                TlvTag.PeakPressureSigh
+            });
+            MapModeToParameter.Add(ValuesTherapyMode.PCV_BIPHASE_SIGH_TH, new List<TlvTag> {
+                TlvTag.TherapyMode, 
+                TlvTag.PInspiration, 
+                TlvTag.PeakPressure3,
+                TlvTag.PeepBaseline, 
+                TlvTag.PInspirationTime, 
+                TlvTag.RateSetting, 
+                TlvTag.I2EConversion, 
+                TlvTag.VtControllerMax,
+                TlvTag.VtControllerMin,
+                TlvTag.PressureSlopePattern, 
+                TlvTag.TCease, 
+                TlvTag.TPlateau,
+                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.PTarget,
+                TlvTag.SighMode,
+                TlvTag.MinuteVolumeLimit,
+                TlvTag.DynamicMaskLeakageLimit,
+                TlvTag.PeakExtensionLimit,
+                TlvTag.PTargetMinThreshold,
+                TlvTag.PTargetMaxThreshold,
+                TlvTag.VTLimit,
+                TlvTag.PeepS,
+                TlvTag.Pavg,
+                TlvTag.FiO2,
+                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.FiO2NO,
+                TlvTag.FiO2NOMixedBreathAlarmLimit,
+                TlvTag.FiO2HE,
+                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.RateSigh, 
+                TlvTag.PeakPressureSigh
+            });
+            MapModeToParameter.Add(ValuesTherapyMode.VCV_SIMV_S_AC_TH, new List<TlvTag> {
+                TlvTag.TherapyMode, 
+                TlvTag.VT, 
+                TlvTag.PeakPressure3,
+                TlvTag.PeepBaseline, 
+                TlvTag.PInspirationTime, 
+                TlvTag.RateSetting, 
+                TlvTag.I2EConversion, 
+                TlvTag.VtControllerMax,
+                TlvTag.VtControllerMin,
+                TlvTag.PressureSlopePattern, 
+                TlvTag.FlowPattern, 
+                TlvTag.TCease, 
+                TlvTag.TPlateau,
+                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.PTarget,
+                TlvTag.SighMode,
+                TlvTag.Pinsp2Behavior,
+                TlvTag.VtController,
+                TlvTag.MinuteVolumeLimit, 
+                TlvTag.VTLimit,
+                TlvTag.PeepS,
+                TlvTag.Pavg,
+                TlvTag.FiO2,
+                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.FiO2NO,
+                TlvTag.FiO2NOMixedBreathAlarmLimit,
+                TlvTag.FiO2HE,
+                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.RateSigh, 
+                TlvTag.PeakPressureSigh
+            });
+            // CPAP_S_TH uses FreqBiphase and PressSupport instead of the inspiration pressure
+            // settings.
+            MapModeToParameter.Add(ValuesTherapyMode.CPAP_S_TH, new List<TlvTag> {
+                TlvTag.TherapyMode, 
+                TlvTag.FreqBiphase,
+                TlvTag.PressSupport, 
+                TlvTag.MinuteVolumeLimit,
+                TlvTag.LowMinuteVolumeLimit,
+                TlvTag.DynamicMaskLeakageLimit,
+                TlvTag.PeakExtensionLimit,
+                TlvTag.PTargetMinThreshold,
+                TlvTag.PTargetMaxThreshold,
+                TlvTag.VTLimit,
+                TlvTag.PeepS,
+                TlvTag.Pavg,
+                TlvTag.FiO2,
+                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.FiO2NO,
+                TlvTag.FiO2NOMixedBreathAlarmLimit,
+                TlvTag.FiO2HE,
+                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.RateSigh,
+                TlvTag.PeakPressureSigh
+            });
+
+            // thresholds are only defined for hospital devices
+            if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.IsCarePro))
+            {
+                // This runs after all the mode lists are built, so every list is covered.
+                // List.Remove returns false without error when a tag is absent, so lists that
+                // never named the thresholds are unaffected.
+                foreach (List<TlvTag> param in MapModeToParameter.Values)
+                {
+                    param.Remove(TlvTag.PTargetMinThreshold);
+                    param.Remove(TlvTag.PTargetMaxThreshold);
+                }
+            }
+
+            // Units, minimum and display configurations for devices settings
+            DisplayInfos.Add(TlvTag.PInspiration, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            // A DisplayInfo holds a divisor, a number of decimals, a unit and display flags. For
+            // example, 10 and 1 turn a raw value of 2000 into 200.0.
+            DisplayInfos.Add(TlvTag.PeakPressure3, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PInspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PeepBaseline, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.RateSetting, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            // The I2EConversion ratio is shown with 2 decimals and no unit, using the
+            // I2Econversion display flag.
+            DisplayInfos.Add(TlvTag.I2EConversion, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.Bargraph | Display.I2Econversion));
+            DisplayInfos.Add(TlvTag.PController, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MinuteVolumeLimit, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.LowMinuteVolumeLimit, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));
+            // Raw values are divided by 10 and shown with 2 decimals in litres.
+            DisplayInfos.Add(TlvTag.VT, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VTMinumum, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VInsFracOfExpMinuteVol, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.Pinsp2Behavior, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.VtController, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.DynamicMaskLeakageLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PeakExtensionLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PTargetMinThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PTargetMaxThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VTLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PeepS, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VtControllerMax, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.VtControllerMin, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FiO2, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FiO2MixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FiO2NO, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FiO2NOMixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FiO2HE, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FiO2HEMixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FreqBiphase, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.TInspBiphase, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.TPlateau, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.RateSigh, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PeakPressureSigh, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressSupport, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.Pavg, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSecond, Display.Alarm | Display.Bargraph));
+
+            // Entries with Display.NoFlags carry only a unit and scaling, with no bargraph or
+            // alarm display.
+            DisplayInfos.Add(TlvTag.VentilatedMinutes, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.SetNameLiterals, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
+
+            DisplayInfos.Add(TlvTag.BacklightOnTime, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.DisplayBrightnessPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.DisplayBrightnessAmbientLightPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainBarBrightnessPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainBarBrightnessAmbientLightPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            // Divisor 1000: a raw value of 20000 is shown as 20 seconds.
+            DisplayInfos.Add(TlvTag.PollingTimeDataExchange, new DisplayInfo(1000, 0, ValuesParameterUnit.Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.PressureYAxisCaption1, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressureYAxisOffset1, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressureYAxisDivision1, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.PressureYAxisDivision2, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.VolumeYAxisCaption1, new DisplayInfo(100, 1, ValuesParameterUnit.Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VolumeYAxisOffset1, new DisplayInfo(100, 1, ValuesParameterUnit.Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VolumeYAxisDivision1, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.VolumeYAxisDivision2, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.PressureYAxisCaption2, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressureYAxisOffset2, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressureYAxisDivision3, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.PressureYAxisDivision4, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.VolumeYAxisCaption2, new DisplayInfo(100, 1, ValuesParameterUnit.Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VolumeYAxisOffset2, new DisplayInfo(100, 1, ValuesParameterUnit.Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.SettingIndex, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
+            // Divisor 3600: a raw value of 7200 is shown as 2 hours.
+            DisplayInfos.Add(TlvTag.Volume, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.UsageTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ForceCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.OpenTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.AirTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.O2Time, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            // The article number is shown with 3 decimals and a divisor of 1.
+            DisplayInfos.Add(TlvTag.ArticleNumber, new DisplayInfo(1, 3, ValuesParameterUnit.None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.SoftwareIdCpu2, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.SoftwareIdCpu3, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.LibraryVersion, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.SoftwareK3, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+
+            // Access rights definitions for settings
+            AccessRights[TlvTag.VentilatedMinutes] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightHidden},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightHidden},
+            };
+            // SwVersion is readable only by ParaUserGroupCustomerService. All other listed groups
+            // have no access.
+            AccessRights[TlvTag.SwVersion] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead}
+            };
+            // Only the nurse and maintenance groups are listed for this tag, and both have no
+            // access.
+            AccessRights[TlvTag.AlarmButtonHandling] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+            };
+            // For Volume, maintenance has read-write access, while the other privileged groups
+            // have write only.
+            AccessRights[TlvTag.Volume] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightReadWrite},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite}
+            };
+
+            AccessRights[TlvTag.UsageTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite},
+            };
+
+            AccessRights[TlvTag.ForceCount] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite},
+            };
+
+            AccessRights[TlvTag.OpenTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite},
+            };
+
+            AccessRights[TlvTag.AirTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite},
+            };
+
+            AccessRights[TlvTag.O2Time] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite},
+            };
+
+            AccessRights[TlvTag.SoftwareIdCpu1] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead},
+            };
+
+            AccessRights[TlvTag.SoftwareNameOld] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead},
+            };
+
+            AccessRights[TlvTag.SerialNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead}
+            };
+
+            AccessRights[TlvTag.ArticleNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead}
+            };
+
+            AccessRights[TlvTag.ArticleNumberAccuBox] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead}
+            };
+
+            AccessRights[TlvTag.SoftwareIdCpu2] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+            };
+
+            AccessRights[TlvTag.SoftwareIdCpu3] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+            };
+
+            AccessRights[TlvTag.LibraryVersion] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+            };
+
+            AccessRights[TlvTag.DistributionName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
+            };
+
+            // No group is given any access to PresetIrLoaded.
+            AccessRights[TlvTag.PresetIrLoaded] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightNone},
+            };
+
+            AccessRights[TlvTag.ActualStatusAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead},
+            };
+
+            AccessRights[TlvTag.ActualTimeAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+            };
+
+            AccessRights[TlvTag.SoftwareK3] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+            };
+
+            // Length per operation-type
+            OperationLengths.Add(Operation.Write, 2);          // Parameter/Device specific   // +variable (e.g. string) length
+            OperationLengths.Add(Operation.Command, 1);        // Parameter/Device specific   // -----     =  0 + 0xxx Bytes
+            OperationLengths.Add(Operation.Request, 1);                                       // -----     =  0 + 0xxx Bytes
+            OperationLengths.Add(Operation.Reply, 2);          // Parameter/Device specific   // +variable (e.g. string) length
+            OperationLengths.Add(Operation.TransReqReply, 5);  // HDR + ((5 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
+            OperationLengths.Add(Operation.TransReqWrite, 3);  // HDR + ((3 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
+            OperationLengths.Add(Operation.TransWrite, 3);     // HDR + ((3 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
+            OperationLengths.Add(Operation.TransReply, 5);     // HDR + ((5 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
+            OperationLengths.Add(Operation.ReqParaDesc, 2);    // HDR + 0xxx Bytes                                          = 4   + 0xxx Bytes
+            OperationLengths.Add(Operation.Read, 3);           // +additional 3 bytes(ErrorCode, ErrorCause, AccessRights)  = 5
+            OperationLengths.Add(Operation.Indication, 4);     // HDR + (Attention-Word)                                    = 6
+            OperationLengths.Add(Operation.RepParaDesc, 4);    // HDR + ((49 + 2 * K * ENUM) + HDR + (31 + 0xxx Bytes))     = 88  + (2 * K * ENUM) + 0xxx Bytes
+            OperationLengths.Add(Operation.ReqNumOption, 4);   // (Attention-Word) + HDR + 0xxx Bytes                       = 6   + 0xxx Bytes
+
+            // Each byte table is passed through as it is. These two tags are registered with empty
+            // tables, and a tag may have only one entry, since Dictionary.Add throws on a
+            // duplicate.
+            Dependencies.Add(TlvTag.RateSetting, new byte[] { });
+            Dependencies.Add(TlvTag.I2EConversion, new byte[] { });
+            // Dependency tables are raw byte sequences linking this setting to other settings.
+            // Their layout is defined by the code that reads them, so edit them only against that
+            // format.
+            Dependencies.Add(TlvTag.PeepBaseline, new byte[] {
+                0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42,
+                10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });
+            Dependencies.Add(TlvTag.PController, new byte[] {
+                0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.MinuteVolumeLimit, new byte[] {
+                0, 1, 10, 40, 0, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1,
+                10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.LowMinuteVolumeLimit, new byte[] {
+                0, 0, 10, 40, 0, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1,
+                10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.VT, new byte[] {
+                0, 0, 10, 192, 1, 17, 4, 55, 0, 0, 0, 6, 220, 5, 8, 1, 1, 2, 1 });
+            Dependencies.Add(TlvTag.VTMinumum, new byte[] {
+                0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30,
+                4, 61, 0, 2, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.Pinsp2Behavior, new byte[] {
+                0, 1, 10, 192, 1, 15, 4, 49, 0, 0, 0, 5, 44, 1, 1, 2, 1 });
+            Dependencies.Add(TlvTag.VtController, new byte[] {
+                0, 0, 10, 192, 1, 15, 4, 51, 0, 0, 0, 5, 156, 255, 1, 2, 1,
+                0, 1, 10, 192, 1, 32, 4, 49, 0, 0, 0, 5, 200, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.VInsFracOfExpMinuteVol, new byte[] {
+                0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0,
+                3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 1, 1, 2, 1 });
+            Dependencies.Add(TlvTag.DynamicMaskLeakageLimit, new byte[] {
+                0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1,
+                11, 73, 1, 36, 4, 73, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PeakExtensionLimit, new byte[] {
+                0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1,
+                11, 72, 1, 36, 4, 72, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PTargetMinThreshold, new byte[] {
+                0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1,
+                11, 75, 1, 36, 4, 75, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PTargetMaxThreshold, new byte[] {
+                0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1,
+                11, 74, 1, 36, 4, 74, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.VTLimit, new byte[] {
+                0, 1, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51,
+                10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51,
+                11, 86, 0, 49, 4, 86, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 100, 0, 1 });
+            Dependencies.Add(TlvTag.PeepS, new byte[] {
+                0, 0, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51,
+                10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51,
+                11, 84, 0, 49, 4, 84, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 156, 255, 1 });
+            Dependencies.Add(TlvTag.VtControllerMax, new byte[] {
+                0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.VtControllerMin, new byte[] {
+                0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.FiO2, new byte[] {
+                0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.FiO2MixedBreathAlarmLimit, new byte[] {
+                0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.FiO2NO, new byte[] {
+                0, 1, 11, 92, 0, 15, 4, 92, 0, 0, 0, 5, 1, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.FiO2NOMixedBreathAlarmLimit, new byte[] {
+                0, 0, 11, 1, 1, 15, 4, 1, 1, 0, 0, 5, 255, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.FiO2HE, new byte[] {
+                0, 1, 11, 5, 1, 15, 4, 5, 1, 0, 0, 5, 10, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.FiO2HEMixedBreathAlarmLimit, new byte[] {
+                0, 0, 11, 3, 1, 15, 4, 3, 1, 0, 0, 5, 246, 255, 1, 2, 1 });
+
+            // Settings
+            Dependencies.Add(TlvTag.SetNameLiterals, new byte[]
+            {
+                0,1,4,97,0,0,0,1
+            }); 
+            // display configuration for time plot
+            Dependencies.Add(TlvTag.TimePlotYAxisCategory1, new byte[] {
+                0,1,4,161,0,0,2,4,162,0,0,0,9,9,19,5,109,0,1,2,1
+            }); 
+            Dependencies.Add(TlvTag.TimePlotYAxisCategory2, new byte[] {
+                0,1,4,160,0,0,2,4,162,0,0,0,9,9,19,5,109,0,1,2,1
+            }); 
+            Dependencies.Add(TlvTag.TimePlotYAxisCategory3, new byte[] {
+                0,1,4,160,0,0,2,4,161,0,0,0,9,9,19,5,109,0,1,2,1
+            }); 
+            // The two percentile-plot tables differ only in the byte that refers to the other plot
+            // type.
+            Dependencies.Add(TlvTag.PecentilePlotType1, new byte[] {
+                0,1,4,31,0,0,0,9,9,17,5,255,127,5,13,0,1,2,1
+            }); 
+            Dependencies.Add(TlvTag.PecentilePlotType2, new byte[] {
+                0,1,4,30,0,0,0,9,9,17,5,255,127,5,13,0,1,2,1
+            }); 
+
+            // The axis entries alternate between two leading forms, one for captions and divisions
+            // and the other for offsets. The third byte steps by one per tag.
+            Dependencies.Add(TlvTag.PressureYAxisCaption1, new byte[] {
+                0,2,4,171,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.PressureYAxisOffset1, new byte[] {
+                0,3,4,172,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.PressureYAxisDivision1, new byte[] {
+                0,2,4,173,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.PressureYAxisDivision2, new byte[] {
+                0,3,4,174,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.VolumeYAxisCaption1, new byte[] {
+                0,2,4,175,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.VolumeYAxisOffset1, new byte[] {
+                0,3,4,176,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.VolumeYAxisDivision1, new byte[] {
+                0,2,4,177,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.VolumeYAxisDivision2, new byte[] {
+                0,3,4,178,0,0,0,1
+            });
+
+            Dependencies.Add(TlvTag.PressureYAxisCaption2, new byte[] {
+                0,2,4,179,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.PressureYAxisOffset2, new byte[] {
+                0,3,4,180,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.PressureYAxisDivision3, new byte[] {
+                0,2,4,181,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.PressureYAxisDivision4, new byte[] {
+                0,3,4,182,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.VolumeYAxisCaption2, new byte[] {
+                0,2,4,183,0,0,0,1
+            });
+            Dependencies.Add(TlvTag.VolumeYAxisOffset2, new byte[] {
+                0,3,4,184,0,0,0,1
+            });
+        }
+    }
+}

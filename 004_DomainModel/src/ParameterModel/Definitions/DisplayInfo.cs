@@ -1,0 +1,29 @@
+using ExchangeData.TLV;
+
+namespace DomainModel.ParameterModel.Definitions
+{
+    /// <summary>
+    /// Immutable display settings for one tag: divisor, decimal places, unit and display flags.
+    /// </summary>
+    internal class DisplayInfo
+    {
+        internal int Divisor { get; private set; }
+
+        internal int DecimalPlace { get; private set; }
+
+        internal ValuesParameterUnit Unit { get; private set; }
+
+        internal Display Flags { get; private set; }
+
+        /// <summary>
+        /// Values are stored as given, without range checks.
+        /// </summary>
+        internal DisplayInfo(int divisor, int decimalPlace, ValuesParameterUnit unit, Display flags)
+        {
+            Divisor = divisor;
+            DecimalPlace = decimalPlace;
+            Unit = unit;
+            Flags = flags;
+        }
+    }
+}

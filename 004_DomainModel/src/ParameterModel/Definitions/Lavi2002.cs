@@ -1,0 +1,520 @@
+using ExchangeData.DeviceIdentity;
+using ExchangeData.Enums;
+using ExchangeData.TLV;
+using System;
+using System.Collections.Generic;
+
+namespace DomainModel.ParameterModel.Definitions
+{
+    internal class Lavi2002 : BaseLookup
+    {
+        /// <summary>
+        /// Sets up this model's whole settings table from the setup flags: option lists, ranges and
+        /// defaults per group, mode-to-setting lists, display data, access rights and dependency
+        /// rules. The therapy mode options, the PIP and PHigh ranges, and the PLow and
+        /// MandTVolumeAssured entries all depend on which flags are set.
+        /// </summary>
+        internal Lavi2002(int setupFlags)
+            : base(setupFlags)
+        {
+            // therapy modes
+            var therapyModesFlags = (SetupFlagsLavi)setupFlags;
+            // The Ext and Std flags are tested separately, and each one registers the
+            // TherapyMainMode option list. The only difference between the lists is that
+            // SIMV_VCPSV appears only in the Ext list.
+            if (therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt))
+            {
+                AllowedValueTypes.Add(TlvTag.TherapyMainMode, typeof(ValuesTherapyMode));
+                AllowedValues.Add(TlvTag.TherapyMainMode, new[] { (int)ValuesTherapyMode.PCPS, (int)ValuesTherapyMode.SIMV_PCPS, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.VCPSV, (int)ValuesTherapyMode.SIMV_VCPSV, (int)ValuesTherapyMode.CPAP });
+            }
+            // When neither flag is set, TherapyMainMode gets no type or option list here. Every
+            // set name group still sets a TherapyMainMode default in the loop below.
+            if (therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviStd))
+            {
+                AllowedValueTypes.Add(TlvTag.TherapyMainMode, typeof(ValuesTherapyMode));
+                AllowedValues.Add(TlvTag.TherapyMainMode, new[] { (int)ValuesTherapyMode.PCPS, (int)ValuesTherapyMode.SIMV_PCPS, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.VCPSV, (int)ValuesTherapyMode.CPAP });
+            }
+
+            // Pressure edge
+            AllowedValueTypes.Add(TlvTag.PressureEdgeActual, typeof(ValuesPressureEdge));
+            AllowedValues.Add(TlvTag.PressureEdgeActual, new[] { (int)ValuesPressureEdge.NoEdge, (int)ValuesPressureEdge.Edge01, (int)ValuesPressureEdge.Edge02, (int)ValuesPressureEdge.Edge03, (int)ValuesPressureEdge.Edge04 });
+            AllowedValueTypes.Add(TlvTag.PressureEdge, typeof(ValuesPressureEdge));
+            // PressureEdge reuses the same array instance as PressureEdgeActual. Any change to
+            // that array's contents shows up in both option lists.
+            AllowedValues.Add(TlvTag.PressureEdge, AllowedValues[TlvTag.PressureEdgeActual]);
+
+            // Sigh mode
+            AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));
+            AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.TidalVolumeMultiplication, (int)ValuesSighMode.PressureIncrease });
+
+            // Set Name
+            AllowedValueTypes.Add(TlvTag.SetName, typeof(ValuesSetName));
+            AllowedValues.Add(TlvTag.SetName, new[] { (int)ValuesSetName.KidsIv, (int)ValuesSetName.KidsNiv, (int)ValuesSetName.KidsCpap });
+
+            // User Mode
+            AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
+            AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.Default, (int)ValuesUserMode.Administration });
+
+            // Pressure Unit
+            AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
+            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.CmH2O, (int)ValuesPressureUnit.Hpa, (int)ValuesPressureUnit.Mbar });
+
+            // Volume Unit
+            AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
+            AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.Ml, (int)ValuesVolumeUnit.Ul });
+
+            // Time Plot Y Axis Scaling
+            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlotYAxisCategory, new[] { (int)ValuesTimePlotYAxisCategory.TidalVolume, (int)ValuesTimePlotYAxisCategory.Flow, (int)ValuesTimePlotYAxisCategory.Pressure, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
+
+            // Measurement Box A-F
+            AllowedValueTypes.Add(TlvTag.BoxA, typeof(ValuesMeasureBox));
+            // BoxB to BoxF share this one array instance. Every measurement box therefore offers
+            // the same choices, including None.
+            AllowedValues.Add(TlvTag.BoxA, new[] { (int)ValuesMeasureBox.None, (int)ValuesMeasureBox.PIP, (int)ValuesMeasureBox.TidalVolumeInsp, (int)ValuesMeasureBox.Leakage, (int)ValuesMeasureBox.RespirationRate, (int)ValuesMeasureBox.PEEPCalc, (int)ValuesMeasureBox.O2monitoring, (int)ValuesMeasureBox.Dummy });
+            AllowedValueTypes.Add(TlvTag.BoxB, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.BoxB, AllowedValues[TlvTag.BoxA]);
+            AllowedValueTypes.Add(TlvTag.BoxC, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.BoxC, AllowedValues[TlvTag.BoxA]);
+            AllowedValueTypes.Add(TlvTag.BoxD, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.BoxD, AllowedValues[TlvTag.BoxA]);
+            AllowedValueTypes.Add(TlvTag.BoxE, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.BoxE, AllowedValues[TlvTag.BoxA]);
+            AllowedValueTypes.Add(TlvTag.BoxF, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.BoxF, AllowedValues[TlvTag.BoxA]);
+
+            // Graphics
+            AllowedValueTypes.Add(TlvTag.GraphicsBoxA, typeof(ValuesMeasureBox));
+            // GraphicsBoxA has no None entry, unlike the measurement boxes, so a graphics slot
+            // cannot be left empty. GraphicsSelect2 to GraphicsSelect4 share this array instance.
+            AllowedValues.Add(TlvTag.GraphicsBoxA, new[] { (int)ValuesMeasureBox.PIP, (int)ValuesMeasureBox.TidalVolumeInsp, (int)ValuesMeasureBox.Leakage, (int)ValuesMeasureBox.RespirationRate, (int)ValuesMeasureBox.PEEPCalc, (int)ValuesMeasureBox.O2monitoring, (int)ValuesMeasureBox.Dummy });
+            AllowedValueTypes.Add(TlvTag.GraphicsSelect2, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.GraphicsSelect2, AllowedValues[TlvTag.GraphicsBoxA]);
+            AllowedValueTypes.Add(TlvTag.GraphicsSelect3, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.GraphicsSelect3, AllowedValues[TlvTag.GraphicsBoxA]);
+            AllowedValueTypes.Add(TlvTag.GraphicsSelect4, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.GraphicsSelect4, AllowedValues[TlvTag.GraphicsBoxA]);
+
+            // Time Plot Select
+            AllowedValueTypes.Add(TlvTag.TimePlotSelect, typeof(ValuesPecentilePlotType));
+            AllowedValues.Add(TlvTag.TimePlotSelect, new[] { (int)ValuesPecentilePlotType.GuaranteeTidalVolume, (int)ValuesPecentilePlotType.GuaranteeFlow, (int)ValuesPecentilePlotType.Off, (int)ValuesPecentilePlotType.Pressure, (int)ValuesPecentilePlotType.TidalVolume });
+
+            // Language ID
+            AllowedValueTypes.Add(TlvTag.LanguageId, typeof(ValuesLanguageId));
+            AllowedValues.Add(TlvTag.LanguageId, new[] { (int)ValuesLanguageId.DEU, (int)ValuesLanguageId.ELL, (int)ValuesLanguageId.ENG, (int)ValuesLanguageId.ITA, (int)ValuesLanguageId.POL, (int)ValuesLanguageId.SPA, (int)ValuesLanguageId.TUR, (int)ValuesLanguageId.ZHO, (int)ValuesLanguageId.FRA });
+
+            // Builds one therapy group for each entry in the SetName option list. Adding a set
+            // name above adds another group with these same ranges, and its default mode is PCPS
+            // unless it gets a case in the switch.
+            foreach (int setNameInt in AllowedValues[TlvTag.SetName])
+            {
+                ValuesSetName setName = (ValuesSetName)setNameInt;
+                ValuesTherapyMode therapyMode;
+                // KidsNiv defaults to NIV_McPS_PCPS and KidsCpap to CPAP. KidsIv, and any set name
+                // without its own case, defaults to PCPS.
+                switch (setName)
+                {
+                    case ValuesSetName.KidsNiv:
+                        therapyMode = ValuesTherapyMode.NIV_McPS_PCPS;
+                        break;
+                    case ValuesSetName.KidsCpap:
+                        therapyMode = ValuesTherapyMode.CPAP;
+                        break;
+                    default:
+                        therapyMode = ValuesTherapyMode.PCPS;
+                        break;
+                }
+                // The group is added to Groups before any of its parameters are added.
+                Groups.Add(setName);
+                AddParameter(TlvTag.TherapyMainMode, setName, therapyMode, false);
+                // The PIP and PHigh ranges are the only ones here that depend on the model
+                // variant. Ext uses the 2000 and 4000 pair, and Std uses the 2000 and 3000 pair.
+                // If neither flag is set, the group gets no PIP or PHigh entry at all.
+                if (therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt))
+                {
+                    AddParameter(TlvTag.PIP, setName, 2000, 4000, 700, 50, false);
+                    AddParameter(TlvTag.PHigh, setName, 2000, 4000, 700, 50, false);
+                }
+                if (therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviStd))
+                {
+                    AddParameter(TlvTag.PIP, setName, 2000, 3000, 700, 50, false);
+                    AddParameter(TlvTag.PHigh, setName, 2000, 3000, 700, 50, false);
+                }
+                AddParameter(TlvTag.RespirationRate, setName, 12, 50, 4, 1, false);
+                AddParameter(TlvTag.PEEP, setName, 500, 2000, 400, 50, false);
+                AddParameter(TlvTag.MaxInspPressure, setName, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch, false);
+                AddParameter(TlvTag.ETS, setName, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch, false);
+                // The last argument is true only when the Std flag is set. MandTVolumeAssured
+                // below follows the same pattern. In both cases the access rights further down
+                // depend on the Ext flag instead.
+                AddParameter(TlvTag.PLow, setName, 300, 1000, 300, 50, therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviStd));
+                AddParameter(TlvTag.MinuteVolumeHighLimitAlarm, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.MinuteVolumeLowLimitAlarm, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.TidalVolume, setName, 4000, 10000, 1000, 100, false);
+                AddParameter(TlvTag.MandTVolumeAssured, setName, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviStd));
+                AddParameter(TlvTag.MeanFlow, setName, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.FlowRise, setName, 400, 2000, 400, 50, false);
+                // InspiratoryTime is the only therapy setting here whose fifth argument is 0.
+                AddParameter(TlvTag.InspiratoryTime, setName, 10, 60, 0, 1, false);
+                AddParameter(TlvTag.TidalVolumeHighLimitAlarm, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.TidalVolumeLowLimitAlarm, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.PAlarmHigh, setName, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.PAlarmLow, setName, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.PIPHLAd, setName, 50, 90, 10, 1, false);
+                AddParameter(TlvTag.MandBreathETSAd, setName, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.RRHLAd, setName, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.RRLLAd, setName, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.PEP, setName, 300, 1000, 100, 50, false);
+                AddParameter(TlvTag.CPAP, setName, 300, 1000, 100, 50, false);
+                // PressureEdgeActual and PressureEdge both default to Edge02. That value must stay
+                // in their shared option list.
+                AddParameter(TlvTag.PressureEdgeActual, setName, ValuesPressureEdge.Edge02, false);
+                AddParameter(TlvTag.PressureEdge, setName, ValuesPressureEdge.Edge02, false);
+                AddParameter(TlvTag.SighMode, setName, ValuesSighMode.TidalVolumeMultiplication, false);
+                AddParameter(TlvTag.SighRate, setName, 3, 10, 1, 1, Parameter.SwitchType.AutoSwitch, false);
+                AddParameter(TlvTag.HandInflationVolumeAlarm, setName, 10, 60, 1, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.CPAPHighLimitAlarm, setName, 19, 200, 20, 1, Parameter.SwitchType.OffSwitch, false);
+            }
+            // Non-therapy groups come after the therapy loop, so they are added only once, not
+            // once per set name.
+            var set = ValuesSetName.LoggingAndSettings;
+            Groups.Add(set);
+            // KidsIv is the default set name. It must stay in the SetName option list and keep the
+            // group that the loop above builds for it.
+            AddParameter(TlvTag.SetName, set, ValuesSetName.KidsIv, false);
+            AddParameter(TlvTag.GuaranteeType, set, 3, 3, 1, 1, false);
+            AddParameter(TlvTag.CriticalLeakageVisualAlert, set, 0, 9999, 0, 1, false);
+            // MinutesCountDownTimer is the only entry in this group whose last argument is true.
+            // Its upper bound is int.MaxValue. Its access rights below leave it hidden from every
+            // group except Factory, which gets read-only access.
+            AddParameter(TlvTag.MinutesCountDownTimer, set, 1, int.MaxValue, 0, 1, true);
+
+            // Settings
+            set = ValuesSetName.Settings;
+            Groups.Add(set);
+            AddParameter(TlvTag.Autostart, set, 300, 1200, 120, 60, Parameter.SwitchType.OffSwitch, false);
+            // AutostartInhibition uses the longer overload, which takes an explicit Minutes unit.
+            // Its DisplayInfo further down uses Second.
+            AddParameter(TlvTag.AutostartInhibition, set, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Minutes, Parameter.SwitchType.OffSwitch, false);
+            AddParameter(TlvTag.UserMode, set, ValuesUserMode.Default, false);
+            // ENG must stay in the LanguageId option list for this default to be valid.
+            AddParameter(TlvTag.LanguageId, set, ValuesLanguageId.ENG, false);
+            AddParameter(TlvTag.Date, set, 3, 3, 1, 1, false);
+            AddParameter(TlvTag.GuaranteeType2, set, 2, 3, 1, 1, false);
+            AddParameter(TlvTag.Time, set, 3, 3, 1, 1, false);
+            AddParameter(TlvTag.PressureUnit, set, ValuesPressureUnit.CmH2O, false);
+            AddParameter(TlvTag.VolumeUnit, set, ValuesVolumeUnit.Ml, false);
+            AddParameter(TlvTag.TimePlotYAxisCategory, set, ValuesTimePlotYAxisCategory.TidalVolume, false);
+            // TimePlotDuration is displayed with a divisor of 1000 and the Second unit. Under that
+            // divisor, a stored 30000 shows as 30 and 60000 shows as 60.
+            AddParameter(TlvTag.TimePlotDuration, set, 30000, 60000, 10000, 10000, false);
+            AddParameter(TlvTag.TrendTable, set, false, false);
+            AddParameter(TlvTag.EventLog, set, false, false);
+            AddParameter(TlvTag.TimePlotSelect, set, ValuesPecentilePlotType.GuaranteeTidalVolume, false);
+            // The defaults for BoxA to BoxF and for the four graphics slots must each stay in the
+            // option list that slot shares.
+            AddParameter(TlvTag.BoxA, set, ValuesMeasureBox.PIP, false);
+            AddParameter(TlvTag.BoxB, set, ValuesMeasureBox.TidalVolumeInsp, false);
+            AddParameter(TlvTag.BoxC, set, ValuesMeasureBox.Leakage, false);
+            AddParameter(TlvTag.BoxD, set, ValuesMeasureBox.RespirationRate, false);
+            AddParameter(TlvTag.BoxE, set, ValuesMeasureBox.PEEPCalc, false);
+            AddParameter(TlvTag.BoxF, set, ValuesMeasureBox.O2monitoring, false);
+            AddParameter(TlvTag.GraphicsBoxA, set, ValuesMeasureBox.PIP, false);
+            AddParameter(TlvTag.GraphicsSelect2, set, ValuesMeasureBox.TidalVolumeInsp, false);
+            AddParameter(TlvTag.GraphicsSelect3, set, ValuesMeasureBox.Leakage, false);
+            AddParameter(TlvTag.GraphicsSelect4, set, ValuesMeasureBox.RespirationRate, false);
+            AddParameter(TlvTag.TriggerSensitivity, set, 5, 5, 1, 1, false);
+
+            // Service
+            set = ValuesSetName.Service;
+            Groups.Add(set);
+            // The serial number entry is defined by two DateTime values: the latest possible
+            // instant first, then the earliest.
+            AddParameter(TlvTag.PPUUnitSerialNumber, set, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true, false);
+            AddParameter(TlvTag.LoggingObject, set, 0, 359999999, false);
+            AddParameter(TlvTag.SwitchUP, set, 0, 359999999, false);
+            AddParameter(TlvTag.FlowLimitation, set, 0, 359999999, false);
+            AddParameter(TlvTag.PatientTubingAdd, set, 0, 359999999, false);
+            AddParameter(TlvTag.FlowSensor, set, 0, 359999999, false);
+            // The ServiceInterval display below divides by 3600 to show hours. A stored 54000000
+            // divided by 3600 gives 15000.
+            AddParameter(TlvTag.ServiceInterval, set, 54000000, 0, false);
+            AddParameter(TlvTag.SerialNumberType, set, "Lavi", false);
+            AddParameter(TlvTag.DistrSerialNumberType, set, "Default_Distr_Name", false);
+            AddParameter(TlvTag.SerialNumberMode, set, "Separate", false);
+            AddParameter(TlvTag.UserSNR, set, 1000, 9999999, 1000, 1, false);
+            AddParameter(TlvTag.DistrSerialNumber, set, 1000, 9999, 1000, 1, false);
+            AddParameter(TlvTag.GUIReset, set, 0, 65535, 0, 1, false);
+            AddParameter(TlvTag.PPUHWReset, set, 0, 65535, 0, 1, false);
+            AddParameter(TlvTag.MCUReset, set, 0, 65535, 0, 1, false);
+            AddParameter(TlvTag.DistrSNRMode, set, "Default_SNR", false);
+            // Uptime is the only setting here whose fourth argument is int.MinValue.
+            AddParameter(TlvTag.Uptime, set, 0, int.MaxValue, int.MinValue, 1, false);
+
+            // Allowed parameter of each mode
+            MapModeToParameter.Add(ValuesTherapyMode.STANDBY, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.FlowRise, TlvTag.PHigh, TlvTag.PEEP, TlvTag.RespirationRate, TlvTag.MaxInspPressure, TlvTag.ETS, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspiratoryTime, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.MandTVolumeAssured, TlvTag.PLow, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.MinuteVolumeLowLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+            // Each list names the settings that apply while that mode is active. STANDBY has a
+            // list even though it is not in the TherapyMainMode option list. SIMV_VCPSV has a list
+            // even though only the Ext flag offers it.
+            MapModeToParameter.Add(ValuesTherapyMode.PCPS, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.PEEP, TlvTag.RespirationRate, TlvTag.MaxInspPressure, TlvTag.ETS, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.MandTVolumeAssured, TlvTag.PLow, TlvTag.SighMode, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+            MapModeToParameter.Add(ValuesTherapyMode.SIMV_PCPS, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.PEEP, TlvTag.RespirationRate, TlvTag.MaxInspPressure, TlvTag.ETS, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.MeanFlow, TlvTag.MandTVolumeAssured, TlvTag.PLow, TlvTag.SighMode, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+            MapModeToParameter.Add(ValuesTherapyMode.NIV_McPS_PCPS, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.PEEP, TlvTag.RespirationRate, TlvTag.MaxInspPressure, TlvTag.ETS, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspiratoryTime, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.MandTVolumeAssured, TlvTag.PLow, TlvTag.SighMode, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.MinuteVolumeLowLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+            MapModeToParameter.Add(ValuesTherapyMode.VCPSV, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.PEEP, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.MandTVolumeAssured, TlvTag.PLow, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.MinuteVolumeLowLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+            // SIMV_VCPSV is the only mode, apart from STANDBY, whose list includes PHigh.
+            MapModeToParameter.Add(ValuesTherapyMode.SIMV_VCPSV, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.PHigh, TlvTag.PEEP, TlvTag.RespirationRate, TlvTag.MaxInspPressure, TlvTag.ETS, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SighMode, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+            // The CPAP mode list leaves out PIP, PEEP, RespirationRate and the breath timing
+            // settings. It keeps FlowRise and the alarm limits.
+            MapModeToParameter.Add(ValuesTherapyMode.CPAP, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.FlowRise, TlvTag.HandInflationVolumeAlarm, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.MinuteVolumeLowLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+
+            // Displayinfos
+            DisplayInfos.Add(TlvTag.PIP, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Bargraph | Display.PressureValue));
+            // The first argument is the display divisor and the second is the number of decimals.
+            // For example, a pressure stored as 2000 with divisor 10 shows as 200.0.
+            DisplayInfos.Add(TlvTag.PHigh, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.RespirationRate, new DisplayInfo(1, 0, ValuesParameterUnit.bpm, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PEEP, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MaxInspPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            // ETS is the only entry with the I2Econversion flag. It keeps its stored value with a
+            // divisor of 1 and shows two decimals.
+            DisplayInfos.Add(TlvTag.ETS, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnity, Display.Bargraph | Display.I2Econversion));
+            DisplayInfos.Add(TlvTag.PLow, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MinuteVolumeHighLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.bpm, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.MinuteVolumeLowLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.bpm, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.MandTVolumeAssured, new DisplayInfo(10, 2, ValuesParameterUnit.MilliLiter, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MeanFlow, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.TidalVolumeHighLimitAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TidalVolumeLowLimitAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PAlarmHigh, new DisplayInfo(10, 2, ValuesParameterUnit.MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PAlarmLow, new DisplayInfo(10, 2, ValuesParameterUnit.MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.MandBreathETSAd, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.RRHLAd, new DisplayInfo(1, 0, ValuesParameterUnit.PerMin, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.RRLLAd, new DisplayInfo(1, 0, ValuesParameterUnit.PerMin, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FlowRise, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.InspiratoryTime, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PIPHLAd, new DisplayInfo(1, 0, ValuesParameterUnit.PerMin, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PEP, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.CPAP, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.HandInflationVolumeAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.CPAPHighLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+            // The Logging, Settings and Service entries use NoFlags, so they get no bargraph or
+            // alarm styling.
+            DisplayInfos.Add(TlvTag.CriticalLeakageVisualAlert, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.GuaranteeType, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.AutostartInhibition, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.Date, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.GuaranteeType2, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TriggerSensitivity, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TimePlotDuration, new DisplayInfo(1000, 0, ValuesParameterUnit.Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.Time, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.Autostart, new DisplayInfo(60, 0, ValuesParameterUnit.Minutes, Display.NoFlags));
+            // The service counters are displayed in hours using a divisor of 3600. A stored
+            // 359999999 shows as about 99999 hours.
+            DisplayInfos.Add(TlvTag.LoggingObject, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.SwitchUP, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.FlowLimitation, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.PatientTubingAdd, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.FlowSensor, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ServiceInterval, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            // UserSNR shows three decimals, and the reset counters show two, even though all of
+            // them are plain integers.
+            DisplayInfos.Add(TlvTag.UserSNR, new DisplayInfo(1, 3, ValuesParameterUnit.NoUnity, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.GUIReset, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnity, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.PPUHWReset, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnity, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MCUReset, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnity, Display.NoFlags));
+
+            // AccessRights
+            AccessRights[TlvTag.CriticalLeakageVisualAlert] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.Visible },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.Visible }
+            };
+            // This is the only entry that includes Factory while hiding the setting from every
+            // other group.
+            AccessRights[TlvTag.MinutesCountDownTimer] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+            };
+            AccessRights[TlvTag.LoggingObject] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadWrite },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadWriteVisible },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadWriteVisible },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+            };
+            AccessRights[TlvTag.SwitchUP] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadWriteVisible },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadWriteVisible },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+            };
+            AccessRights[TlvTag.FlowLimitation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+            };
+            AccessRights[TlvTag.PatientTubingAdd] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadWriteVisible },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadWriteVisible },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+            };
+            AccessRights[TlvTag.FlowSensor] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+            };
+            AccessRights[TlvTag.ServiceInterval] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadWriteVisible },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadWriteVisible },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+            };
+            AccessRights[TlvTag.SerialNumberType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+            };
+            AccessRights[TlvTag.DistrSerialNumberType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+            };
+            AccessRights[TlvTag.SerialNumberMode] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+            };
+            AccessRights[TlvTag.UserSNR] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+            };
+            AccessRights[TlvTag.DistrSerialNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+            };
+            // The reset counters and DistrSNRMode list no Factory entry. Other dictionaries do
+            // include Factory.
+            AccessRights[TlvTag.GUIReset] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly }
+            };
+            AccessRights[TlvTag.PPUHWReset] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly }
+            };
+            AccessRights[TlvTag.MCUReset] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly }
+            };
+            AccessRights[TlvTag.DistrSNRMode] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly }
+            };
+            // Whether the setting is visible depends on the Ext flag. Its parameter entry above
+            // depends on the Std flag instead. With only Std set, the setting exists but is hidden
+            // from every listed group.
+            AccessRights[TlvTag.MandTVolumeAssured] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Service,               therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden }
+            };
+            // PLow follows the same Ext and Std split as MandTVolumeAssured.
+            AccessRights[TlvTag.PLow] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            {
+                { ParameterUserGroup.NoGroup,               therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.User,                  therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Admin,                 therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
+                { ParameterUserGroup.Service,               therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden }
+            };
+
+            // operation lengths
+            OperationLengths.Add(Operation.Init, 2);
+            // This table gives the byte length of each operation, which is how far to step through
+            // the dependency byte arrays below. A wrong length here shifts how every following
+            // byte in those arrays is read.
+            OperationLengths.Add(Operation.Return, 1);
+            OperationLengths.Add(Operation.Check, 1);
+            OperationLengths.Add(Operation.Compare, 2);
+            OperationLengths.Add(Operation.LoadParameter, 5);
+            OperationLengths.Add(Operation.PushShort, 3);
+            OperationLengths.Add(Operation.MultiplyShort, 3);
+            OperationLengths.Add(Operation.PushInt, 5);
+            OperationLengths.Add(Operation.DivideByte, 2);
+            OperationLengths.Add(Operation.AddByte, 3);
+            OperationLengths.Add(Operation.JumpIfMode, 4);
+            OperationLengths.Add(Operation.JumpIfSwitchedOff, 4);
+            OperationLengths.Add(Operation.JumpIfAuto, 4);
+
+            // dependencies
+            Dependencies.Add(TlvTag.MaxInspPressure, new byte[0]);
+            Dependencies.Add(TlvTag.ETS, new byte[0]);
+            // Each byte array is a rule sequence made of the operations sized above. Editing one
+            // means keeping every operation at the length given in that table.
+            Dependencies.Add(TlvTag.PEEP, new byte[]{ 0,0,10,15,0,13,4,48,0,0,0,3,42,10,0,1,24,4,50,0,0,0,3,42,10,16,0,40,4,48,0,0,1,4,50,0,0,0,3,42,2,1,5,212,254,1 });
+            Dependencies.Add(TlvTag.PLow, new byte[]{ 0,0,10,15,0,21,11,61,0,21,4,48,0,1,3,4,48,0,0,0,1,2,1 });
+            Dependencies.Add(TlvTag.MinuteVolumeHighLimitAlarm, new byte[]{ 0,1,10,40,0,21,11,82,0,34,4,82,0,0,4,4,82,0,3,0,1,10,150,1,34,4,53,0,0,0,5,5,0,1,2,1 });
+            Dependencies.Add(TlvTag.MinuteVolumeLowLimitAlarm, new byte[]{ 0,0,10,40,0,21,11,80,0,34,4,80,0,0,3,4,80,0,3,0,1,10,4,0,34,4,53,0,0,0,5,255,255,1,2,1 });
+            Dependencies.Add(TlvTag.MandTVolumeAssured, new byte[]{ 0,0,10,15,0,30,4,48,0,1,3,4,63,0,2,3,4,48,0,0,0,9,8,30,4,61,0,2,0,1,2,1 });
+            Dependencies.Add(TlvTag.MeanFlow, new byte[]{ 0,0,10,150,1,47,4,53,0,0,0,10,4,0,26,12,55,0,26,7,0,125,0,0,3,44,7,96,234,0,0,4,0,0,0,3,4,55,0,0,0,6,32,3,8,10,1,2,1 });
+            Dependencies.Add(TlvTag.TidalVolumeHighLimitAlarm, new byte[]{ 0,1,10,63,0,36,10,15,0,23,11,61,0,23,4,61,0,0,0,5,50,0,1,11,78,0,36,4,78,0,0,0,5,100,0,1,2,1 });
+            Dependencies.Add(TlvTag.TidalVolumeLowLimitAlarm, new byte[]{ 0,0,10,63,0,36,10,15,0,23,11,61,0,23,4,61,0,0,0,5,206,255,1,11,76,0,36,4,76,0,0,0,5,156,255,1,2,1 });
+            Dependencies.Add(TlvTag.PAlarmHigh, new byte[]{ 0,1,10,7,0,22,11,61,0,22,4,61,0,0,5,4,53,0,0,0,3,35,11,86,0,33,4,86,0,0,0,3,37,2,1,8,10,5,100,0,1 });
+            Dependencies.Add(TlvTag.PAlarmLow, new byte[]{ 0,0,10,7,0,22,11,61,0,22,4,61,0,0,5,4,53,0,0,0,3,35,11,84,0,33,4,84,0,0,0,3,37,2,1,8,10,5,156,255,1 });
+            Dependencies.Add(TlvTag.TidalVolume, new byte[]{ 0,1,10,28,1,21,11,58,0,21,4,58,0,0,4,4,58,0,3,0,1,2,1 });
+            Dependencies.Add(TlvTag.MandBreathETSAd, new byte[]{ 0,0,10,28,1,17,4,57,0,0,3,4,57,0,3,0,1,2,1 });
+            Dependencies.Add(TlvTag.RRHLAd, new byte[]{ 0,1,11,90,0,15,4,90,0,0,0,5,10,0,1,2,1 });
+            Dependencies.Add(TlvTag.RRLLAd, new byte[]{ 0,0,11,88,0,15,4,88,0,0,0,5,246,255,1,2,1 });
+            Dependencies.Add(TlvTag.GuaranteeType, new byte[]{ 0,1,4,97,0,0,0,1 });
+        }
+    }
+}

@@ -1,0 +1,1221 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using DomainModel.ParameterModel.Parameter;
+using ExchangeData.DeviceIdentity;
+using ExchangeData.TLV;
+using ExchangeData.Enums;
+
+namespace DomainModel.ParameterModel.Definitions
+{
+	/// <summary>
+	/// The Lavi 2003 parameter definition.
+	/// </summary>
+	internal class Lavi2003 : BaseLookup
+	{
+        #region Constructors
+		/// <summary>
+		/// Initializes a new instance of the <see cref="Lavi2003" /> class.
+		/// </summary>
+		/// <param name="setupFlags">The setup flags.</param>
+		internal Lavi2003(int setupFlags) : base(setupFlags)
+		{
+			// The int is reinterpreted as SetupFlagsLavi so HasFlag can test single bits. Every
+			// later branch on the model variant reads this one value.
+			SetupFlagsLavi f = (SetupFlagsLavi) setupFlags;
+
+			// 129 = Therapy-Mode
+			this.AllowedValueTypes.Add(TlvTag.TherapyMode, typeof (ValuesTherapyMode));
+			// The order of checks sets the precedence: Turbo wins over Follow, and Follow wins
+			// over Lavi, when several bits are set. If none of the three bits is set, no
+			// TherapyMode list is added at all.
+			if (f.HasFlag(SetupFlagsLavi.Turbo))
+			{
+				// The Turbo list is the Follow list plus 17. The Follow list is the Lavi list plus
+				// 5. Keep these supersets in step when a mode is added to a smaller variant.
+				this.AllowedValues.Add(
+					TlvTag.TherapyMode,
+					new int[] {3, 9, 4, 10, 5, 1, 17});
+			}
+			else if (f.HasFlag(SetupFlagsLavi.Follow))
+			{
+				// Same as the Turbo list but without 17.
+				this.AllowedValues.Add(TlvTag.TherapyMode, new int[] {3, 9, 4, 10, 5, 1});
+			}
+			else if (f.HasFlag(SetupFlagsLavi.Lavi))
+			{
+				// Same as the Follow list but without 5.
+				this.AllowedValues.Add(TlvTag.TherapyMode, new int[] {3, 9, 4, 10, 1});
+			}
+
+			// 286 = Inspiratory trigger
+			this.AllowedValueTypes.Add(TlvTag.TriggerSens, typeof (ValuesPressureEdge));
+			// Range 1 to 5. The expiratory trigger below reuses this exact array.
+			this.AllowedValues.Add(TlvTag.TriggerSens, new[] {1, 2, 3, 4, 5});
+
+			// 283 = Expiratory trigger
+			this.AllowedValueTypes.Add(TlvTag.TriggerSensoRelative, typeof (ValuesPressureEdge));
+			// This stores the same array instance, not a copy. Writing an element through either
+			// tag changes both.
+			this.AllowedValues.Add(TlvTag.TriggerSensoRelative, this.AllowedValues[TlvTag.TriggerSens]);
+
+			// 94 = Sigh mode
+			this.AllowedValueTypes.Add(TlvTag.SspMode, typeof (ValuesSighMode));
+			// Only off (0) and on (1).
+			this.AllowedValues.Add(TlvTag.SspMode, new[] {0, 1});
+
+			// 65 = Rise time
+			this.AllowedValueTypes.Add(TlvTag.RisePattern, typeof (ValuesFlowPattern));
+			this.AllowedValues.Add(TlvTag.RisePattern, new[] {1, 2, 3, 4, 5});
+
+			// 97 = Param_Set
+			this.AllowedValueTypes.Add(TlvTag.ParamSetType, typeof (ValuesSetName));
+			// Three entries. The parameter loop below runs once per entry, so adding a value here
+			// adds a whole parameter set.
+			this.AllowedValues.Add(TlvTag.ParamSetType, new[] { 1, 2, 3});
+
+			// 34 = User-Mode
+			this.AllowedValueTypes.Add(TlvTag.SettingAccessLevel, typeof (ValuesUserMode));
+			// Only 0 and 3 are offered. The values in between are left out on purpose for this
+			// model.
+			this.AllowedValues.Add(TlvTag.SettingAccessLevel, new[] { 0, 3 });
+
+			// 103 = Pressure unit
+			this.AllowedValueTypes.Add(TlvTag.PressureUnit, typeof (ValuesPressureUnit));
+			this.AllowedValues.Add(TlvTag.PressureUnit, new[] { 1, 2, 3 });
+
+			// 254 = Volume unit
+			this.AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof (ValuesVolumeUnit));
+			this.AllowedValues.Add(TlvTag.VolumeUnit, new[] { 0, 1 });
+
+			// 160 = Plot Y-Axis 1
+			this.AllowedValueTypes.Add(TlvTag.CurvePlotType, typeof (ValuesTimePlotYAxisCategory));
+			// Cast from the enum, so renumbering ValuesTimePlotYAxisCategory changes what is
+			// stored without touching this list.
+			this.AllowedValues.Add(TlvTag.CurvePlotType, new[]
+			{
+				(int)ValuesTimePlotYAxisCategory.AirwayPressure,
+				(int)ValuesTimePlotYAxisCategory.AirwayFlow,
+				(int)ValuesTimePlotYAxisCategory.AirwayVolume,
+				(int)ValuesTimePlotYAxisCategory.AirwayVolumeI2EPercentage,
+			});
+
+			// 218 = ML_Box_1
+			this.AllowedValueTypes.Add(TlvTag.MlBox1, typeof (ValuesMeasureBox));
+			// Boxes 2 to 6 share this array instance. Changing it changes all six measure boxes.
+			this.AllowedValues.Add(
+				TlvTag.MlBox1,
+				new[]
+				{
+					(int)ValuesMeasureBox.O2percentage,
+					(int)ValuesMeasureBox.PeakPressure,
+					(int)ValuesMeasureBox.MeanPressure,
+					(int)ValuesMeasureBox.MinutVolume,
+					(int)ValuesMeasureBox.RespiratoryRate,
+					(int)ValuesMeasureBox.TidalVolumeDelIns,
+					(int)ValuesMeasureBox.TidalVolumeDelExsp,
+					(int)ValuesMeasureBox.IeRatio
+				});
+
+			// 219 = ML_Box_2
+			this.AllowedValueTypes.Add(TlvTag.MlBox2, typeof (ValuesMeasureBox));
+			// Shared instance with MlBox1, not a copy. The same applies to MlBox3 to MlBox6 below.
+			this.AllowedValues.Add(TlvTag.MlBox2, this.AllowedValues[TlvTag.MlBox1]);
+
+			// 220 = ML_Box_3
+			this.AllowedValueTypes.Add(TlvTag.MlBox3, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.MlBox3, this.AllowedValues[TlvTag.MlBox1]);
+
+			// 221 = ML_Box_4
+			this.AllowedValueTypes.Add(TlvTag.MlBox4, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.MlBox4, this.AllowedValues[TlvTag.MlBox1]);
+
+			// 222 = ML_Box_5
+			this.AllowedValueTypes.Add(TlvTag.MlBox5, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.MlBox5, this.AllowedValues[TlvTag.MlBox1]);
+
+			// 223 = ML_Box_6
+			this.AllowedValueTypes.Add(TlvTag.MlBox6, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.MlBox6, this.AllowedValues[TlvTag.MlBox1]);
+
+			// 278 = Measure Box 1
+			this.AllowedValueTypes.Add(TlvTag.PlotBox1, typeof (ValuesMeasureBox));
+			// This differs from the MlBox list: O2percentage is left out and
+			// PositiveEndExspPressure is added. PlotBox2 to PlotBox4 share this instance.
+			this.AllowedValues.Add(
+				TlvTag.PlotBox1,
+				new[]
+				{
+					(int)ValuesMeasureBox.PeakPressure,
+					(int)ValuesMeasureBox.MeanPressure,
+					(int)ValuesMeasureBox.MinutVolume,
+					(int)ValuesMeasureBox.RespiratoryRate,
+					(int)ValuesMeasureBox.TidalVolumeDelIns,
+					(int)ValuesMeasureBox.TidalVolumeDelExsp,
+					(int)ValuesMeasureBox.IeRatio,
+					(int)ValuesMeasureBox.PositiveEndExspPressure
+				});
+
+			// 279 = Measure Box 2
+			this.AllowedValueTypes.Add(TlvTag.PlotBox2, typeof (ValuesMeasureBox));
+			// Shared instance with PlotBox1, as are PlotBox3 and PlotBox4.
+			this.AllowedValues.Add(TlvTag.PlotBox2, this.AllowedValues[TlvTag.PlotBox1]);
+
+			// 280 = Measure Box 3
+			this.AllowedValueTypes.Add(TlvTag.PlotBox3, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.PlotBox3, this.AllowedValues[TlvTag.PlotBox1]);
+
+			// 281 = Measure Box 4
+			this.AllowedValueTypes.Add(TlvTag.PlotBox4, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.PlotBox4, this.AllowedValues[TlvTag.PlotBox1]);
+
+			// 30 = Nm_Plot_Type
+			this.AllowedValueTypes.Add(
+				TlvTag.PlotDisplaySelection,
+				typeof (ValuesPecentilePlotType));
+			// Only five of the plot types are offered for this model.
+			this.AllowedValues.Add(TlvTag.PlotDisplaySelection, new[]
+			{
+				(int) ValuesPecentilePlotType.PeakPressure,
+				(int) ValuesPecentilePlotType.MeanPressure,
+				(int) ValuesPecentilePlotType.PlateauPressure,
+				(int) ValuesPecentilePlotType.Pep,
+				(int) ValuesPecentilePlotType.Minut_Volume
+			});
+
+			// 102 = Language
+			this.AllowedValueTypes.Add(TlvTag.GuiLanguageId, typeof (ValuesLanguageId));
+			// The default set further down (English) must stay in this list.
+			this.AllowedValues.Add(TlvTag.GuiLanguageId, new[]
+			{
+				(int) ValuesLanguageId.German,
+				(int) ValuesLanguageId.Greek,
+				(int) ValuesLanguageId.English,
+				(int) ValuesLanguageId.Italian,
+				(int) ValuesLanguageId.Polish,
+				(int) ValuesLanguageId.Spanish,
+				(int) ValuesLanguageId.Turkish,
+				(int) ValuesLanguageId.Chinese,
+				(int) ValuesLanguageId.French,
+				(int) ValuesLanguageId.Portuguese
+			});
+
+			// Parameter scaler stuff
+			foreach (int dwObj in this.AllowedValues[TlvTag.ParamSetType])
+			{
+				// Each allowed ParamSetType value becomes one parameter group. The whole block of
+				// parameters below is repeated per group, with identical limits in every group.
+				ValuesSetName l = (ValuesSetName) dwObj;
+
+				// Set A starts in Tidal and set B in Lavi. Every other set, which is set 3 with
+				// the current list, starts in Follow.
+				ValuesTherapyMode therapyMode = l ==
+				                                ValuesSetName.SettingsParameterSetA
+					? ValuesTherapyMode.Tidal
+					: l == ValuesSetName.SettingsParameterSetB
+						? ValuesTherapyMode.Lavi
+						: ValuesTherapyMode.Follow;
+
+				// The group is registered before its parameters are added to it.
+				this.Groups.Add(l);
+				// The default mode chosen above does not depend on the setup flags. A set can
+				// therefore default to a mode that is not in that variant's allowed TherapyMode
+				// list.
+				this.AddParameter(TlvTag.TherapyMode, l, therapyMode, false);
+
+				// Same precedence as the allowed-mode check: Turbo, then Follow, then Lavi. With
+				// none of these bits set, InspPressureStart and InspPressureEnd are never added,
+				// although several modes below list them.
+				if (f.HasFlag(SetupFlagsLavi.Turbo))
+				{
+					// Turbo allows the highest ceiling, 4500. Follow allows 4000 and Lavi 3000.
+					// The other arguments are the same across the three branches.
+					this.AddParameter(
+						TlvTag.InspPressureStart,
+						l,
+						2000,
+						4500,
+						700,
+						50,
+						false);
+					this.AddParameter(
+						TlvTag.InspPressureEnd,
+						l,
+						2000,
+						4500,
+						700,
+						50,
+						false);
+				}
+				else if (f.HasFlag(SetupFlagsLavi.Follow))
+				{
+					// Follow variant: the same as Turbo except the upper value is 4000.
+					this.AddParameter(
+						TlvTag.InspPressureStart,
+						l,
+						2000,
+						4000,
+						700,
+						50,
+						false);
+					this.AddParameter(
+						TlvTag.InspPressureEnd,
+						l,
+						2000,
+						4000,
+						700,
+						50,
+						false);
+				}
+				else if (f.HasFlag(SetupFlagsLavi.Lavi))
+				{
+					// Lavi variant: the same as Turbo except the upper value is 3000.
+					this.AddParameter(
+						TlvTag.InspPressureStart,
+						l,
+						2000,
+						3000,
+						700,
+						50,
+						false);
+					this.AddParameter(
+						TlvTag.InspPressureEnd,
+						l,
+						2000,
+						3000,
+						700,
+						50,
+						false);
+				}
+				// These parameters and the ones below are added for every variant, with no flag
+				// check.
+				this.AddParameter(TlvTag.InspPressureIncrement, l, 12, 50, 4, 1, false);
+				this.AddParameter(TlvTag.InspPressureDecrement, l, 500, 2000, 400, 50, false);
+				this.AddParameter(
+					TlvTag.RespRateApnoe,
+					l,
+					2000,
+					8000,
+					300,
+					100,
+					SwitchType.AutoSwitch,
+					false);
+				// This is the only parameter in the set with a negative bound. Its value range
+				// goes below zero.
+				this.AddParameter(
+					TlvTag.PresetLevelPeep,
+					l,
+					-50,
+					300,
+					-300,
+					5,
+					SwitchType.AutoSwitch,
+					false);
+				// The last argument follows the Lavi flag, so it is true only on Lavi-flagged
+				// devices. ExspVolumeLimitApnoe below uses the same rule.
+				this.AddParameter(
+					TlvTag.FlowAssistLimit,
+					l,
+					300,
+					1000,
+					300,
+					50,
+					f.HasFlag(SetupFlagsLavi.Lavi));
+				this.AddParameter(
+					TlvTag.RespLimitApneaPressure,
+					l,
+					30,
+					120,
+					10,
+					1,
+					SwitchType.OffSwitch,
+					false);
+				this.AddParameter(TlvTag.ExtPeepLow, l, 0, 50, 1, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(
+					TlvTag.ExspPressureStart,
+					l,
+					4000,
+					10000,
+					1000,
+					100,
+					false);
+				// The last argument is again tied to the Lavi flag, the same as FlowAssistLimit.
+				this.AddParameter(
+					TlvTag.ExspVolumeLimitApnoe,
+					l,
+					90,
+					2000,
+					100,
+					10,
+					SwitchType.OffSwitch,
+					f.HasFlag(SetupFlagsLavi.Lavi));
+				this.AddParameter(
+					TlvTag.OxySensTrigger,
+					l,
+					400,
+					4000,
+					500,
+					100,
+					SwitchType.OffSwitch,
+					false);
+				this.AddParameter(TlvTag.ExspPressureMax, l, 400, 2000, 400, 50, false);
+				this.AddParameter(TlvTag.MaxInspPressure, l, 2000, 4500, 400, 50, false);
+				this.AddParameter(TlvTag.RespRateBackup, l, 10, 60, 0, 1, false);
+				this.AddParameter(TlvTag.ExspVolumeMin, l, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.ExspVolumeMinVal, l, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.ExspVolumeMax, l, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.ExspVolumeMinValExp, l, 0, 20000, 100, 100, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.ExspTimeBasic, l, 50, 90, 10, 1, false);
+				this.AddParameter(TlvTag.OxyPhaseChangePercentage, l, 400, 5000, 400, 100, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.CycleAdaptationPercentagePressure, l, 29, 100, 30, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.CycleAdaptationTime, l, 17, 90, 18, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.HighPressureAlarmSpontan, l, 300, 1000, 100, 50, false);
+				this.AddParameter(TlvTag.LowPressureAlarmSpontan, l, 300, 1000, 100, 50, false);
+				// The enum defaults used here must stay inside the allowed list for that tag (1 to
+				// 5 for both triggers).
+				this.AddParameter(TlvTag.TriggerSens, l, ValuesPressureEdge.Third, false);
+				this.AddParameter(TlvTag.TriggerSensoRelative, l, ValuesPressureEdge.Third, false);
+				this.AddParameter(TlvTag.SspMode, l, ValuesSighMode.Off, false);
+				this.AddParameter(TlvTag.IPeepIncreaseReciprocalProportion, l, 3, 10, 1, 1, SwitchType.AutoSwitch, false);
+				this.AddParameter(TlvTag.OxygenFlushExpiratoryPause, l, 10, 60, 1, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.MaxFlow, l, 19, 200, 20, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.VolumeDrop, l, 20, 60, 20, 1, false);
+				this.AddParameter(TlvTag.PrematureIncreaseTime, l, 2000, 4500, 500, 50, false);
+				this.AddParameter(TlvTag.PresSuppTiDecreaseThreshold, l, 500, 2000, 100, 10, false);
+				this.AddParameter(TlvTag.PSupport, l, 3000, 4500, 1000, 50, false);
+				this.AddParameter(TlvTag.LimitAlarmVti, l, 2000, 8000, 300, 100, false);
+				// This overload takes extra arguments and a unit of Min, unlike its neighbours.
+				// The same overload is used for SbtTimeToMachineDependentMinValue.
+				this.AddParameter(TlvTag.VoluSupTiInitialPressure, l, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.Min, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.ExspPressureBasic, l, 200, 2000, 200, 50, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.RisePattern, l, ValuesFlowPattern.Dropwise, false);
+				this.AddParameter(TlvTag.PSupportApnea, l, 450, 4500, 500, 50, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage, l, 0, 4200, 50, 50, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.S_Suppor_Apnoeve_ET_Time, l, 1, 10, 2, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.S_Suppor_Apnoeve_PT_Time, l, 1, 10, 2, 1, SwitchType.OffSwitch, false);
+			}
+
+			// Parameter USER-Set
+			ValuesSetName setNameWithoutUpdate = ValuesSetName.UserParameterWithoutUpdate;
+
+			// This group is outside the per-set loop, so its parameters exist only once, not once
+			// per parameter set.
+			this.Groups.Add(setNameWithoutUpdate);
+			// The user set points at parameter set A by default, which must be one of the
+			// ParamSetType values allowed above.
+			this.AddParameter(TlvTag.ParamSetType, setNameWithoutUpdate, ValuesSetName.SettingsParameterSetA, false);
+			// The two leading values are equal, so this parameter has a single value: 3.
+			this.AddParameter(TlvTag.ApnoeLength, setNameWithoutUpdate, 3, 3, 1, 1, false);
+			this.AddParameter(
+				TlvTag.SettingAccessCode,
+				setNameWithoutUpdate,
+				0,
+				9999,
+				0,
+				1,
+				false);
+			// This is the only parameter in these groups whose last argument is true. Its upper
+			// bound is int.MaxValue.
+			this.AddParameter(
+				TlvTag.SbtSbooveTimer,
+				setNameWithoutUpdate,
+				1,
+				int.MaxValue,
+				0,
+				1,
+				true);
+
+			// Device-wide settings live in their own group, outside the per-set loop.
+			ValuesSetName otherSettings = ValuesSetName.OtherSettings;
+
+			this.Groups.Add(otherSettings);
+			this.AddParameter(
+				TlvTag.TubeResistanceTableLength,
+				otherSettings,
+				300,
+				1200,
+				120,
+				60,
+				SwitchType.OffSwitch,
+				false);
+			this.AddParameter(
+				TlvTag.SbtTimeToMachineDependentMinValue,
+				otherSettings,
+				120,
+				1200,
+				20,
+				20,
+				120,
+				60,
+				0,
+				60,
+				ValuesParameterUnit.Min,
+				SwitchType.OffSwitch,
+				false);
+			// Patient is the default access level and must be one of the two allowed values, 0 or
+			// 3.
+			this.AddParameter(TlvTag.SettingAccessLevel, otherSettings, ValuesUserMode.Patient, false);
+			this.AddParameter(TlvTag.GuiLanguageId, otherSettings, ValuesLanguageId.English, false);
+			// The lower and upper values are equal, so this parameter has a single value.
+			this.AddParameter(TlvTag.AlarmVolume, otherSettings, 3, 3, 1, 1, false);
+			this.AddParameter(TlvTag.DisplayBrightness, otherSettings, 2, 3, 1, 1, false);
+			this.AddParameter(TlvTag.DateTimeFormat, otherSettings, 3, 3, 1, 1, false);
+			this.AddParameter(TlvTag.PressureUnit, otherSettings, ValuesPressureUnit.Mbar_hPa, false);
+			this.AddParameter(TlvTag.VolumeUnit, otherSettings, ValuesVolumeUnit.Ml, false);
+			this.AddParameter(TlvTag.CurvePlotType, otherSettings, ValuesTimePlotYAxisCategory.AirwayPressure, false);
+			this.AddParameter(
+				TlvTag.MlUpdateTime,
+				otherSettings,
+				30000,
+				60000,
+				10000,
+				10000,
+				false);
+			this.AddParameter(TlvTag.PlotBox1Hold, otherSettings, false, false);
+			this.AddParameter(TlvTag.CapnoActive, otherSettings, false, false);
+			this.AddParameter(
+				TlvTag.PlotDisplaySelection,
+				otherSettings,
+				ValuesPecentilePlotType.PeakPressure,
+				false);
+			this.AddParameter(TlvTag.MlBox1, otherSettings, ValuesMeasureBox.PeakPressure, false);
+			this.AddParameter(TlvTag.MlBox2, otherSettings, ValuesMeasureBox.MeanPressure, false);
+			this.AddParameter(TlvTag.MlBox3, otherSettings, ValuesMeasureBox.MinutVolume, false);
+			this.AddParameter(TlvTag.MlBox4, otherSettings, ValuesMeasureBox.RespiratoryRate, false);
+			this.AddParameter(TlvTag.MlBox5, otherSettings, ValuesMeasureBox.TidalVolumeDelIns, false);
+			this.AddParameter(TlvTag.MlBox6, otherSettings, ValuesMeasureBox.TidalVolumeDelExsp, false);
+			this.AddParameter(TlvTag.PlotBox1, otherSettings, ValuesMeasureBox.PeakPressure, false);
+			this.AddParameter(TlvTag.PlotBox2, otherSettings, ValuesMeasureBox.MeanPressure, false);
+			this.AddParameter(TlvTag.PlotBox3, otherSettings, ValuesMeasureBox.MinutVolume, false);
+			this.AddParameter(TlvTag.PlotBox4, otherSettings, ValuesMeasureBox.RespiratoryRate, false);
+			// The lower and upper values are equal (5), so this parameter has a single value.
+			this.AddParameter(TlvTag.SettingsRestoreUserDefaultParameter, otherSettings, 5, 5, 1, 1, false);
+
+			// Counters, identifiers and calibration values kept apart from the therapy settings.
+			ValuesSetName resultsCluster = ValuesSetName.CalendarApnoeBagCounter;
+			this.Groups.Add(resultsCluster);
+			// The two DateTime values run from latest to earliest. Keep this argument order when
+			// you edit the overload call.
+			this.AddParameter(TlvTag.FactoryResetDate, resultsCluster, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true, false);
+			// The five counters share the upper bound 359999999. Their display entries convert
+			// them using 3600 and Hours.
+			this.AddParameter(TlvTag.CyclesSincePowerOn, resultsCluster, 0, 359999999, false);
+			this.AddParameter(TlvTag.CycleRepetitionSinceStartup, resultsCluster, 0, 359999999, false);
+			this.AddParameter(TlvTag.NumOfValidDatapointsResistor72_100, resultsCluster, 0, 359999999, false);
+			this.AddParameter(TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount, resultsCluster, 0, 359999999, false);
+			this.AddParameter(TlvTag.Apnoe_ApnoeFreq_CycCount, resultsCluster, 0, 359999999, false);
+			// The arguments here run from larger to smaller, unlike the counters above.
+			this.AddParameter(TlvTag.LaviResults, resultsCluster, 54000000, 0, false);
+			this.AddParameter(TlvTag.DeviceVersion, resultsCluster, "Lavi", false);
+			this.AddParameter(TlvTag.SiliconeTubeIdName, resultsCluster, "Default_Distr_Name", false);
+			// The default identifier is an empty string.
+			this.AddParameter(TlvTag.SiliconeTubeId, resultsCluster, string.Empty, false);
+			this.AddParameter(TlvTag.SiliconeTubeLastUseDateTime, resultsCluster, 1000, 9999999, 1000, 1, false);
+			this.AddParameter(TlvTag.TubeSeriesNumber, resultsCluster, 1000, 9999, 1000, 1, false);
+			this.AddParameter(TlvTag.OffsetO2F, resultsCluster, 0, 65535, 0, 1, false);
+			this.AddParameter(TlvTag.OffsetO2P, resultsCluster, 0, 65535, 0, 1, false);
+			this.AddParameter(TlvTag.SpnoxorMasterSerialNumber, resultsCluster, 0, 65535, 0, 1, false);
+			this.AddParameter(TlvTag.DistributorSerialNumber, resultsCluster, "Default_SNR", false);
+			// Lower bound 0, upper bound int.MaxValue and a third value of int.MinValue. The third
+			// argument is outside the first two, unlike every other call.
+			this.AddParameter(TlvTag.TimeZoneOffset, resultsCluster, 0, int.MaxValue, int.MinValue, 1, false);
+
+			// ParameterDependencies
+			this.MapModeToParameter.Add(
+				ValuesTherapyMode.Standby,
+				new List<TlvTag>
+				{
+					TlvTag.TherapyMode,
+					TlvTag.InspPressureStart,
+					TlvTag.MaxInspPressure,
+					TlvTag.ExspPressureMax,
+					TlvTag.PresSuppTiDecreaseThreshold,
+					TlvTag.PSupport,
+					TlvTag.InspPressureEnd,
+					TlvTag.InspPressureDecrement,
+					TlvTag.InspPressureIncrement,
+					TlvTag.RespRateApnoe,
+					TlvTag.PresetLevelPeep,
+					TlvTag.LimitAlarmVti,
+					TlvTag.ExspPressureStart,
+					TlvTag.OxyPhaseChangePercentage,
+					TlvTag.RespRateBackup,
+					TlvTag.RisePattern,
+					TlvTag.TriggerSens,
+					TlvTag.TriggerSensoRelative,
+					TlvTag.IPeepIncreaseReciprocalProportion,
+					TlvTag.ExspTimeBasic,
+					TlvTag.OxySensTrigger,
+					TlvTag.ExspVolumeLimitApnoe,
+					TlvTag.FlowAssistLimit,
+					TlvTag.SspMode,
+					TlvTag.VolumeDrop,
+					TlvTag.PrematureIncreaseTime,
+					TlvTag.ExspPressureBasic,
+					TlvTag.OxygenFlushExpiratoryPause,
+					TlvTag.VoluSupTiInitialPressure,
+					TlvTag.PSupportApnea,
+					TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage,
+					TlvTag.S_Suppor_Apnoeve_ET_Time,
+					TlvTag.S_Suppor_Apnoeve_PT_Time,
+					TlvTag.RespLimitApneaPressure,
+					TlvTag.ExtPeepLow,
+					TlvTag.ExspVolumeMin,
+					TlvTag.ExspVolumeMinVal,
+					TlvTag.ExspVolumeMax,
+					TlvTag.ExspVolumeMinValExp,
+					TlvTag.MaxFlow,
+					TlvTag.CycleAdaptationPercentagePressure,
+					TlvTag.CycleAdaptationTime,
+					TlvTag.HighPressureAlarmSpontan,
+					TlvTag.LowPressureAlarmSpontan
+				});
+			// Each list names the parameters that a therapy mode uses. MapModeToParameter.Add
+			// throws if a mode is added twice.
+			this.MapModeToParameter.Add(
+				ValuesTherapyMode.Tidal,
+				new List<TlvTag>
+				{
+					TlvTag.TherapyMode,
+					TlvTag.InspPressureStart,
+					TlvTag.InspPressureDecrement,
+					TlvTag.InspPressureIncrement,
+					TlvTag.RespRateApnoe,
+					TlvTag.PresetLevelPeep,
+					TlvTag.TriggerSens,
+					TlvTag.TriggerSensoRelative,
+					TlvTag.ExspVolumeLimitApnoe,
+					TlvTag.FlowAssistLimit,
+					TlvTag.SspMode,
+					TlvTag.ExspVolumeMin,
+					TlvTag.ExspVolumeMinVal,
+					TlvTag.ExspVolumeMax,
+					TlvTag.ExspVolumeMinValExp,
+					TlvTag.MaxFlow,
+					TlvTag.CycleAdaptationPercentagePressure,
+					TlvTag.CycleAdaptationTime,
+					TlvTag.HighPressureAlarmSpontan,
+					TlvTag.LowPressureAlarmSpontan
+				});
+			this.MapModeToParameter.Add(
+				ValuesTherapyMode.TidalAssist,
+				new List<TlvTag>
+				{
+					TlvTag.TherapyMode,
+					TlvTag.InspPressureStart,
+					TlvTag.InspPressureDecrement,
+					TlvTag.InspPressureIncrement,
+					TlvTag.RespRateApnoe,
+					TlvTag.PresetLevelPeep,
+					TlvTag.TriggerSens,
+					TlvTag.TriggerSensoRelative,
+					TlvTag.IPeepIncreaseReciprocalProportion,
+					TlvTag.OxySensTrigger,
+					TlvTag.ExspVolumeLimitApnoe,
+					TlvTag.FlowAssistLimit,
+					TlvTag.SspMode,
+					TlvTag.RespLimitApneaPressure,
+					TlvTag.ExspVolumeMin,
+					TlvTag.ExspVolumeMinVal,
+					TlvTag.ExspVolumeMax,
+					TlvTag.ExspVolumeMinValExp,
+					TlvTag.MaxFlow,
+					TlvTag.CycleAdaptationPercentagePressure,
+					TlvTag.CycleAdaptationTime,
+					TlvTag.HighPressureAlarmSpontan,
+					TlvTag.LowPressureAlarmSpontan
+				});
+			this.MapModeToParameter.Add(
+				ValuesTherapyMode.Lavi,
+				new List<TlvTag>
+				{
+					TlvTag.TherapyMode,
+					TlvTag.InspPressureStart,
+					TlvTag.InspPressureDecrement,
+					TlvTag.InspPressureIncrement,
+					TlvTag.RespRateApnoe,
+					TlvTag.PresetLevelPeep,
+					TlvTag.ExspPressureStart,
+					TlvTag.OxyPhaseChangePercentage,
+					TlvTag.RespRateBackup,
+					TlvTag.TriggerSens,
+					TlvTag.TriggerSensoRelative,
+					TlvTag.IPeepIncreaseReciprocalProportion,
+					TlvTag.ExspTimeBasic,
+					TlvTag.OxySensTrigger,
+					TlvTag.ExspVolumeLimitApnoe,
+					TlvTag.FlowAssistLimit,
+					TlvTag.SspMode,
+					TlvTag.RespLimitApneaPressure,
+					TlvTag.ExtPeepLow,
+					TlvTag.ExspVolumeMin,
+					TlvTag.ExspVolumeMinVal,
+					TlvTag.ExspVolumeMax,
+					TlvTag.ExspVolumeMinValExp,
+					TlvTag.MaxFlow,
+					TlvTag.CycleAdaptationPercentagePressure,
+					TlvTag.CycleAdaptationTime,
+					TlvTag.HighPressureAlarmSpontan,
+					TlvTag.LowPressureAlarmSpontan
+				});
+			this.MapModeToParameter.Add(
+				ValuesTherapyMode.LaviAssist,
+				new List<TlvTag>
+				{
+					TlvTag.TherapyMode,
+					TlvTag.InspPressureStart,
+					TlvTag.InspPressureDecrement,
+					TlvTag.ExspPressureStart,
+					TlvTag.OxyPhaseChangePercentage,
+					TlvTag.TriggerSens,
+					TlvTag.TriggerSensoRelative,
+					TlvTag.IPeepIncreaseReciprocalProportion,
+					TlvTag.ExspTimeBasic,
+					TlvTag.OxySensTrigger,
+					TlvTag.ExspVolumeLimitApnoe,
+					TlvTag.FlowAssistLimit,
+					TlvTag.SspMode,
+					TlvTag.OxygenFlushExpiratoryPause,
+					TlvTag.RespLimitApneaPressure,
+					TlvTag.ExtPeepLow,
+					TlvTag.ExspVolumeMin,
+					TlvTag.ExspVolumeMinVal,
+					TlvTag.ExspVolumeMax,
+					TlvTag.ExspVolumeMinValExp,
+					TlvTag.MaxFlow,
+					TlvTag.CycleAdaptationPercentagePressure,
+					TlvTag.CycleAdaptationTime,
+					TlvTag.HighPressureAlarmSpontan,
+					TlvTag.LowPressureAlarmSpontan
+				});
+			this.MapModeToParameter.Add(
+				ValuesTherapyMode.PressureSupport,
+				new List<TlvTag>
+				{
+					TlvTag.TherapyMode,
+					TlvTag.InspPressureStart,
+					TlvTag.InspPressureEnd,
+					TlvTag.InspPressureDecrement,
+					TlvTag.InspPressureIncrement,
+					TlvTag.RespRateApnoe,
+					TlvTag.PresetLevelPeep,
+					TlvTag.ExspPressureStart,
+					TlvTag.OxyPhaseChangePercentage,
+					TlvTag.TriggerSens,
+					TlvTag.TriggerSensoRelative,
+					TlvTag.IPeepIncreaseReciprocalProportion,
+					TlvTag.ExspTimeBasic,
+					TlvTag.OxySensTrigger,
+					TlvTag.SspMode,
+					TlvTag.RespLimitApneaPressure,
+					TlvTag.ExspVolumeMin,
+					TlvTag.ExspVolumeMinVal,
+					TlvTag.ExspVolumeMax,
+					TlvTag.ExspVolumeMinValExp,
+					TlvTag.MaxFlow,
+					TlvTag.CycleAdaptationPercentagePressure,
+					TlvTag.CycleAdaptationTime,
+					TlvTag.HighPressureAlarmSpontan,
+					TlvTag.LowPressureAlarmSpontan
+				});
+			// Follow uses no inspiratory-pressure settings and no triggers.
+			this.MapModeToParameter.Add(
+				ValuesTherapyMode.Follow,
+				new List<TlvTag>
+				{
+					TlvTag.TherapyMode,
+					TlvTag.ExspPressureMax,
+					TlvTag.OxygenFlushExpiratoryPause,
+					TlvTag.RespLimitApneaPressure,
+					TlvTag.ExtPeepLow,
+					TlvTag.ExspVolumeMin,
+					TlvTag.ExspVolumeMinVal,
+					TlvTag.ExspVolumeMax,
+					TlvTag.ExspVolumeMinValExp,
+					TlvTag.MaxFlow,
+					TlvTag.CycleAdaptationPercentagePressure,
+					TlvTag.CycleAdaptationTime,
+					TlvTag.HighPressureAlarmSpontan,
+					TlvTag.LowPressureAlarmSpontan
+				});
+			// Apnoe is the only mode that lists the PSupportApnea and S_Suppor_Apnoeve_*
+			// parameters.
+			this.MapModeToParameter.Add(
+				ValuesTherapyMode.Apnoe,
+				new List<TlvTag>
+				{
+					TlvTag.TherapyMode,
+					TlvTag.VolumeDrop,
+					TlvTag.PrematureIncreaseTime,
+					TlvTag.ExspPressureBasic,
+					TlvTag.OxygenFlushExpiratoryPause,
+					TlvTag.PSupportApnea,
+					TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage,
+					TlvTag.S_Suppor_Apnoeve_ET_Time,
+					TlvTag.S_Suppor_Apnoeve_PT_Time,
+					TlvTag.RespLimitApneaPressure,
+					TlvTag.ExtPeepLow,
+					TlvTag.CycleAdaptationPercentagePressure,
+					TlvTag.CycleAdaptationTime
+				});
+			// TriggerSens is listed here without TriggerSensoRelative.
+			this.MapModeToParameter.Add(
+				ValuesTherapyMode.PressureRegulatedVolumeControl,
+				new List<TlvTag>
+				{
+					TlvTag.TherapyMode,
+					TlvTag.MaxInspPressure,
+					TlvTag.LimitAlarmVti,
+					TlvTag.TriggerSens,
+					TlvTag.IPeepIncreaseReciprocalProportion,
+					TlvTag.OxySensTrigger,
+					TlvTag.VoluSupTiInitialPressure,
+					TlvTag.RespLimitApneaPressure,
+					TlvTag.ExtPeepLow
+				});
+			this.MapModeToParameter.Add(
+				ValuesTherapyMode.VolumeSupport,
+				new List<TlvTag>
+				{
+					TlvTag.TherapyMode,
+					TlvTag.PresSuppTiDecreaseThreshold,
+					TlvTag.PSupport,
+					TlvTag.LimitAlarmVti,
+					TlvTag.RisePattern,
+					TlvTag.IPeepIncreaseReciprocalProportion,
+					TlvTag.OxySensTrigger,
+					TlvTag.VoluSupTiInitialPressure,
+					TlvTag.ExspVolumeMinVal,
+					TlvTag.RespLimitApneaPressure,
+					TlvTag.ExtPeepLow
+				});
+
+			// Displays
+			this.DisplayInfos.Add(TlvTag.InspPressureStart, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			// DisplayInfos.Add throws on a duplicate tag. Each tag may appear only once in this
+			// block.
+			this.DisplayInfos.Add(TlvTag.InspPressureEnd, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.InspPressureIncrement, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.InspPressureDecrement, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.RespRateApnoe, new DisplayInfo(100, 1, ValuesParameterUnit.Sec, Display.Bargraph));
+			// Flagged for I2E conversion with no unit. This is the only entry with that flag.
+			this.DisplayInfos.Add(TlvTag.PresetLevelPeep, new DisplayInfo(1, 2, ValuesParameterUnit.NoDimension, Display.Bargraph | Display.I2Econversion));
+			this.DisplayInfos.Add(TlvTag.FlowAssistLimit, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.RespLimitApneaPressure, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ExtPeepLow, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ExspVolumeLimitApnoe, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.OxySensTrigger, new DisplayInfo(100, 1, ValuesParameterUnit.Sec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ExspVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.ExspVolumeMinVal, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.ExspVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.ExspVolumeMinValExp, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.ExspPressureStart, new DisplayInfo(100, 1, ValuesParameterUnit.Sec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.OxyPhaseChangePercentage, new DisplayInfo(100, 1, ValuesParameterUnit.Sec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.CycleAdaptationPercentagePressure, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.CycleAdaptationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ExspPressureMax, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.RespRateBackup, new DisplayInfo(1, 0, ValuesParameterUnit.Sec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ExspTimeBasic, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.HighPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.LowPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.OxygenFlushExpiratoryPause, new DisplayInfo(1, 0, ValuesParameterUnit.Sec, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.MaxFlow, new DisplayInfo(1, 0, ValuesParameterUnit.LPerMin, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.SettingAccessCode, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.ApnoeLength, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.SbtTimeToMachineDependentMinValue, new DisplayInfo(1, 0, ValuesParameterUnit.Sec, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.AlarmVolume, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.DisplayBrightness, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.SettingsRestoreUserDefaultParameter, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.MlUpdateTime, new DisplayInfo(1000, 0, ValuesParameterUnit.Sec, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.DateTimeFormat, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.TubeResistanceTableLength, new DisplayInfo(60, 0, ValuesParameterUnit.Min, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.VolumeDrop, new DisplayInfo(1, 0, ValuesParameterUnit.LPerMin, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_ET_Time, new DisplayInfo(1, 0, ValuesParameterUnit.LPerMin, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_PT_Time, new DisplayInfo(1, 0, ValuesParameterUnit.LPerMin, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.PrematureIncreaseTime, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.ExspPressureBasic, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.MaxInspPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.PSupportApnea, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.PresSuppTiDecreaseThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Bargraph | Display.VolumeValue));
+			// The counters in the results group are shown in hours with 3600 as the first
+			// argument. The same pattern repeats through LaviResults.
+			this.DisplayInfos.Add(TlvTag.CyclesSincePowerOn, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.CycleRepetitionSinceStartup, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.NumOfValidDatapointsResistor72_100, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.Apnoe_ApnoeFreq_CycCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.LaviResults, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.SiliconeTubeLastUseDateTime, new DisplayInfo(1, 3, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.OffsetO2F, new DisplayInfo(1, 2, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.OffsetO2P, new DisplayInfo(1, 2, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.SpnoxorMasterSerialNumber, new DisplayInfo(1, 2, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.PSupport, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.LimitAlarmVti, new DisplayInfo(100, 1, ValuesParameterUnit.Sec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.VoluSupTiInitialPressure, new DisplayInfo(1, 0, ValuesParameterUnit.Sec, Display.Alarm | Display.Bargraph));
+
+			// Access Rights
+			Dictionary<ParameterUserGroup, EnumParaAccessRights> d;
+
+			// TlvTag.SettingAccessCode
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.WritelableNoLockInBreathStates);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.WritelableNoLockInBreathStates);
+			// The indexer assignment replaces any earlier entry for the tag instead of throwing,
+			// unlike the Add calls used elsewhere.
+			this.AccessRights[TlvTag.SettingAccessCode] = d;
+
+			// TlvTag.SbtSbooveTimer
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.NoAccess);
+			// Only Init gets any access, and that access is read-only.
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			this.AccessRights[TlvTag.SbtSbooveTimer] = d;
+
+			// TlvTag.CyclesSincePowerOn
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
+			// Bediener may write only before start-up, while System, Monitoring and Init may
+			// reset. This differs from the otherwise identical CycleRepetitionSinceStartup entry.
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.WritelableBeforeStartUp);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			this.AccessRights[TlvTag.CyclesSincePowerOn] = d;
+
+			// TlvTag.CycleRepetitionSinceStartup
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			this.AccessRights[TlvTag.CycleRepetitionSinceStartup] = d;
+
+			// TlvTag.NumOfValidDatapointsResistor72_100
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			this.AccessRights[TlvTag.NumOfValidDatapointsResistor72_100] = d;
+
+			// TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			this.AccessRights[TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount] = d;
+
+			// TlvTag.Apnoe_ApnoeFreq_CycCount
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			this.AccessRights[TlvTag.Apnoe_ApnoeFreq_CycCount] = d;
+
+			// TlvTag.LaviResults
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			this.AccessRights[TlvTag.LaviResults] = d;
+
+			// TlvTag.DeviceVersion
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			this.AccessRights[TlvTag.DeviceVersion] = d;
+
+			// TlvTag.SiliconeTubeIdName
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			this.AccessRights[TlvTag.SiliconeTubeIdName] = d;
+
+			// TlvTag.SiliconeTubeId
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			this.AccessRights[TlvTag.SiliconeTubeId] = d;
+
+			// TlvTag.SiliconeTubeLastUseDateTime
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			this.AccessRights[TlvTag.SiliconeTubeLastUseDateTime] = d;
+
+			// TlvTag.TubeSeriesNumber
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			this.AccessRights[TlvTag.TubeSeriesNumber] = d;
+
+			// TlvTag.OffsetO2F
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			// Init has no entry for this tag, unlike the counter entries above. The same holds for
+			// OffsetO2P and SpnoxorMasterSerialNumber.
+			this.AccessRights[TlvTag.OffsetO2F] = d;
+
+			// TlvTag.OffsetO2P
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			this.AccessRights[TlvTag.OffsetO2P] = d;
+
+			// TlvTag.SpnoxorMasterSerialNumber
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			this.AccessRights[TlvTag.SpnoxorMasterSerialNumber] = d;
+
+			// TlvTag.DistributorSerialNumber
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
+			// This entry lists Patient, Bediener and System only.
+			this.AccessRights[TlvTag.DistributorSerialNumber] = d;
+
+			// TlvTag.ExspVolumeLimitApnoe
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			// All four groups get WritelableTillSupported only when the Follow bit is set, and
+			// NoAccess otherwise. Which other bits are set does not matter.
+			d.Add(ParameterUserGroup.Patient, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Monitoring, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
+			this.AccessRights[TlvTag.ExspVolumeLimitApnoe] = d;
+
+			// TlvTag.FlowAssistLimit
+			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
+			// The same Follow-bit rule as ExspVolumeLimitApnoe.
+			d.Add(ParameterUserGroup.Patient, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Bediener, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.System, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Monitoring, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
+			this.AccessRights[TlvTag.FlowAssistLimit] = d;
+
+			// operation lengths
+			this.OperationLengths.Add(Operation.Start, 2);
+			this.OperationLengths.Add(Operation.Return, 1);
+			this.OperationLengths.Add(Operation.End, 1);
+			this.OperationLengths.Add(Operation.Compare, 2);
+			this.OperationLengths.Add(Operation.LoadValue, 5);
+			this.OperationLengths.Add(Operation.PushInt16, 3);
+			this.OperationLengths.Add(Operation.PushUInt16, 3);
+			this.OperationLengths.Add(Operation.PushInt32, 5);
+			this.OperationLengths.Add(Operation.Calculate, 2);
+			this.OperationLengths.Add(Operation.JumpIfFalse, 3);
+			this.OperationLengths.Add(Operation.JumpIfModeNot, 4);
+			this.OperationLengths.Add(Operation.JumpIfSwitchedOff, 4);
+			this.OperationLengths.Add(Operation.JumpIfSwitchedOn, 4);
+
+			// parameter dependencies
+			// 55
+			this.Dependencies.Add(TlvTag.RespRateApnoe, new byte[] { });
+
+			// 197
+			this.Dependencies.Add(TlvTag.PresetLevelPeep, new byte[] { });
+
+			// 49
+			this.Dependencies.Add(
+				TlvTag.InspPressureDecrement,
+				new byte[]
+				{
+					0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42, 10,
+					16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1
+				});
+
+			// 63
+			this.Dependencies.Add(
+				TlvTag.FlowAssistLimit,
+				new byte[]
+				{
+					0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1
+				});
+
+			// 80
+			this.Dependencies.Add(
+				TlvTag.RespLimitApneaPressure,
+				new byte[]
+				{
+					0, 1, 10, 40, 224, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150,
+					1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1
+				});
+
+			// 82
+			this.Dependencies.Add(
+				TlvTag.ExtPeepLow,
+				new byte[]
+				{
+					0, 0, 10, 40, 224, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4,
+					0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1
+				});
+
+			// 61
+			this.Dependencies.Add(
+				TlvTag.ExspVolumeLimitApnoe,
+				new byte[]
+				{
+					0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3,
+					4, 48, 0, 0, 0, 9, 8, 30, 4, 61, 0, 2, 0, 1, 2, 1
+				});
+
+			// 72
+			this.Dependencies.Add(
+				TlvTag.OxySensTrigger,
+				new byte[]
+				{
+					0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125,
+					0, 0, 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6,
+					32, 3, 8, 10, 1, 2, 1
+				});
+
+			// 76
+			this.Dependencies.Add(
+				TlvTag.ExspVolumeMin,
+				new byte[]
+				{
+					0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1,
+					11, 78, 0, 36, 4, 78, 0, 0, 0, 5, 100, 0, 1, 2, 1
+				});
+
+			// 78
+			this.Dependencies.Add(
+				TlvTag.ExspVolumeMinVal,
+				new byte[]
+				{
+					0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1,
+					11, 76, 0, 36, 4, 76, 0, 0, 0, 5, 156, 255, 1, 2, 1
+				});
+
+			// 84
+			this.Dependencies.Add(
+				TlvTag.ExspVolumeMax,
+				new byte[]
+				{
+					0, 1, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11,
+					86, 0, 33, 4, 86, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 100, 0, 1
+				});
+
+			// 86
+			this.Dependencies.Add(
+				TlvTag.ExspVolumeMinValExp,
+				new byte[]
+				{
+					0, 0, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11,
+					84, 0, 33, 4, 84, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 156, 255, 1
+				});
+
+			// 57
+			this.Dependencies.Add(
+				TlvTag.ExspPressureStart,
+				new byte[]
+				{
+					0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1
+				});
+
+			// 58
+			this.Dependencies.Add(
+				TlvTag.OxyPhaseChangePercentage,
+				new byte[]
+				{
+					0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1
+				});
+
+			// 88
+			this.Dependencies.Add(
+				TlvTag.CycleAdaptationPercentagePressure,
+				new byte[]
+				{
+					0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1
+				});
+
+			// 90
+			this.Dependencies.Add(
+				TlvTag.CycleAdaptationTime,
+				new byte[]
+				{
+					0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1
+				});
+
+			// 379
+			this.Dependencies.Add(
+				TlvTag.S_Suppor_Apnoeve_PT_Time,
+				new byte[]
+				{
+					0, 0, 4, 112, 1, 0, 0, 1
+				});
+
+			// 375
+			this.Dependencies.Add(
+				TlvTag.ExspPressureBasic,
+				new byte[]
+				{
+					0, 0, 4, 113, 1, 0, 0, 5, 212, 254, 1
+				});
+
+			// 376
+			this.Dependencies.Add(
+				TlvTag.PSupportApnea,
+				new byte[]
+				{
+					0, 1, 11, 121, 1, 11, 4, 121, 1, 0, 2, 4, 119, 1, 0, 0, 5, 44, 1, 1
+				});
+
+			// 377
+			this.Dependencies.Add(
+				TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage,
+				new byte[]
+				{
+					0, 0, 11, 120, 1, 11, 4, 120, 1, 0, 1, 4, 113, 1, 0, 0, 5, 212, 254, 1
+				});
+
+			// 95
+			this.Dependencies.Add(
+				TlvTag.ApnoeLength,
+				new byte[]
+				{
+					0, 1, 4, 97, 0, 0, 0, 1
+				});
+		}
+        #endregion
+	}
+}

@@ -1,0 +1,677 @@
+using System;
+using System.Collections.Generic;
+
+using ExchangeData.DeviceIdentity;
+using ExchangeData.Enums;
+using ExchangeData.TLV;
+
+namespace DomainModel.ParameterModel.Definitions
+{
+    /// <summary>
+    /// Parameter set for one ventilator model. Everything is built in the constructor, and the
+    /// selected setup flag decides which therapy modes are offered, how far Pinsp and Pmax reach,
+    /// and who may change RiseTime and PSVPressureSupport.
+    /// </summary>
+    internal class Lavi2004 : BaseLookup
+    {
+        /// <summary>
+        /// setupFlags is the raw bit field passed to the base class. It is reinterpreted here as
+        /// SetupFlagsLavi so the three model variants can be told apart.
+        /// </summary>
+        internal Lavi2004(int setupFlags) : base(setupFlags)
+        {
+            var setFlags = (SetupFlagsLavi)setupFlags;
+
+            AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
+
+            // The variants are checked in a fixed order: InvMod first, then NoInvMod, then
+            // NoInvModNoSimv. If several bits are set, the first match wins. If none is set,
+            // TherapyMode gets a value type but no allowed list.
+            if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004InvMod))
+            {
+                // Only this variant offers UserDefined, which is the only mode whose map below
+                // contains the NIV_ and startup/delay tags.
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Simv, (int)ValuesTherapyMode.Cpap, (int)ValuesTherapyMode.UserDefined });
+            }
+            else if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod))
+            {
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Simv, (int)ValuesTherapyMode.Cpap });
+            }
+            else if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvModNoSimv))
+            {
+                // This variant drops Simv from the allowed modes.
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Cpap });
+            }
+
+            // Dictionary.Add throws on a duplicate key, so each tag may be registered only once
+            // per table in this constructor.
+            AllowedValueTypes.Add(TlvTag.TriggerInspiratory, typeof(ValuesPressureEdge));
+            AllowedValues.Add(TlvTag.TriggerInspiratory, new[] { (int)ValuesPressureEdge.Pe10, (int)ValuesPressureEdge.Pe15, (int)ValuesPressureEdge.Pe20, (int)ValuesPressureEdge.Pe25, (int)ValuesPressureEdge.Pe30 });
+
+            AllowedValueTypes.Add(TlvTag.TriggerExpiratory, typeof(ValuesPressureEdge));
+            // TriggerExpiratory reuses the same array instance as TriggerInspiratory rather than a
+            // copy. Changing an element of one list changes the other.
+            AllowedValues.Add(TlvTag.TriggerExpiratory, AllowedValues[TlvTag.TriggerInspiratory]);
+
+            AllowedValueTypes.Add(TlvTag.Sigh, typeof(ValuesSighMode));
+            AllowedValues.Add(TlvTag.Sigh, new[] { (int)ValuesSighMode.Off, (int)ValuesSighMode.On });
+
+            AllowedValueTypes.Add(TlvTag.FlowPattern, typeof(ValuesFlowPattern));
+            // Fp125 is listed first on purpose of order only. The default further down is Fp25,
+            // which must stay in this list.
+            AllowedValues.Add(TlvTag.FlowPattern, new[] { (int)ValuesFlowPattern.Fp125, (int)ValuesFlowPattern.Fp0, (int)ValuesFlowPattern.Fp25, (int)ValuesFlowPattern.Fp50, (int)ValuesFlowPattern.Fp75 });
+
+            AllowedValueTypes.Add(TlvTag.ActiveSetName, typeof(ValuesSetName));
+            // The set names listed here drive the loop below. Each one becomes a group with its
+            // own copy of every therapy parameter, so this list must be added before that loop
+            // runs.
+            AllowedValues.Add(TlvTag.ActiveSetName, new[] { (int)ValuesSetName.Set1, (int)ValuesSetName.Set2, (int)ValuesSetName.Set3 });
+
+            AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
+            AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.ClinicianMode, (int)ValuesUserMode.BasicUserMode });
+
+            AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
+            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.Mbar, (int)ValuesPressureUnit.CmH2O, (int)ValuesPressureUnit.MmHg });
+
+            AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
+            AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.Tidal, (int)ValuesVolumeUnit.MinuteVentilation });
+
+            AllowedValueTypes.Add(TlvTag.YAchsenZweig, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.YAchsenZweig, new[]
+            {
+                (int)ValuesTimePlotYAxisCategory.MandPressure,
+                (int)ValuesTimePlotYAxisCategory.SpontPressure,
+                (int)ValuesTimePlotYAxisCategory.TidalVol,
+                (int)ValuesTimePlotYAxisCategory.MinuteVol
+            });
+
+            AllowedValueTypes.Add(TlvTag.MeasureBox1, typeof(ValuesMeasureBox));
+
+            // The six primary measure boxes share this one array instance. It includes Off, so any
+            // primary box can be blanked.
+            var allowedValueMeasureBoxAll = new[]
+            {
+                (int)ValuesMeasureBox.Off, 
+                (int)ValuesMeasureBox.MandTidVol, 
+                (int)ValuesMeasureBox.MandMinVol, 
+                (int)ValuesMeasureBox.SpontTidalVol, 
+                (int)ValuesMeasureBox.Frequency, 
+                (int)ValuesMeasureBox.Leakage, 
+                (int)ValuesMeasureBox.MandTidVolExp, 
+                (int)ValuesMeasureBox.SpontMinVol,
+            };
+            AllowedValues.Add(TlvTag.MeasureBox1, allowedValueMeasureBoxAll);
+            
+            AllowedValueTypes.Add(TlvTag.MeasureBox2, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MeasureBox2, allowedValueMeasureBoxAll);
+            
+            AllowedValueTypes.Add(TlvTag.MeasureBox3, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MeasureBox3, allowedValueMeasureBoxAll);
+            
+            AllowedValueTypes.Add(TlvTag.MeasureBox4, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MeasureBox4, allowedValueMeasureBoxAll);
+            
+            AllowedValueTypes.Add(TlvTag.MeasureBox5, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MeasureBox5, allowedValueMeasureBoxAll);
+            
+            AllowedValueTypes.Add(TlvTag.MeasureBox6, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MeasureBox6, allowedValueMeasureBoxAll);
+
+            AllowedValueTypes.Add(TlvTag.MeasureBox12, typeof(ValuesMeasureBox));
+
+            // The second-row boxes share this array instance. It has no Off entry but adds
+            // HighPressure, so a second-row box always shows a value.
+            var allowedValueMeasureBoxSecond = new[]
+            {
+                (int)ValuesMeasureBox.MandTidVol, 
+                (int)ValuesMeasureBox.MandMinVol, 
+                (int)ValuesMeasureBox.SpontTidalVol, 
+                (int)ValuesMeasureBox.Frequency, 
+                (int)ValuesMeasureBox.Leakage, 
+                (int)ValuesMeasureBox.MandTidVolExp, 
+                (int)ValuesMeasureBox.SpontMinVol,
+                (int)ValuesMeasureBox.HighPressure,
+            };
+            AllowedValues.Add(TlvTag.MeasureBox12, allowedValueMeasureBoxSecond);
+
+            AllowedValueTypes.Add(TlvTag.MeasureBox22, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MeasureBox22, allowedValueMeasureBoxSecond);
+
+            AllowedValueTypes.Add(TlvTag.MeasureBox32, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MeasureBox32, allowedValueMeasureBoxSecond);
+
+            AllowedValueTypes.Add(TlvTag.MeasureBox42, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MeasureBox42, allowedValueMeasureBoxSecond);
+            
+            AllowedValueTypes.Add(TlvTag.PercentilePlotType, typeof(ValuesPecentilePlotType));
+            AllowedValues.Add(TlvTag.PercentilePlotType, new[]
+            {
+                (int)ValuesPecentilePlotType.P1S,
+                (int)ValuesPecentilePlotType.P2S,
+                (int)ValuesPecentilePlotType.P3S,
+                (int)ValuesPecentilePlotType.P4S,
+                (int)ValuesPecentilePlotType.P5S
+            });
+
+            AllowedValueTypes.Add(TlvTag.Language, typeof(ValuesLanguageId));
+            AllowedValues.Add(TlvTag.Language, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French, (int)ValuesLanguageId.Portuguese });
+
+            AllowedValueTypes.Add(TlvTag.DateFormat, typeof(ValuesDateFormat));
+            AllowedValues.Add(TlvTag.DateFormat, new[] { (int)ValuesDateFormat.MonthDay, (int)ValuesDateFormat.DayMonth, (int)ValuesDateFormat.YearMonthDay });
+
+            AllowedValueTypes.Add(TlvTag.DateDelimiter, typeof(ValuesDateDelimiter));
+            AllowedValues.Add(TlvTag.DateDelimiter, new[] { (int)ValuesDateDelimiter.None, (int)ValuesDateDelimiter.Dot, (int)ValuesDateDelimiter.Slash });
+
+            // This loop runs once per allowed set name, here three times. Each set gets an
+            // identical parameter list; only the default therapy mode differs.
+            foreach (int setName in this.AllowedValues[TlvTag.ActiveSetName])
+            {
+                var sn = (ValuesSetName)setName;
+                ValuesTherapyMode therapyMode;
+
+                // Set2 starts in Psimv, Set3 starts in Cpap, and Set1 (and any other set name)
+                // starts in Pcv. Each default must be in the allowed TherapyMode list of every
+                // variant; Pcv, Psimv and Cpap are in all three.
+                switch (sn)
+                {
+                    case ValuesSetName.Set2:
+                        therapyMode = ValuesTherapyMode.Psimv;
+                        break;
+                    case ValuesSetName.Set3:
+                        therapyMode = ValuesTherapyMode.Cpap;
+                        break;
+                    default:
+                        therapyMode = ValuesTherapyMode.Pcv;
+                        break;
+                }
+
+                // The group is registered before its parameters are added to it.
+                this.Groups.Add(sn);
+                this.AddParameter(TlvTag.TherapyMode, sn, therapyMode);
+                
+                // This branch uses the same flag order as the TherapyMode list above. Only the
+                // second number of Pinsp and Pmax changes between variants: 4500, 4000 or 3000. If
+                // no variant flag is set, neither tag is added for the set.
+                if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004InvMod))
+                {
+                    this.AddParameter(TlvTag.Pinsp, sn, 2000, 4500, 700, 50);
+                    this.AddParameter(TlvTag.Pmax, sn, 2000, 4500, 700, 50);
+                }
+                else if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod))
+                {
+                    this.AddParameter(TlvTag.Pinsp, sn, 2000, 4000, 700, 50);
+                    this.AddParameter(TlvTag.Pmax, sn, 2000, 4000, 700, 50);
+                }
+                else if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvModNoSimv))
+                {
+                    this.AddParameter(TlvTag.Pinsp, sn, 2000, 3000, 700, 50);
+                    this.AddParameter(TlvTag.Pmax, sn, 2000, 3000, 700, 50);
+                }
+
+                this.AddParameter(TlvTag.TI, sn, 12, 50, 4, 1);
+                this.AddParameter(TlvTag.PEEP, sn, 500, 2000, 400, 50);
+                // RespRate and I2Econversion are AutoSwitch parameters, unlike the OffSwitch
+                // alarms further down.
+                this.AddParameter(TlvTag.RespRate, sn, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch);
+                this.AddParameter(TlvTag.I2Econversion, sn, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch);
+                // The trailing boolean is true only for the NoInvModNoSimv variant. RiseTime below
+                // passes the same flag.
+                this.AddParameter(TlvTag.PSVPressureSupport, sn, 300, 1000, 300, 50, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvModNoSimv));
+                this.AddParameter(TlvTag.LowMinuteVolume, sn, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.HighMinuteVolume, sn, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.MaxPressure, sn, 4000, 10000, 1000, 100);
+                this.AddParameter(TlvTag.RiseTime, sn, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvModNoSimv));
+                this.AddParameter(TlvTag.HighPressureAlarm, sn, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.TargetPressure, sn, 400, 2000, 400, 50);
+                this.AddParameter(TlvTag.Pinspreat, sn, 2000, 4500, 400, 50);
+                this.AddParameter(TlvTag.MaxInspirationTime, sn, 10, 60, 0, 1);
+                this.AddParameter(TlvTag.MinDelayTime, sn, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.TidalHighAlarm, sn, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.TidalLowAlarm, sn, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.MinuteLowAlarm, sn, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.ApneaTime, sn, 50, 90, 10, 1);
+                this.AddParameter(TlvTag.VTarget, sn, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.MaxNibpInflationPressure, sn, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.MinNibpInflationPressure, sn, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmOcclusion, sn, 300, 1000, 100, 50);
+                this.AddParameter(TlvTag.AlarmLeakage, sn, 300, 1000, 100, 50);
+                // Enum-typed parameters take only a default here. That default must appear in the
+                // AllowedValues list registered for the tag above.
+                this.AddParameter(TlvTag.TriggerInspiratory, sn, ValuesPressureEdge.Pe20);
+                this.AddParameter(TlvTag.TriggerExpiratory, sn, ValuesPressureEdge.Pe20);
+                this.AddParameter(TlvTag.Sigh, sn, ValuesSighMode.Off);
+                this.AddParameter(TlvTag.SighSkip, sn, 3, 10, 1, 1, Parameter.SwitchType.AutoSwitch);
+                this.AddParameter(TlvTag.Pinspatt, sn, 10, 60, 1, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmApnea, sn, 19, 200, 20, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.NIV_Pmax, sn, 20, 60, 20, 1);
+                this.AddParameter(TlvTag.NIV_mand_drive, sn, 2000, 4500, 500, 50);
+                this.AddParameter(TlvTag.EpministungsPlus, sn, 500, 2000, 100, 10);
+                this.AddParameter(TlvTag.Setting_Pmax, sn, 3000, 4500, 1000, 50);
+                this.AddParameter(TlvTag.TidalHighAlarmAbs, sn, 2000, 8000, 300, 100);
+                // This is one of only two parameters using the long overload with an explicit
+                // unit. The other is SetupLastMonitoredTime. Both pass seconds.
+                this.AddParameter(TlvTag.MinExpirationTime, sn, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.S, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.PlateauTime, sn, 200, 2000, 200, 50, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.FlowPattern, sn, ValuesFlowPattern.Fp25);
+                this.AddParameter(TlvTag.FlowDetectNIV, sn, 450, 4500, 500, 50, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.StartupInspDelay, sn, 0, 4200, 50, 50, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.DelayTimeToSpontHigh, sn, 1, 10, 2, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.DelayTimeToSpontLow, sn, 1, 10, 2, 1, Parameter.SwitchType.OffSwitch);
+            }
+
+            // Device-wide settings form their own group outside the per-set loop, so they exist
+            // once rather than once per set.
+            var allLaviGroups = ValuesSetName.DeviceSettings;
+            this.Groups.Add(allLaviGroups);
+            // The active set defaults to Set1, which matches the first entry of the ActiveSetName
+            // allowed list.
+            this.AddParameter(TlvTag.ActiveSetName, allLaviGroups, ValuesSetName.Set1);
+            this.AddParameter(TlvTag.SettingsProtectionLevel, allLaviGroups, 3, 3, 1, 1);
+            this.AddParameter(TlvTag.DeviceUserSettingChangedCounter, allLaviGroups, 0, 9999, 0, 1);
+            // int.MaxValue is passed as a bound here, so any arithmetic on this value must not add
+            // to it without overflow handling.
+            this.AddParameter(TlvTag.UserModeToggle, allLaviGroups, 1, int.MaxValue, 0, 1, true);            
+            
+            // UI settings group: display, language, units and measure boxes, again held once for
+            // the device.
+            var allUIGroups = ValuesSetName.UiSettings;
+            this.Groups.Add(allUIGroups);
+            this.AddParameter(TlvTag.SetupBasicSettingsWizard, allUIGroups, 300, 1200, 120, 60, Parameter.SwitchType.OffSwitch);
+            this.AddParameter(TlvTag.SetupLastMonitoredTime, allUIGroups, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.S, Parameter.SwitchType.OffSwitch);
+            this.AddParameter(TlvTag.UserMode, allUIGroups, ValuesUserMode.ClinicianMode);
+            this.AddParameter(TlvTag.Language, allUIGroups, ValuesLanguageId.English);
+            this.AddParameter(TlvTag.SettingsDevice, allUIGroups, 3, 3, 1, 1);
+            this.AddParameter(TlvTag.HumidifierVersion, allUIGroups, 2, 3, 1, 1);
+            this.AddParameter(TlvTag.HumidifierType, allUIGroups, 3, 3, 1, 1);
+            this.AddParameter(TlvTag.PressureUnit, allUIGroups, ValuesPressureUnit.Mbar);
+            this.AddParameter(TlvTag.VolumeUnit, allUIGroups, ValuesVolumeUnit.Tidal);
+            this.AddParameter(TlvTag.YAchsenZweig, allUIGroups, ValuesTimePlotYAxisCategory.MandPressure);
+            this.AddParameter(TlvTag.DateTime, allUIGroups, 30000, 60000, 10000, 10000);
+            // The two false arguments register a boolean setting; no other choice is offered here.
+            this.AddParameter(TlvTag.DepiSettingsDecBit, allUIGroups, false, false);
+            this.AddParameter(TlvTag.DisableBacklight, allUIGroups, false, false);
+            this.AddParameter(TlvTag.PercentilePlotType, allUIGroups, ValuesPecentilePlotType.P1S);
+            // The default for every measure box must be a member of that box's shared list. For
+            // example, MeasureBox12 defaults to MandTidVol, which is in the second-row list even
+            // though Off is not.
+            this.AddParameter(TlvTag.MeasureBox1, allUIGroups, ValuesMeasureBox.MandTidVol);
+            this.AddParameter(TlvTag.MeasureBox2, allUIGroups, ValuesMeasureBox.MandMinVol);
+            this.AddParameter(TlvTag.MeasureBox3, allUIGroups, ValuesMeasureBox.SpontTidalVol);
+            this.AddParameter(TlvTag.MeasureBox4, allUIGroups, ValuesMeasureBox.Frequency);
+            this.AddParameter(TlvTag.MeasureBox5, allUIGroups, ValuesMeasureBox.Leakage);
+            this.AddParameter(TlvTag.MeasureBox6, allUIGroups, ValuesMeasureBox.MandTidVolExp);
+            this.AddParameter(TlvTag.MeasureBox12, allUIGroups, ValuesMeasureBox.MandTidVol);
+            this.AddParameter(TlvTag.MeasureBox22, allUIGroups, ValuesMeasureBox.MandMinVol);
+            this.AddParameter(TlvTag.MeasureBox32, allUIGroups, ValuesMeasureBox.SpontTidalVol);
+            this.AddParameter(TlvTag.MeasureBox42, allUIGroups, ValuesMeasureBox.Frequency);
+            this.AddParameter(TlvTag.SWPlatform, allUIGroups, 5, 5, 1, 1);
+            this.AddParameter(TlvTag.DateFormat, allUIGroups, ValuesDateFormat.MonthDay);
+            this.AddParameter(TlvTag.DateDelimiter, allUIGroups, ValuesDateDelimiter.None);
+            this.AddParameter(TlvTag.UtcOffsetDelivery, allUIGroups, 24, 24, 12, 12);
+
+            // Global settings hold identity, counters and service data, which are not tied to a
+            // therapy set or the UI.
+            var allGlobal = ValuesSetName.GlobalSettings;
+            this.Groups.Add(allGlobal);
+            // The two dates are passed here with the later one first, in that argument order.
+            this.AddParameter(TlvTag.PatientData, allGlobal, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true);
+            this.AddParameter(TlvTag.Unknown144_T1, allGlobal, 0, 359999999);
+            this.AddParameter(TlvTag.Unknown142_T3, allGlobal, 0, 359999999);
+            this.AddParameter(TlvTag.Unknown143_I, allGlobal, 0, 359999999);
+            this.AddParameter(TlvTag.Unknown140_SS1, allGlobal, 0, 359999999);
+            this.AddParameter(TlvTag.Unknown141_SS2, allGlobal, 0, 359999999);
+            this.AddParameter(TlvTag.Unknown145_T2, allGlobal, 54000000, 0);
+            // These string defaults are literal values stored as given, not lookups.
+            this.AddParameter(TlvTag.DeviceType, allGlobal, "Lavi");
+            this.AddParameter(TlvTag.DistributorName, allGlobal, "Default_Distr_Name");
+            this.AddParameter(TlvTag.DistributorType, allGlobal, string.Empty);
+            this.AddParameter(TlvTag.DistributorPhoneNumber, allGlobal, 1000, 9999999, 1000, 1);
+            this.AddParameter(TlvTag.ServiceDate, allGlobal, 1000, 9999, 1000, 1);
+            // The ventilation counters use 0xFFFF (65535) as their upper value, the range of an
+            // unsigned 16-bit number.
+            this.AddParameter(TlvTag.PatientVentilDayCounter, allGlobal, 0, 0xFFFF, 0, 1);
+            this.AddParameter(TlvTag.PatientVentilMinCounter, allGlobal, 0, 0xFFFF, 0, 1);
+            this.AddParameter(TlvTag.PatientVentilSecCounter, allGlobal, 0, 0xFFFF, 0, 1);
+            this.AddParameter(TlvTag.SerialNumber, allGlobal, "Default_SNR");
+            // int.MinValue and int.MaxValue both appear here as arguments, so values near either
+            // end must be handled without overflow.
+            this.AddParameter(TlvTag.PLevelErrorLimit, allGlobal, 0, int.MaxValue, int.MinValue, 1);
+            
+            
+            #region Mode-to-parameter map
+
+            // The All entry lists every therapy tag registered in the per-set loop, in one place.
+            // When a parameter is added to or removed from the loop, it must be updated here too.
+            this.MapModeToParameter.Add(
+                ValuesTherapyMode.All,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.Pinspreat, TlvTag.TargetPressure, TlvTag.EpministungsPlus, TlvTag.Setting_Pmax, TlvTag.Pmax, TlvTag.PEEP, TlvTag.TI, TlvTag.RespRate, TlvTag.I2Econversion, TlvTag.TidalHighAlarmAbs, TlvTag.MaxPressure, TlvTag.VTarget, TlvTag.MaxInspirationTime, TlvTag.FlowPattern, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApneaTime, TlvTag.HighPressureAlarm, TlvTag.RiseTime, TlvTag.PSVPressureSupport, TlvTag.Sigh, TlvTag.NIV_Pmax, TlvTag.NIV_mand_drive, TlvTag.PlateauTime, TlvTag.Pinspatt, TlvTag.MinExpirationTime, TlvTag.FlowDetectNIV, TlvTag.StartupInspDelay, TlvTag.DelayTimeToSpontHigh, TlvTag.DelayTimeToSpontLow, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+            
+            // Each mode entry lists which per-set tags that mode uses. A tag can exist in every
+            // set yet appear only in the maps of the modes that need it.
+            this.MapModeToParameter.Add(
+                ValuesTherapyMode.Pcv,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.PEEP, TlvTag.TI, TlvTag.RespRate, TlvTag.I2Econversion, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.RiseTime, TlvTag.PSVPressureSupport, TlvTag.Sigh, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+            
+            this.MapModeToParameter.Add(
+                ValuesTherapyMode.Sipap,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.PEEP, TlvTag.TI, TlvTag.RespRate, TlvTag.I2Econversion, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.HighPressureAlarm, TlvTag.RiseTime, TlvTag.PSVPressureSupport, TlvTag.Sigh, TlvTag.LowMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+            
+            this.MapModeToParameter.Add(
+                ValuesTherapyMode.Psimv,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.PEEP, TlvTag.TI, TlvTag.RespRate, TlvTag.I2Econversion, TlvTag.MaxPressure, TlvTag.VTarget, TlvTag.MaxInspirationTime, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApneaTime, TlvTag.HighPressureAlarm, TlvTag.RiseTime, TlvTag.PSVPressureSupport, TlvTag.Sigh, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+            
+            this.MapModeToParameter.Add(
+                ValuesTherapyMode.Ststimv,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.PEEP, TlvTag.MaxPressure, TlvTag.VTarget, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApneaTime, TlvTag.HighPressureAlarm, TlvTag.RiseTime, TlvTag.PSVPressureSupport, TlvTag.Sigh, TlvTag.Pinspatt, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+            
+            this.MapModeToParameter.Add(
+                ValuesTherapyMode.Simv,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.Pmax, TlvTag.PEEP, TlvTag.TI, TlvTag.RespRate, TlvTag.I2Econversion, TlvTag.MaxPressure, TlvTag.VTarget, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApneaTime, TlvTag.HighPressureAlarm, TlvTag.Sigh, TlvTag.LowMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+            
+            // Cpap uses TargetPressure in place of Pinsp, PEEP and the timing tags.
+            this.MapModeToParameter.Add(
+                ValuesTherapyMode.Cpap,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.TargetPressure, TlvTag.Pinspatt, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+            
+            this.MapModeToParameter.Add(
+                ValuesTherapyMode.UserDefined,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.NIV_Pmax, TlvTag.NIV_mand_drive, TlvTag.PlateauTime, TlvTag.Pinspatt, TlvTag.FlowDetectNIV, TlvTag.StartupInspDelay, TlvTag.DelayTimeToSpontHigh, TlvTag.DelayTimeToSpontLow, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure });
+            
+            // Spontan and Vcv have maps even though neither is in any allowed TherapyMode list
+            // above.
+            this.MapModeToParameter.Add(
+                ValuesTherapyMode.Spontan,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinspreat, TlvTag.TidalHighAlarmAbs, TlvTag.TriggerInspiratory, TlvTag.SighSkip, TlvTag.HighPressureAlarm, TlvTag.MinExpirationTime, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume });
+            
+            this.MapModeToParameter.Add(
+                ValuesTherapyMode.Vcv,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.EpministungsPlus, TlvTag.Setting_Pmax, TlvTag.TidalHighAlarmAbs, TlvTag.FlowPattern, TlvTag.SighSkip, TlvTag.HighPressureAlarm, TlvTag.MinExpirationTime, TlvTag.TidalHighAlarm, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume });
+
+            #endregion
+
+            #region Additional display infos
+
+            // Each pressure tag uses the same (10, 1, CmH2O) display triple with the Bargraph and
+            // PressureValue flags. Keep new pressure tags consistent with them.
+            this.DisplayInfos.Add(TlvTag.Pinsp, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.Pmax, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.TI, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.PEEP, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.RespRate, new DisplayInfo(100, 1, ValuesParameterUnit.Br, Display.Bargraph));
+            // Only I2Econversion carries the I2Econversion display flag, together with two as its
+            // second value.
+            this.DisplayInfos.Add(TlvTag.I2Econversion, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnit, Display.Bargraph | Display.I2Econversion));
+            this.DisplayInfos.Add(TlvTag.PSVPressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.LowMinuteVolume, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.HighMinuteVolume, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.RiseTime, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.HighPressureAlarm, new DisplayInfo(100, 1, ValuesParameterUnit.Br, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.MinDelayTime, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.TidalHighAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.TidalLowAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.MinuteLowAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.MaxPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Br, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.VTarget, new DisplayInfo(100, 1, ValuesParameterUnit.Br, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.MaxNibpInflationPressure, new DisplayInfo(1, 0, ValuesParameterUnit.SPM, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.MinNibpInflationPressure, new DisplayInfo(1, 0, ValuesParameterUnit.SPM, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.TargetPressure, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.MaxInspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Br, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.ApneaTime, new DisplayInfo(1, 0, ValuesParameterUnit.SPM, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmOcclusion, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.AlarmLeakage, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.Pinspatt, new DisplayInfo(1, 0, ValuesParameterUnit.Br, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmApnea, new DisplayInfo(1, 0, ValuesParameterUnit.Cm3, Display.Alarm | Display.Bargraph));
+            // Tags marked NoFlags have no bargraph, alarm or value styling.
+            this.DisplayInfos.Add(TlvTag.DeviceUserSettingChangedCounter, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SettingsProtectionLevel, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SetupLastMonitoredTime, new DisplayInfo(1, 0, ValuesParameterUnit.Br, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SettingsDevice, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.HumidifierVersion, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SWPlatform, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.DateTime, new DisplayInfo(1000, 0, ValuesParameterUnit.Br, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.HumidifierType, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SetupBasicSettingsWizard, new DisplayInfo(60, 0, ValuesParameterUnit.S, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.NIV_Pmax, new DisplayInfo(1, 0, ValuesParameterUnit.Cm3, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.DelayTimeToSpontHigh, new DisplayInfo(1, 0, ValuesParameterUnit.Cm3, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.DelayTimeToSpontLow, new DisplayInfo(1, 0, ValuesParameterUnit.Cm3, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.NIV_mand_drive, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.PlateauTime, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.Pinspreat, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.FlowDetectNIV, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.StartupInspDelay, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.EpministungsPlus, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Bargraph | Display.VolumeValue));
+            // The six Unknown tags share the same 3600 and DateAndTime display entry, matching
+            // their shared bounds of 0 to 359999999 in the global group.
+            this.DisplayInfos.Add(TlvTag.Unknown144_T1, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown142_T3, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown143_I, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown140_SS1, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown141_SS2, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown145_T2, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
+            // The second value differs for the phone number (3) and the ventilation counters (2)
+            // from the 0 used by most plain tags.
+            this.DisplayInfos.Add(TlvTag.DistributorPhoneNumber, new DisplayInfo(1, 3, ValuesParameterUnit.NoUnit, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.PatientVentilDayCounter, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnit, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.PatientVentilMinCounter, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnit, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.PatientVentilSecCounter, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnit, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Setting_Pmax, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.TidalHighAlarmAbs, new DisplayInfo(100, 1, ValuesParameterUnit.Br, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.MinExpirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Br, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.UtcOffsetDelivery, new DisplayInfo(1, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
+
+            #endregion
+
+            #region Access rights
+            // Access rights are assigned through the indexer, not Add. A repeated key overwrites
+            // the earlier entry instead of throwing, so the last assignment for a tag wins.
+            this.AccessRights[TlvTag.DeviceUserSettingChangedCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, EnumParaAccessRights.Restricted },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.Restricted },      
+            };
+            // Only Manufacturer may even read UserModeToggle. Every other listed group is set to
+            // NoAccess.
+            this.AccessRights[TlvTag.UserModeToggle] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+            };
+            // Unknown144_T1 is the only Unknown tag where Patient has ReadWrite rather than
+            // ReadOnly or NoAccess.
+            this.AccessRights[TlvTag.Unknown144_T1] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadWrite },
+                { ParameterUserGroup.Care, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+            };
+            this.AccessRights[TlvTag.Unknown142_T3] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Care, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+            };
+            this.AccessRights[TlvTag.Unknown143_I] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+            };
+            this.AccessRights[TlvTag.Unknown140_SS1] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Care, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+            };
+            this.AccessRights[TlvTag.Unknown141_SS2] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+            };
+            this.AccessRights[TlvTag.Unknown145_T2] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Care, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+            };
+            this.AccessRights[TlvTag.DeviceType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+            };
+            this.AccessRights[TlvTag.DistributorName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+            };
+            this.AccessRights[TlvTag.DistributorType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+            };
+            this.AccessRights[TlvTag.DistributorPhoneNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+            };
+            this.AccessRights[TlvTag.ServiceDate] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+            };
+            // The three ventilation counter entries list no Manufacturer group, and SerialNumber
+            // lists no Specialist or Manufacturer group. How an absent group is handled depends on
+            // the lookup code.
+            this.AccessRights[TlvTag.PatientVentilDayCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+            };
+            this.AccessRights[TlvTag.PatientVentilMinCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+            };
+            this.AccessRights[TlvTag.PatientVentilSecCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+            };
+            this.AccessRights[TlvTag.SerialNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
+            };
+
+
+            // RiseTime and PSVPressureSupport become ReadWriteRestricted for every listed group
+            // only when the NoInvMod bit is set. Otherwise they are NoAccess for all of them.
+            // HasFlag tests the bit itself, so this follows that bit even if other variant bits
+            // are also set.
+            this.AccessRights[TlvTag.RiseTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess }, 
+                { ParameterUserGroup.Patient, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess }, 
+                { ParameterUserGroup.Care, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess }, 
+                { ParameterUserGroup.Specialist, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess },
+            };
+            this.AccessRights[TlvTag.PSVPressureSupport] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            {
+                { ParameterUserGroup.NoUser, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Care, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Specialist, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess },
+            };
+            #endregion
+
+            #region Operation lengths
+            // Each length is written as a shared leading 1 plus the part specific to the
+            // operation. For example, OP4_Exit totals 1 + 4 = 5 and OP1_StartUp totals 1. Keep the
+            // split when adding operations so the shared part stays visible.
+            this.OperationLengths.Add(Operation.OP0_SetOpMode, 1 + 1);
+            this.OperationLengths.Add(Operation.OP1_StartUp, 1);
+            this.OperationLengths.Add(Operation.OP2_Measure, 1);
+            this.OperationLengths.Add(Operation.OP3_NIBP, 1 + 1);
+            this.OperationLengths.Add(Operation.OP4_Exit, 1 + 4);
+            this.OperationLengths.Add(Operation.OP5_LoggingInfo, 1 + 2);
+            this.OperationLengths.Add(Operation.OP6_Service, 1 + 2);
+            this.OperationLengths.Add(Operation.OP7_HumidifierKey, 1 + 4);
+            this.OperationLengths.Add(Operation.OP8_OffsetCompKey, 1 + 1);
+            this.OperationLengths.Add(Operation.OP9_NibpKey, 1 + 2);
+            this.OperationLengths.Add(Operation.OP10_LoggingData, 1 + 3);
+            this.OperationLengths.Add(Operation.OP11_Break, 1 + 3);
+            this.OperationLengths.Add(Operation.OP12_PorMData, 1 + 3);
+            #endregion
+
+            #region Dependencies
+
+            // An empty array registers the tag as having a dependency entry with no rule content.
+            // This is how RespRate and I2Econversion are listed.
+            this.Dependencies.Add(TlvTag.RespRate, new byte[] { });
+            this.Dependencies.Add(TlvTag.I2Econversion, new byte[] { });
+            // Each rule is an opaque byte sequence read by other code. The byte order and every
+            // value must be kept exactly as written; a single changed byte alters the rule.
+            this.Dependencies.Add(TlvTag.PEEP, new byte[] { 0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42, 10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });
+            this.Dependencies.Add(TlvTag.PSVPressureSupport, new byte[] { 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.LowMinuteVolume, new byte[] { 0, 1, 10, 40, 224, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.HighMinuteVolume, new byte[] { 0, 0, 10, 40, 224, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.RiseTime, new byte[] { 0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30, 4, 61, 0, 2, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.HighPressureAlarm, new byte[] { 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0, 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 10, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.MinDelayTime, new byte[] { 0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1, 11, 78, 0, 36, 4, 78, 0, 0, 0, 5, 100, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.TidalHighAlarm, new byte[] { 0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1, 11, 76, 0, 36, 4, 76, 0, 0, 0, 5, 156, 255, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.TidalLowAlarm, new byte[] { 0, 1, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11, 86, 0, 33, 4, 86, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 100, 0, 1 });
+            this.Dependencies.Add(TlvTag.MinuteLowAlarm, new byte[] { 0, 0, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11, 84, 0, 33, 4, 84, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 156, 255, 1 });
+            this.Dependencies.Add(TlvTag.MaxPressure, new byte[] { 0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.VTarget, new byte[] { 0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.MaxNibpInflationPressure, new byte[] { 0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.MinNibpInflationPressure, new byte[] { 0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.DelayTimeToSpontLow, new byte[] { 0, 0, 4, 112, 1, 0, 0, 1 });
+            this.Dependencies.Add(TlvTag.PlateauTime, new byte[] { 0, 0, 4, 113, 1, 0, 0, 5, 212, 254, 1 });
+            this.Dependencies.Add(TlvTag.FlowDetectNIV, new byte[] { 0, 1, 11, 121, 1, 11, 4, 121, 1, 0, 2, 4, 119, 1, 0, 0, 5, 44, 1, 1 });
+            this.Dependencies.Add(TlvTag.StartupInspDelay, new byte[] { 0, 0, 11, 120, 1, 11, 4, 120, 1, 0, 1, 4, 113, 1, 0, 0, 5, 212, 254, 1 });
+            // SettingsProtectionLevel is the only device-group tag with a dependency rule; all the
+            // others here are therapy or NIV settings.
+            this.Dependencies.Add(TlvTag.SettingsProtectionLevel, new byte[] { 0, 1, 4, 97, 0, 0, 0, 1 });
+            #endregion
+        }
+    }
+}

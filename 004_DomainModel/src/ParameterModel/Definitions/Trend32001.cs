@@ -1,0 +1,1080 @@
+using System;
+using System.Collections.Generic;
+using ExchangeData;
+using ExchangeData.Enums;
+using ExchangeData.TLV;
+using DomainModel.ParameterModel.Parameter;
+
+namespace DomainModel.ParameterModel.Definitions
+{
+    /// <summary>
+    /// Provides the parameter definitions for the Trend32001.
+    /// </summary>
+    internal class Trend32001 : BaseLookup
+    {
+        // ==============================================================================
+        // Constructor - Initializes the parameter allow operation range and default values
+        // ==============================================================================
+        internal Trend32001(int setupFlags): base(setupFlags)
+        {
+            ValuesSetName setIndex;
+            // The raw int is cast to the flags enum so HasFlag can test single bits. Every variant
+            // decision in this constructor reads from this one value.
+            var device = (DeviceIdentity.SetupFlagsTrend3)setupFlags;
+
+            // +++++++++++++++++++
+            // allowed values init 
+            // +++++++++++++++++++
+
+            AllowedValueTypes.Add(TlvTag.THERAPY_MODE, typeof(ValuesTherapyMode));
+            ValuesTherapyMode defaultTherapyMode;
+            // The branches are checked in this order and the first matching flag wins. A value
+            // with several of these flags set takes the most restrictive mode list, so reordering
+            // the branches changes which modes such a device offers. A value with none of them set
+            // falls through to the full list of six modes.
+            if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.OnlyFixedCpap))
+            {
+              defaultTherapyMode = ValuesTherapyMode.CPAP_FIX;
+              AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX });
+            }
+            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.OnlyCpap))
+            {
+              defaultTherapyMode = ValuesTherapyMode.CPAP_AUTO;
+              AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX,
+                                                                 (int)ValuesTherapyMode.CPAP_AUTO });
+            }
+            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.OnlyAcPlus))
+            {
+              defaultTherapyMode = ValuesTherapyMode.AC_PLUS_CPAP;
+              AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX,
+                                                                 (int)ValuesTherapyMode.AC_PLUS_CPAP });
+            }
+            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.OnlyAcPlusVpap))
+            {
+              defaultTherapyMode = ValuesTherapyMode.AC_PLUS_VPAP_ST;
+              AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX,
+                                                                 (int)ValuesTherapyMode.AC_PLUS_CPAP,
+                                                                 (int)ValuesTherapyMode.AC_PLUS_VPAP_CT,
+                                                                 (int)ValuesTherapyMode.AC_PLUS_VPAP_ST });
+            }
+            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.OnlyAuto))
+            {
+              defaultTherapyMode = ValuesTherapyMode.AUTO_VPAP;
+              AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX,
+                                                                 (int)ValuesTherapyMode.CPAP_AUTO,
+                                                                 (int)ValuesTherapyMode.AC_PLUS_CPAP,
+                                                                 (int)ValuesTherapyMode.AUTO_VPAP });
+            }
+            else
+            {
+              defaultTherapyMode = ValuesTherapyMode.AUTO_VPAP;
+              AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX,
+                                                                 (int)ValuesTherapyMode.CPAP_AUTO,
+                                                                 (int)ValuesTherapyMode.AC_PLUS_CPAP,
+                                                                 (int)ValuesTherapyMode.AC_PLUS_VPAP_CT,
+                                                                 (int)ValuesTherapyMode.AC_PLUS_VPAP_ST,
+                                                                 (int)ValuesTherapyMode.AUTO_VPAP });
+            }
+
+
+            AllowedValueTypes.Add(TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE, typeof(ValuesPressureEdge));
+            AllowedValues.Add(TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE,
+                              new int[] {(int)ValuesPressureEdge.A0_CM_H2_O,
+                                         (int)ValuesPressureEdge.A0_5_CM_H2_O,
+                                         (int)ValuesPressureEdge.A1_0_CM_H2_O,
+                                         (int)ValuesPressureEdge.A1_5_CM_H2_O,
+                                         (int)ValuesPressureEdge.A2_0_CM_H2_O});
+
+            AllowedValueTypes.Add(TlvTag.TRESHOLD_PRESSURE_CHANGE_AC_PLUS_VPAP, typeof(ValuesPressureEdge));
+            // This passes the same int[] instance that is stored under
+            // TRESHOLD_PRESSURE_CHANGE_MODE, not a copy. A later change to one array's elements
+            // shows up under all four threshold tags. That key must already be registered, or the
+            // dictionary indexer throws KeyNotFoundException.
+            AllowedValues.Add(TlvTag.TRESHOLD_PRESSURE_CHANGE_AC_PLUS_VPAP,
+                              AllowedValues[TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE]);
+
+            AllowedValueTypes.Add(TlvTag.TRESHOLD_PRESSURE_CHANGE_VPAP, typeof(ValuesPressureEdge));
+            // This shares the same array instance as TRESHOLD_PRESSURE_CHANGE_MODE, so the order
+            // rule above applies here too.
+            AllowedValues.Add(TlvTag.TRESHOLD_PRESSURE_CHANGE_VPAP,
+                              AllowedValues[TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE]);
+
+            AllowedValueTypes.Add(TlvTag.TRESHOLD_PRESSURE_CHANGE_CPAP_AUTO_VPAP, typeof(ValuesPressureEdge));
+            // This shares the same array instance as TRESHOLD_PRESSURE_CHANGE_MODE, so the order
+            // rule above applies here too.
+            AllowedValues.Add(TlvTag.TRESHOLD_PRESSURE_CHANGE_CPAP_AUTO_VPAP,
+                              AllowedValues[TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE]);
+
+            AllowedValueTypes.Add(TlvTag.STA_ENABLE, typeof(ValuesStartStopAutomatic));
+            AllowedValues.Add(TlvTag.STA_ENABLE,
+                              new int[] {(int)ValuesStartStopAutomatic.DISABLED,
+                                         (int)ValuesStartStopAutomatic.SSA_BY_SLOPE,
+                                         (int)ValuesStartStopAutomatic.SSA_BY_AMPL});
+
+            AllowedValueTypes.Add(TlvTag.FLEX, typeof(ValuesFlexLevel));
+            AllowedValues.Add(TlvTag.FLEX,
+                              new int[] {(int)ValuesFlexLevel.LOW,
+                                         (int)ValuesFlexLevel.MEDIUM,
+                                         (int)ValuesFlexLevel.HIGH,
+                                         (int)ValuesFlexLevel.AUTO});
+
+            AllowedValueTypes.Add(TlvTag.FLEX_PRESSURE, typeof(ValuesFlexLevel));
+            // FLEX_PRESSURE reuses the FLEX array instance. Both tags therefore always offer the
+            // same four levels, and FLEX must be added first.
+            AllowedValues.Add(TlvTag.FLEX_PRESSURE,
+                              AllowedValues[TlvTag.FLEX]);
+
+            AllowedValueTypes.Add(TlvTag.SSA_LEVEL, typeof(ValuesAutoStartLevel));
+            AllowedValues.Add(TlvTag.SSA_LEVEL,
+                              new int[] {(int)ValuesAutoStartLevel.STRONG,
+                                         (int)ValuesAutoStartLevel.MEDIUM,
+                                         (int)ValuesAutoStartLevel.GENTLE});
+
+            AllowedValueTypes.Add(TlvTag.OBSTRUCTION_DETECTION_SENSIVITY, typeof(ValuesObstructionDetectSensitivity));
+            AllowedValues.Add(TlvTag.OBSTRUCTION_DETECTION_SENSIVITY,
+                              new int[] {(int)ValuesObstructionDetectSensitivity.HIGH,
+                                         (int)ValuesObstructionDetectSensitivity.MEDIUM,
+                                         (int)ValuesObstructionDetectSensitivity.LOW});
+
+            AllowedValueTypes.Add(TlvTag.SET_NAME, typeof(ValuesSetName));
+            AllowedValues.Add(TlvTag.SET_NAME,
+                              new int[] {(int)ValuesSetName.CURRENT});
+
+            AllowedValueTypes.Add(TlvTag.USER_MODE, typeof(ValuesUserMode));
+            AllowedValues.Add(TlvTag.USER_MODE,
+                              new int[] {(int)ValuesUserMode.NORMAL,
+                                         (int)ValuesUserMode.ONLYMODEMENU});
+
+            AllowedValueTypes.Add(TlvTag.PRESSURE_UNIT, typeof(ValuesPressureUnit));
+            AllowedValues.Add(TlvTag.PRESSURE_UNIT,
+                              new int[] {(int)ValuesPressureUnit.PRESSURE_MBAR,
+                                         (int)ValuesPressureUnit.PRESSURE_CMH2O,
+                                         (int)ValuesPressureUnit.PRESSURE_HPA});
+
+            AllowedValueTypes.Add(TlvTag.VOLUME_UNIT, typeof(ValuesVolumeUnit));
+            AllowedValues.Add(TlvTag.VOLUME_UNIT,
+                              new int[] {(int)ValuesVolumeUnit.VOLUME_LPM,
+                                         (int)ValuesVolumeUnit.VOLUME_CFM});
+
+            AllowedValueTypes.Add(TlvTag.MEASUREBOX_AIRFLOW, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MEASUREBOX_AIRFLOW,
+                              new int[] {(int)ValuesMeasureBox.PEEP,
+                                         (int)ValuesMeasureBox.AIRFLOW,
+                                         (int)ValuesMeasureBox.I2E_RATIO,
+                                         (int)ValuesMeasureBox.LEAKAGE,
+                                         (int)ValuesMeasureBox.BREATH_RATE,
+                                         (int)ValuesMeasureBox.DURATION});
+
+            AllowedValueTypes.Add(TlvTag.MEASUREBOX_I2E, typeof(ValuesMeasureBox));
+            // All six MEASUREBOX tags share the MEASUREBOX_AIRFLOW array instance. Any box can
+            // show any of the six values, and MEASUREBOX_AIRFLOW must be registered before these
+            // lookups.
+            AllowedValues.Add(TlvTag.MEASUREBOX_I2E,
+                              AllowedValues[TlvTag.MEASUREBOX_AIRFLOW]);
+
+            AllowedValueTypes.Add(TlvTag.MEASUREBOX_LEAKAGE, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MEASUREBOX_LEAKAGE,
+                              AllowedValues[TlvTag.MEASUREBOX_AIRFLOW]);
+
+            AllowedValueTypes.Add(TlvTag.MEASUREBOX_BREATHS_PER_MIN, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MEASUREBOX_BREATHS_PER_MIN,
+                              AllowedValues[TlvTag.MEASUREBOX_AIRFLOW]);
+
+            AllowedValueTypes.Add(TlvTag.MEASUREBOX_DURATION, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MEASUREBOX_DURATION,
+                              AllowedValues[TlvTag.MEASUREBOX_AIRFLOW]);
+
+            AllowedValueTypes.Add(TlvTag.MEASUREBOX_PEEP, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.MEASUREBOX_PEEP,
+                              AllowedValues[TlvTag.MEASUREBOX_AIRFLOW]);
+
+            AllowedValueTypes.Add(TlvTag.DISPLAY_SCREEN_MODE, typeof(ValuesSpecialScreenMode));
+            AllowedValues.Add(TlvTag.DISPLAY_SCREEN_MODE,
+                              new int[] {(int)ValuesSpecialScreenMode.NORMAL,
+                                         (int)ValuesSpecialScreenMode.TECHNICAL});
+
+            AllowedValueTypes.Add(TlvTag.MASK_LEAKAGE_TYPE, typeof(ValuesMaskLeakageType));
+            AllowedValues.Add(TlvTag.MASK_LEAKAGE_TYPE,
+                              new int[] {(int)ValuesMaskLeakageType.HIGH_LEAK,
+                                         (int)ValuesMaskLeakageType.MED_LEAK,
+                                         (int)ValuesMaskLeakageType.LOW_LEAK});
+
+            // Language
+            AllowedValueTypes.Add(TlvTag.LANGUAGE_ID, typeof(ValuesLanguageId));
+            AllowedValues.Add(TlvTag.LANGUAGE_ID,
+                              new int[] {(int)ValuesLanguageId.LANGUAGE_GERMAN,
+                                         (int)ValuesLanguageId.LANGUAGE_GREEK,
+                                         (int)ValuesLanguageId.LANGUAGE_ENGLISH,
+                                         (int)ValuesLanguageId.LANGUAGE_ITALIAN,
+                                         (int)ValuesLanguageId.LANGUAGE_POLISH,
+                                         (int)ValuesLanguageId.LANGUAGE_SPANISH,
+                                         (int)ValuesLanguageId.LANGUAGE_TURKISH,
+                                         (int)ValuesLanguageId.LANGUAGE_CHINESE});
+
+            // ++++++++++++++++++
+            // groups init:
+            // ++++++++++++++++++
+
+            #region - Groups -
+
+            #region - Set11 -
+
+            foreach (int val in AllowedValues[TlvTag.SET_NAME])
+            {
+              // The loop builds one parameter set per allowed SET_NAME value. SET_NAME currently
+              // allows only CURRENT, so the loop runs once. Adding another value would register
+              // every parameter below again under a second group.
+              setIndex = (ValuesSetName)val;
+              // Groups are appended in the order they are added. Per the group notes further down,
+              // that position is the read order, so moving an Add call changes the order in which
+              // blocks are read.
+              Groups.Add(setIndex);
+
+              // adding changeable parameters
+              //
+              AddParameter(TlvTag.THERAPY_MODE, setIndex, defaultTherapyMode);
+
+              // The positional numbers follow the overload defined in BaseLookup. Keep the
+              // argument order exactly as the other integer parameters use it.
+              AddParameter(TlvTag.CPAP_PRESSURE, setIndex, 1000, 2500, 700, 50);
+              AddParameter(TlvTag.PRESSURE_IPAP, setIndex, 600, 2000, 400, 50);
+              AddParameter(TlvTag.PRESSURE_EPAP, setIndex, 600, 2000, 400, 50);
+              AddParameter(TlvTag.RAMP_TIME, setIndex, 12, 30, 4, 1);
+              // SwitchType.AutoSwitch is passed here, unlike the plain integer entries. The switch
+              // kind decides how the base class treats this value beside its numeric range.
+              AddParameter(TlvTag.MANUAL_RELIEF, setIndex, 2000, 8000, 400, 100, SwitchType.AutoSwitch);
+              AddParameter(TlvTag.CPAP_A_ECON_ON_OFF, setIndex, -50, 300, -300, 5, SwitchType.AutoSwitch);
+              AddParameter(TlvTag.AUTO_MIN_PRESSURE, setIndex, 4000, 10000, 1000, 100);
+              // OffSwitch marks a parameter that can also be switched off, not only set within its
+              // range.
+              AddParameter(TlvTag.AUTO_MAX_PRESSURE, setIndex, 400, 5000, 400, 100, SwitchType.OffSwitch);
+              AddParameter(TlvTag.AUTO_MAX_RELEIF, setIndex, 10, 60, 0, 1);
+              // Enum defaults must be members of the AllowedValues list registered above for the
+              // same tag. A1_0_CM_H2_O is in that list, and the other threshold tags below use the
+              // same value.
+              AddParameter(TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE, setIndex, ValuesPressureEdge.A1_0_CM_H2_O);
+              AddParameter(TlvTag.TRESHOLD_PRESSURE_CHANGE_AC_PLUS_VPAP, setIndex, ValuesPressureEdge.A1_0_CM_H2_O);
+              AddParameter(TlvTag.HOSE_COMPRESSION, setIndex, false);
+              AddParameter(TlvTag.DYNAMIC_PRESSURE_RISE, setIndex, 3, 10, 1, 1, SwitchType.AutoSwitch);
+              AddParameter(TlvTag.IN_EXP_RATIO, setIndex, 50, 90, 10, 1);
+              // The trailing bool is the negated ExpiratorySettings flag. It is true only on
+              // variants without that option. The same flag sets the access rights for this tag
+              // further down, so the two places must be changed together.
+              AddParameter(TlvTag.EXP_DURATION_MIN, setIndex, 100, 1500, 200, 100, SwitchType.OffSwitch, !device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings));
+              // This is the same negated ExpiratorySettings flag as EXP_DURATION_MIN, here without
+              // a switch type. It pairs with the EXP_TRIGGER_LEVEL access rights below.
+              AddParameter(TlvTag.EXP_TRIGGER_LEVEL, setIndex, 500, 1000, 100, 50, !device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings));
+              AddParameter(TlvTag.RESPIRATORY_RATE_MIN, setIndex, 0, 60, 1, 1, SwitchType.OffSwitch);
+              AddParameter(TlvTag.INSP_TRIGGER_LEVEL,  setIndex, 400, 2000, 400, 50);
+              AddParameter(TlvTag.EXP_TIME_MAX, setIndex, 0, 90, 5, 5, SwitchType.OffSwitch);
+              // DISABLED is the first entry of the STA_ENABLE allowed list, so start/stop
+              // automatic is off until it is changed.
+              AddParameter(TlvTag.STA_ENABLE, setIndex, ValuesStartStopAutomatic.DISABLED);
+              AddParameter(TlvTag.SSA_GENTLE_STEP, setIndex, 5, 10, 1, 1);
+              // The default must be one of STRONG, MEDIUM or GENTLE as listed for SSA_LEVEL.
+              AddParameter(TlvTag.SSA_LEVEL, setIndex, ValuesAutoStartLevel.MEDIUM);
+              AddParameter(TlvTag.SAS_ACTIVE, setIndex, false);
+              AddParameter(TlvTag.PRESSURE_SUPPORT_MIN, setIndex, 1000, 2000, 400, 50);
+              AddParameter(TlvTag.PRESSURE_SUPPORT_MAX, setIndex, 400, 2000, 400, 50);
+              AddParameter(TlvTag.TRESHOLD_PRESSURE_CHANGE_VPAP, setIndex, ValuesPressureEdge.A1_0_CM_H2_O);
+              AddParameter(TlvTag.PRESSURE_AUTO_IPAP, setIndex, 2000, 2500, 700, 50);
+              AddParameter(TlvTag.PRESSURE_AUTO_EPAP, setIndex, 400, 2000, 400, 50);
+              AddParameter(TlvTag.TRESHOLD_PRESSURE_CHANGE_CPAP_AUTO_VPAP, setIndex, ValuesPressureEdge.A1_0_CM_H2_O);
+              AddParameter(TlvTag.OBSTRUCTION_DETECTION_SENSIVITY, setIndex, ValuesObstructionDetectSensitivity.MEDIUM);
+              // FLEX and FLEX_PRESSURE default to the same level and share one allowed-values
+              // array.
+              AddParameter(TlvTag.FLEX, setIndex, ValuesFlexLevel.HIGH);
+              AddParameter(TlvTag.FLEX_PRESSURE, setIndex, ValuesFlexLevel.HIGH);
+              AddParameter(TlvTag.FLEX_TIMEOUT, setIndex, 0, 30, 1, 1, SwitchType.OffSwitch);
+              AddParameter(TlvTag.INSP_DURATION_MAX, setIndex, 10, 60, 0, 5, SwitchType.OffSwitch);
+              AddParameter(TlvTag.APNOE_MIN_TIME, setIndex, 10, 60, 1, 1, SwitchType.OffSwitch);
+              AddParameter(TlvTag.OPERATION_TIME_MIN, setIndex, 19, 200, 20, 1, SwitchType.OffSwitch);
+              AddParameter(TlvTag.BACKUP_BREATH_ACTIVE, setIndex, false);
+              AddParameter(TlvTag.TIDAL_VOLUME_LIMIT, setIndex, 30, 120, 10, 1, SwitchType.OffSwitch);
+              AddParameter(TlvTag.MINUTE_VOLUME_LIMIT, setIndex, 0, 50, 1, 1, SwitchType.OffSwitch);
+              AddParameter(TlvTag.PRESSURE_HIGH_LIMIT, setIndex, 1000, 2500, 200, 10, SwitchType.OffSwitch);
+              AddParameter(TlvTag.PRESSURE_LOW_LIMIT, setIndex, 200, 2000, 10, 10, SwitchType.OffSwitch);
+              AddParameter(TlvTag.AIRFLOW_HIGH_LIMIT, setIndex, 700, 25000, 800, 100, SwitchType.OffSwitch);
+              AddParameter(TlvTag.AIRFLOW_LOW_LIMIT, setIndex, 0, 20000, 100, 100, SwitchType.OffSwitch);
+              AddParameter(TlvTag.SLOW_PRESS_INC_SEC_MAN, setIndex, 300, 1000, 100, 50);
+              AddParameter(TlvTag.SLOW_PRESS_INC_SEC_AUTO, setIndex, 300, 1000, 100, 50);
+            }
+
+            #endregion - Set11 -
+
+            #region - Group33 -
+            // the group 33 constains the parameters which must read once after connection.
+            // ReadOrder: the position of group in GroupIndex.
+            // parameter in group: parameter in tlv_tag in order how to block  read
+            // every Group contains the one block of parameters its mean that
+            // for every read/write are include all Group parameters
+
+            setIndex = ValuesSetName.CURRENTDEVICE;
+            // CURRENTDEVICE is the second group registered, after the per-set group or groups from
+            // the loop.
+            Groups.Add(setIndex);
+
+            // The SET_NAME parameter lives in this device group while its allowed values drive the
+            // loop above. CURRENT is the only value it can take.
+            AddParameter(TlvTag.SET_NAME, setIndex, ValuesSetName.CURRENT);
+
+            // Int32.MaxValue is used as an upper bound, so the whole positive int range is
+            // accepted. The trailing true is the same kind of flag as the one on EXP_DURATION_MIN.
+            AddParameter(TlvTag.MANUFACTURER_DATE_FIRST_USE, setIndex, 0, Int32.MaxValue, 0, 1, true);
+
+            // adding changeable parameters
+            AddParameter(TlvTag.ALARM_ON_OFF, setIndex, 1, 1, 1, 1);
+
+            // 9999 gives at most four decimal digits.
+            AddParameter(TlvTag.DEVICE_TEST_RESULT, setIndex, 0, 9999, 0, 1);
+            #endregion - Group33 -
+
+            #region - Group49 -
+
+            setIndex = ValuesSetName.DEVICE;
+            // DEVICE is the third group registered, and its position follows CURRENTDEVICE.
+            Groups.Add(setIndex);
+
+            // Adding changeable parameters
+            AddParameter(TlvTag.USER_MODE, setIndex, ValuesUserMode.NORMAL);
+            // This uses the long overload with extra scaling arguments and unit SEVENTH.
+            // USER_MENU_TIMEOUT below uses the same shape, differing only in its first number.
+            AddParameter(TlvTag.USER_MODE_TIMEOUT, setIndex, 120, 1200, 5, 5, 60, 60, 0, 60, ValuesParameterUnit.SEVENTH, SwitchType.OffSwitch);
+
+            AddParameter(TlvTag.DEVICE_POSITION, setIndex, 3, 3, 1, 1);
+            // ENGLISH must stay in the LANGUAGE_ID allowed list, or the default falls outside the
+            // allowed values.
+            AddParameter(TlvTag.LANGUAGE_ID, setIndex, ValuesLanguageId.LANGUAGE_ENGLISH);
+
+            // MBAR is the first of the three allowed pressure units.
+            AddParameter(TlvTag.PRESSURE_UNIT, setIndex, ValuesPressureUnit.PRESSURE_MBAR);
+            AddParameter(TlvTag.VOLUME_UNIT, setIndex, ValuesVolumeUnit.VOLUME_LPM);
+            AddParameter(TlvTag.BLOWER_BLIND, setIndex, false);
+            AddParameter(TlvTag.DUALDISPLAY_MODE, setIndex, 3, 3, 1, 1, SwitchType.OffSwitch);
+            AddParameter(TlvTag.USER_MENU_TIMEOUT, setIndex, 10, 1200, 5, 5, 60, 60, 0, 60, ValuesParameterUnit.SEVENTH, SwitchType.OffSwitch);
+            // Each measure box defaults to a different one of the six shared values, so no value
+            // appears twice by default.
+            AddParameter(TlvTag.MEASUREBOX_AIRFLOW, setIndex, ValuesMeasureBox.AIRFLOW);
+            AddParameter(TlvTag.MEASUREBOX_I2E, setIndex, ValuesMeasureBox.I2E_RATIO);
+            AddParameter(TlvTag.MEASUREBOX_LEAKAGE, setIndex, ValuesMeasureBox.LEAKAGE);
+            AddParameter(TlvTag.MEASUREBOX_BREATHS_PER_MIN, setIndex, ValuesMeasureBox.BREATH_RATE);
+            AddParameter(TlvTag.MEASUREBOX_DURATION, setIndex, ValuesMeasureBox.DURATION);
+            AddParameter(TlvTag.MEASUREBOX_PEEP, setIndex, ValuesMeasureBox.PEEP);
+
+            AddParameter(TlvTag.PAIN_TOLERANT_MODE, setIndex, false);
+
+            AddParameter(TlvTag.DISPLAY_SCREEN_MODE, setIndex, ValuesSpecialScreenMode.NORMAL);
+            AddParameter(TlvTag.LEAK_MAX, setIndex, 5, 5, 1, 1);
+            AddParameter(TlvTag.LEAK_DECISION_IMPACT, setIndex, 50, 100, 0, 10);
+            AddParameter(TlvTag.TS_COMPENSATION_ACTIVE, setIndex, false);
+            // The hour range 0 to 23 and the minute range 0 to 59 together cover one day. These
+            // two tags are stored separately, not as one time value.
+            AddParameter(TlvTag.TS_COMPENSATION_STARTTIME_HOUR, setIndex, 6, 23, 0, 1);
+            AddParameter(TlvTag.TS_COMPENSATION_STARTTIME_MIN, setIndex, 0, 59, 0, 1);
+            AddParameter(TlvTag.TS_COMPENSATION_NAP_ACTIVE, setIndex, false);
+            AddParameter(TlvTag.TS_COMPENSATION_TREATMENT_LIMIT, setIndex, 5, 10, 1, 1);
+            AddParameter(TlvTag.TS_COMPENSATION_24H_RESET, setIndex, true);
+            AddParameter(TlvTag.MASK_LEAKAGE_TYPE, setIndex, ValuesMaskLeakageType.MED_LEAK);
+            #endregion - Group49 -
+
+            #region - Group80 -
+
+            setIndex = ValuesSetName.CURRENTDEVICE_UPDATE;
+            // CURRENTDEVICE_UPDATE is the last group registered.
+            Groups.Add(setIndex);
+
+            // adding changeable parameters
+            AddParameter(TlvTag.TIME, setIndex, new DateTime(2035, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true);
+
+            // These counters take only two numbers. With the 3600 display scale set below,
+            // 359999999 seconds shows as about 99999.99 hours, keeping the display under 100000
+            // hours.
+            AddParameter(TlvTag.PATIENTHOUR_METER, setIndex, 0, 359999999);
+            AddParameter(TlvTag.ON_TIME, setIndex, 0, 359999999);
+            AddParameter(TlvTag.THERAPY_TIME, setIndex, 0, 359999999);
+            AddParameter(TlvTag.CLEANING_HOURS, setIndex, 0, 359999999);
+            AddParameter(TlvTag.AUTO_CLEANING_HOURS, setIndex, 0, 359999999);
+            // This tag passes 54000000 first and 0 second, the reverse of the counters above. With
+            // the 3600 scale, 54000000 corresponds to 15000 hours.
+            AddParameter(TlvTag.ADAPTER_DISCONNECTION_SECONDS, setIndex, 54000000, 0);
+            // String parameters take a single default value and no range.
+            AddParameter(TlvTag.DEVICE_TYPE, setIndex, "TREND3");
+            AddParameter(TlvTag.DISTRIBUTOR, setIndex, "Default_Distr_Name");
+            // The maintenance date defaults to an empty string.
+            AddParameter(TlvTag.LATEST_MAINTENANCE_DATE, setIndex, string.Empty);
+            AddParameter(TlvTag.TIME_TIL_MAINTENANCE_HOURS, setIndex, 0, 9999999, 0, 1);
+            // The serial number range 1000 to 9999 keeps it at exactly four decimal digits.
+            AddParameter(TlvTag.DEVICE_SERIAL_NUMBER, setIndex, 1000, 9999, 1000, 1);
+            // 65535 is the largest unsigned 16-bit value. The three BT_ codes share this range.
+            AddParameter(TlvTag.BT_FACILITY_ID_CODE, setIndex, 0, 65535, 0, 1);
+            AddParameter(TlvTag.BT_BATCH_ID_CODE, setIndex, 0, 65535, 0, 1);
+            AddParameter(TlvTag.BT_SERIAL_ID_CODE, setIndex, 0, 65535, 0, 1);
+            AddParameter(TlvTag.COMMUNICATION_LAYER_PROTOCOL_VERSION, setIndex, "Default_SNR");
+
+            // int.MaxValue and int.MinValue are both passed, so the full signed int range appears
+            // in this entry.
+            AddParameter(TlvTag.LOCK_STATE_INFO, setIndex, 0, int.MaxValue, int.MinValue, 1);
+            #endregion - Group80 -
+            #endregion - Groups -
+
+            #region - Setup of the mapping between user-mode and parameter groups that are visible respectively -
+
+            // AIR_SENSE gets the widest list, containing every per-set tag registered in the loop
+            // above. It is not in any variant's THERAPY_MODE allowed list, so this mapping is only
+            // reached if that mode is set by other means.
+            MapModeToParameter.Add(ValuesTherapyMode.AIR_SENSE,
+                                   new List<TlvTag>
+                                     {
+                                       TlvTag.THERAPY_MODE,
+                                       TlvTag.CPAP_PRESSURE,
+                                       TlvTag.PRESSURE_IPAP,
+                                       TlvTag.PRESSURE_EPAP,
+                                       TlvTag.PRESSURE_AUTO_IPAP,
+                                       TlvTag.PRESSURE_AUTO_EPAP,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_CPAP_AUTO_VPAP,
+                                       TlvTag.PRESSURE_SUPPORT_MIN,
+                                       TlvTag.PRESSURE_SUPPORT_MAX,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_VPAP,
+                                       TlvTag.OBSTRUCTION_DETECTION_SENSIVITY,
+                                       TlvTag.RAMP_TIME,
+                                       TlvTag.MANUAL_RELIEF,
+                                       TlvTag.CPAP_A_ECON_ON_OFF,
+                                       TlvTag.AUTO_MIN_PRESSURE,
+                                       TlvTag.AUTO_MAX_PRESSURE,
+                                       TlvTag.AUTO_MAX_RELEIF,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_AC_PLUS_VPAP,
+                                       TlvTag.HOSE_COMPRESSION,
+                                       TlvTag.DYNAMIC_PRESSURE_RISE,
+                                       TlvTag.IN_EXP_RATIO,
+                                       TlvTag.EXP_DURATION_MIN,
+                                       TlvTag.EXP_TRIGGER_LEVEL,
+                                       TlvTag.RESPIRATORY_RATE_MIN,
+                                       TlvTag.INSP_TRIGGER_LEVEL,
+                                       TlvTag.EXP_TIME_MAX,
+                                       TlvTag.STA_ENABLE,
+                                       TlvTag.SSA_LEVEL,
+                                       TlvTag.SSA_GENTLE_STEP,
+                                       TlvTag.SAS_ACTIVE,
+                                       TlvTag.FLEX,
+                                       TlvTag.FLEX_PRESSURE,
+                                       TlvTag.FLEX_TIMEOUT,
+                                       TlvTag.INSP_DURATION_MAX,
+                                       TlvTag.APNOE_MIN_TIME,
+                                       TlvTag.OPERATION_TIME_MIN,
+                                       TlvTag.BACKUP_BREATH_ACTIVE,
+                                       TlvTag.TIDAL_VOLUME_LIMIT,
+                                       TlvTag.MINUTE_VOLUME_LIMIT,
+                                       TlvTag.PRESSURE_HIGH_LIMIT,
+                                       TlvTag.PRESSURE_LOW_LIMIT,
+                                       TlvTag.AIRFLOW_HIGH_LIMIT,
+                                       TlvTag.AIRFLOW_LOW_LIMIT,
+                                       TlvTag.SLOW_PRESS_INC_SEC_MAN,
+                                       TlvTag.SLOW_PRESS_INC_SEC_AUTO
+                                     });
+
+            // Each mode maps to the tags visible in that mode. Dictionary.Add throws
+            // ArgumentException if a mode is added twice, so each mode appears once.
+            MapModeToParameter.Add(ValuesTherapyMode.CPAP_FIX,
+                                   new List<TlvTag>
+                                     {
+                                       TlvTag.THERAPY_MODE,
+                                       TlvTag.PRESSURE_IPAP,
+                                       TlvTag.RESPIRATORY_RATE_MIN,
+                                       TlvTag.INSP_TRIGGER_LEVEL,
+                                       TlvTag.EXP_TIME_MAX,
+                                       TlvTag.STA_ENABLE,
+                                       TlvTag.SSA_LEVEL,
+                                       TlvTag.SSA_GENTLE_STEP,
+                                       TlvTag.FLEX,
+                                       TlvTag.FLEX_PRESSURE,
+                                       TlvTag.FLEX_TIMEOUT,
+                                       TlvTag.INSP_DURATION_MAX,
+                                       TlvTag.OPERATION_TIME_MIN,
+                                       TlvTag.BACKUP_BREATH_ACTIVE,
+                                       TlvTag.TIDAL_VOLUME_LIMIT,
+                                       TlvTag.MINUTE_VOLUME_LIMIT,
+                                       TlvTag.PRESSURE_HIGH_LIMIT,
+                                       TlvTag.PRESSURE_LOW_LIMIT,
+                                       TlvTag.AIRFLOW_HIGH_LIMIT,
+                                       TlvTag.AIRFLOW_LOW_LIMIT,
+                                       TlvTag.SLOW_PRESS_INC_SEC_MAN,
+                                       TlvTag.SLOW_PRESS_INC_SEC_AUTO
+                                     });
+
+            // CPAP_AUTO adds the pressure-support and obstruction tags on top of the CPAP_FIX
+            // list.
+            MapModeToParameter.Add(ValuesTherapyMode.CPAP_AUTO,
+                                   new List<TlvTag>
+                                     {
+                                       TlvTag.THERAPY_MODE,
+                                       TlvTag.PRESSURE_IPAP,
+                                       TlvTag.RESPIRATORY_RATE_MIN,
+                                       TlvTag.INSP_TRIGGER_LEVEL,
+                                       TlvTag.EXP_TIME_MAX,
+                                       TlvTag.STA_ENABLE,
+                                       TlvTag.SSA_LEVEL,
+                                       TlvTag.SSA_GENTLE_STEP,
+                                       TlvTag.PRESSURE_SUPPORT_MIN,
+                                       TlvTag.PRESSURE_SUPPORT_MAX,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_VPAP,
+                                       TlvTag.OBSTRUCTION_DETECTION_SENSIVITY,
+                                       TlvTag.FLEX,
+                                       TlvTag.FLEX_PRESSURE,
+                                       TlvTag.FLEX_TIMEOUT,
+                                       TlvTag.INSP_DURATION_MAX,
+                                       TlvTag.OPERATION_TIME_MIN,
+                                       TlvTag.BACKUP_BREATH_ACTIVE,
+                                       TlvTag.TIDAL_VOLUME_LIMIT,
+                                       TlvTag.MINUTE_VOLUME_LIMIT,
+                                       TlvTag.PRESSURE_HIGH_LIMIT,
+                                       TlvTag.PRESSURE_LOW_LIMIT,
+                                       TlvTag.AIRFLOW_HIGH_LIMIT,
+                                       TlvTag.AIRFLOW_LOW_LIMIT,
+                                       TlvTag.SLOW_PRESS_INC_SEC_MAN,
+                                       TlvTag.SLOW_PRESS_INC_SEC_AUTO
+                                     });
+
+            // From this mode on, PRESSURE_IPAP is no longer listed, and CPAP_PRESSURE and
+            // PRESSURE_EPAP appear instead.
+            MapModeToParameter.Add(ValuesTherapyMode.AC_PLUS_CPAP,
+                                   new List<TlvTag>
+                                     {
+                                       TlvTag.THERAPY_MODE,
+                                       TlvTag.CPAP_PRESSURE,
+                                       TlvTag.PRESSURE_EPAP,
+                                       TlvTag.AUTO_MIN_PRESSURE,
+                                       TlvTag.AUTO_MAX_PRESSURE,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_AC_PLUS_VPAP,
+                                       TlvTag.DYNAMIC_PRESSURE_RISE,
+                                       TlvTag.IN_EXP_RATIO,
+                                       TlvTag.EXP_DURATION_MIN,
+                                       TlvTag.EXP_TRIGGER_LEVEL,
+                                       TlvTag.RESPIRATORY_RATE_MIN,
+                                       TlvTag.INSP_TRIGGER_LEVEL,
+                                       TlvTag.EXP_TIME_MAX,
+                                       TlvTag.STA_ENABLE,
+                                       TlvTag.SSA_LEVEL,
+                                       TlvTag.SSA_GENTLE_STEP,
+                                       TlvTag.SAS_ACTIVE,
+                                       TlvTag.INSP_DURATION_MAX,
+                                       TlvTag.APNOE_MIN_TIME,
+                                       TlvTag.OPERATION_TIME_MIN,
+                                       TlvTag.BACKUP_BREATH_ACTIVE,
+                                       TlvTag.TIDAL_VOLUME_LIMIT,
+                                       TlvTag.MINUTE_VOLUME_LIMIT,
+                                       TlvTag.PRESSURE_HIGH_LIMIT,
+                                       TlvTag.PRESSURE_LOW_LIMIT,
+                                       TlvTag.AIRFLOW_HIGH_LIMIT,
+                                       TlvTag.AIRFLOW_LOW_LIMIT,
+                                       TlvTag.SLOW_PRESS_INC_SEC_MAN,
+                                       TlvTag.SLOW_PRESS_INC_SEC_AUTO
+                                     });
+
+            // AC_PLUS_VPAP_CT lists no MINUTE_VOLUME_LIMIT, while AC_PLUS_VPAP_ST below does.
+            MapModeToParameter.Add(ValuesTherapyMode.AC_PLUS_VPAP_CT,
+                                   new List<TlvTag>
+                                     {
+                                       TlvTag.THERAPY_MODE,
+                                       TlvTag.CPAP_PRESSURE,
+                                       TlvTag.PRESSURE_EPAP,
+                                       TlvTag.RAMP_TIME,
+                                       TlvTag.MANUAL_RELIEF,
+                                       TlvTag.CPAP_A_ECON_ON_OFF,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_AC_PLUS_VPAP,
+                                       TlvTag.HOSE_COMPRESSION,
+                                       TlvTag.DYNAMIC_PRESSURE_RISE,
+                                       TlvTag.EXP_DURATION_MIN,
+                                       TlvTag.EXP_TRIGGER_LEVEL,
+                                       TlvTag.RESPIRATORY_RATE_MIN,
+                                       TlvTag.INSP_TRIGGER_LEVEL,
+                                       TlvTag.EXP_TIME_MAX,
+                                       TlvTag.STA_ENABLE,
+                                       TlvTag.SSA_LEVEL,
+                                       TlvTag.SSA_GENTLE_STEP,
+                                       TlvTag.INSP_DURATION_MAX,
+                                       TlvTag.OPERATION_TIME_MIN,
+                                       TlvTag.BACKUP_BREATH_ACTIVE,
+                                       TlvTag.TIDAL_VOLUME_LIMIT,
+                                       TlvTag.PRESSURE_HIGH_LIMIT,
+                                       TlvTag.PRESSURE_LOW_LIMIT,
+                                       TlvTag.AIRFLOW_HIGH_LIMIT,
+                                       TlvTag.AIRFLOW_LOW_LIMIT,
+                                       TlvTag.SLOW_PRESS_INC_SEC_MAN,
+                                       TlvTag.SLOW_PRESS_INC_SEC_AUTO
+                                     });
+
+            // ST differs from CT by adding the AUTO_ min, max and relief tags, IN_EXP_RATIO and
+            // MINUTE_VOLUME_LIMIT.
+            MapModeToParameter.Add(ValuesTherapyMode.AC_PLUS_VPAP_ST,
+                                   new List<TlvTag>
+                                     {
+                                       TlvTag.THERAPY_MODE,
+                                       TlvTag.CPAP_PRESSURE,
+                                       TlvTag.PRESSURE_EPAP,
+                                       TlvTag.RAMP_TIME,
+                                       TlvTag.MANUAL_RELIEF,
+                                       TlvTag.CPAP_A_ECON_ON_OFF,
+                                       TlvTag.AUTO_MIN_PRESSURE,
+                                       TlvTag.AUTO_MAX_PRESSURE,
+                                       TlvTag.AUTO_MAX_RELEIF,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_AC_PLUS_VPAP,
+                                       TlvTag.DYNAMIC_PRESSURE_RISE,
+                                       TlvTag.IN_EXP_RATIO,
+                                       TlvTag.EXP_DURATION_MIN,
+                                       TlvTag.EXP_TRIGGER_LEVEL,
+                                       TlvTag.RESPIRATORY_RATE_MIN,
+                                       TlvTag.INSP_TRIGGER_LEVEL,
+                                       TlvTag.EXP_TIME_MAX,
+                                       TlvTag.STA_ENABLE,
+                                       TlvTag.SSA_LEVEL,
+                                       TlvTag.SSA_GENTLE_STEP,
+                                       TlvTag.INSP_DURATION_MAX,
+                                       TlvTag.OPERATION_TIME_MIN,
+                                       TlvTag.BACKUP_BREATH_ACTIVE,
+                                       TlvTag.TIDAL_VOLUME_LIMIT,
+                                       TlvTag.MINUTE_VOLUME_LIMIT,
+                                       TlvTag.PRESSURE_HIGH_LIMIT,
+                                       TlvTag.PRESSURE_LOW_LIMIT,
+                                       TlvTag.AIRFLOW_HIGH_LIMIT,
+                                       TlvTag.AIRFLOW_LOW_LIMIT,
+                                       TlvTag.SLOW_PRESS_INC_SEC_MAN,
+                                       TlvTag.SLOW_PRESS_INC_SEC_AUTO
+                                     });
+
+            // AUTO_VPAP is the default mode on the two widest variants, so this list is what those
+            // devices show first.
+            MapModeToParameter.Add(ValuesTherapyMode.AUTO_VPAP,
+                                   new List<TlvTag>
+                                     {
+                                       TlvTag.THERAPY_MODE,
+                                       TlvTag.CPAP_PRESSURE,
+                                       TlvTag.PRESSURE_EPAP,
+                                       TlvTag.PRESSURE_AUTO_IPAP,
+                                       TlvTag.PRESSURE_AUTO_EPAP,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_CPAP_AUTO_VPAP,
+                                       TlvTag.OBSTRUCTION_DETECTION_SENSIVITY,
+                                       TlvTag.AUTO_MIN_PRESSURE,
+                                       TlvTag.AUTO_MAX_PRESSURE,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_MODE,
+                                       TlvTag.TRESHOLD_PRESSURE_CHANGE_AC_PLUS_VPAP,
+                                       TlvTag.DYNAMIC_PRESSURE_RISE,
+                                       TlvTag.IN_EXP_RATIO,
+                                       TlvTag.RESPIRATORY_RATE_MIN,
+                                       TlvTag.INSP_TRIGGER_LEVEL,
+                                       TlvTag.EXP_TIME_MAX,
+                                       TlvTag.STA_ENABLE,
+                                       TlvTag.SSA_LEVEL,
+                                       TlvTag.SSA_GENTLE_STEP,
+                                       TlvTag.INSP_DURATION_MAX,
+                                       TlvTag.APNOE_MIN_TIME,
+                                       TlvTag.OPERATION_TIME_MIN,
+                                       TlvTag.BACKUP_BREATH_ACTIVE,
+                                       TlvTag.TIDAL_VOLUME_LIMIT,
+                                       TlvTag.MINUTE_VOLUME_LIMIT,
+                                       TlvTag.PRESSURE_HIGH_LIMIT,
+                                       TlvTag.PRESSURE_LOW_LIMIT,
+                                       TlvTag.AIRFLOW_HIGH_LIMIT,
+                                       TlvTag.AIRFLOW_LOW_LIMIT,
+                                       TlvTag.SLOW_PRESS_INC_SEC_MAN,
+                                       TlvTag.SLOW_PRESS_INC_SEC_AUTO
+                                     });
+            #endregion - Mapping -
+
+            #region - Setip of all parameters display infos for units, conversion and scaling -
+            // this init default values to empty list
+            // The DisplayInfo(uint scale, ushort numDigitsLeftOfDecimal, ValuesParameterUnit unit, Display flag)
+            //  * @param scale Use for basic scaling of int values (decimal point position):
+            //  *              Display 1 2345  => Scale = 10 => Display value unscaled = 123.45
+            //  * @param unit Unit string provided as separate info (string ptrs) because
+            //  *             these are values that are provided by the device, which can in principle provide any string.
+            //  *             These ones still need to be translated, when shown in the GUI.
+            //  *             Set to NoUnit if no unit is to be shown.
+            //  * @param flags ORed values of @see Parameters.@see DisplayInfoFlag
+            //  *              @see DisplayInfoFlagPresets
+            DisplayInfos.Add(TlvTag.CPAP_PRESSURE,
+                              new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                              Display.Bargraph | Display.PressureValue));
+            // A scale of 1 with zero decimal digits shows the raw integer unchanged.
+            DisplayInfos.Add(TlvTag.RAMP_TIME,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.NINTH,
+                                               Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PRESSURE_EPAP,
+                               new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                               Display.Bargraph | Display.PressureValue));
+            // With a scale of 100, a raw 2000 shows as 20. All SIXTH-unit pressure-relief style
+            // entries use this scale.
+            DisplayInfos.Add(TlvTag.MANUAL_RELIEF,
+                               new DisplayInfo(100, 1, ValuesParameterUnit.SIXTH,
+                                               Display.Bargraph));
+            // This is the only entry carrying the I2Econversion flag. Its range of -50 to 300
+            // includes negative raw values.
+            DisplayInfos.Add(TlvTag.CPAP_A_ECON_ON_OFF,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                                               Display.Bargraph | Display.I2Econversion));
+            DisplayInfos.Add(TlvTag.EXP_TRIGGER_LEVEL,
+                               new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                               Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.TIDAL_VOLUME_LIMIT,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.NINTH,
+                                               Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.MINUTE_VOLUME_LIMIT,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.NINTH,
+                                               Display.Alarm | Display.Bargraph));
+            // From here the alarm limits use scale 10 with two digits left of the point, for
+            // example raw 1500 shows as 150.0.
+            DisplayInfos.Add(TlvTag.EXP_DURATION_MIN,
+                               new DisplayInfo(10, 2, ValuesParameterUnit.FOURTH,
+                                               Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PRESSURE_HIGH_LIMIT,
+                               new DisplayInfo(10, 2, ValuesParameterUnit.FOURTH,
+                                               Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PRESSURE_LOW_LIMIT,
+                               new DisplayInfo(10, 2, ValuesParameterUnit.FOURTH,
+                                               Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AIRFLOW_HIGH_LIMIT,
+                               new DisplayInfo(10, 2, ValuesParameterUnit.FOURTH,
+                                               Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AIRFLOW_LOW_LIMIT,
+                               new DisplayInfo(10, 2, ValuesParameterUnit.FOURTH,
+                                               Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AUTO_MIN_PRESSURE,
+                               new DisplayInfo(100, 1, ValuesParameterUnit.SIXTH,
+                                               Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AUTO_MAX_PRESSURE,
+                               new DisplayInfo(100, 1, ValuesParameterUnit.SIXTH,
+                                               Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PRESSURE_IPAP,
+                               new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                               Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.AUTO_MAX_RELEIF,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
+                                               Display.Bargraph));
+            DisplayInfos.Add(TlvTag.IN_EXP_RATIO,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.EIGHTH,
+                                               Display.Bargraph));
+            DisplayInfos.Add(TlvTag.RESPIRATORY_RATE_MIN,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.SEVENTH,
+                                               Display.Bargraph));
+            DisplayInfos.Add(TlvTag.INSP_TRIGGER_LEVEL,
+                               new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                               Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.EXP_TIME_MAX,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
+                                               Display.Bargraph));
+            // These two tags carry the Alarm flag together with PressureValue. They are the only
+            // ones in this section combining both.
+            DisplayInfos.Add(TlvTag.SLOW_PRESS_INC_SEC_MAN,
+                               new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                               Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.SLOW_PRESS_INC_SEC_AUTO,
+                               new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                               Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.APNOE_MIN_TIME,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
+                                               Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.OPERATION_TIME_MIN,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.TENTH,
+                                               Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.DEVICE_TEST_RESULT,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ALARM_ON_OFF,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.USER_MODE_TIMEOUT,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.DEVICE_POSITION,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.LEAK_DECISION_IMPACT,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.EIGHTH,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.LEAK_MAX,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.DUALDISPLAY_MODE,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.SSA_GENTLE_STEP,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
+                                               Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FLEX_TIMEOUT,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
+                                               Display.Bargraph));
+            DisplayInfos.Add(TlvTag.BACKUP_BREATH_ACTIVE,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                                               Display.Alarm));
+            DisplayInfos.Add(TlvTag.PRESSURE_SUPPORT_MAX,
+                               new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                               Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PRESSURE_SUPPORT_MIN,
+                               new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                               Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PRESSURE_AUTO_IPAP,
+                               new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                               Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PRESSURE_AUTO_EPAP,
+                               new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
+                                               Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.INSP_DURATION_MAX,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
+                                               Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.USER_MENU_TIMEOUT,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
+                                               Display.NoFlags));
+            // A scale of 3600 turns stored seconds into hours, for example 7200 shows as 2. The
+            // five counters and ADAPTER_DISCONNECTION_SECONDS all use it.
+            DisplayInfos.Add(TlvTag.PATIENTHOUR_METER,
+                               new DisplayInfo(3600, 0, ValuesParameterUnit.ELEVENTH,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ON_TIME,
+                               new DisplayInfo(3600, 0, ValuesParameterUnit.ELEVENTH,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.THERAPY_TIME,
+                               new DisplayInfo(3600, 0, ValuesParameterUnit.ELEVENTH,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CLEANING_HOURS,
+                               new DisplayInfo(3600, 0, ValuesParameterUnit.ELEVENTH,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.AUTO_CLEANING_HOURS,
+                               new DisplayInfo(3600, 0, ValuesParameterUnit.ELEVENTH,
+                                               Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ADAPTER_DISCONNECTION_SECONDS,
+                               new DisplayInfo(3600, 0, ValuesParameterUnit.ELEVENTH,
+                                               Display.NoFlags));
+            #endregion - DisplayInfos (scale and unit) -
+
+            #region - Access controls -
+            // The indexer sets or replaces the entry instead of throwing on a duplicate key. This
+            // map lists no FactoryGroup entry, and how a missing group is treated is decided by
+            // the code that reads AccessRights.
+            AccessRights[TlvTag.DEVICE_TEST_RESULT] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.WRITE_ONLY}, 
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.WRITE_ONLY} };
+
+            // Only FactoryGroup gets any access here, and that access is read-only.
+            AccessRights[TlvTag.MANUFACTURER_DATE_FIRST_USE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+
+            // Only PatientGroupUser gets READ_RESET. PatientGroupAdmin has the narrower READ_ONLY.
+            AccessRights[TlvTag.PATIENTHOUR_METER] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_RESET},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.FULL_ACCESS},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.FULL_ACCESS},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+
+            AccessRights[TlvTag.ON_TIME] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.FULL_ACCESS},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.FULL_ACCESS},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+
+            // THERAPY_TIME and AUTO_CLEANING_HOURS give TechnicalGroupUser read access while
+            // TechnicalGroupAdmin has none.
+            AccessRights[TlvTag.THERAPY_TIME] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+
+            AccessRights[TlvTag.CLEANING_HOURS] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.FULL_ACCESS},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.FULL_ACCESS},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+
+            AccessRights[TlvTag.AUTO_CLEANING_HOURS] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+
+            AccessRights[TlvTag.ADAPTER_DISCONNECTION_SECONDS] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.FULL_ACCESS},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.FULL_ACCESS},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+
+            AccessRights[TlvTag.DEVICE_TYPE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+
+            AccessRights[TlvTag.DISTRIBUTOR] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+
+            AccessRights[TlvTag.LATEST_MAINTENANCE_DATE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+
+            AccessRights[TlvTag.TIME_TIL_MAINTENANCE_HOURS] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+
+            AccessRights[TlvTag.DEVICE_SERIAL_NUMBER] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+
+            // The three BT_ maps list four groups with no FactoryGroup entry.
+            AccessRights[TlvTag.BT_FACILITY_ID_CODE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY} };
+
+            AccessRights[TlvTag.BT_BATCH_ID_CODE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY} };
+
+            AccessRights[TlvTag.BT_SERIAL_ID_CODE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY} };
+
+            // This map covers only three groups.
+            AccessRights[TlvTag.COMMUNICATION_LAYER_PROTOCOL_VERSION] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
+            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY} };
+
+            // Every group gets READ_WRITE or NO_ACCESS according to the same ExpiratorySettings
+            // flag that is passed, negated, to AddParameter for this tag. Both places must stay in
+            // step.
+            AccessRights[TlvTag.EXP_DURATION_MIN] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupUser, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS} };
+
+            // This follows the same flag rule as EXP_DURATION_MIN and pairs with the
+            // EXP_TRIGGER_LEVEL AddParameter call.
+            AccessRights[TlvTag.EXP_TRIGGER_LEVEL] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            { 
+            {ParameterUserGroup.PatientGroupAdmin, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.PatientGroupUser, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupAdmin, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
+            {ParameterUserGroup.TechnicalGroupUser, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS} };
+            #endregion - AccessRights -
+
+            #region - OperationLengths -
+            // Each operation gets one fixed number. OperationLengths.Add throws on a duplicate
+            // operation.
+            OperationLengths.Add(Operation.ReadMainDeviceIdentity, 2);
+            OperationLengths.Add(Operation.ReadMemberDeviceIdentity, 1);
+            OperationLengths.Add(Operation.ReadApplicationIdentity, 1);
+            OperationLengths.Add(Operation.ReadAvailableTlvs, 2);
+            OperationLengths.Add(Operation.ReadTlvsInfo, 5);
+            OperationLengths.Add(Operation.ReadTlvsValues, 3);
+            OperationLengths.Add(Operation.WriteTlvsValues, 3);
+            // WriteZeroConfigTlvValues shares the value 5 with ReadTlvsInfo.
+            OperationLengths.Add(Operation.WriteZeroConfigTlvValues, 5);
+            OperationLengths.Add(Operation.WriteConfirmReadTlvsValues, 2);
+            OperationLengths.Add(Operation.WriteReadTlvValues, 3);
+            // The three ApplyNow, ApplyAtPowerDown and ApplyAt0330 variants all use 4.
+            OperationLengths.Add(Operation.WriteConfirmReadTLVsValuesApplyNow, 4);
+            OperationLengths.Add(Operation.WriteConfirmReadTLVsValuesApplyAtPowerDown, 4);
+            OperationLengths.Add(Operation.WriteConfirmReadTLVsValuesApplyAt0330, 4);
+            #endregion - OperationLengths -
+
+            #region - Dependencies -
+            // These two tags are registered with empty byte arrays, so each has an entry but no
+            // content.
+            Dependencies.Add(TlvTag.MANUAL_RELIEF, new byte[] { });
+            Dependencies.Add(TlvTag.CPAP_A_ECON_ON_OFF, new byte[] { });
+            // The byte sequences are copied exactly as they appear and are interpreted elsewhere.
+            // Change no byte or its position without the matching rule definition.
+            Dependencies.Add(TlvTag.PRESSURE_EPAP,
+                             new byte[] { 0, 0, 10, 13, 28, 15, 4, 48, 0, 0, 0, 5, 212, 254, 1, 2, 1 });
+            Dependencies.Add(TlvTag.EXP_TRIGGER_LEVEL,
+                             new byte[] { 0, 0, 10, 13, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.TIDAL_VOLUME_LIMIT,
+                             new byte[] { 0, 1, 10, 40, 10, 21, 11, 82, 0, 48, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 1, 16, 35, 4, 61, 1, 0, 0, 9, 9, 39, 3, 48, 10, 4, 4, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.MINUTE_VOLUME_LIMIT,
+                             new byte[] { 0, 0, 10, 40, 10, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4, 4, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.EXP_DURATION_MIN,
+                             new byte[] { 0, 0, 10, 13, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30, 4, 61, 0, 2, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PRESSURE_HIGH_LIMIT,
+                             new byte[] { 0, 1, 10, 13, 0, 19, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1, 10, 32, 30, 36, 11, 78, 0, 36, 4, 78, 0, 0, 0, 5, 100, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PRESSURE_LOW_LIMIT,
+                             new byte[] { 0, 0, 10, 13, 0, 19, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1, 10, 32, 30, 36, 11, 76, 0, 36, 4, 76, 0, 0, 0, 5, 156, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AIRFLOW_HIGH_LIMIT,
+                             new byte[] { 0, 1, 10, 5, 0, 24, 11, 61, 0, 28, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 8, 10, 3, 37, 10, 40, 30, 41, 11, 86, 0, 41, 4, 86, 0, 0, 0, 5, 100, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AIRFLOW_LOW_LIMIT,
+                             new byte[] { 0, 0, 10, 5, 0, 24, 11, 61, 0, 28, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 8, 10, 3, 37, 10, 40, 30, 41, 11, 84, 0, 41, 4, 84, 0, 0, 0, 5, 156, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AUTO_MIN_PRESSURE,
+                             new byte[] { 0, 1, 10, 12, 12, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AUTO_MAX_PRESSURE,
+                             new byte[] { 0, 0, 10, 12, 12, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.INSP_TRIGGER_LEVEL,
+                             new byte[] { 0, 0, 11, 204, 0, 26, 10, 32, 2, 16, 4, 188, 0, 0, 0, 1, 10, 13, 28, 26, 4, 49, 0, 0, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PRESSURE_SUPPORT_MIN,
+                             new byte[] { 0, 1, 10, 0, 2, 12, 4, 188, 0, 0, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PRESSURE_SUPPORT_MAX,
+                             new byte[] { 0, 0, 10, 0, 2, 12, 4, 188, 0, 0, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PRESSURE_AUTO_IPAP,
+                             new byte[] { 0, 1, 10, 0, 28, 12, 4, 48, 0, 0, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PRESSURE_AUTO_EPAP,
+                             new byte[] { 0, 0, 10, 0, 28, 12, 4, 49, 0, 0, 0, 1, 2, 1 });
+            // ALARM_ON_OFF is the only dependency entry for a device-group tag. All the others
+            // belong to the per-set therapy parameters.
+            Dependencies.Add(TlvTag.ALARM_ON_OFF,
+                             new byte[] { 0, 1, 4, 97, 0, 0, 0, 1 });
+            #endregion - Dependencies -
+        }
+
+        // ==============================================================================
+    }
+}

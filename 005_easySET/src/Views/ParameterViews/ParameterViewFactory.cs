@@ -1,0 +1,42 @@
+using DomainModel;
+using ExchangeData.DeviceIdentity;
+using DorneMex.LayoutControls.QuatenoRibbon;
+using System;
+
+namespace easySET.Views.ParameterViews
+{
+    public static class ParameterViewFactory
+    {
+        public static BaseParameterView CreateParameterView(IDomainModel curDeviceModel, HRibbonPage ribbonPage, IDomainModel curPatientModel = null)
+        {
+            if (curDeviceModel != null)
+            {
+                switch (curDeviceModel.DeviceIdentity.GroupName)
+                {
+                    case DeviceGroupName.Trend2:
+                    case DeviceGroupName.Trend4:
+                        {
+                            return new CaratProParameterView(curDeviceModel, ribbonPage);
+                        }
+
+                    case DeviceGroupName.Trend3:
+                        {
+                            return new Trend3ParameterView(curDeviceModel, curPatientModel, ribbonPage);
+                        }
+
+                    case DeviceGroupName.User1:
+                        {
+                            return new CaratFaceLiftParameterView(curDeviceModel, ribbonPage);
+                        }
+
+                    default:
+                        throw new ArgumentOutOfRangeException(curDeviceModel.DeviceIdentity.GroupName.ToString(), " Das Gerätemodell konnte der Parameteransicht nicht zugewiesen werden. Das aktuelle Gerätemodell ist der Factory nicht bekannt.");
+                }
+            }
+            else
+            {
+                throw new ArgumentNullException("curDeviceModel", " Für ein unbekanntes Gerätemodell kann keine gerätespezifische Parameteransicht erzeugt werden.");
+            }
+        }
+    }
+}

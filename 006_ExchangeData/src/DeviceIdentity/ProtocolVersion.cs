@@ -1,0 +1,21 @@
+namespace ExchangeData.DeviceIdentity
+{
+    /// <summary>
+    /// Unknown is -1, so the default value of zero means Rs232Null, not unknown.
+    /// </summary>
+    public enum ProtocolVersion
+    {
+        Unknown = -1,
+
+        /// <summary>
+        /// RCI over USB
+        /// </summary>
+        Rs232Null = 0,
+
+        /// <summary>
+        /// Ab Flash Anwendungsversion 1.0.15.M
+        /// Quittung wird per Telegrammheader quittiert (und nicht wie bisher innerhalb des TLVs)
+        /// </summary>
+        Rs232One = 1
+    }
+}

@@ -1,0 +1,12 @@
+namespace ExchangeData.Enums
+{
+    public enum EnumDevSearcherStatus
+    {
+        /// <summary>
+        /// Running is 0, so a default-initialised status reads as Running.
+        /// </summary>
+        Running,
+        Paused,
+        Stopped
+    }
+}

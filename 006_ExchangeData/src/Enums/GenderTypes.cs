@@ -1,0 +1,12 @@
+namespace ExchangeData.Enums
+{
+    public enum GenderTypes
+    {
+        /// <summary>
+        /// Na is 0, so an unset or default value reads as no gender given.
+        /// </summary>
+        Na,
+        Male,
+        Female
+    }
+}

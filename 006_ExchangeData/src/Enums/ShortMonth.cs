@@ -1,0 +1,21 @@
+namespace ExchangeData.Enums
+{
+    public enum ShortMonth
+    {
+        /// <summary>
+        /// Numbered 1..12 like EnumMonth, so a cast between the two keeps the month.
+        /// </summary>
+        Jan = 1,
+        Feb = 2,
+        Mar = 3,
+        Apr = 4,
+        May = 5,
+        Jun = 6,
+        Jul = 7,
+        Aug = 8,
+        Sep = 9,
+        Oct = 10,
+        Nov = 11,
+        Dec = 12
+    }
+}

@@ -1,0 +1,13 @@
+namespace ExchangeData.Enums
+{
+    public enum VentilationStatus
+    {      // Zustände aus den Blick in die Ventilation
+
+        /// <summary>
+        /// Stopped is 0, so a default status reads as stopped rather than Unknown.
+        /// </summary>
+        Stopped,     // Ruhe
+        Running,     // Ventilation
+        Unknown,     // Erkennung noch nicht erfolgt
+    }
+}

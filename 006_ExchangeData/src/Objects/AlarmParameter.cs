@@ -1,0 +1,6 @@
+using ExchangeData.Enums;
+
+
+namespace ExchangeData.Objects
+{
+}

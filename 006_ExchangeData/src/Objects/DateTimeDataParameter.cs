@@ -1,0 +1,47 @@
+using System;
+
+namespace ExchangeData.Objects
+{
+    public class DateTimeDataParameter : DateTimeData, IParameterExchangeData
+    {
+        public DateTime? UserValue { get; }
+        public DateTime? DeviceValue { get; }
+
+        /// <summary>
+        /// Nullable comparison, so a null UserValue with a non-null Value counts as a change,
+        /// unlike the integer parameters.
+        /// </summary>
+        public bool UserChange => UserValue != Value;
+
+        public bool DeviceChange => DeviceValue != Value;
+
+        public DateTime? Min { get; }
+        public DateTime? Max { get; }
+        public bool Ticks { get; }
+
+        /// <summary>
+        /// Returns the raw user value, which may be null; it does not fall back to Value.
+        /// </summary>
+        public Data CurrentUserValueAsExchangeData => new DateTimeData(UserValue);
+
+        public bool ValueChange => UserChange || DeviceChange;
+
+        public DateTimeDataParameter(DateTime? value, DateTime? userValue = null, DateTime? deviceValue = null, DateTime? min = null, DateTime? max = null, bool ticks = true) : base(value)
+        {
+            UserValue = userValue;
+            DeviceValue = deviceValue;
+            Min = min;
+            Max = max;
+            Ticks = ticks;
+        }
+
+        public override Data DeepCopy() => new DateTimeDataParameter(Value, UserValue, DeviceValue, Min, Max, Ticks);
+
+        /// <summary>
+        /// Replaces Value with UserValue even when UserValue is null, erasing the stored value.
+        /// </summary>
+        public Data GetSynchUserValue() => new DateTimeDataParameter(UserValue, UserValue, DeviceValue, Min, Max, Ticks);
+
+        public Data SetUserValue(object value) => new DateTimeDataParameter(Value, (DateTime?)value, DeviceValue, Min, Max, Ticks);
+    }
+}

@@ -1,0 +1,14 @@
+namespace DorneMex.LayoutControls.QuatenoCaptionContainer
+{
+    /// <summary>
+    /// Edge a caption container collapses toward; None keeps it from collapsing.
+    /// </summary>
+    public enum CollapseDirection
+    {
+        None,
+        Top,
+        Right,
+        Bottom,
+        Left
+    }
+}

@@ -1,0 +1,10 @@
+namespace DorneMex.LayoutControls.QuatenoDateTimePicker
+{
+    public enum DateTimePickerStyle
+    {
+        Date,
+        Time,
+        NoSecondTime,
+        DateTime
+    }
+}
