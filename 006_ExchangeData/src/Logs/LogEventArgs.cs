@@ -6,7 +6,7 @@ namespace ExchangeData.Logs
     ///     Definiert die <see cref="LogEventArgs"/>, welche für die 
     ///     <see cref="RciLog"/> und <see cref="FileLog"/> verwendet werden.
     /// </summary>
-    public class LogEventArgs : EventArgs
+    public class LogEventArgs : System.EventArgs
     {
         #region fields
 

@@ -6,7 +6,7 @@ namespace ExchangeData.Logs
     ///     Definiert die <see cref="ReadLogEventArgs"/>, welche für die 
     ///     <see cref="RciLog"/> und <see cref="FileLog"/> verwendet werden.
     /// </summary>
-    public class ReadLogEventArgs : EventArgs
+    public class ReadLogEventArgs : System.EventArgs
     {
         #region fields
 

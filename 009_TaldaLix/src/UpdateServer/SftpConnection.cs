@@ -1,5 +1,6 @@
 using log4net;
 using Renci.SshNet;
+using Renci.SshNet.Sftp;
 using System;
 using System.IO;
 using System.Net.Sockets;
