@@ -1077,7 +1077,7 @@ namespace DomainModel
         /// </summary>
         /// <param name="replaceParameter">Falls die Schattenkopie einen anderen Wert als die RealKopie enthalten soll -> das DataName Element muss vorhanden sein</param>
         /// <returns>Liste der Schattenkopien</returns>
-        internal Dictionary<DataName, BaseParameter> GenerateShadowCopyOfParameters(Dictionary<DataName, Data> replaceParameter)
+        internal Dictionary<DataName, BaseParameter> GenerateShadowCopyOfParameters(Dictionary<DataName, Data> replaceParameter = null)
         {
             Dictionary<DataName, BaseParameter> parameterShadowCopy = new Dictionary<DataName, BaseParameter>();
             foreach (DataName name in Parameter.Keys)
@@ -1180,7 +1180,7 @@ namespace DomainModel
             }
 
             // Wert setzen
-            if (parameter.SetUserValues(new NrUser(newValue, currentMin, currentMax)) == SetValuesUserResult.NoChange)
+            if (parameter.SetUserValues(new NrUser(newValue, currentMin, currentMax)) == SetValuesResult.NoChange)
             {
                 // The new limits are set together with the value. A result of NoChange means
                 // neither changed.

@@ -4,9 +4,7 @@ using ExchangeData;
 using ExchangeData.Enums;
 using ExchangeData.DeviceIdentity;
 using ExchangeData.Objects;
-using ExchangeData.Objects.CarryObjects;
 using DomainModel.Parameter;
-using DomainModel.TimeIdentification;
 
 namespace DomainModel
 {
@@ -548,7 +546,7 @@ namespace DomainModel
             {
                 if ((tidalVolume.OffValue.HasValue))
                 {
-                    if (tidalVolume.SetUserValue(tidalVolume.OffValue.Value, false) != ResultOfParameterCheck.NoChange)
+                    if (tidalVolume.SetUserValue(tidalVolume.OffValue.Value, false) != SetValuesResult.NoChange)
                     {
                         return ResultOfParameterCheck.ParameterChanged;
                     }
@@ -626,7 +624,7 @@ namespace DomainModel
                 {
                     if (apnoeWaitTime.CurrentValue == apnoeWaitTime.OffValue)
                     {
-                        if (apnoeWaitTime.SetUserValue(apnoeWaitTime.DefaultValue, false) != ResultOfParameterCheck.NoChange)
+                        if (apnoeWaitTime.SetUserValue(apnoeWaitTime.DefaultValue, false) != SetValuesResult.NoChange)
                         {
                             return ResultOfParameterCheck.ParameterChanged;
                         }
@@ -639,7 +637,7 @@ namespace DomainModel
                 {
                     if (apnoeWaitTime.OffValue.HasValue)
                     {
-                        if (apnoeWaitTime.SetUserValue(apnoeWaitTime.OffValue.Value, false) != ResultOfParameterCheck.NoChange)
+                        if (apnoeWaitTime.SetUserValue(apnoeWaitTime.OffValue.Value, false) != SetValuesResult.NoChange)
                         {
                             return ResultOfParameterCheck.ParameterChanged;
                         }
@@ -669,7 +667,7 @@ namespace DomainModel
                 {
                     if (respirationFrequency.CurrentValue == respirationFrequency.OffValue)
                     {
-                        if (respirationFrequency.SetUserValue(respirationFrequency.DefaultValue, false) != ResultOfParameterCheck.NoChange)
+                        if (respirationFrequency.SetUserValue(respirationFrequency.DefaultValue, false) != SetValuesResult.NoChange)
                         {
                             return ResultOfParameterCheck.ParameterChanged;
                         }
@@ -682,7 +680,7 @@ namespace DomainModel
                 {
                     if (respirationFrequency.OffValue.HasValue)
                     {
-                        if (respirationFrequency.SetUserValue(respirationFrequency.OffValue.Value, false) != ResultOfParameterCheck.NoChange)
+                        if (respirationFrequency.SetUserValue(respirationFrequency.OffValue.Value, false) != SetValuesResult.NoChange)
                         {
                             return ResultOfParameterCheck.ParameterChanged;
                         }

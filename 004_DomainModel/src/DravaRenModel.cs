@@ -110,11 +110,12 @@ namespace DomainModel
             listOfChangedParameters = SetDravaRenValuesAsUserValues(shadowCopy);
 
             // der Angepasste Parameter wird als Änderung durch Benutzer, also von Außen, gesetzt!
-            if ((bool)shadowCopy[DataName.TherapyMode].GetCurrentValueAsExchangeData().Value)
+            // A device code without the TherapyMode switch (e.g. CARATpro1001) has none of the ramp
+            // parameters either; for it only the else branch's list checks run.
+            if (shadowCopy.ContainsKey(DataName.TherapyMode) && (bool)shadowCopy[DataName.TherapyMode].GetCurrentValueAsExchangeData().Value)
             {
                 // Only the ramp parameters for the active mode are taken into the domain at once.
-                // The TherapyMode value chooses between the Step and the ST set. This line assumes
-                // TherapyMode is present and holds a bool.
+                // The TherapyMode value chooses between the Step and the ST set.
                 if (listOfChangedParameters.Contains(DataName.RampStartPressStep))
                 {
                     shadowCopy[DataName.RampStartPressStep].TakeUserChangeToDomain();
@@ -340,7 +341,7 @@ namespace DomainModel
                         // them differs, the parameter is reported as changed even when the value
                         // itself matches.
                         if ((
-                            modelParameters[entry.Key].SetUserValues(newModelValueAgain) == SetResult.Success)
+                            modelParameters[entry.Key].SetUserValues(newModelValueAgain) == SetValuesResult.NoChange)
 
                             && (shadowCopyNumberDevice.SwitchOnDisabled == shadowCopyNumberModel.SwitchOnDisabled)   //aktivieren des Reglers?
                             && (shadowCopyNumberDevice.DisplayUnit == shadowCopyNumberModel.DisplayUnit)
@@ -366,7 +367,7 @@ namespace DomainModel
                         // SetDravaRenParameter gibt bei StringArrayParameters false zurück, weil in diesem Fall einzelne Values innerhalb der Paramter befüllt werden,
                         // obwohl die Parameterinstanz selber über den User befüllt wird.
                         if (!(changedValue is StringArrayData) &&
-                            modelParameters[entry.Key].SetUserValue(changedValue.Value) != SetResult.Success)
+                            modelParameters[entry.Key].SetUserValue(changedValue.Value) != SetValuesResult.NoChange)
                         {
                             listOfChanged.Add(entry.Key);
                         }

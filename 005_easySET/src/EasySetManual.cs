@@ -1,6 +1,5 @@
 using System.IO;
 using System.Reflection;
-using DeviceLogs.Resources;
 using TaldaLix.Translation;
 using log4net;
 

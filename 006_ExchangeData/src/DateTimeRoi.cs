@@ -27,6 +27,19 @@ namespace ExchangeData
         public TimeSpan RoiTimeSpan => End - Start;
 
         /// <summary>
+        /// Regions are equal when start and end are equal.
+        /// </summary>
+        public static bool operator ==(DateTimeRoi left, DateTimeRoi right)
+        {
+            return left.Start == right.Start && left.End == right.End;
+        }
+
+        public static bool operator !=(DateTimeRoi left, DateTimeRoi right)
+        {
+            return !(left == right);
+        }
+
+        /// <summary>
         /// True if the time lies in the region, edges included.
         /// </summary>
         public bool IsTimeInRegion(DateTime time)

@@ -1347,8 +1347,7 @@ namespace DorneMex
                 // Reading Handle creates the window if it does not exist yet. Showing without
                 // activation keeps keyboard focus on the host form. SetWindowPos then only raises
                 // the popup to topmost; its flags keep the position and size already set.
-                ShowWindow(Handle, SwNoactivate);
-                SetWindowPos(Handle, HWND_TOPMOST, Left, Top, Width, Height, SwpNoactivate | SwpNomove | SwpNosize);
+                ShowNoActivate();
 
                 if (mPopup._enableAutoClose)
                 {
@@ -1416,8 +1415,7 @@ namespace DorneMex
                     SetBitmap(bgBitmap);
                 }
 
-                ShowWindow(Handle, SwNoactivate);
-                SetWindowPos(Handle, HWND_TOPMOST, Left, Top, Width, Height, SwpNoactivate | SwpNomove | SwpNosize);
+                ShowNoActivate();
                 if (mPopup._enableAutoClose)
                 {
                     _tmrClose.Start();
@@ -1482,8 +1480,7 @@ namespace DorneMex
                     SetBitmap(bgBitmap);
                 }
 
-                ShowWindow(Handle, SwNoactivate);
-                SetWindowPos(Handle, HWND_TOPMOST, Left, Top, Width, Height, SwpNoactivate | SwpNomove | SwpNosize);
+                ShowNoActivate();
                 if (mPopup._enableAutoClose)
                 {
                     _tmrClose.Start();
@@ -1647,7 +1644,19 @@ namespace DorneMex
             /// </summary>
             private void SetBitmap(Bitmap aBmp)
             {
-                IntPtr hDc = HToolTip.GetDC(IntPtr.Zero);
+                IntPtr hDc;
+                try
+                {
+                    hDc = HToolTip.GetDC(IntPtr.Zero);
+                }
+                catch (Exception eObj) when (eObj is DllNotFoundException || eObj is EntryPointNotFoundException)
+                {
+                    // Without user32 (Mono) there is no layered window: the frame is shown as the
+                    // form's background image instead.
+                    BackgroundImage = aBmp;
+                    Invalidate();
+                    return;
+                }
                 IntPtr memDc = HToolTip.CreateCompatibleDC(hDc);
                 IntPtr memBmp = IntPtr.Zero;
                 IntPtr oldBmp = IntPtr.Zero;
@@ -1690,6 +1699,26 @@ namespace DorneMex
                     HToolTip.DeleteDC(memDc);
                 }
             }
+
+            /// <summary>
+            /// Shows the popup without taking the focus and puts it on top. Without user32 (Mono)
+            /// the form is shown the managed way.
+            /// </summary>
+            private void ShowNoActivate()
+            {
+                try
+                {
+                    ShowWindow(Handle, SwNoactivate);
+                    SetWindowPos(Handle, HWND_TOPMOST, Left, Top, Width, Height, SwpNoactivate | SwpNomove | SwpNosize);
+                }
+                catch (Exception eObj) when (eObj is DllNotFoundException || eObj is EntryPointNotFoundException)
+                {
+                    TopMost = true;
+                    Show();
+                }
+            }
+
+            protected override bool ShowWithoutActivation => true;
 
             /// <summary>
             /// Gets the required creation parameters when the control handle is created.

@@ -13,6 +13,142 @@ namespace TaldaLix
     /// </summary>
     public static partial class ExtensionMethods
     {
+        /// <summary>
+        /// The bytes in chunks of chunkSize (the last one shorter), as a list.
+        /// </summary>
+        public static List<byte[]> Split(this byte[] source, uint chunkSize) => source.Split((int)chunkSize).ToList();
+
+        /// <summary>
+        /// Bytes from index to the end.
+        /// </summary>
+        public static byte[] GetRange(this byte[] source, int index) => source.GetRange(index, source.Length - index);
+
+        /// <summary>
+        /// count bytes from index, in an array of length bytes (zero-padded, or cut).
+        /// </summary>
+        public static byte[] GetRange(this byte[] source, int index, int count, int length)
+        {
+            var range = new byte[length];
+            Array.Copy(source, index, range, 0, Math.Min(count, length));
+            return range;
+        }
+
+        /// <summary>
+        /// ASCII text in length bytes from index, up to the first zero byte.
+        /// </summary>
+        public static string NullTerminatedAsciiBytesToString(this byte[] bytes, int index, int length)
+        {
+            var text = Encoding.ASCII.GetString(bytes, index, length);
+            var end = text.IndexOf('\0');
+            return end < 0 ? text : text.Substring(0, end);
+        }
+
+        /// <summary>
+        /// UTF-16 (little-endian) text in length bytes from index, up to the first zero character.
+        /// </summary>
+        public static string NullTerminatedUnicodeBytesToString(this byte[] bytes, int index, int length)
+        {
+            var text = Encoding.Unicode.GetString(bytes, index, length);
+            var end = text.IndexOf('\0');
+            return end < 0 ? text : text.Substring(0, end);
+        }
+
+        /// <summary>
+        /// The bytes of a bit mask, least significant first, up to its highest non-zero byte.
+        /// </summary>
+        public static byte[] GetByteBitmask(this uint bitmask)
+        {
+            var bytes = BitConverter.GetBytes(bitmask).ToList();
+            while (bytes.Count > 1 && bytes[bytes.Count - 1] == 0)
+            {
+                bytes.RemoveAt(bytes.Count - 1);
+            }
+            return bytes.ToArray();
+        }
+
+        /// <summary>
+        /// Each byte ANDed with the mask byte at the same position (0 where the mask is shorter).
+        /// </summary>
+        public static byte[] OverlayANDBitmask(this byte[] bytes, byte[] bitmask) =>
+            bytes.Select((b, i) => (byte)(i < bitmask.Length ? b & bitmask[i] : 0)).ToArray();
+
+        /// <summary>
+        /// Shifts a value into the field of the bit mask (by the mask's trailing zero bits).
+        /// </summary>
+        public static int LeftShiftValue(this int value, uint bitmask) => value << TrailingZeroBits(bitmask);
+
+        /// <summary>
+        /// Shifts a masked field down to bit 0 (by the mask's trailing zero bits).
+        /// </summary>
+        public static int RightShiftValue(this int value, uint bitmask) => value >> TrailingZeroBits(bitmask);
+
+        private static int TrailingZeroBits(uint bitmask)
+        {
+            var shift = 0;
+            while (bitmask != 0 && (bitmask & 1) == 0)
+            {
+                bitmask >>= 1;
+                shift++;
+            }
+            return shift;
+        }
+
+        /// <summary>
+        /// True when bit bitNumber of value is set.
+        /// </summary>
+        public static bool IsBitOnlySet(this int value, int bitNumber) => (value & (1 << bitNumber)) != 0;
+
+        /// <summary>
+        /// The bits of value where mask is set, the bits of the original byte elsewhere.
+        /// </summary>
+        public static byte SuperimposeValue(this byte original, byte value, byte mask) => (byte)((original & ~mask) | (value & mask));
+
+        /// <summary>
+        /// The low 32 bits of a long.
+        /// </summary>
+        public static int ToInt(this long value) => unchecked((int)value);
+
+        /// <summary>
+        /// The text of the enum member's Description attribute, else its name.
+        /// </summary>
+        public static string GetEnumDescription(this Enum value)
+        {
+            var field = value.GetType().GetField(value.ToString());
+            var attribute = field?.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false)
+                .OfType<System.ComponentModel.DescriptionAttribute>().FirstOrDefault();
+            return attribute != null ? attribute.Description : value.ToString();
+        }
+
+        /// <summary>
+        /// True when both sequences hold the same elements the same number of times, in any order.
+        /// </summary>
+        public static bool ScrambledEquals<T>(this IEnumerable<T> first, IEnumerable<T> second)
+        {
+            var counts = new Dictionary<T, int>();
+            foreach (T item in first)
+            {
+                counts.TryGetValue(item, out int count);
+                counts[item] = count + 1;
+            }
+            foreach (T item in second)
+            {
+                if (!counts.TryGetValue(item, out int count) || count == 0)
+                {
+                    return false;
+                }
+                counts[item] = count - 1;
+            }
+            return counts.Values.All(count => count == 0);
+        }
+
+        public static bool GetBit(this short value, int bitNumber) => (value & (1 << bitNumber)) != 0;
+
+        /// <summary>
+        /// Returns target with bit targetBitNumber set to bit sourceBitNumber of value.
+        /// </summary>
+        public static byte CopyBit(this byte value, int sourceBitNumber, byte target, int targetBitNumber) =>
+            (byte)((value & (1 << sourceBitNumber)) != 0 ? target | (1 << targetBitNumber) : target & ~(1 << targetBitNumber));
+
         public static void Raise<T>(this EventHandler<T> handler, object sender, T e)
         {
             handler?.Invoke(sender, e);

@@ -22,5 +22,14 @@ namespace DravaRen.Types
         /// Dynamic means the right is not a fixed value and is decided by the implementation.
         /// </summary>
         Dynamic = 8,
+
+        // Spellings used by the device tables of the plug-ins.
+        arNoAccess = Invisible,
+        arReadOnly = Read,
+        arReadWrite = ReadWrite,
+        arWritableInServiceMode = ReadReset,
+        arWritableAfterLogin = ReadResetWrite,
+        arReadWriteOnPower = ReadWrite,
+        arInvalid = Dynamic,
     }
 }

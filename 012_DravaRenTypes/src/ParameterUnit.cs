@@ -21,6 +21,21 @@ namespace DravaRen.Types
         ms,
         s,
         h,
-        percent
+        percent,
+        l_s,
+
+        // Spellings used by the device tables of the plug-ins.
+        HectoPascal = hPa,
+        Milliliter = ml,
+        mlBTPS = ml,
+        LiterPerMinute = l_min,
+        lpmBTPS = l_min,
+        LiterPerSecond = l_s,
+        PerMinute = bpm,
+        Millisecond = ms,
+        Second = s,
+        Seconds = s,
+        Percent = percent,
+        Counts = none,
     }
 }

@@ -14,5 +14,12 @@ namespace DravaRen.Types
         ServiceExtern,
         ServiceIntern,
         Developer,
+
+        // Spellings used by the device tables of the plug-ins.
+        ugPatient = Patient,
+        ugMedStaff = MedicalStaff,
+        ugExternalService = ServiceExtern,
+        ugIntService = ServiceIntern,
+        ugAny = Developer,
     }
 }

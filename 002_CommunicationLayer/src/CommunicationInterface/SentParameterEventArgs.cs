@@ -35,7 +35,7 @@ namespace CommunicationLayer.CommunicationInterface
         /// <param name="notSentParameter">Parameter which where not sent.</param>
         /// <param name="errorMessageFromDevice">Error message from device (if empty, no error message is available).</param>
         public SentParameterEventArgs(bool success, Dictionary<DataName, Data> parameterChangedByDevice,
-            Dictionary<DataName, Exception> notSentParameter, string errorMessageFromDevice)
+            Dictionary<DataName, Exception> notSentParameter, string errorMessageFromDevice = null)
         {
             _success = success;
             _parameterChangedByDevice = parameterChangedByDevice;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CommunicationLayer.CommunicationInterface;
-using CommunicationLayer.CommunicationInterface.Ethernet;
 using ExchangeData.DeviceIdentity;
 using ExchangeData.Enums;
 using ExchangeData.Logs;

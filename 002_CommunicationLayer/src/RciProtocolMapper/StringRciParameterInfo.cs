@@ -4,7 +4,7 @@ namespace CommunicationLayer.RciProtocolMapper
     {
         private readonly bool _unicode;
 
-        internal StringRciParameterInfo(uint index, uint length, bool unicode, uint? bitmask) : base(index, length, bitmask)
+        internal StringRciParameterInfo(uint index, uint length, bool unicode = false, uint? bitmask = null) : base(index, length, bitmask)
         {
             this._unicode = unicode;
         }

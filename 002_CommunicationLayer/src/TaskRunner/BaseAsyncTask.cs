@@ -80,7 +80,7 @@ namespace CommunicationLayer.TaskRunner
 
             // Repeats only for AsLongAsNeed jobs the runner still wants. The sleep blocks the
             // calling thread for _pause ms, 2000 by default.
-            if (this.TaskKind == TaskKind.AsLongAsNeed &&
+            if (this.TaskKind == TaskKind.Continuous &&
                 _baseTaskRunner.CheckWhetherTaskShouldContinue(this))
             {
                 // A pause of zero or less queues the job again at once.
@@ -104,7 +104,7 @@ namespace CommunicationLayer.TaskRunner
 
             Failed?.Invoke(this, e);
 
-            if (this.TaskKind == TaskKind.AsLongAsNeed &&
+            if (this.TaskKind == TaskKind.Continuous &&
               _baseTaskRunner.CheckWhetherTaskShouldContinue(this))
             {
                 if (_pause > 0)

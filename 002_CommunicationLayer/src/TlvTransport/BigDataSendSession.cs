@@ -19,7 +19,7 @@ namespace CommunicationLayer.TlvTransport
         /// Remaining send attempts for the current step; each step restarts it at 2, so a message
         /// goes out at most twice before the session is cancelled.
         /// </summary>
-        private short _resends;
+        private short _resends = 2;
         private List<ushort> _expectedDeviceAnswers = new List<ushort>();
         private readonly int _millisecondsTimeout;
         private readonly object _lockExpectedDeviceAnswers = new object();
@@ -195,21 +195,26 @@ namespace CommunicationLayer.TlvTransport
                 _resends = 2;
             }
 
-            // Sends only a new, higher sequence number while attempts remain; otherwise the
-            // transfer is cancelled with a no-receipt error.
+            // Sends the chunks from SequenceNo on, then the finish message, while attempts remain;
+            // otherwise the transfer is cancelled with a no-receipt error.
             if (SequenceNo > _lastSequenceNo && _resends > 0)
             {
                 // Clears the expected answers so no control command is handed to this session
-                // while a chunk is in flight.
+                // while the chunks are in flight.
                 ExpectedDeviceAnswers = new List<ushort>();
                 _lastSequenceNo = SequenceNo;
                 _resends--;
-                Send(new TlvComplex((ushort) TlvTag.TransferBurst, new List<ITlvObject>
+                for (var sequenceNo = SequenceNo; sequenceNo <= SplitData.Count; sequenceNo++)
                 {
-                    new TlvPrimitive((ushort) TlvTag.TransferSequenceNum, TlvDataSerializer.SerializeIntValue(SequenceNo)),
-                    new TlvPrimitive((ushort) TlvTag.RequestHandle, TlvDataSerializer.SerializeIntValue(TransmitId)),
-                    new TlvPrimitive((ushort) TlvTag.TransferData, SplitData[SequenceNo - 1])
-                }));
+                    Send(new TlvComplex((ushort) TlvTag.TransferBurst, new List<ITlvObject>
+                    {
+                        new TlvPrimitive((ushort) TlvTag.TransferSequenceNum, TlvDataSerializer.SerializeIntValue(sequenceNo)),
+                        new TlvPrimitive((ushort) TlvTag.RequestHandle, TlvDataSerializer.SerializeIntValue(TransmitId)),
+                        new TlvPrimitive((ushort) TlvTag.TransferData, SplitData[sequenceNo - 1])
+                    }));
+                }
+                _resends = 2;
+                SendFinishBurstTransfer();
             }
             else
             {
@@ -234,7 +239,11 @@ namespace CommunicationLayer.TlvTransport
                 if (TlvDataDeserializer.DeserializeIntValue(TlvTag.ReturnCode, TlvInterpreter.GetTlvPrimitiveValue((ushort) TlvTag.ReturnCode, tlvComplex)) == (int) ApplicationReturnCode.Ok)
                 {
                     TransmitId = requestHandle.Value;
-                    SendTransferSequence();
+                    // The first OK accepts the burst; the OK after the finish message only closes it.
+                    if (_lastSequenceNo < SequenceNo)
+                    {
+                        SendTransferSequence();
+                    }
                 }
                 else
                 {
@@ -249,8 +258,6 @@ namespace CommunicationLayer.TlvTransport
 
         private void StartBurstTransfer()
         {
-            // _resends starts at zero and only this method's else branch sets it to 2, so the
-            // first Start call cancels rather than sends.
             if (_resends > 0)
             {
                 if (TransportSessionType == TransportSessionType.Tlv)

@@ -1,6 +1,5 @@
 using System;
 
-using CommunicationLayer.TransceiverLay.TlvTransceiver;
 
 using Microsoft.Win32.SafeHandles;
 

@@ -147,9 +147,6 @@ namespace CommunicationLayer.TlvTransport
         /// </summary>
         public bool WaitOne()
         {
-            // A new event replaces the old one, so a Set made before this call, such as from
-            // InterruptSession in the constructor, is lost.
-            _manualResetEvent = new ManualResetEvent(false);
             bool returnValue;
 
             do

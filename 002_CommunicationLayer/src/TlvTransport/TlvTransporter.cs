@@ -36,6 +36,20 @@ namespace CommunicationLayer.TlvTransport
 
         #region c'tor
 
+        /// <summary>
+        /// Commands up to the largest TLV a transmission carries (32000 bytes) go out in one message.
+        /// </summary>
+        private const UInt32 DefaultMaxPacketSize = 32000;
+
+        /// <summary>
+        /// Timeout of a session when the caller gives none, as the tasks use.
+        /// </summary>
+        private const Int32 DefaultTimeout = 5000;
+
+        public TlvTransporter(BaseTransmission baseTransmission) : this(baseTransmission, DefaultMaxPacketSize)
+        {
+        }
+
         public TlvTransporter(BaseTransmission baseTransmission, UInt32 maxPacketSize)
         {
             // Seeded from the clock ticks so that transmit IDs differ between runs.
@@ -70,6 +84,11 @@ namespace CommunicationLayer.TlvTransport
         #endregion
 
         #region methods
+
+        public TransportEventArgs Send(TlvCommand tlvToSend)
+        {
+            return Send(tlvToSend, DefaultTimeout);
+        }
 
         /// <summary>
         /// Sends one TLV command and blocks until the session signals or the timeout passes. A

@@ -36,7 +36,7 @@ namespace CommunicationLayer.TransmissionLayer
         {
             switch (protocolVersion)
             {
-                case ProtocolVersion.Unknown:
+                case ProtocolVersion.Rs232None:
                     return MessageIdIndex;
                 case ProtocolVersion.V1:
                     return 14;

@@ -71,6 +71,13 @@ namespace CommunicationLayer.TransmissionLayer
 
         #region Construtor
 
+        /// <summary>
+        /// Without receipts in either direction (TCP/IP).
+        /// </summary>
+        internal TlvTransmission(BaseConnection baseConnection) : this(baseConnection, false, false)
+        {
+        }
+
         internal TlvTransmission(BaseConnection baseConnection, bool sendReceiptToDevice, bool receiveReceiptToDevice) : base(baseConnection)
         {
             RegisterEventHandler();

@@ -80,7 +80,7 @@ namespace DeviceLogs.Compliance
 				// Only the CPAP device group is accepted. Other groups end the interpretation
 				// without entries and without a log message.
 				if (devGrpStrDataObj == null
-					|| devGrpStrDataObj.Value.ToUpperInvariant() != DeviceIdentity.DeviceGroupName.CPAP.ToString()
+					|| devGrpStrDataObj.Value.ToUpperInvariant() != ExchangeData.DeviceIdentity.DeviceGroupName.CPAP.ToString()
 					|| dateTimeDataObj == null) {
 					InterpretationDone?.Invoke(this, new EventArgs());
 					return;

@@ -88,13 +88,13 @@ namespace DeviceLogs.Discontinuous
                             if (tlvTree != null)
                             {
                                 // EventLog enthält WAS?
-                                if (tlvTree.TlvTag == (ushort)OconDataId.EventLog)
+                                if (tlvTree.TlvTag == (ushort)TlvTag.EventLogEntry)
                                     InterpretTlvLogEntry(tlvTree, interpretedLogsEntries,
                                      tmpLastParameterSnapShot /* merken welches Modell zuletzt angegeben wurde!*/);
-                                else if (tlvTree.TlvTag == (ushort)OconDataId.FileEventLogHeader)
+                                else if (tlvTree.TlvTag == (ushort)TlvTag.FileHeaderEventLog)
                                     InterpretFileEventLogHeader(tlvTree);
                                 // FileParameterSnapshot enthält WELCHE Parameter zu was wann geloggt worden sind
-                                else if (tlvTree.TlvTag == (ushort)OconDataId.LogParameterSnapshot)
+                                else if (tlvTree.TlvTag == (ushort)TlvTag.ParameterSnapShot)
                                     tmpLastParameterSnapShot = InterpretParameterSnapShot(tlvTree);
 
                                 else // Toplevel-Code wird NICHT so interpretiert:
@@ -368,7 +368,7 @@ namespace DeviceLogs.Discontinuous
 
                 if (TlvInterpreter.IsComplexTag(tagId))
                 {
-                    if (tagId == (ushort)OconDataId.EventLog || tagId == (ushort)OconDataId.FileEventLogHeader || tagId== (ushort)OconDataId.LogParameterSnapshot)
+                    if (tagId == (ushort)TlvTag.EventLogEntry || tagId == (ushort)TlvTag.FileHeaderEventLog || tagId== (ushort)TlvTag.ParameterSnapShot)
                     {
                         var tlvTreesList = InterpretTlvSubEventLogs(plData);
 
@@ -397,7 +397,7 @@ namespace DeviceLogs.Discontinuous
                 }
                 else if (TlvInterpreter.IsPrimitiveTag(tagId))
                 {
-                    if (tagId == (ushort)OconDataId.GeneralDateTime)
+                    if (tagId == (ushort)TlvTag.UnixTimeStamp)
                     {
                         // A top-level GeneralDateTime is skipped as a 4-byte header plus 2 payload
                         // bytes, whatever its length field says.

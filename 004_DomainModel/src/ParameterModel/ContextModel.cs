@@ -709,7 +709,7 @@ namespace DomainModel.ParameterModel
 			// Wenn Therapiemode = PSIMV
 			if (_lookup.GetParameter(modeName).GetValue(0) == (int)ValuesTherapyMode.PSIMV)
 			{
-				if (target.GetSwitchType(0) == EnumSwitchType.SetDefaultLimits)
+				if (target.GetSwitchType(0) == SwitchType.NoSwitch)
 				{
 					// Eben noch eventuell ausgeschaltete Abhängigkeit an.
 					target.SetMin(inspTimeResetMin);
@@ -808,7 +808,7 @@ namespace DomainModel.ParameterModel
 			// Wenn Therapiemode = PSIMV
 			if (_lookup.GetParameter(modeName).GetValue(0) == (int)ValuesTherapyMode.PSIMV)
 			{
-				if (target.GetSwitchType(0) == EnumSwitchType.SetDefaultLimits)
+				if (target.GetSwitchType(0) == SwitchType.NoSwitch)
 				{
 					// Eine eben noch eventuell ausgeschaltete Abhängigkeit muss angeschaltet werden.
 					target.SetMin(expRatioResetMin);
@@ -913,7 +913,7 @@ namespace DomainModel.ParameterModel
 			var previous = target.GetValue(1);
 			// A reference equal to the absolute minimum, while the switch is inactive, pins both
 			// the maximum and, unless the user edited it, the value to that minimum.
-			if ((target.GetSwitchType(0) != EnumSwitchType.SetDefaultLimits) &&
+			if ((target.GetSwitchType(0) != SwitchType.NoSwitch) &&
 			    (refValue == min) && !target.IsSwitchActive(0))
 			{
 				target.SetMax(refValue);
@@ -991,7 +991,7 @@ namespace DomainModel.ParameterModel
 				refValue = (int)min;
 			}
 
-			if (target.GetSwitchType(0) != EnumSwitchType.SetDefaultLimits)
+			if (target.GetSwitchType(0) != SwitchType.NoSwitch)
 			{
 				// A minimum one step above the maximum, while the switch is inactive, is applied
 				// as is. Unless the user edited the value, the value is first set to the old

@@ -47,7 +47,7 @@ namespace DomainModel.ParameterModel {
             // Lookup into Mapping Dictionary
             if (tlvGroup.HasValue)
             {
-                // A tag that is not present in the resolved group also yields NoValid.
+                // A tag that is not present in the resolved group also yields NONE.
                 DataName? dataName = TlvDataNameMapping.GetDataNameFromTlvTag((ushort)tag, (TlvParameterGroup)tlvGroup);
                 if (dataName.HasValue)
                 {
@@ -56,13 +56,13 @@ namespace DomainModel.ParameterModel {
             }
 
             // If Tag couldn't be identified
-            return DataName.NoValid;
+            return DataName.NONE;
         }
 
         /// <summary>
         /// Get TlvTag for given DataName
         /// </summary>
-        internal static TlvTag GetTlvTag(DataName parameter)
+        internal static TlvTag GetTlvTag(this DataName parameter)
         {
             // Get TlvTag from DataName
             ushort? tlvTag = TlvDataNameMapping.GetTlvTagFromDataName(parameter);
@@ -308,7 +308,7 @@ namespace DomainModel.ParameterModel {
         /// <summary>
         /// Get ValuesParameterUnit for given ValuesPressureUnit
         /// </summary>
-        internal static ValuesParameterUnit GetParameterUnit(ValuesPressureUnit unit)
+        internal static ValuesParameterUnit GetParameterUnit(this ValuesPressureUnit unit)
         {
             switch (unit)
             {
@@ -323,7 +323,7 @@ namespace DomainModel.ParameterModel {
         /// <summary>
         /// Get ValuesParameterUnit for given ValuesVolumeUnit
         /// </summary>
-        internal static ValuesParameterUnit GetParameterUnit(ValuesVolumeUnit unit)
+        internal static ValuesParameterUnit GetParameterUnit(this ValuesVolumeUnit unit)
         {
             switch (unit)
             {

@@ -368,15 +368,15 @@ namespace easySET.LookupTablesXml
                 { ValuesChargeAccuEndReason.StopBecauseUserHasStoppedCharging, TranslationEntryId.StopBecauseUserHasStoppedCharging }
             };
             // User roles are shown under role captions whose names do not match the enum names,
-            // for example Doctor maps to RoleHospital. Changing one of these entries changes the
+            // for example MedicalStaff maps to RoleHospital. Changing one of these entries changes the
             // role text the user sees.
             _dictUserTypeToTranslation = new Dictionary<easySET.UserManagement.UserType, TranslationEntryId>
             {
-                { easySET.UserManagement.UserType.Customer, TranslationEntryId.RoleCustomer},
-                { easySET.UserManagement.UserType.Distribution, TranslationEntryId.RoleHomecare},
-                { easySET.UserManagement.UserType.Doctor, TranslationEntryId.RoleHospital},
-                { easySET.UserManagement.UserType.Represenatitve, TranslationEntryId.RoleSupport},
-                { easySET.UserManagement.UserType.Technician, TranslationEntryId.RoleDistributor}
+                { easySET.UserManagement.UserType.Normal, TranslationEntryId.RoleCustomer},
+                { easySET.UserManagement.UserType.Intern, TranslationEntryId.RoleHomecare},
+                { easySET.UserManagement.UserType.MedicalStaff, TranslationEntryId.RoleHospital},
+                { easySET.UserManagement.UserType.ServiceIntern, TranslationEntryId.RoleSupport},
+                { easySET.UserManagement.UserType.Service, TranslationEntryId.RoleDistributor}
             };
             // Maps device families to their captions. Undefined maps to UnknownDevice, so a device
             // whose family is not recognised still gets a caption.

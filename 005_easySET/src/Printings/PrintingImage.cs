@@ -1,10 +1,6 @@
 using System.Drawing;
-using easySET.Helper;
-using easySET.ViewModels;
 using ExchangeData.Enums;
-using ExchangeData.ExchangeEventArgs;
 using ExchangeData.Objects;
-using DorneMex.Controls;
 using TaldaLix;
 
 namespace easySET.Printings

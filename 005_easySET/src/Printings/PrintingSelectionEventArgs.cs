@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using easySET.ViewModels;
 
 namespace easySET.Printings
 {

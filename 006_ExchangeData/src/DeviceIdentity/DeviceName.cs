@@ -38,6 +38,40 @@ namespace ExchangeData.DeviceIdentity
         Trend3AutoBilevelS,
         Trend3AutoBilevelSt,
 
-        AquaTRENDIII_NG
+        AquaTRENDIII_NG,
+        // Names the other parts use
+        CARAT_I,
+        CARAT_II,
+        CaratEffT,
+        CaratFl30,
+        CaratTec,
+        Cool4Pi,
+        HumidifierT3,
+        LAVI_D15,
+        LAVI_NON_IMAGING,
+        NoDevice,
+        NotSet,
+        Square10,
+        Stellar,
+        TLV3013,
+        TREND_II,
+        TREND_III,
+        TREND_III_EASY_PLUS,
+        TREND_III_ICARE,
+        TREND_III_ICARE_ACTIVE,
+        TREND_III_PLUS,
+        TREND_III_PRO,
+        Trend2,
+        // Other names of the members above
+        CARAT_II_PRO = CaratIIpro,
+        CARAT_I_PRO = CaratIpro,
+        CARAT_PRO = CARATpro,
+        Carat = CARAT,
+        Caratpro = CARATpro,
+        GROUP_POINT2 = POINT2,
+        LAVI = Lavi,
+        LAVI_50 = Lavi50,
+        Point2 = POINT2,
+        UNKNOWN = Unknown
     }
 }

@@ -17,5 +17,24 @@ namespace ExchangeData.DeviceIdentity
         Rci8  = 0x00000004,
         Rci16 = 0x00000008,
         Tlv   = 0x00000010,
+        // Names the other parts use
+        Balanus = 0x20,
+        Carat = 0x40,
+        Hf_Murr = 0x80,
+        Lif = 0x100,
+        RCI = 0x200,
+        RCI_1_1_180_12MBaud = 0x400,
+        RCI_8Bit = 0x800,
+        Rci8BitWifi = 0x1000,
+        Rci8P = 0x2000,
+        RciUpdate = 0x4000,
+        XmlRpc = 0x8000,
+        // Other names of the members above
+        RCIProtocol = Rci8,
+        RCI_1_1_180 = Rci8,
+        Rci = Rci8,
+        Rci16Bit = Rci16,
+        Rci8Bit = Rci8,
+        TLV = Tlv
     }
 }

@@ -16,6 +16,11 @@ namespace ExchangeData.DeviceIdentity
         /// Ab Flash Anwendungsversion 1.0.15.M
         /// Quittung wird per Telegrammheader quittiert (und nicht wie bisher innerhalb des TLVs)
         /// </summary>
-        Rs232One = 1
+        Rs232One = 1,
+        // Other names of the members above
+        Rs232None = Rs232Null,
+        Rs232V1 = Rs232One,
+        V1 = Rs232One,
+        Version1 = Rs232One
     }
 }

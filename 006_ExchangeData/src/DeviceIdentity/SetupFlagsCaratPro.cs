@@ -24,6 +24,9 @@ namespace ExchangeData.DeviceIdentity
         /// <summary>
         /// The default combines two bits: 0x02 | 0x04 = 0x06.
         /// </summary>
-        Default = DualTube | RegularVersion
+        Default = DualTube | RegularVersion,
+        // Names the other parts use
+        CaratProIIPro = 0x20,
+        CaratProIPro = 0x40
     }
 }

@@ -15,6 +15,13 @@ namespace ExchangeData.DeviceIdentity
         /// <summary>
         /// The default selects a single mode bit, 0x20.
         /// </summary>
-        Default = Trend3AutoBilevelSt
+        Default = Trend3AutoBilevelSt,
+        // Other names of the members above
+        AutoBilevelS = Trend3AutoBilevelS,
+        AutoBilevelSt = Trend3AutoBilevelSt,
+        AutoCpap = Trend3AutoCpap,
+        BilevelS = Trend3BilevelS,
+        BilevelSt = Trend3BilevelSt,
+        Cpap = Trend3Cpap
     }
 }

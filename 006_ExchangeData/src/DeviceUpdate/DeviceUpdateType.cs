@@ -15,6 +15,10 @@ namespace ExchangeData.DeviceUpdate
         ControlFlash = 3,
         ControlEEPROM = 4,
         OperationFlash = 5,
-        OperationEEPROM = 6
+        OperationEEPROM = 6,
+        DeviceBase = 7,
+        EepromConverter = 8,
+        FlashConverter = 9,
+        EepRom = EEPROM
     }
 }

@@ -7,6 +7,12 @@ namespace ExchangeData.Enums
         /// </summary>
         Running,
         Paused,
-        Stopped
+        Stopped,
+        // Other names of the members above
+        Pause = Paused,
+        Stop = Stopped,
+        // Other names of the members above
+        Start = Running,
+        Search = Running
     }
 }

@@ -26,6 +26,15 @@ namespace ExchangeData.Enums
         /// <summary>
         /// Datei wird im Memory gehalten
         /// </summary>
-        Unknown
+        Unknown,
+        // Names the other parts use
+        SmartSet33File,
+        lst,
+        // Other names of the members above
+        PresetTlvFile = PresetFileData,
+        TlvArchive = SdFileData,
+        TlvDirectory = SdFolderStructure,
+        TlvFile = DeviceFileData,
+        tlv = DeviceFileData
     }
 }

@@ -17,5 +17,9 @@ namespace ExchangeData.Enums
         Read = 0b001,
         Reset = 0b010,
         Write = 0b100,
+        // Other names of the members above
+        Edit = Write,
+        Invalid = Invisible,
+        NoAccess = Invisible
     }
 }

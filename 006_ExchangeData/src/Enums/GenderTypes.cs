@@ -7,6 +7,8 @@ namespace ExchangeData.Enums
         /// </summary>
         Na,
         Male,
-        Female
+        Female,
+        // Other names of the members above
+        Undefined = Na
     }
 }

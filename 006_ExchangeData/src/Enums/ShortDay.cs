@@ -12,6 +12,14 @@ namespace ExchangeData.Enums
         Do = 4,
         Fr = 5,
         Sa = 6,
-        So = 0
+        So = 0,
+        // Other names of the members above
+        Friday = Fr,
+        Monday = Mo,
+        Saturday = Sa,
+        Sunday = So,
+        Thursday = Do,
+        Tuesday = Di,
+        Wednesday = Mi
     }
 }

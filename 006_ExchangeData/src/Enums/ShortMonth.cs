@@ -16,6 +16,18 @@ namespace ExchangeData.Enums
         Sep = 9,
         Oct = 10,
         Nov = 11,
-        Dec = 12
+        Dec = 12,
+        // Other names of the members above
+        April = Apr,
+        August = Aug,
+        December = Dec,
+        February = Feb,
+        January = Jan,
+        July = Jul,
+        June = Jun,
+        March = Mar,
+        November = Nov,
+        October = Oct,
+        September = Sep
     }
 }

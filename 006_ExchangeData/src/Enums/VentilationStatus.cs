@@ -9,5 +9,12 @@ namespace ExchangeData.Enums
         Stopped,     // Ruhe
         Running,     // Ventilation
         Unknown,     // Erkennung noch nicht erfolgt
+        // Names the other parts use
+        DisableMeasurement,
+        disconnected,
+        // Other names of the members above
+        NotAvailable = Unknown,
+        Run = Running,
+        Ventilation = Running
     }
 }

@@ -21,7 +21,31 @@ namespace ExchangeData.Logs
         TLV_Statistic,
         TLV_ServiceLog,
         TLV_DebugLog,
-        TLV_TherapyCompliance
+        TLV_TherapyCompliance,
+        // Names the other parts use
+        ConsolCcErrorLogType,
+        ConsolCcLogType,
+        ResultCcErrorLogType,
+        ResultCcLogType,
+        SyncControl,
+        TlvAlarmLog,
+        TlvErrorLog,
+        // Other names of the members above
+        ComplianceLogs = TLV_TherapyCompliance,
+        ContinuousLogs = TLV_ContiLog,
+        DiscontinousLogs = TLV_EventLog,
+        Events = TLV_EventLog,
+        Statistic = TLV_Statistic,
+        StatisticLogs = TLV_Statistic,
+        TherapyCompression = TLV_TherapyCompliance,
+        TlvEventLog = TLV_EventLog,
+        TlvServiceLog = TLV_ServiceLog,
+        TlvStatisticLog = TLV_Statistic,
+        TlvTherapyLog = TLV_TherapyCompliance,
+        compliance = TLV_TherapyCompliance,
+        continuous = TLV_ContiLog,
+        discontinuous = TLV_EventLog,
+        statistic = TLV_Statistic
 
     }
 }

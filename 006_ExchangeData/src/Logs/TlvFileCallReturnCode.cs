@@ -37,7 +37,16 @@ namespace ExchangeData.Logs
         /// <summary>
         /// Diese Art von Datei wird dort nicht unterstützt.
         /// </summary>
-        NotSupportedLogType = 0b100000
+        NotSupportedLogType = 0b100000,
+        FileCallStop = 0b1000000,
+        ResponseOk = Ok,
+        FileCallDataAvailable = Ok,
+        FileCallEof = EndOfLog,
+        NoMoreBlocksReadOut = EndOfLog,
+        LogEnd = EndOfLog,
+        NoMoreFiles = EndOfLog,
+        FileNotFound = FoundNoData,
+        LogTypeNotSupported = NotSupportedLogType
 
     }
 }

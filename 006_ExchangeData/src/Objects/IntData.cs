@@ -24,6 +24,11 @@ namespace ExchangeData.Objects
         ///     auf den Typ <see cref="int" /> gecastet. Ist der Value ungültig wird eine
         ///     <see cref="InvalidCastException" /> geworfen.
         /// </summary>
+        public IntData(int value)
+            : this(value, null)
+        {
+        }
+
         public int Value => (int)_value;
 
         /// <summary>

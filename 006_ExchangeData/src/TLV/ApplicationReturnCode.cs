@@ -30,6 +30,9 @@ namespace ExchangeData.TLV
         /// 65535 is the largest value a ushort can hold, which a 16 bit return code field can
         /// carry.
         /// </summary>
-        UnknownError = ushort.MaxValue
+        UnknownError = ushort.MaxValue,
+        Ok = OK,
+        Pending = OK_Wait,
+        NoMoreFiles = DataNotPressent
     }
 }

@@ -9,7 +9,15 @@ namespace ExchangeData.TLV
     {
         Accu_State_Not_Initialised = 0,
         Accu_State_Device_Written = 1,
-        Accu_State_PC_Written = 2
+        Accu_State_PC_Written = 2,
+        // Names the other parts use
+        ChargingVoltageStatusOff = 100,
+        ChargingVoltageStatusOn = 101,
+        ChargingVoltageStatusUnknown = 102,
+        // Other names of the members above
+        DeviceWritten = Accu_State_Device_Written,
+        NotInitialised = Accu_State_Not_Initialised,
+        PcWritten = Accu_State_PC_Written
     }
     public enum ValuesActualStatusCO2
     {
@@ -106,6 +114,10 @@ namespace ExchangeData.TLV
         Accu_Full = 0,
         Accu_Charge_Aborted = 1,
         Accu_Charge_Error = 2,
+        // Names the other parts use
+        StopBecauseChargeCapacityIsReached = 100,
+        StopBecauseTimeIsOver = 101,
+        StopBecauseUserHasStoppedCharging = 102
     }
     public enum ValuesCheckIntegratedCircuitType
     {

@@ -69,5 +69,17 @@ namespace ExchangeData.TLV
         DeviceState,
 
         HumidifierMeasurementValues,
+        // Names the other parts use
+        DeviceConfigurations,
+        ExternalDevice,
+        ExternalDeviceInsufflation,
+        ExternalDevicePressures,
+        ExternalDeviceRampLimitation,
+        ExternalDeviceTimes,
+        ExternalDeviceVolumes,
+        // Other names of the members above
+        Tlv1Parameters = Set1TherapyParameter,
+        Tlv2Parameters = Set2TherapyParameter,
+        Tlv3Parameters = Set3TherapyParameter
     }
 }

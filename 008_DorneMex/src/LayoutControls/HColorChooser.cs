@@ -272,13 +272,13 @@ namespace DorneMex.LayoutControls
             // until MouseLeave.
             if (_mouseAction || RainbowColorRectangle.Contains(Convert.ToInt32(e.Location.X), Convert.ToInt32(e.Location.Y)))
             {
-                Cursor = Cursors.VSplit;
+                Cursor = System.Windows.Forms.Cursors.VSplit;
                 _mouseXPosition = e.Location.X;
                 Invalidate();
             }
             else
             {
-                Cursor = Cursors.Default;
+                Cursor = System.Windows.Forms.Cursors.Default;
             }
         }
 

@@ -1,7 +1,5 @@
 namespace DorneMex.LayoutControls
 {
-    using Events;
-    using DorneMex.Events;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -16,6 +16,9 @@ namespace TaldaLix.UpdateServer
         #region members
 
         private const string Host = "download.updates.example";
+
+        // The setting EASYSET_UPDATE_SERVER ("host:port") points the update at another server, e.g. one on this machine.
+        private static readonly string[] UpdateServer = (Environment.GetEnvironmentVariable("EASYSET_UPDATE_SERVER") ?? Host + ":22").Split(':');
         private const string Username = "sftp-user";
 
         //currently not used. Stattdessen Private-Key-Datei auf dem Update-Server für den Client "EasySetter" 
@@ -58,7 +61,7 @@ namespace TaldaLix.UpdateServer
         public static byte[] DownloadSftpEasySetUpdateData(bool keepOpened = false)
         {
             var easySetDownloadData = new byte[] { };
-            var sftp = new SftpClient(Host, Username, _easySetPrivateKey);
+            var sftp = new SftpClient(UpdateServer[0], int.Parse(UpdateServer[1]), Username, _easySetPrivateKey);
             try
             {
                 sftp.Connect();
@@ -99,7 +102,7 @@ namespace TaldaLix.UpdateServer
         {
             string releaseNotes = string.Empty;
             //Bei aktueller Erkennung ist Verbindung für den folgenden Download geöffnet! Bei sehr selten auftretender Fehlerkonstellation muss neu verbunden werden.
-            var sftp = _sftpClient ?? new SftpClient(Host, Username, _easySetPrivateKey);
+            var sftp = _sftpClient ?? new SftpClient(UpdateServer[0], int.Parse(UpdateServer[1]), Username, _easySetPrivateKey);
             try
             {
                 if (!sftp.IsConnected)
@@ -153,7 +156,7 @@ namespace TaldaLix.UpdateServer
                 DownloadResult returnValue;
                 try
                 {
-                    using (var sftp = new SftpClient(Host, Username, _easySetPrivateKey))
+                    using (var sftp = new SftpClient(UpdateServer[0], int.Parse(UpdateServer[1]), Username, _easySetPrivateKey))
                     {
                         sftp.ErrorOccurred += On_SftpErrorOccurred;
                         sftp.Connect();

@@ -234,10 +234,18 @@ namespace DravaRen.CARATpro1001
         }
 
         /// <summary>
+        /// True when the parameter is shown while its controlling parameter is off.
+        /// </summary>
+        public bool IsDependencyInverted(PID parameterId)
+        {
+            return _dynamicInverted.ContainsKey(parameterId);
+        }
+
+        /// <summary>
         /// This method assumes the parameter is not dynamic. GetAccessRights filters dynamic
         /// parameters out before calling it.
         /// </summary>
-        AccessRights GetAccessRightsPrivate(UserGroup user, PID parameterId)
+        internal AccessRights GetAccessRightsPrivate(UserGroup user, PID parameterId)
         {
             // This default covers a parameter that was not passed to the constructor, and any user
             // group without a case below, including values added to UserGroup later. Unknown input

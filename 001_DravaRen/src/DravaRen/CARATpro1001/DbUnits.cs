@@ -1,4 +1,3 @@
-using DravaRen.PlugIns;
 using System.Collections.Generic;
 using DravaRen.Types;
 
@@ -182,6 +181,14 @@ namespace DravaRen.CARATpro1001
             // Only the relative battery capacity has a unit here. The runtime values are kept in
             // the unmanaged parameter list.
             _parameterUnits.Add(PID.Accu_ActualBatteryCapacityRelative, ParameterUnit.Percent);
+        }
+
+        /// <summary>
+        /// Returns the unit of the parameter, or ParameterUnit.none if it has no entry.
+        /// </summary>
+        public ParameterUnit GetParameterUnit(PID parameterId)
+        {
+            return _parameterUnits.ContainsKey(parameterId) ? _parameterUnits[parameterId] : ParameterUnit.none;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using DravaRen.PlugIns;
 using System;
 using System.Collections.Generic;
 using DravaRen.Types;

@@ -1048,7 +1048,39 @@ namespace DravaRen.CARATpro1001
         /// <summary>
         /// State - DoubleLineDevice Initiated[-]
         /// </summary>
-        State_DoubleLineDevice = 0x6FF0021
+        State_DoubleLineDevice = 0x6FF0021,
+
+        // Parameters only the plug-in keeps (unmanaged, marker 0x00FF0000); no TLV group.
+        Identity_DistributionVersionSub = 0x7FF0001,
+        Identity_ProductCode = 0x7FF0002,
+        Calibration_Counter = 0x7FF0003,
+        Calibration_FlowSensorState = 0x7FF0004,
+        Calibration_PressureSensorState = 0x7FF0005,
+        Calibration_PressureSensorLastCalibrationDate = 0x7FF0006,
+        Accu_ActualRuntimeRemaining = 0x7FF0007,
+        Accu_ActualChargingRuntimeRemaining = 0x7FF0008,
+        Accu_ActualNonChargingRuntimeRemaining = 0x7FF0009,
+        Accu_ActualChargingTimeRemaining = 0x7FF000A,
+        Accu_Aux1_ActualRuntimeRemaining = 0x7FF000B,
+        Accu_Aux1_ActualNonChargingRuntimeRemaining = 0x7FF000C,
+        Rs232_1_BaudRateSetting = 0x7FF000D,
+        Internal_PortableTimer_RunTimeRemaining = 0x7FF000E,
+        Internal_LocalBus_DevState_LocalBusCommControlUnit = 0x7FF000F,
+
+        // Values of Language_LanguageID (ISO 639-2/T codes as in DravaRen.Types.LanguageId).
+        Language_DE = 7693668,
+        Language_EL = 7105637,
+        Language_EN = 6778469,
+        Language_IT = 6386793,
+        Language_PL = 7106416,
+        Language_ES = 6385779,
+        Language_TR = 7501172,
+        Language_ZH = 7301242,
+
+        // Values of Internal_LocalBus_DevState_LocalBusCommControlUnit.
+        Lb_State_ProductStatus_WaitMode = 0,
+        Lb_State_ProductStatus_SelfTest = 1,
+        Lb_State_ProductStatus_SetReady_Status = 2
     }
 
 }

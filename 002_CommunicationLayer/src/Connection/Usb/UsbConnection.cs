@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using CommunicationLayer.Exceptions;
 using CommunicationLayer.Properties;
@@ -251,7 +252,7 @@ namespace CommunicationLayer.Connection.Usb
                 }
                 else //weitere Paketbildung nötig, wenn Datensatz größer als die maximale Übertragungsmenge
                 {
-                    var dataPackets = data.Split(_maxWritePacketSize);
+                    var dataPackets = data.Split(_maxWritePacketSize).ToList();
                     //Ein Nullpaket anfügen, wenn das letzte Fragment genau der MaximumPacketSize vom USB-Treiber entspricht
                     if (dataPackets[dataPackets.Count - 1].Length == _maxWritePacketSize)
                     {

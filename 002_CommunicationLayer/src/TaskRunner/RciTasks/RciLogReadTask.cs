@@ -119,7 +119,7 @@ namespace CommunicationLayer.TaskRunner.RciTasks
                     RciCommand rciCommand;
 
                     if (rciLog.ReadSubcommand != null)
-                        rciCommand = new RciSubcommand(CommandName.DataRead, commandByte, (byte)rciLog.ReadSubcommand.Value,
+                        rciCommand = new RciSubcommand(CommandName.LogRead, commandByte, (byte)rciLog.ReadSubcommand.Value,
                             _baseTaskRunner.DeviceIdentity.ProtocolType, tmpMaxSequencePerQuery);
                     else
                         rciCommand = new RciCommand(CommandName.LogRead, commandByte,

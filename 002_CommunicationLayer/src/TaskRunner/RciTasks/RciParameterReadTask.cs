@@ -9,7 +9,6 @@ using ExchangeData.Objects;
 using log4net;
 using CommunicationLayer.Properties;
 using CommunicationLayer.RciProtocolMapper;
-using CommunicationLayer.TaskRunner.LanTasks;
 using ExchangeData.DeviceIdentity;
 
 namespace CommunicationLayer.TaskRunner.RciTasks

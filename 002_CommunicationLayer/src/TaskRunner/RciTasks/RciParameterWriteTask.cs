@@ -7,7 +7,6 @@ using CommunicationLayer.CommunicationInterface;
 using CommunicationLayer.DeviceIdentity;
 using CommunicationLayer.ProtocolHeader;
 using CommunicationLayer.RciProtocolMapper;
-using CommunicationLayer.RciProtocolMapper.CommandNames.Helper;
 using ExchangeData;
 using ExchangeData.DeviceIdentity;
 using ExchangeData.Enums;

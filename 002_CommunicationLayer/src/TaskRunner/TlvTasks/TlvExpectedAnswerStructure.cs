@@ -10,7 +10,6 @@ namespace CommunicationLayer.TaskRunner.TlvTasks
 
     using ExchangeData.Objects;
     using ExchangeData.TLV;
-    using ExchangeData.TLV.Parameters;
 
     using TaldaLix;
 

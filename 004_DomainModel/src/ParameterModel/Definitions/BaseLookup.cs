@@ -292,7 +292,7 @@ namespace DomainModel.ParameterModel.Definitions
             // Tags with no DataName for this group are skipped silently. Adding the same tag and
             // group twice makes Parameters.Add throw ArgumentException.
             DataName parameter = Conversions.GetDataName(tag, group);
-            if (parameter == 0)
+            if (parameter == DataName.NONE)
             {
                 return;
             }
@@ -314,7 +314,7 @@ namespace DomainModel.ParameterModel.Definitions
         protected void AddParameter(TlvTag tag, ValuesSetName group, int defaultValue, int max, int min, int step, bool readOnly = false)
         {
             DataName parameter = Conversions.GetDataName(tag, group);
-            if (parameter == 0)
+            if (parameter == DataName.NONE)
             {
                 return;
             }
@@ -328,7 +328,7 @@ namespace DomainModel.ParameterModel.Definitions
         protected void AddParameter(TlvTag tag, ValuesSetName group, int defaultValue, int max, int min, int step, SwitchType switchType, bool readOnly = false)
         {
             DataName parameter = Conversions.GetDataName(tag, group);
-            if (parameter == 0)
+            if (parameter == DataName.NONE)
             {
                 return;
             }
@@ -342,7 +342,7 @@ namespace DomainModel.ParameterModel.Definitions
         protected void AddParameter(TlvTag tag, ValuesSetName group, bool defaultValue, bool readOnly = false)
         {
             DataName parameter = Conversions.GetDataName(tag, group);
-            if (parameter == 0)
+            if (parameter == DataName.NONE)
             {
                 return;
             }
@@ -361,7 +361,7 @@ namespace DomainModel.ParameterModel.Definitions
         protected void AddParameter(TlvTag tag, ValuesSetName group, int defaultValue, int max, int min, int step, int threshold, int secStep, int secDecimalPlaces, int secDivisor, ValuesParameterUnit secUnit, SwitchType switchType, bool readOnly = false)
         {
             DataName parameter = Conversions.GetDataName(tag, group);
-            if (parameter == 0)
+            if (parameter == DataName.NONE)
             {
                 return;
             }
@@ -375,7 +375,7 @@ namespace DomainModel.ParameterModel.Definitions
         protected void AddParameter(TlvTag tag, ValuesSetName group, DateTime max, DateTime min, bool ticks = false, bool readOnly = false)
         {
             DataName parameter = Conversions.GetDataName(tag, group);
-            if (parameter == 0)
+            if (parameter == DataName.NONE)
             {
                 return;
             }
@@ -391,7 +391,7 @@ namespace DomainModel.ParameterModel.Definitions
         protected void AddParameter(TlvTag tag, ValuesSetName group, string defaultValue, bool readOnly = false)
         {
             DataName parameter = Conversions.GetDataName(tag, group);
-            if (parameter == 0)
+            if (parameter == DataName.NONE)
             {
                 return;
             }
@@ -408,7 +408,7 @@ namespace DomainModel.ParameterModel.Definitions
         protected void AddParameter(TlvTag tag, ValuesSetName group, int start, int limit, bool readOnly = false)
         {
             DataName parameter = Conversions.GetDataName(tag, group);
-            if (parameter == 0)
+            if (parameter == DataName.NONE)
             {
                 return;
             }

@@ -490,19 +490,19 @@ namespace DomainModel.ParameterModel.Definitions
             AccessRights[TlvTag.AccuCharge42] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible } };
 
             //Create a list with all operations the length of their response messages
-            OperationLengths.Add(Operation.ReadDateTime, 2);
-            OperationLengths.Add(Operation.SingleUpdate, 1);
-            OperationLengths.Add(Operation.SingleUpdateAccept, 1);
-            OperationLengths.Add(Operation.ActualParameterUpdate, 2);
-            OperationLengths.Add(Operation.ParameterUpdate, 5);
-            OperationLengths.Add(Operation.ParameterUpdateAccept, 3);
-            OperationLengths.Add(Operation.ParameterUpdateNotAccept, 3);
-            OperationLengths.Add(Operation.ParameterUpdateReject, 5);
-            OperationLengths.Add(Operation.Error, 2);
-            OperationLengths.Add(Operation.DataPacket, 3);
-            OperationLengths.Add(Operation.SingleRequest, 4);
-            OperationLengths.Add(Operation.SingleRequestResult, 4);
-            OperationLengths.Add(Operation.SessionRequest, 4);
+            OperationLengths.Add(Operation.Dependency, 2);
+            OperationLengths.Add(Operation.Execute, 1);
+            OperationLengths.Add(Operation.ResetLimit, 1);
+            OperationLengths.Add(Operation.Jump, 2);
+            OperationLengths.Add(Operation.ProcessRelation, 5);
+            OperationLengths.Add(Operation.OffsetReference, 3);
+            OperationLengths.Add(Operation.ScaleReference, 3);
+            OperationLengths.Add(Operation.InvertReference, 5);
+            OperationLengths.Add(Operation.ForceStep, 2);
+            OperationLengths.Add(Operation.IsReference, 3);
+            OperationLengths.Add(Operation.IsMode, 4);
+            OperationLengths.Add(Operation.IsSwitchInactive, 4);
+            OperationLengths.Add(Operation.IsSwitchActive, 4);
 
             //Dependencies
             Dependencies.Add(TlvTag.IPAPSwitchTrigger, new byte[0]);//IPAPSwitchTrigger

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DomainModel.ParameterModel.Categories;
 using ExchangeData;
 using ExchangeData.Enums;
 using ExchangeData.TLV;
@@ -35,7 +34,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));
             AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.Off, (int)ValuesSighMode.On, });
             AllowedValueTypes.Add(TlvTag.SetName, typeof(ValuesSetName));
-            AllowedValues.Add(TlvTag.SetName, new[] { (int)ValuesSetName.ProtectedSetting, (int)ValuesSetName.NonProtectedSetting1, (int)ValuesSetName.NonProtectedSetting2 });
+            AllowedValues.Add(TlvTag.SetName, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
             AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
             AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.Setting, (int)ValuesUserMode.Hospital, });
             AllowedValueTypes.Add(TlvTag.FiO2Monitoring, typeof(ValuesFiO2Monitoring));
@@ -132,8 +131,8 @@ namespace DomainModel.ParameterModel.Definitions
                 // PCV_P_SIMV_S_AC_TH, NonProtectedSetting2 starts in PCV_BIPHASE_SIGH_TH, and
                 // every other set, including ProtectedSetting, starts in PCV_AC_TH.
                 group = (ValuesSetName)set;
-                var therapyMode = group == ValuesSetName.NonProtectedSetting1 ? ValuesTherapyMode.PCV_P_SIMV_S_AC_TH
-                    : group == ValuesSetName.NonProtectedSetting2 ? ValuesTherapyMode.PCV_BIPHASE_SIGH_TH
+                var therapyMode = group == ValuesSetName.TherapySet_2 ? ValuesTherapyMode.PCV_P_SIMV_S_AC_TH
+                    : group == ValuesSetName.TherapySet_3 ? ValuesTherapyMode.PCV_BIPHASE_SIGH_TH
                     : ValuesTherapyMode.PCV_AC_TH;
                 // The group is registered before its parameters are added to it.
                 Groups.Add(group);
@@ -220,12 +219,12 @@ namespace DomainModel.ParameterModel.Definitions
             }
 
             // Mode independent Settings
-            group = ValuesSetName.Machine;
+            group = ValuesSetName.DeviceSet_1;
             // The Machine group holds settings that do not depend on the therapy mode and are
             // stored once per device.
             Groups.Add(group);
 
-            AddParameter(TlvTag.SetName, group, ValuesSetName.ProtectedSetting, false);
+            AddParameter(TlvTag.SetName, group, ValuesSetName.TherapySet_1, false);
             AddParameter(TlvTag.VentilatedMinutes, group, 0, 9999, 0, 1, false);
             AddParameter(TlvTag.SetNameLiterals, group, 3, 3, 1, 1, false);
             AddParameter(TlvTag.UserMode, group, ValuesUserMode.Setting, false);
@@ -243,7 +242,7 @@ namespace DomainModel.ParameterModel.Definitions
             // Settings
 
             // device
-            group = ValuesSetName.DeviceSettings;
+            group = ValuesSetName.UserSet_1;
             // The DeviceSettings group holds display and user-interface settings for the whole
             // device.
             Groups.Add(group);
@@ -304,7 +303,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.AlarmButtonHandling, group, ValuesAlarmButtonHandling.Standard, false); 
 
             // modules
-            group = ValuesSetName.Modules;
+            group = ValuesSetName.ExternalSet;
             Groups.Add(group);
 
             // The timestamp bounds are given as DateTime values rather than integers. The final
@@ -941,19 +940,19 @@ namespace DomainModel.ParameterModel.Definitions
             };
 
             // Length per operation-type
-            OperationLengths.Add(Operation.Write, 2);          // Parameter/Device specific   // +variable (e.g. string) length
-            OperationLengths.Add(Operation.Command, 1);        // Parameter/Device specific   // -----     =  0 + 0xxx Bytes
-            OperationLengths.Add(Operation.Request, 1);                                       // -----     =  0 + 0xxx Bytes
-            OperationLengths.Add(Operation.Reply, 2);          // Parameter/Device specific   // +variable (e.g. string) length
-            OperationLengths.Add(Operation.TransReqReply, 5);  // HDR + ((5 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
-            OperationLengths.Add(Operation.TransReqWrite, 3);  // HDR + ((3 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
-            OperationLengths.Add(Operation.TransWrite, 3);     // HDR + ((3 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
-            OperationLengths.Add(Operation.TransReply, 5);     // HDR + ((5 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
-            OperationLengths.Add(Operation.ReqParaDesc, 2);    // HDR + 0xxx Bytes                                          = 4   + 0xxx Bytes
-            OperationLengths.Add(Operation.Read, 3);           // +additional 3 bytes(ErrorCode, ErrorCause, AccessRights)  = 5
-            OperationLengths.Add(Operation.Indication, 4);     // HDR + (Attention-Word)                                    = 6
-            OperationLengths.Add(Operation.RepParaDesc, 4);    // HDR + ((49 + 2 * K * ENUM) + HDR + (31 + 0xxx Bytes))     = 88  + (2 * K * ENUM) + 0xxx Bytes
-            OperationLengths.Add(Operation.ReqNumOption, 4);   // (Attention-Word) + HDR + 0xxx Bytes                       = 6   + 0xxx Bytes
+            OperationLengths.Add(Operation.Dependency, 2);          // Parameter/Device specific   // +variable (e.g. string) length
+            OperationLengths.Add(Operation.Execute, 1);        // Parameter/Device specific   // -----     =  0 + 0xxx Bytes
+            OperationLengths.Add(Operation.ResetLimit, 1);                                       // -----     =  0 + 0xxx Bytes
+            OperationLengths.Add(Operation.Jump, 2);          // Parameter/Device specific   // +variable (e.g. string) length
+            OperationLengths.Add(Operation.ProcessRelation, 5);  // HDR + ((5 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
+            OperationLengths.Add(Operation.OffsetReference, 3);  // HDR + ((3 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
+            OperationLengths.Add(Operation.ScaleReference, 3);     // HDR + ((3 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
+            OperationLengths.Add(Operation.InvertReference, 5);     // HDR + ((5 + 0xxx Bytes)+ HDR + (DATA + 0xxx Bytes)) 
+            OperationLengths.Add(Operation.ForceStep, 2);    // HDR + 0xxx Bytes                                          = 4   + 0xxx Bytes
+            OperationLengths.Add(Operation.IsReference, 3);           // +additional 3 bytes(ErrorCode, ErrorCause, AccessRights)  = 5
+            OperationLengths.Add(Operation.IsMode, 4);     // HDR + (Attention-Word)                                    = 6
+            OperationLengths.Add(Operation.IsSwitchInactive, 4);    // HDR + ((49 + 2 * K * ENUM) + HDR + (31 + 0xxx Bytes))     = 88  + (2 * K * ENUM) + 0xxx Bytes
+            OperationLengths.Add(Operation.IsSwitchActive, 4);   // (Attention-Word) + HDR + 0xxx Bytes                       = 6   + 0xxx Bytes
 
             // Each byte table is passed through as it is. These two tags are registered with empty
             // tables, and a tag may have only one entry, since Dictionary.Add throws on a

@@ -18,12 +18,12 @@ namespace DomainModel.ParameterModel.Definitions
         /// <summary>
         /// Values are stored as given, without range checks.
         /// </summary>
-        internal DisplayInfo(int divisor, int decimalPlace, ValuesParameterUnit unit, Display flags)
+        internal DisplayInfo(int divisor, int decimals, ValuesParameterUnit unitType, Display displayFlags)
         {
             Divisor = divisor;
-            DecimalPlace = decimalPlace;
-            Unit = unit;
-            Flags = flags;
+            DecimalPlace = decimals;
+            Unit = unitType;
+            Flags = displayFlags;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace DomainModel.ParameterModel.Definitions
 
             // Set Name
             AllowedValueTypes.Add(TlvTag.SetName, typeof(ValuesSetName));
-            AllowedValues.Add(TlvTag.SetName, new[] { (int)ValuesSetName.KidsIv, (int)ValuesSetName.KidsNiv, (int)ValuesSetName.KidsCpap });
+            AllowedValues.Add(TlvTag.SetName, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
 
             // User Mode
             AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
@@ -114,10 +114,10 @@ namespace DomainModel.ParameterModel.Definitions
                 // without its own case, defaults to PCPS.
                 switch (setName)
                 {
-                    case ValuesSetName.KidsNiv:
+                    case ValuesSetName.TherapySet_2:
                         therapyMode = ValuesTherapyMode.NIV_McPS_PCPS;
                         break;
-                    case ValuesSetName.KidsCpap:
+                    case ValuesSetName.TherapySet_3:
                         therapyMode = ValuesTherapyMode.CPAP;
                         break;
                     default:
@@ -177,11 +177,11 @@ namespace DomainModel.ParameterModel.Definitions
             }
             // Non-therapy groups come after the therapy loop, so they are added only once, not
             // once per set name.
-            var set = ValuesSetName.LoggingAndSettings;
+            var set = ValuesSetName.DeviceSet_1;
             Groups.Add(set);
             // KidsIv is the default set name. It must stay in the SetName option list and keep the
             // group that the loop above builds for it.
-            AddParameter(TlvTag.SetName, set, ValuesSetName.KidsIv, false);
+            AddParameter(TlvTag.SetName, set, ValuesSetName.TherapySet_1, false);
             AddParameter(TlvTag.GuaranteeType, set, 3, 3, 1, 1, false);
             AddParameter(TlvTag.CriticalLeakageVisualAlert, set, 0, 9999, 0, 1, false);
             // MinutesCountDownTimer is the only entry in this group whose last argument is true.
@@ -190,7 +190,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.MinutesCountDownTimer, set, 1, int.MaxValue, 0, 1, true);
 
             // Settings
-            set = ValuesSetName.Settings;
+            set = ValuesSetName.UserSet_1;
             Groups.Add(set);
             AddParameter(TlvTag.Autostart, set, 300, 1200, 120, 60, Parameter.SwitchType.OffSwitch, false);
             // AutostartInhibition uses the longer overload, which takes an explicit Minutes unit.
@@ -226,7 +226,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.TriggerSensitivity, set, 5, 5, 1, 1, false);
 
             // Service
-            set = ValuesSetName.Service;
+            set = ValuesSetName.ExternalSet;
             Groups.Add(set);
             // The serial number entry is defined by two DateTime values: the latest possible
             // instant first, then the earliest.
@@ -478,22 +478,22 @@ namespace DomainModel.ParameterModel.Definitions
             };
 
             // operation lengths
-            OperationLengths.Add(Operation.Init, 2);
+            OperationLengths.Add(Operation.Dependency, 2);
             // This table gives the byte length of each operation, which is how far to step through
             // the dependency byte arrays below. A wrong length here shifts how every following
             // byte in those arrays is read.
-            OperationLengths.Add(Operation.Return, 1);
-            OperationLengths.Add(Operation.Check, 1);
-            OperationLengths.Add(Operation.Compare, 2);
-            OperationLengths.Add(Operation.LoadParameter, 5);
-            OperationLengths.Add(Operation.PushShort, 3);
-            OperationLengths.Add(Operation.MultiplyShort, 3);
-            OperationLengths.Add(Operation.PushInt, 5);
-            OperationLengths.Add(Operation.DivideByte, 2);
-            OperationLengths.Add(Operation.AddByte, 3);
-            OperationLengths.Add(Operation.JumpIfMode, 4);
-            OperationLengths.Add(Operation.JumpIfSwitchedOff, 4);
-            OperationLengths.Add(Operation.JumpIfAuto, 4);
+            OperationLengths.Add(Operation.Execute, 1);
+            OperationLengths.Add(Operation.ResetLimit, 1);
+            OperationLengths.Add(Operation.Jump, 2);
+            OperationLengths.Add(Operation.ProcessRelation, 5);
+            OperationLengths.Add(Operation.OffsetReference, 3);
+            OperationLengths.Add(Operation.ScaleReference, 3);
+            OperationLengths.Add(Operation.InvertReference, 5);
+            OperationLengths.Add(Operation.ForceStep, 2);
+            OperationLengths.Add(Operation.IsReference, 3);
+            OperationLengths.Add(Operation.IsMode, 4);
+            OperationLengths.Add(Operation.IsSwitchInactive, 4);
+            OperationLengths.Add(Operation.IsSwitchActive, 4);
 
             // dependencies
             Dependencies.Add(TlvTag.MaxInspPressure, new byte[0]);

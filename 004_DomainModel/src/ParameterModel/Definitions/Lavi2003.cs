@@ -211,9 +211,9 @@ namespace DomainModel.ParameterModel.Definitions
 				// Set A starts in Tidal and set B in Lavi. Every other set, which is set 3 with
 				// the current list, starts in Follow.
 				ValuesTherapyMode therapyMode = l ==
-				                                ValuesSetName.SettingsParameterSetA
+				                                ValuesSetName.TherapySet_1
 					? ValuesTherapyMode.Tidal
-					: l == ValuesSetName.SettingsParameterSetB
+					: l == ValuesSetName.TherapySet_2
 						? ValuesTherapyMode.Lavi
 						: ValuesTherapyMode.Follow;
 
@@ -397,14 +397,14 @@ namespace DomainModel.ParameterModel.Definitions
 			}
 
 			// Parameter USER-Set
-			ValuesSetName setNameWithoutUpdate = ValuesSetName.UserParameterWithoutUpdate;
+			ValuesSetName setNameWithoutUpdate = ValuesSetName.DeviceSet_1;
 
 			// This group is outside the per-set loop, so its parameters exist only once, not once
 			// per parameter set.
 			this.Groups.Add(setNameWithoutUpdate);
 			// The user set points at parameter set A by default, which must be one of the
 			// ParamSetType values allowed above.
-			this.AddParameter(TlvTag.ParamSetType, setNameWithoutUpdate, ValuesSetName.SettingsParameterSetA, false);
+			this.AddParameter(TlvTag.ParamSetType, setNameWithoutUpdate, ValuesSetName.TherapySet_1, false);
 			// The two leading values are equal, so this parameter has a single value: 3.
 			this.AddParameter(TlvTag.ApnoeLength, setNameWithoutUpdate, 3, 3, 1, 1, false);
 			this.AddParameter(
@@ -427,7 +427,7 @@ namespace DomainModel.ParameterModel.Definitions
 				true);
 
 			// Device-wide settings live in their own group, outside the per-set loop.
-			ValuesSetName otherSettings = ValuesSetName.OtherSettings;
+			ValuesSetName otherSettings = ValuesSetName.UserSet_1;
 
 			this.Groups.Add(otherSettings);
 			this.AddParameter(
@@ -493,7 +493,7 @@ namespace DomainModel.ParameterModel.Definitions
 			this.AddParameter(TlvTag.SettingsRestoreUserDefaultParameter, otherSettings, 5, 5, 1, 1, false);
 
 			// Counters, identifiers and calibration values kept apart from the therapy settings.
-			ValuesSetName resultsCluster = ValuesSetName.CalendarApnoeBagCounter;
+			ValuesSetName resultsCluster = ValuesSetName.ExternalSet;
 			this.Groups.Add(resultsCluster);
 			// The two DateTime values run from latest to earliest. Keep this argument order when
 			// you edit the overload call.
@@ -1033,19 +1033,19 @@ namespace DomainModel.ParameterModel.Definitions
 			this.AccessRights[TlvTag.FlowAssistLimit] = d;
 
 			// operation lengths
-			this.OperationLengths.Add(Operation.Start, 2);
-			this.OperationLengths.Add(Operation.Return, 1);
-			this.OperationLengths.Add(Operation.End, 1);
-			this.OperationLengths.Add(Operation.Compare, 2);
-			this.OperationLengths.Add(Operation.LoadValue, 5);
-			this.OperationLengths.Add(Operation.PushInt16, 3);
-			this.OperationLengths.Add(Operation.PushUInt16, 3);
-			this.OperationLengths.Add(Operation.PushInt32, 5);
-			this.OperationLengths.Add(Operation.Calculate, 2);
-			this.OperationLengths.Add(Operation.JumpIfFalse, 3);
-			this.OperationLengths.Add(Operation.JumpIfModeNot, 4);
-			this.OperationLengths.Add(Operation.JumpIfSwitchedOff, 4);
-			this.OperationLengths.Add(Operation.JumpIfSwitchedOn, 4);
+			this.OperationLengths.Add(Operation.Dependency, 2);
+			this.OperationLengths.Add(Operation.Execute, 1);
+			this.OperationLengths.Add(Operation.ResetLimit, 1);
+			this.OperationLengths.Add(Operation.Jump, 2);
+			this.OperationLengths.Add(Operation.ProcessRelation, 5);
+			this.OperationLengths.Add(Operation.OffsetReference, 3);
+			this.OperationLengths.Add(Operation.ScaleReference, 3);
+			this.OperationLengths.Add(Operation.InvertReference, 5);
+			this.OperationLengths.Add(Operation.ForceStep, 2);
+			this.OperationLengths.Add(Operation.IsReference, 3);
+			this.OperationLengths.Add(Operation.IsMode, 4);
+			this.OperationLengths.Add(Operation.IsSwitchInactive, 4);
+			this.OperationLengths.Add(Operation.IsSwitchActive, 4);
 
 			// parameter dependencies
 			// 55

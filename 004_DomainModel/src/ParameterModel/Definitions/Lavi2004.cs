@@ -65,7 +65,7 @@ namespace DomainModel.ParameterModel.Definitions
             // The set names listed here drive the loop below. Each one becomes a group with its
             // own copy of every therapy parameter, so this list must be added before that loop
             // runs.
-            AllowedValues.Add(TlvTag.ActiveSetName, new[] { (int)ValuesSetName.Set1, (int)ValuesSetName.Set2, (int)ValuesSetName.Set3 });
+            AllowedValues.Add(TlvTag.ActiveSetName, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
 
             AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
             AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.ClinicianMode, (int)ValuesUserMode.BasicUserMode });
@@ -174,10 +174,10 @@ namespace DomainModel.ParameterModel.Definitions
                 // variant; Pcv, Psimv and Cpap are in all three.
                 switch (sn)
                 {
-                    case ValuesSetName.Set2:
+                    case ValuesSetName.TherapySet_2:
                         therapyMode = ValuesTherapyMode.Psimv;
                         break;
-                    case ValuesSetName.Set3:
+                    case ValuesSetName.TherapySet_3:
                         therapyMode = ValuesTherapyMode.Cpap;
                         break;
                     default:
@@ -261,11 +261,11 @@ namespace DomainModel.ParameterModel.Definitions
 
             // Device-wide settings form their own group outside the per-set loop, so they exist
             // once rather than once per set.
-            var allLaviGroups = ValuesSetName.DeviceSettings;
+            var allLaviGroups = ValuesSetName.DeviceSet_1;
             this.Groups.Add(allLaviGroups);
             // The active set defaults to Set1, which matches the first entry of the ActiveSetName
             // allowed list.
-            this.AddParameter(TlvTag.ActiveSetName, allLaviGroups, ValuesSetName.Set1);
+            this.AddParameter(TlvTag.ActiveSetName, allLaviGroups, ValuesSetName.TherapySet_1);
             this.AddParameter(TlvTag.SettingsProtectionLevel, allLaviGroups, 3, 3, 1, 1);
             this.AddParameter(TlvTag.DeviceUserSettingChangedCounter, allLaviGroups, 0, 9999, 0, 1);
             // int.MaxValue is passed as a bound here, so any arithmetic on this value must not add
@@ -274,7 +274,7 @@ namespace DomainModel.ParameterModel.Definitions
             
             // UI settings group: display, language, units and measure boxes, again held once for
             // the device.
-            var allUIGroups = ValuesSetName.UiSettings;
+            var allUIGroups = ValuesSetName.UserSet_1;
             this.Groups.Add(allUIGroups);
             this.AddParameter(TlvTag.SetupBasicSettingsWizard, allUIGroups, 300, 1200, 120, 60, Parameter.SwitchType.OffSwitch);
             this.AddParameter(TlvTag.SetupLastMonitoredTime, allUIGroups, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.S, Parameter.SwitchType.OffSwitch);
@@ -311,7 +311,7 @@ namespace DomainModel.ParameterModel.Definitions
 
             // Global settings hold identity, counters and service data, which are not tied to a
             // therapy set or the UI.
-            var allGlobal = ValuesSetName.GlobalSettings;
+            var allGlobal = ValuesSetName.ExternalSet;
             this.Groups.Add(allGlobal);
             // The two dates are passed here with the later one first, in that argument order.
             this.AddParameter(TlvTag.PatientData, allGlobal, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true);
@@ -625,21 +625,21 @@ namespace DomainModel.ParameterModel.Definitions
 
             #region Operation lengths
             // Each length is written as a shared leading 1 plus the part specific to the
-            // operation. For example, OP4_Exit totals 1 + 4 = 5 and OP1_StartUp totals 1. Keep the
+            // operation. For example, ProcessRelation totals 1 + 4 = 5 and Execute totals 1. Keep the
             // split when adding operations so the shared part stays visible.
-            this.OperationLengths.Add(Operation.OP0_SetOpMode, 1 + 1);
-            this.OperationLengths.Add(Operation.OP1_StartUp, 1);
-            this.OperationLengths.Add(Operation.OP2_Measure, 1);
-            this.OperationLengths.Add(Operation.OP3_NIBP, 1 + 1);
-            this.OperationLengths.Add(Operation.OP4_Exit, 1 + 4);
-            this.OperationLengths.Add(Operation.OP5_LoggingInfo, 1 + 2);
-            this.OperationLengths.Add(Operation.OP6_Service, 1 + 2);
-            this.OperationLengths.Add(Operation.OP7_HumidifierKey, 1 + 4);
-            this.OperationLengths.Add(Operation.OP8_OffsetCompKey, 1 + 1);
-            this.OperationLengths.Add(Operation.OP9_NibpKey, 1 + 2);
-            this.OperationLengths.Add(Operation.OP10_LoggingData, 1 + 3);
-            this.OperationLengths.Add(Operation.OP11_Break, 1 + 3);
-            this.OperationLengths.Add(Operation.OP12_PorMData, 1 + 3);
+            this.OperationLengths.Add(Operation.Dependency, 1 + 1);
+            this.OperationLengths.Add(Operation.Execute, 1);
+            this.OperationLengths.Add(Operation.ResetLimit, 1);
+            this.OperationLengths.Add(Operation.Jump, 1 + 1);
+            this.OperationLengths.Add(Operation.ProcessRelation, 1 + 4);
+            this.OperationLengths.Add(Operation.OffsetReference, 1 + 2);
+            this.OperationLengths.Add(Operation.ScaleReference, 1 + 2);
+            this.OperationLengths.Add(Operation.InvertReference, 1 + 4);
+            this.OperationLengths.Add(Operation.ForceStep, 1 + 1);
+            this.OperationLengths.Add(Operation.IsReference, 1 + 2);
+            this.OperationLengths.Add(Operation.IsMode, 1 + 3);
+            this.OperationLengths.Add(Operation.IsSwitchInactive, 1 + 3);
+            this.OperationLengths.Add(Operation.IsSwitchActive, 1 + 3);
             #endregion
 
             #region Dependencies

@@ -138,7 +138,7 @@ namespace DomainModel.ParameterModel.Definitions
 
             AllowedValueTypes.Add(TlvTag.SET_NAME, typeof(ValuesSetName));
             AllowedValues.Add(TlvTag.SET_NAME,
-                              new int[] {(int)ValuesSetName.CURRENT});
+                              new int[] {(int)ValuesSetName.TherapySet_1});
 
             AllowedValueTypes.Add(TlvTag.USER_MODE, typeof(ValuesUserMode));
             AllowedValues.Add(TlvTag.USER_MODE,
@@ -309,14 +309,14 @@ namespace DomainModel.ParameterModel.Definitions
             // every Group contains the one block of parameters its mean that
             // for every read/write are include all Group parameters
 
-            setIndex = ValuesSetName.CURRENTDEVICE;
+            setIndex = ValuesSetName.DeviceSet_1;
             // CURRENTDEVICE is the second group registered, after the per-set group or groups from
             // the loop.
             Groups.Add(setIndex);
 
             // The SET_NAME parameter lives in this device group while its allowed values drive the
             // loop above. CURRENT is the only value it can take.
-            AddParameter(TlvTag.SET_NAME, setIndex, ValuesSetName.CURRENT);
+            AddParameter(TlvTag.SET_NAME, setIndex, ValuesSetName.TherapySet_1);
 
             // Int32.MaxValue is used as an upper bound, so the whole positive int range is
             // accepted. The trailing true is the same kind of flag as the one on EXP_DURATION_MIN.
@@ -331,7 +331,7 @@ namespace DomainModel.ParameterModel.Definitions
 
             #region - Group49 -
 
-            setIndex = ValuesSetName.DEVICE;
+            setIndex = ValuesSetName.UserSet_1;
             // DEVICE is the third group registered, and its position follows CURRENTDEVICE.
             Groups.Add(setIndex);
 
@@ -379,7 +379,7 @@ namespace DomainModel.ParameterModel.Definitions
 
             #region - Group80 -
 
-            setIndex = ValuesSetName.CURRENTDEVICE_UPDATE;
+            setIndex = ValuesSetName.ExternalSet;
             // CURRENTDEVICE_UPDATE is the last group registered.
             Groups.Add(setIndex);
 
@@ -1012,21 +1012,21 @@ namespace DomainModel.ParameterModel.Definitions
             #region - OperationLengths -
             // Each operation gets one fixed number. OperationLengths.Add throws on a duplicate
             // operation.
-            OperationLengths.Add(Operation.ReadMainDeviceIdentity, 2);
-            OperationLengths.Add(Operation.ReadMemberDeviceIdentity, 1);
-            OperationLengths.Add(Operation.ReadApplicationIdentity, 1);
-            OperationLengths.Add(Operation.ReadAvailableTlvs, 2);
-            OperationLengths.Add(Operation.ReadTlvsInfo, 5);
-            OperationLengths.Add(Operation.ReadTlvsValues, 3);
-            OperationLengths.Add(Operation.WriteTlvsValues, 3);
+            OperationLengths.Add(Operation.Dependency, 2);
+            OperationLengths.Add(Operation.Execute, 1);
+            OperationLengths.Add(Operation.ResetLimit, 1);
+            OperationLengths.Add(Operation.Jump, 2);
+            OperationLengths.Add(Operation.ProcessRelation, 5);
+            OperationLengths.Add(Operation.OffsetReference, 3);
+            OperationLengths.Add(Operation.ScaleReference, 3);
             // WriteZeroConfigTlvValues shares the value 5 with ReadTlvsInfo.
-            OperationLengths.Add(Operation.WriteZeroConfigTlvValues, 5);
-            OperationLengths.Add(Operation.WriteConfirmReadTlvsValues, 2);
-            OperationLengths.Add(Operation.WriteReadTlvValues, 3);
+            OperationLengths.Add(Operation.InvertReference, 5);
+            OperationLengths.Add(Operation.ForceStep, 2);
+            OperationLengths.Add(Operation.IsReference, 3);
             // The three ApplyNow, ApplyAtPowerDown and ApplyAt0330 variants all use 4.
-            OperationLengths.Add(Operation.WriteConfirmReadTLVsValuesApplyNow, 4);
-            OperationLengths.Add(Operation.WriteConfirmReadTLVsValuesApplyAtPowerDown, 4);
-            OperationLengths.Add(Operation.WriteConfirmReadTLVsValuesApplyAt0330, 4);
+            OperationLengths.Add(Operation.IsMode, 4);
+            OperationLengths.Add(Operation.IsSwitchInactive, 4);
+            OperationLengths.Add(Operation.IsSwitchActive, 4);
             #endregion - OperationLengths -
 
             #region - Dependencies -

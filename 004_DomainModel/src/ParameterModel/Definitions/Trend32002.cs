@@ -164,7 +164,7 @@ namespace DomainModel.ParameterModel.Definitions
             // every therapy parameter under that set.
             AllowedValues.Add(TlvTag.Parameterset, new int[]
                 {
-                    (int)ValuesSetName.CUR_PARA_SET
+                    (int)ValuesSetName.TherapySet_1
                 });
 
             AllowedValueTypes.Add(TlvTag.UserLevel, typeof(ValuesUserMode));
@@ -320,9 +320,9 @@ namespace DomainModel.ParameterModel.Definitions
                 AddParameter(TlvTag.MaxPressAlarm, paramSet, 300, 1000, 100, 50, false);
             }
 
-            ValuesSetName activeSet = ValuesSetName.DEFAULT_SET;
+            ValuesSetName activeSet = ValuesSetName.DeviceSet_1;
             Groups.Add(activeSet);
-            AddParameter(TlvTag.Parameterset, activeSet, ValuesSetName.CUR_PARA_SET, false);
+            AddParameter(TlvTag.Parameterset, activeSet, ValuesSetName.TherapySet_1, false);
             // EventCounter's numbers reach int.MaxValue. Its access rights give read only to
             // BtpsCalibration and NoAccess to every other group.
             AddParameter(TlvTag.EventCounter, activeSet, 0, int.MaxValue, 0, 1, true);
@@ -330,7 +330,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.ModuleId, activeSet, 1, 1, 1, 1, false);
             AddParameter(TlvTag.SignalNumberEcsAirDlheRespStrm, activeSet, 0, 9999, 0, 1, false);
 
-            activeSet = ValuesSetName.USER_PARA_SET;
+            activeSet = ValuesSetName.UserSet_1;
             Groups.Add(activeSet);
             AddParameter(TlvTag.UserLevel, activeSet, ValuesUserMode.UserLevel, false);
             // This overload takes four extra numbers and a unit beyond the usual four. The values
@@ -365,7 +365,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.LtScreeningActive, activeSet, true, false);
             AddParameter(TlvTag.MaskType, activeSet, ValuesMaskLeakageType.SoftMask, false);
 
-            activeSet = ValuesSetName.HOUR_COUNTER_SET;
+            activeSet = ValuesSetName.ExternalSet;
             Groups.Add(activeSet);
             // The DateTime arguments run from the latest value, 2035-12-31 23:59:59.999, to the
             // earliest, 2000-01-01.
@@ -866,19 +866,19 @@ namespace DomainModel.ParameterModel.Definitions
 
 
             // Each Operation maps to a fixed length, and Add allows one length per operation.
-            OperationLengths.Add(Operation.Update, 2);
-            OperationLengths.Add(Operation.Set, 1);
-            OperationLengths.Add(Operation.Dispatch, 1);
-            OperationLengths.Add(Operation.PushMonServ, 2);
-            OperationLengths.Add(Operation.RefreshRequest, 5);
-            OperationLengths.Add(Operation.KeepAlive, 3);
-            OperationLengths.Add(Operation.LtInitFilterData, 3);
-            OperationLengths.Add(Operation.LtModeSetPs1, 5);
-            OperationLengths.Add(Operation.LtModeSet, 2);
-            OperationLengths.Add(Operation.LtLearnmodeActive, 3);
-            OperationLengths.Add(Operation.LtLeakFilter, 4);
-            OperationLengths.Add(Operation.LtSeed, 4);
-            OperationLengths.Add(Operation.LtEst, 4);
+            OperationLengths.Add(Operation.Dependency, 2);
+            OperationLengths.Add(Operation.Execute, 1);
+            OperationLengths.Add(Operation.ResetLimit, 1);
+            OperationLengths.Add(Operation.Jump, 2);
+            OperationLengths.Add(Operation.ProcessRelation, 5);
+            OperationLengths.Add(Operation.OffsetReference, 3);
+            OperationLengths.Add(Operation.ScaleReference, 3);
+            OperationLengths.Add(Operation.InvertReference, 5);
+            OperationLengths.Add(Operation.ForceStep, 2);
+            OperationLengths.Add(Operation.IsReference, 3);
+            OperationLengths.Add(Operation.IsMode, 4);
+            OperationLengths.Add(Operation.IsSwitchInactive, 4);
+            OperationLengths.Add(Operation.IsSwitchActive, 4);
 
             // StartPressure and InspTimeMin get empty dependency arrays. They still have an entry,
             // just with no content.

@@ -149,7 +149,7 @@ namespace DomainModel.ParameterModel.Definitions
             // The program loop below walks this list, so it must be filled before the loop. With
             // only PROG_1 the loop runs once. Each value added here creates one more program group
             // with its own full set of therapy parameters.
-            AllowedValues.Add(TlvTag.PROGNO, new int[] { (int)ValuesSetName.PROG_1 });
+            AllowedValues.Add(TlvTag.PROGNO, new int[] { (int)ValuesSetName.TherapySet_1 });
 
             AllowedValueTypes.Add(TlvTag.APP_MODE, typeof(ValuesUserMode));
             // APP_MODE allows only these two user modes, and Home_Care is the default set in the
@@ -277,10 +277,10 @@ namespace DomainModel.ParameterModel.Definitions
 
             // The groups below are added once, outside the program loop. Their parameters are
             // device-wide and do not repeat per program.
-            setname = ValuesSetName.Group_21_ProgramSettings;
+            setname = ValuesSetName.DeviceSet_1;
             Groups.Add(setname);
             // The PROGNO default is the only program that AllowedValues permits.
-            AddParameter(TlvTag.PROGNO, setname, ValuesSetName.PROG_1, false);
+            AddParameter(TlvTag.PROGNO, setname, ValuesSetName.TherapySet_1, false);
             // This entry spans the whole non-negative int range. It is the only entry in this
             // group whose trailing flag is true.
             AddParameter(TlvTag.PARAMETER_SET_ID, setname, 0, int.MaxValue, 0, 1, true);
@@ -289,7 +289,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.PROGRAM_COUNT, setname, 1, 1, 1, 1, false);
             AddParameter(TlvTag.ACCESS_CODE, setname, 0, 9999, 0, 1, false);
 
-            setname = ValuesSetName.Group_31_DeviceSettings;
+            setname = ValuesSetName.UserSet_1;
             Groups.Add(setname);
             AddParameter(TlvTag.APP_MODE, setname, ValuesUserMode.Home_Care, false);
             // This overload adds extra numeric arguments and a Minutes unit. The DisplayInfo
@@ -329,7 +329,7 @@ namespace DomainModel.ParameterModel.Definitions
 
             // Read-out group for device info. Its counters and strings come from the device, and
             // the access rights further down limit who may edit them.
-            setname = ValuesSetName.Group_50_DeviceInfo;
+            setname = ValuesSetName.ExternalSet;
             Groups.Add(setname);
             // DateTime overload. Both the upper and the lower bound are given explicitly.
             AddParameter(TlvTag.DEVICE_DATE_TIME, setname, new DateTime(2035, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true, false);
@@ -693,19 +693,19 @@ namespace DomainModel.ParameterModel.Definitions
 
             // Fixed length per operation for this device's commands. Each operation may be listed
             // only once.
-            OperationLengths.Add(Operation.EnterIdle, 2);
-            OperationLengths.Add(Operation.TrialStart, 1);
-            OperationLengths.Add(Operation.Start, 1);
-            OperationLengths.Add(Operation.ChangeMode, 2);
-            OperationLengths.Add(Operation.ChangeTrialMode, 5);
-            OperationLengths.Add(Operation.SetDevicePlusFeatures, 3);
-            OperationLengths.Add(Operation.ExecuteSelfTest, 3);
-            OperationLengths.Add(Operation.ReadDailyData, 5);
-            OperationLengths.Add(Operation.DailyDataSyncDone, 2);
-            OperationLengths.Add(Operation.ReadTrialData, 3);
-            OperationLengths.Add(Operation.TrialDataSyncDone, 4);
-            OperationLengths.Add(Operation.ReadParameter, 4);
-            OperationLengths.Add(Operation.WriteParameter, 4);
+            OperationLengths.Add(Operation.Dependency, 2);
+            OperationLengths.Add(Operation.Execute, 1);
+            OperationLengths.Add(Operation.ResetLimit, 1);
+            OperationLengths.Add(Operation.Jump, 2);
+            OperationLengths.Add(Operation.ProcessRelation, 5);
+            OperationLengths.Add(Operation.OffsetReference, 3);
+            OperationLengths.Add(Operation.ScaleReference, 3);
+            OperationLengths.Add(Operation.InvertReference, 5);
+            OperationLengths.Add(Operation.ForceStep, 2);
+            OperationLengths.Add(Operation.IsReference, 3);
+            OperationLengths.Add(Operation.IsMode, 4);
+            OperationLengths.Add(Operation.IsSwitchInactive, 4);
+            OperationLengths.Add(Operation.IsSwitchActive, 4);
 
             // These two tags are registered with empty dependency data.
             Dependencies.Add(TlvTag.VOLUME_TARGET_TIMEOUT, new byte[] { });

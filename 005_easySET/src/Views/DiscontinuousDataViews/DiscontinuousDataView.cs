@@ -5,13 +5,12 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DeviceLogs.Discontinuous;
 using DeviceLogs.Discontinuous.Entries;
-using easySET.ExportPrint;
 using easySET.LookupTablesXml;
 using easySET.Printings;
+using easySET.Views.ContinuousDataViews;
 using easySET.Properties;
 using ExchangeData.DeviceIdentity;
 using ExchangeData.Enums;
-using DorneMex.Controls.NonReusable;
 using DorneMex.LayoutControls.QuatenoScrollBar;
 using TaldaLix.AbstractDataTypes;
 

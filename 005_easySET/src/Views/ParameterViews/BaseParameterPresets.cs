@@ -1,7 +1,5 @@
 using ExchangeData;
-using ExchangeData.Messages;
 using easySET.LookupTablesXml;
-using easySET.Log;
 
 namespace easySET.Views.ParameterViews
 {

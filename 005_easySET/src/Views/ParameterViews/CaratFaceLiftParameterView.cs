@@ -5,7 +5,6 @@ using ExchangeData.Enums;
 using DorneMex.LayoutControls;
 using DorneMex.LayoutControls.QuatenoCaptionContainer;
 using DorneMex.LayoutControls.QuatenoScrollBar;
-using DorneMex.LayoutControls.Wrapper;
 using TaldaLix.Translation;
 using easySET.LookupTablesXml;
 

@@ -1,12 +1,10 @@
 using TaldaLix.AbstractDataTypes;
-using TaldaLix.ExceptionHandling;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ExchangeData.Objects;
 using static TaldaLix.ExtensionMethods;
-using easySET.Views.ParameterViews.Base;
 using ExchangeData.Enums;
 
 namespace easySET.Views.ParameterViews

@@ -959,11 +959,11 @@ namespace easySET.Views.ParameterViews
         /// </summary>
         private static readonly Dictionary<ParameterUserGroup, UserType> DictUserGroupToUserType = new Dictionary<ParameterUserGroup, UserType>
             {
-                    {ParameterUserGroup.PUG_USER, UserType.USER_USER},
-                    {ParameterUserGroup.PUG_SERVICE, UserType.USER_USER},
-                    {ParameterUserGroup.PUG_MAINTENANCE, UserType.USER_MAINTENANCE},
-                    {ParameterUserGroup.PUG_SUPPORTER, UserType.USER_SUPPORTER},
-                    {ParameterUserGroup.PUG_INFO, UserType.USER_DEBUG}
+                    {ParameterUserGroup.Patient, UserType.Normal},
+                    {ParameterUserGroup.MedicalStaff, UserType.Normal},
+                    {ParameterUserGroup.ServiceExtern, UserType.Service},
+                    {ParameterUserGroup.ServiceIntern, UserType.ServiceIntern},
+                    {ParameterUserGroup.Developer, UserType.Intern}
             };
 
         /// <summary>
@@ -971,10 +971,10 @@ namespace easySET.Views.ParameterViews
         /// </summary>
         private static readonly Dictionary<UserType, ParameterUserGroup> DictUserTypeToUserGroup = new Dictionary<UserType, ParameterUserGroup>
             {
-                    {UserType.USER_USER, ParameterUserGroup.PUG_SERVICE},
-                    {UserType.USER_MAINTENANCE, ParameterUserGroup.PUG_MAINTENANCE},
-                    {UserType.USER_SUPPORTER, ParameterUserGroup.PUG_SUPPORTER},
-                    {UserType.USER_DEBUG, ParameterUserGroup.PUG_INFO}
+                    {UserType.Normal, ParameterUserGroup.MedicalStaff},
+                    {UserType.Service, ParameterUserGroup.ServiceExtern},
+                    {UserType.ServiceIntern, ParameterUserGroup.ServiceIntern},
+                    {UserType.Intern, ParameterUserGroup.Developer}
             };
 
         /// <summary>
@@ -1070,8 +1070,8 @@ namespace easySET.Views.ParameterViews
         /// <returns></returns>
         public static UserType ParameterUserGroupToUserType(ParameterUserGroup userGroup)
         {
-            // The dictionary indexer throws KeyNotFoundException for an unmapped group. PUG_USER
-            // and PUG_SERVICE both map to USER_USER.
+            // The dictionary indexer throws KeyNotFoundException for an unmapped group. Patient
+            // and MedicalStaff both map to Normal.
             return DictUserGroupToUserType[userGroup];
         }
 
@@ -1082,8 +1082,8 @@ namespace easySET.Views.ParameterViews
         /// <returns></returns>
         public static ParameterUserGroup UserTypeToParameterUserGroup(UserType userType)
         {
-            // USER_USER maps back to PUG_SERVICE, so PUG_USER does not round-trip: PUG_USER →
-            // USER_USER → PUG_SERVICE. A user type without an entry throws KeyNotFoundException.
+            // Normal maps back to MedicalStaff, so Patient does not round-trip: Patient →
+            // Normal → MedicalStaff. A user type without an entry throws KeyNotFoundException.
             return DictUserTypeToUserGroup[userType];
         }
 

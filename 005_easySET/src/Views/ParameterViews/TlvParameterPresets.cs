@@ -222,7 +222,7 @@ namespace easySET.Views.ParameterViews
                         TlvDeviceIdFileData fileDeviceId = new TlvDeviceIdFileData(id);
                         TlvParameterFileData fileParameter = new TlvParameterFileData(dict.Values.Cast<TlvComplex>().ToList());
 
-                        FileSaving.SaveTlvFileData(fileName, new List<BaseTlvFileData> { fileDeviceId, fileParameter }, overwrite: true);
+                        FileSaving.SaveTlvFileData(fileName, new List<BaseTlvFileData> { fileDeviceId, fileParameter }, 0, encrypt: true);
                         string message = TranslationProvider.GetTranslation(TranslationEntryId.PresetSaved);
                         Log.Info(message);
                         return new ParameterPresetResult(ParameterPresetResult.Results.Success, message);

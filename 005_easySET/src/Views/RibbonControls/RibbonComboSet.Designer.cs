@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using easySET.Properties;
 using DorneMex.LayoutControls;
-using TaldaLix.WinForms;
 
 namespace easySET.Views.RibbonControls
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using easySET.Views.ParameterViews.ParameterControls;
 using easySET.Properties;
 using DorneMex.LayoutControls;
-using TaldaLix.WinForms;
 
 namespace easySET.Views.RibbonControls
 {

@@ -23,16 +23,13 @@ using easySET.Views.StartMenuViews.PrintingView;
 using easySET.Views.StartMenuViews.SettingsView;
 using easySET.Views.Updater;
 using DomainModel;
-using DomainModel.CustomEventArgs;
 using ExchangeData;
 using ExchangeData.DeviceIdentity;
 using ExchangeData.Enums;
 using ExchangeData.EventArgs;
 using ExchangeData.Logs;
 using ExchangeData.TLV;
-using ExchangeData.Utils;
 using DorneMex.LayoutControls;
-using QuatenoDeviceControls.Utils;
 using TaldaLix;
 using TaldaLix.AbstractDataTypes;
 using TaldaLix.Translation;
@@ -384,7 +381,7 @@ namespace easySET.Views.StartMenuViews
                 if (res == DialogResult.Yes)
                 {
                     CompareBeforeSendView view = new CompareBeforeSendView(_deviceModelOfCurSession);
-                    if (view.ShowDialog() != DialogResult.OK || view.UserResult != CompareBeforeSendView.Result.Proceed)
+                    if (view.ShowDialog() != DialogResult.OK || view.UserResult != CompareBeforeSendView.Results.SendPcChanges)
                     {
                         return DialogResult.Cancel;
                     }

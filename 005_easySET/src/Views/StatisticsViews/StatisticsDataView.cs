@@ -74,7 +74,7 @@ namespace easySET.Views.StatisticsViews
             pictureBoxLoading.SizeMode = PictureBoxSizeMode.AutoSize;
             pictureBoxLoading.Anchor = AnchorStyles.None;
             CenterLoadingPictureBox();
-            var boxplotView = new BoxPlotStatisticView();
+            var boxplotView = new BoxPlotsBorderView();
             white3DBox.PanelContent.Controls.Add(boxplotView);
             boxplotView.Dock = DockStyle.Fill;
             _parameterGroup = new HFlatRadioGroup();

@@ -1,6 +1,7 @@
 using easySET.LookupTablesXml;
 using easySET.Properties;
 using easySET.Views.Calendar;
+using easySET.Views.ContinuousDataViews;
 using DorneMex.LayoutControls;
 using DorneMex.LayoutControls.QuatenoCaptionContainer;
 using DorneMex.LayoutControls.QuatenoRibbon;

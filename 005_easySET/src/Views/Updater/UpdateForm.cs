@@ -6,11 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using easySET.Properties;
 using TaldaLix;
-using TaldaLix.Extensions;
-using TaldaLix.FileServices;
 using TaldaLix.Translation;
 using TaldaLix.UpdateServer;
-using TaldaLix.UpdateServer.SftpConnection;
+using static TaldaLix.UpdateServer.SftpConnection;
 using log4net;
 using DorneMex.QuatenoForm;
 
@@ -120,7 +118,7 @@ namespace easySET.Views.Updater
                 // outer call.
                 case DownloadState.Runnig:
                     if (_sftpDownLoader != null)
-                        _sftpDownLoader.DownLoadState = DownloadResult.Abort;
+                        _sftpDownLoader.DownLoadState = DownloadResult.Cancelled;
                     break;
 
                 case DownloadState.NotDownloaded:
@@ -149,7 +147,7 @@ namespace easySET.Views.Updater
                             {
                                 AutoUpdater.RunUpdateFile(_autoUpdater.TempFilePath);
                             }
-                            else if (result != DownloadResult.Abort)
+                            else if (result != DownloadResult.Cancelled)
                             {
                                 MessageView.Show(_downloadError,
                                                  MessageView.Kind.Error,
@@ -216,7 +214,7 @@ namespace easySET.Views.Updater
         private void DownloadComplete(DownloadResult curDownoadResult)
         {
             if (curDownoadResult == DownloadResult.Error ||
-                curDownoadResult == DownloadResult.Abort)
+                curDownoadResult == DownloadResult.Cancelled)
             {
                 updateProgressGraphic.StateColor = Color.DarkRed;
                 updateProgressGraphic.State = TranslationProvider.GetTranslation(TranslationEntryId.Download_Aborted);

@@ -9,6 +9,12 @@ namespace DorneMex.LayoutControls.QuatenoCaptionContainer
         Top,
         Right,
         Bottom,
-        Left
+        Left,
+
+        // Names the views use for the same edges
+        Down = Bottom,
+        BottomCenter = Bottom,
+        BottomToTop = Top,
+        TopCenter = Top
     }
 }

@@ -31,8 +31,8 @@ namespace DorneMex.LayoutControls.QuatenoCheckedCombo
         private void InitializeComponent()
         {
             this._pnlButtons = new System.Windows.Forms.Panel();
-            this._hButtonCancel = new DorneMex.QuatenoButton();
-            this._hButtonOk = new DorneMex.QuatenoButton();
+            this._hButtonCancel = new DorneMex.LayoutControls.QuatenoButton();
+            this._hButtonOk = new DorneMex.LayoutControls.QuatenoButton();
             this._hvScrollPanel1 = new DorneMex.LayoutControls.QuatenoScrollBar.HScrollPanel();
             this._pnlButtons.SuspendLayout();
             this.SuspendLayout();

@@ -5,6 +5,14 @@ namespace DorneMex.LayoutControls.QuatenoDateTimePicker
         Date,
         Time,
         NoSecondTime,
-        DateTime
+        DateTime,
+
+        // Names the views use for the same styles
+        DateWithoutTick = Date,
+        TimeSpan = Time,
+        TimeWithoutTick = NoSecondTime,
+        TimeWithoutSecond = NoSecondTime,
+        Full = DateTime,
+        DefaultBuildIn = DateTime
     }
 }

@@ -1,7 +1,4 @@
-using DorneMex.ControlInterfaces;
-using DorneMex.ControlProperties;
 using TaldaLix;
-using TaldaLix.Objects;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -3,8 +3,6 @@ namespace DorneMex.Plots.TimeDataPlot
     using ExchangeData;
     using ExchangeData.EventArgs;
 
-    using Extensions.DateTimeExtensions;
-
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -80,28 +80,24 @@ namespace Storage.FileData.TlvFileDescriptions
                         var rootTlvObject = tlvRootObjects[0];
                         if (rootTlvObject != null)
                         {
-                            if (rootTlvObject.TlvTag == (ushort)MyTags.ConsolCellHeaderTag)
+                            if (rootTlvObject.TlvTag == (ushort)TlvTag.FileHeaderContiLog)
                             {
-                                logType = LogType.ConsolCcLogType;
+                                logType = LogType.ContinuousLogs;
                             }
-                            else if (rootTlvObject.TlvTag == (ushort)MyTags.ConsolCellHeaderErrorTag)
+                            else if (rootTlvObject.TlvTag == (ushort)TlvTag.FileHeaderEventLog)
                             {
-                                logType = LogType.ConsolCcErrorLogType;
+                                logType = LogType.DiscontinousLogs;
                             }
-                            else if (rootTlvObject.TlvTag == (ushort)MyTags.ResultsCellHeaderTag)
+                            else if (rootTlvObject.TlvTag == (ushort)TlvTag.FileHeaderHistogramLog)
                             {
-                                logType = LogType.ResultCcLogType;
+                                logType = LogType.StatisticLogs;
                             }
-                            else if (rootTlvObject.TlvTag == (ushort)MyTags.ResultsCellHeaderErrorTag)
+                            else if (rootTlvObject.TlvTag == (ushort)TlvTag.FileHeaderTComp)
                             {
-                                logType = LogType.ResultCcErrorLogType;
-                            }
-                            else if (rootTlvObject.TlvTag == (ushort)MyTags.CellHeaderSyncControl)
-                            {
-                                logType = LogType.SyncControl;
+                                logType = LogType.ComplianceLogs;
                             }
 
-                            // Only the five header tags above produce a log type. Any other root
+                            // Only the four header tags above produce a log type. Any other root
                             // tag falls through to the error log and null.
                             if (logType != null)
                             {
@@ -119,15 +115,15 @@ namespace Storage.FileData.TlvFileDescriptions
                                     // casts throw if one of these tags holds a complex object.
                                     foreach (var tlvObject in complex)
                                     {
-                                        if (tlvObject.TlvTag == (ushort)MyTags.TimeStamp)
+                                        if (tlvObject.TlvTag == (ushort)TlvTag.UnixTimeStamp)
                                         {
                                             dateTime = TlvDataDeserializer.DeserializeUnixTimeStamp(((TlvPrimitive)(tlvObject)).Value);
                                         }
-                                        else if (tlvObject.TlvTag == (ushort)MyTags.LogFileSerialNumberTag)
+                                        else if (tlvObject.TlvTag == (ushort)TlvTag.SerialNumber)
                                         {
                                             serialNumber = TlvDataDeserializer.DeserializeStringValue(((TlvPrimitive)(tlvObject)).Value);
                                         }
-                                        else if (tlvObject.TlvTag == (ushort)MyTags.LogFileDeviceIdTag)
+                                        else if (tlvObject.TlvTag == (ushort)TlvTag.DeviceID)
                                         {
                                             deviceId = TlvDataDeserializer.DeserializeStringValue(((TlvPrimitive)(tlvObject)).Value);
                                         }

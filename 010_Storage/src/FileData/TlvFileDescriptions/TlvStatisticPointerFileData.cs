@@ -101,7 +101,7 @@ namespace Storage.FileData.TlvFileDescriptions
         {
             var tlvList = TlvInterpreter.InterpretTlvStream(rawData).ToList();
             // Only top-level complexes are searched; a header nested deeper is not found.
-            return tlvList.OfType<TlvComplex>().Any(aTlvComplex => aTlvComplex.TlvTag == (ushort)MyTags.CellStatisticPointerHeader);
+            return tlvList.OfType<TlvComplex>().Any(aTlvComplex => aTlvComplex.TlvTag == (ushort)TlvTag.FileHeaderStatisticContext);
         }
 
         #endregion
@@ -140,7 +140,7 @@ namespace Storage.FileData.TlvFileDescriptions
                 var complexCastTlv = tlvObject as TlvComplex;
                 if (complexCastTlv != null)
                 {
-                    if (complexCastTlv.TlvTag == (ushort)MyTags.CellStatisticPointerHeader)
+                    if (complexCastTlv.TlvTag == (ushort)TlvTag.FileHeaderStatisticContext)
                     {
                         result.AddRange(complexCastTlv.Select(o => o as TlvPrimitive));
                     }
@@ -148,7 +148,7 @@ namespace Storage.FileData.TlvFileDescriptions
                     {
                         Log.Error("Fehler bei der Identifizierung des HeaderTags einer LASTSTAT.LOG- Datei: "
                                      + complexCastTlv.TlvTag + " Erwartet wird: "
-                                     + (ushort)MyTags.CellStatisticPointerHeader);
+                                     + (ushort)TlvTag.FileHeaderStatisticContext);
                     }
                 }
                 else
@@ -167,7 +167,7 @@ namespace Storage.FileData.TlvFileDescriptions
         {
             foreach (var tlvPrimitive in tlvPrimitives)
             {
-                if (tlvPrimitive.TlvTag == (ushort)MyTags.DeviceId)
+                if (tlvPrimitive.TlvTag == (ushort)TlvTag.DeviceID)
                 {
                     return TlvDataDeserializer.DeserializeStringValue(tlvPrimitive.Value);
                 }
@@ -179,7 +179,7 @@ namespace Storage.FileData.TlvFileDescriptions
         {
             foreach (var tlvPrimitive in tlvPrimitives)
             {
-                if (tlvPrimitive.TlvTag == (ushort)MyTags.SenrorNumber)
+                if (tlvPrimitive.TlvTag == (ushort)TlvTag.SerialNumber)
                 {
                     return TlvDataDeserializer.DeserializeStringValue(tlvPrimitive.Value);
                 }
@@ -191,7 +191,7 @@ namespace Storage.FileData.TlvFileDescriptions
         {
             foreach (var tlvPrimitive in tlvPrimitives)
             {
-                if (tlvPrimitive.TlvTag == (ushort)MyTags.FirmwareVersion)
+                if (tlvPrimitive.TlvTag == (ushort)TlvTag.FirmwareVersion)
                 {
                     return TlvDataDeserializer.DeserializeIntValue(tlvPrimitive.Value);
                 }
@@ -203,7 +203,7 @@ namespace Storage.FileData.TlvFileDescriptions
         {
             foreach (var tlvPrimitive in tlvPrimitives)
             {
-                if (tlvPrimitive.TlvTag == (ushort)MyTags.TimeStamp)
+                if (tlvPrimitive.TlvTag == (ushort)TlvTag.UnixTimeStamp)
                 {
                     return TlvDataDeserializer.DeserializeUnixTimeStamp(tlvPrimitive.Value);
                 }
@@ -215,7 +215,7 @@ namespace Storage.FileData.TlvFileDescriptions
         {
             foreach (var tlvPrimitive in tlvPrimitives)
             {
-                if (tlvPrimitive.TlvTag == (ushort)MyTags.StatisticPointerValue)
+                if (tlvPrimitive.TlvTag == (ushort)TlvTag.FileNumber)
                 {
                     return TlvDataDeserializer.DeserializeIntValue(tlvPrimitive.Value);
                 }

@@ -2,7 +2,6 @@ using DomainModel;
 using DomainModel.Events;
 using easySET.LookupTablesXml;
 using easySET.Properties;
-using easySET.Tools;
 using ExchangeData.Enums;
 using ExchangeData.Objects;
 using DorneMex;

@@ -7,8 +7,6 @@ using DomainModel;
 using ExchangeData.Enums;
 using ExchangeData.Objects;
 using DorneMex.LayoutControls;
-using easySET.Customizing;
-using easySET.Extentions;
 using easySET.LookupTablesXml;
 using easySET.Views.ParameterViews.ParameterControls;
 
@@ -65,7 +63,7 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
 
     public string CaptionName { get; set; } = string.Empty;
 
-    public ParameterCaptionContainer(ParameterCategory parameterCategoryDefinition, IDomainModel curDeviceModel, DataName? counterOfGuiltyTabs)
+    public ParameterCaptionContainer(ParameterCategory parameterCategoryDefinition, IDomainModel curDeviceModel, DataName? counterOfGuiltyTabs = null)
     {
       this.InitializeComponent();
       this.InitializeDesign();

@@ -2,7 +2,6 @@ using ExchangeData.DeviceIdentity;
 
 using TaldaLix.Translation;
 
-using easySET.DeviceInfo;
 using easySET.Properties;
 
 using log4net;

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests drive the transport, transmission and connection classes, which are internal.
+[assembly: InternalsVisibleTo("Tests")]

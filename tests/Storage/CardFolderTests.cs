@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using DeviceLogs;
+using DeviceLogs.Compliance;
+using DomainModel;
+using ExchangeData;
+using ExchangeData.DeviceIdentity;
+using ExchangeData.Enums;
+using ExchangeData.Objects;
+using ExchangeData.TLV;
+using Storage;
+using TLV;
+using Xunit;
+
+namespace Tests.Storage
+{
+    /// <summary>
+    /// A memory-card folder written by the test, read through TlvDirectoryProcessor and the log
+    /// interpreters, saved as archive and opened again.
+    /// </summary>
+    public sealed class CardFolderTests : IDisposable
+    {
+        private const string SerialNumber = "DDA1234567";
+        private static readonly DateTime Day = new DateTime(2020, 3, 10);
+        private static readonly DateTime TherapyStart = Day.AddHours(22);
+        private static readonly DateTime TherapyEnd = Day.AddDays(1).AddHours(6);
+
+        private readonly string _root;
+        private readonly string _folder;
+        private readonly string _archive;
+
+        public CardFolderTests()
+        {
+            _root = Path.Combine(Path.GetTempPath(), "easySET-storage-tests-" + Guid.NewGuid().ToString("N"));
+            _folder = Path.Combine(_root, "CARD");
+            _archive = Path.Combine(_root, "card.ash");
+            WriteCardFolder(_folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_root, true);
+        }
+
+        [Fact]
+        public void CardFolderGivesIdentityParametersEventsCurvesStatisticAndCompliance()
+        {
+            var processor = new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage);
+
+            var identity = processor.GetFileIdentity();
+            Assert.Equal(SerialNumber, identity.SerialNumber);
+            Assert.Equal(210, identity.FirmwareVersion);
+
+            var parameters = processor.GetFileParameters();
+            Assert.Equal(100, ((IntData)parameters[DataName.Set1InspirationPressure]).Value);
+
+            var deviceLog = ReadLogs(processor, identity);
+
+            Assert.Equal(new[] { DataName.SuperVac }, EventNames(deviceLog));
+
+            var curve = deviceLog.Continuous.GetLogs()[TherapyStart];
+            Assert.Equal(1000, curve.IntervalInMs);
+            Assert.Equal(new short[] { 50, 60, 70 }, curve.GetValues(DataName.Pressure));
+            Assert.Equal(new short[] { -5, 0, 5 }, curve.GetValues(DataName.PatientFlow));
+
+            // 10 % of the values lie in [0, 100), 80 % in [100, 200), 10 % in [200, 300).
+            var boxPlot = deviceLog.Statistic.GetBoxPlot(Day, DataName.MinuteVolume);
+            Assert.Equal(new List<DateTime> { Day }, deviceLog.Statistic.GetAllDates());
+            Assert.Equal(150, boxPlot.Median, 6);
+            Assert.Equal(50, boxPlot.LowerExtreme, 6);
+            Assert.Equal(250, boxPlot.UpperExtreme, 6);
+
+            // 8 h of therapy with 80 events.
+            var compliance = deviceLog.Compliance.GetComplianceData(Day, 1);
+            Assert.Equal("08:00 h", compliance[ComplianceId.ScoreTherapyTime]);
+            Assert.Equal(10.0.ToString("F1", CultureInfo.CurrentCulture), compliance[ComplianceId.ReportAHI]);
+            Assert.Equal(ScoringId.good.ToString(), compliance[ComplianceId.ScoreTherapyQuality]);
+        }
+
+        [Fact]
+        public void FolderSavedAsArchiveOpensWithTheSameIdentityAndEntries()
+        {
+            var archive = _archive;
+            new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage).SaveSdCardDeviceData(archive, false);
+
+            var processor = new TlvDirectoryProcessor(new FileInfo(archive), ConnectionType.TlvFile);
+            Assert.Equal(EnumFileSourceType.TlvArchive, processor.FileType);
+
+            var identity = processor.GetFileIdentity();
+            Assert.Equal(SerialNumber, identity.SerialNumber);
+            Assert.Equal(100, ((IntData)processor.GetFileParameters()[DataName.Set1InspirationPressure]).Value);
+
+            var deviceLog = ReadLogs(processor, identity);
+            Assert.Equal(new[] { DataName.SuperVac }, EventNames(deviceLog));
+            Assert.Equal(new short[] { 50, 60, 70 }, deviceLog.Continuous.GetLogs()[TherapyStart].GetValues(DataName.Pressure));
+            processor.Close();
+        }
+
+        [Fact]
+        public void ArchiveWithWrongChecksumIsRefused()
+        {
+            var archive = _archive;
+            new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage).SaveSdCardDeviceData(archive, false);
+            var bytes = File.ReadAllBytes(archive);
+
+            // The last byte before the last record's checksum belongs to a log file.
+            var corruptLog = (byte[])bytes.Clone();
+            corruptLog[corruptLog.Length - 17] ^= 0xFF;
+            File.WriteAllBytes(archive, corruptLog);
+            var processor = new TlvDirectoryProcessor(new FileInfo(archive), ConnectionType.TlvFile);
+            var deviceLog = LogFactory.CreateInterpreter(DomainFactory.CreateDeviceModel(processor.GetFileIdentity(), true));
+            Assert.ThrowsAny<Exception>(() => processor.ReadDeviceLogs(deviceLog));
+
+            // The device identity is the first record: its name starts after the 4-byte length.
+            var corruptIdentity = (byte[])bytes.Clone();
+            corruptIdentity[4 + 4 + 8] ^= 0xFF;
+            File.WriteAllBytes(archive, corruptIdentity);
+            Assert.Null(new TlvDirectoryProcessor(new FileInfo(archive), ConnectionType.TlvFile).GetFileIdentity());
+        }
+
+        private static BaseDeviceLog ReadLogs(TlvDirectoryProcessor processor, IDeviceIdentity identity)
+        {
+            var deviceLog = LogFactory.CreateInterpreter(DomainFactory.CreateDeviceModel(identity, true));
+            processor.ReadDeviceLogs(deviceLog);
+            return deviceLog;
+        }
+
+        private static DataName[] EventNames(BaseDeviceLog deviceLog)
+        {
+            return deviceLog.Discontinuous
+                .GetDiscontinuousLogEntries(deviceLog.Discontinuous.ActiveEventGroups, new HashSet<DataName>(), new DateTimeRoi(Day, Day.AddDays(2)))
+                .SelectMany(entries => entries.Value).Select(entry => entry.Name).ToArray();
+        }
+
+        #region card folder
+
+        private static void WriteCardFolder(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            Write(Path.Combine(folder, "DEVICE._ID"),
+                P(TlvTag.DeviceID, Str("TREND3")), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DistributionName, Str("CPAP")),
+                P(TlvTag.DistributionVersion, Str("1.0")), P(TlvTag.FirmwareVersion, Int(210)), P(TlvTag.ParameterVersion, Int(1)));
+            Write(Path.Combine(folder, "PARAM.CFG"),
+                C(TlvTag.ParameterSet, P(TlvTag.SetName, Int((int)ValuesSetName.TherapySet_1)), P(TlvTag.InspirationPressure, Int(100))));
+
+            Write(Path.Combine(folder, "EVENT", "EVENT001.LOG"),
+                Header(TlvTag.FileHeaderEventLog),
+                C(TlvTag.EventLogEntry, P(TlvTag.Event, Int((int)ValuesEvent.SuperVac)), P(TlvTag.UnixTimeStamp, Time(TherapyStart.AddHours(1)))));
+
+            var ident = P(TlvTag.TherapieIdentTimestamp, Time(TherapyStart));
+            Write(Path.Combine(folder, "CONTI", "CONTI001.LOG"),
+                Header(TlvTag.FileHeaderContiLog),
+                C(TlvTag.RecordStart, P(TlvTag.UnixTimeStamp, Time(TherapyStart)), P(TlvTag.MilliSeconds, Int(0)),
+                    P(TlvTag.RecordingIntervallTime, Int(1000)), P(TlvTag.SyncIntervall, Int(60000)), ident),
+                Sample(50, -5), Sample(60, 0), Sample(70, 5),
+                C(TlvTag.RecordEnd, P(TlvTag.UnixTimeStamp, Time(TherapyStart.AddSeconds(3))), ident));
+
+            Write(Path.Combine(folder, "STAT", "STAT001.LOG"),
+                Header(TlvTag.FileHeaderHistogramLog),
+                C(TlvTag.HistogramAMV, P(TlvTag.StartValue, Int(0)), P(TlvTag.StepValue, Int(100)),
+                    P(TlvTag.DatenArrayLong, new[] { 10, 80, 10 }.SelectMany(BitConverter.GetBytes).ToArray())));
+
+            Write(Path.Combine(folder, "THERAPY", "TCOMP001.LOG"),
+                C((TlvTag)TlvTags.Header, P(TlvTag.DeviceID, Str("TREND3")), P(TlvTag.SerialNumber, Str(SerialNumber)),
+                    P(TlvTag.UnixTimeStamp, Time(TherapyEnd)), P((TlvTag)TlvTags.DeviceGroup, Str("CPAP"))),
+                C((TlvTag)TlvTags.Container,
+                    C((TlvTag)TlvTags.HeaderData, P(TlvTag.UnixTimeStamp, Time(TherapyStart))),
+                    C((TlvTag)TlvTags.ContainerData, P(TlvTag.UnixTimeStamp, Time(TherapyEnd)),
+                        P(TlvTag.HypopnoeCount, Int(40)), P(TlvTag.CentralApnoeCount, Int(10)), P(TlvTag.ObstructiveApnoeCount, Int(20)),
+                        P(TlvTag.UnknowApnoeCount, Int(10)), P(TlvTag.SecondWithLeckage, Int(600)), P(TlvTag.LeakageSum, BitConverter.GetBytes(288000000L)),
+                        P(TlvTag.LeakageSumCount, Int(28800)), P(TlvTag.HumidifierScoreState, Int((int)ValuesQualityLights.QL_Green)),
+                        P(TlvTag.HeadingTubeScoreState, Int((int)ValuesQualityLights.QL_Green)))));
+        }
+
+        private static ITlvObject Header(TlvTag headerTag)
+        {
+            return C(headerTag, P(TlvTag.UnixTimeStamp, Time(Day)), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DeviceID, Str("TREND3")));
+        }
+
+        /// <summary>CARAT container: i16 pressure, i16 flow, u8 breath, i16 volume, u8 FiO2.</summary>
+        private static ITlvObject Sample(short pressure, short flow)
+        {
+            var value = BitConverter.GetBytes(pressure).Concat(BitConverter.GetBytes(flow)).Concat(new byte[] { 1 })
+                .Concat(BitConverter.GetBytes((short)500)).Concat(new byte[] { 21 }).ToArray();
+            return P(TlvTag.ContinuesDataContainerCaratFu, value);
+        }
+
+        private static void Write(string path, params ITlvObject[] tlvObjects)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, tlvObjects.SelectMany(o => o.ToByteStream()).ToArray());
+        }
+
+        private static TlvPrimitive P(TlvTag tag, byte[] value) => new TlvPrimitive((ushort)tag, value);
+        private static TlvComplex C(TlvTag tag, params ITlvObject[] children) => new TlvComplex((ushort)tag, children);
+        private static byte[] Int(int value) => TlvDataSerializer.SerializeIntValue(value);
+        private static byte[] Str(string value) => TlvDataSerializer.SerializeStringValue(value);
+        private static byte[] Time(DateTime value) => TlvDataSerializer.SerializeDateTimeValue(value);
+
+        #endregion
+    }
+}

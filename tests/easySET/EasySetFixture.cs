@@ -1,0 +1,118 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using easySET.Properties;
+using TaldaLix;
+using Xunit;
+
+namespace Tests.easySET
+{
+    /// <summary>
+    /// The program reads its translation files from its working directory. The tests run it in a
+    /// folder of their own, with an English file without entries (as shipped) and a German file
+    /// with one test entry, so that a language change shows in a view.
+    /// </summary>
+    public sealed class EasySetFixture : IDisposable
+    {
+        public const string GermanSettingsCaption = "deu:StartMn_Settings";
+
+        private readonly string _oldDirectory;
+
+        public EasySetFixture()
+        {
+            _oldDirectory = Environment.CurrentDirectory;
+            WorkDirectory = Path.Combine(Path.GetTempPath(), "easySET-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(WorkDirectory);
+
+            WriteTranslation("eng", string.Empty);
+            WriteTranslation("deu",
+                "  <Usage Name=\"UsedByPC\">\n" +
+                "    <Category Name=\"MainMenu\">\n" +
+                "      <Entry Id=\"StartMn_Settings\">" + GermanSettingsCaption + "</Entry>\n" +
+                "    </Category>\n" +
+                "  </Usage>\n");
+
+            Environment.CurrentDirectory = WorkDirectory;
+            // No update server is reached from the tests.
+            Environment.SetEnvironmentVariable("EASYSET_UPDATE_SERVER", "127.0.0.1:1");
+
+            // The tests start from the default settings: English, nothing saved yet.
+            Settings.Default.Reset();
+            Settings.Default.Language = "eng";
+            Settings.Default.StandardSavingPath = Path.Combine(WorkDirectory, "saving");
+            Settings.Default.Save();
+        }
+
+        public string WorkDirectory { get; }
+
+        private void WriteTranslation(string language, string usages)
+        {
+            string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" +
+                         "<Translation xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" Name=\"" + language + "\">\n" +
+                         usages +
+                         "</Translation>\n";
+            File.WriteAllBytes(Path.Combine(WorkDirectory, "Translation_" + language + ".xxml"), Crypto.EncryptBytes(Encoding.UTF8.GetBytes(xml)));
+        }
+
+        /// <summary>
+        /// Runs the action on a single-threaded apartment thread, as the program's UI runs, and
+        /// hands back what it throws.
+        /// </summary>
+        public static void RunOnUiThread(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+            {
+                throw new TargetInvocationException(error);
+            }
+        }
+
+        /// <summary>
+        /// Lets the message loop run for the given time.
+        /// </summary>
+        public static void Pump(int milliseconds)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public void Dispose()
+        {
+            Settings.Default.Reset();
+            Environment.CurrentDirectory = _oldDirectory;
+            try
+            {
+                Directory.Delete(WorkDirectory, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+
+    [CollectionDefinition("easySET program")]
+    public class EasySetCollection : ICollectionFixture<EasySetFixture>
+    {
+    }
+}
