@@ -712,6 +712,20 @@ namespace ExchangeData.TLV
 		Unit_LiterPerMinute = 10,
 		Unit_Hour = 11,
 		Unit_HektoPascalSecondsPerLiter = 12,
+		mmHg = 13,
+		mlPerMin = 14,
+		YesNo = 15,
+		OnOff = 16,
+		// Spellings of the domain model (004)
+		None = Unit_None,
+		NotSpecified = Unit_None,
+		mbar = Unit_MilliBar,
+		cmH2O = Unit_CentiMeterH2O,
+		lPerMin = Unit_LiterPerMinute,
+		sec = Unit_Second,
+		min = Unit_Minute,
+		h = Unit_Hour,
+		Percent = Unit_Percent,
 	}
 	/// <summary>
 	/// Every histogram type except None lies in a block starting at 0x800c (32780). The values run
@@ -775,6 +789,10 @@ namespace ExchangeData.TLV
 		PressureUnit_mBar = 2,
 		PressureUnit_cmH2O = 3,
 		PressureUnit_mmHg = 4,
+		// Spellings of the domain model (004)
+		mbar = PressureUnit_mBar,
+		cmH2O = PressureUnit_cmH2O,
+		mmHg = PressureUnit_mmHg,
 	}
 	/// <summary>
 	/// Part identifiers run 13 to 20 in groups of four (RootFS, Kernel, UBoot, Application), one
@@ -1106,6 +1124,9 @@ namespace ExchangeData.TLV
 	{
 		VolumeUnit_l = 0,
 		VolumeUnit_ml = 1,
+		// Spellings of the domain model (004)
+		lPerMin = VolumeUnit_l,
+		mlPerMin = VolumeUnit_ml,
 	}
 	/// <summary>
 	/// Monday is 1 and Sunday is 7. This differs from System.DayOfWeek, where Sunday is 0, so a

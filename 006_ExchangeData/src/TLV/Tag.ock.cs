@@ -593,6 +593,17 @@ namespace ExchangeData.TLV
         /// This member takes the highest ushort value, which fixes every member to 16 bits.
         /// </summary>
         ForceWordTagDefinition = 0xFFFF,
+        // Names the domain model (004 ContextModel, Conversions) uses for the tags above
+        None = ParamNothing,
+        NoValid = ParamNothing,
+        ResetModelID = ParamNothing,
+        TherapyModeStateID = TherapyMode,
+        InspirationTimeID = InspirationTime,
+        ExpirationRatioID = ExpirationRatio,
+        RespRateID = RespirationFrequency,
+        PressureUnitID = PressureUnit,
+        VolumeUnitID = VolumeUnit,
+        SwitchI2EActiveID = ShowInspirationstimeAsRatio,
         // Names the transport, log and task code use for the tags above
         A_TLV_TAG_RETURN_CODE = ReturnCode,
         DIRECT_CALL_RETURN_CODE = ReturnCode,

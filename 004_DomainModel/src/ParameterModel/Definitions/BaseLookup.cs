@@ -48,8 +48,8 @@ namespace DomainModel.ParameterModel.Definitions
 		{
 			// Defaults until the caller picks other units. GetUnit, GetDecimalPlaces and
 			// GetDivisor read these on every call, so a change takes effect at once.
-			PressureUnit = ValuesPressureUnit.CMH2O;
-			VolumeUnit = ValuesVolumeUnit.ML;
+			PressureUnit = ValuesPressureUnit.PressureUnit_cmH2O;
+			VolumeUnit = ValuesVolumeUnit.VolumeUnit_ml;
 			SetupFlags = setupFlags;
 		}
 
@@ -143,7 +143,7 @@ namespace DomainModel.ParameterModel.Definitions
 			{
 				// A volume shown in litres is displayed without decimals; in millilitres the
 				// table's own decimal places apply.
-				if (DisplayInfos[tag].Flags.HasFlag(Display.VolumeValue) && VolumeUnit == ValuesVolumeUnit.L)
+				if (DisplayInfos[tag].Flags.HasFlag(Display.VolumeValue) && VolumeUnit == ValuesVolumeUnit.VolumeUnit_l)
 				{
 					return 0;
 				}
@@ -173,7 +173,7 @@ namespace DomainModel.ParameterModel.Definitions
 				// A volume in litres uses divisor 1, so the table divisor only applies in
 				// millilitres. Keep this in step with GetDecimalPlaces, or displayed values are
 				// scaled wrongly.
-				if (DisplayInfos[tag].Flags.HasFlag(Display.VolumeValue) && VolumeUnit == ValuesVolumeUnit.L)
+				if (DisplayInfos[tag].Flags.HasFlag(Display.VolumeValue) && VolumeUnit == ValuesVolumeUnit.VolumeUnit_l)
 				{
 					return 1;
 				}
@@ -273,14 +273,14 @@ namespace DomainModel.ParameterModel.Definitions
 			// access table lookup.
 			if (!Parameters.ContainsKey(parameter))
 			{
-				return EnumParaAccessRights.PARA_NOT_AVAILABLE;
+				return EnumParaAccessRights.Invisible;
 			}
 			// A defined parameter with no rights entry for the group falls back to display-only
 			// access.
 			if (!AccessRights.ContainsKey(tag) || !AccessRights[tag].ContainsKey(userGroup))
 			{
 				// unknown parameters default to can only displayed
-				return EnumParaAccessRights.CAN_BE_DISPLAYED;
+				return EnumParaAccessRights.Read;
 			}
 			return AccessRights[tag][userGroup];
 		}

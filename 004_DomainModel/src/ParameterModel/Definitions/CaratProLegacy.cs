@@ -5,5 +5,8 @@ namespace DomainModel.ParameterModel.Definitions
     /// </summary>
     internal class CaratProLegacy : BaseLookup
     {
+        internal CaratProLegacy(int setupFlags) : base(setupFlags)
+        {
+        }
     }
 }

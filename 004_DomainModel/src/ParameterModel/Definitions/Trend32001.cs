@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ExchangeData;
+using DeviceIdentity = ExchangeData.DeviceIdentity;
 using ExchangeData.Enums;
 using ExchangeData.TLV;
 using DomainModel.ParameterModel.Parameter;

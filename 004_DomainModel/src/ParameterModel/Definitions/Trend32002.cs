@@ -1,4 +1,5 @@
 using ExchangeData;
+using DeviceIdentity = ExchangeData.DeviceIdentity;
 using ExchangeData.Enums;
 using ExchangeData.TLV;
 using System;

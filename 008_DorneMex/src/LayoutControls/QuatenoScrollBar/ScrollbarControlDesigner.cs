@@ -3,13 +3,10 @@ using System.Windows.Forms.Design;
 namespace DorneMex.LayoutControls.QuatenoScrollBar
 {
     /// <summary>
-    /// Designer of the Quateno scroll bars: they take their thickness from their images, so in
-    /// the designer they can only be moved and stretched along their length.
+    /// Designer of the Quateno scroll bars in the forms designer; they need nothing beyond the
+    /// plain control designer.
     /// </summary>
     internal class ScrollbarControlDesigner : ControlDesigner
     {
-        public override SelectionRules SelectionRules =>
-            SelectionRules.Visible | SelectionRules.Moveable | SelectionRules.TopSizeable | SelectionRules.BottomSizeable |
-            SelectionRules.LeftSizeable | SelectionRules.RightSizeable;
     }
 }

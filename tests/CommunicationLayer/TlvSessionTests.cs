@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using CommunicationLayer.Connection.TcpIp;
+using CommunicationLayer.Exceptions;
+using CommunicationLayer.TlvTransport;
+using CommunicationLayer.TransmissionLayer;
+using ExchangeData.TLV;
+using TLV;
+using Xunit;
+
+namespace Tests.CommunicationLayer
+{
+    /// <summary>
+    /// A TLV session over a loopback TCP connection to a peer made by the test.
+    /// </summary>
+    public class TlvSessionTests : IDisposable
+    {
+        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+        private TlvTransporter _transporter;
+
+        public TlvSessionTests()
+        {
+            _listener.Start();
+        }
+
+        public void Dispose()
+        {
+            _transporter?.Close();
+            _listener.Stop();
+        }
+
+        /// <summary>
+        /// Connects a transporter to the listener; the peer reads the request and runs answer on it.
+        /// </summary>
+        private Thread StartPeer(Action<NetworkStream, TlvCommand> answer)
+        {
+            var peer = new Thread(() =>
+            {
+                using (var client = _listener.AcceptTcpClient())
+                {
+                    var stream = client.GetStream();
+                    var header = ReadExactly(stream, 4);
+                    var body = ReadExactly(stream, BitConverter.ToUInt16(header, 2));
+                    var request = (TlvCommand)TlvInterpreter.InterpretTlvStream(header.Concat(body).ToArray()).Single();
+                    answer(stream, request);
+                    Thread.Sleep(1500);
+                }
+            }) { IsBackground = true };
+            peer.Start();
+            var port = ((IPEndPoint)_listener.LocalEndpoint).Port;
+            _transporter = new TlvTransporter(new TlvTransmission(new TcpIpConnection("127.0.0.1", port)));
+            return peer;
+        }
+
+        private static byte[] ReadExactly(NetworkStream stream, int count)
+        {
+            var buffer = new byte[count];
+            var read = 0;
+            while (read < count)
+            {
+                read += stream.Read(buffer, read, count - read);
+            }
+            return buffer;
+        }
+
+        private static void Write(NetworkStream stream, TlvCommand command)
+        {
+            var bytes = command.ToByteStream();
+            stream.Write(bytes, 0, bytes.Length);
+        }
+
+        private static TlvCommand IdentityAnswer(ApplicationReturnCode returnCode)
+        {
+            return new TlvCommand((ushort)TlvTag.AnswerGetDeviceIdentification, new List<ITlvObject>
+            {
+                new TlvPrimitive((ushort)TlvTag.ReturnCode, new[] { (byte)returnCode }),
+                new TlvPrimitive((ushort)TlvTag.SerialNumber, System.Text.Encoding.ASCII.GetBytes("DDA1234567")),
+            });
+        }
+
+        [Fact]
+        public void RequestGetsItsAnswer()
+        {
+            TlvCommand received = null;
+            StartPeer((stream, request) =>
+            {
+                received = request;
+                Write(stream, IdentityAnswer(ApplicationReturnCode.Ok));
+            });
+
+            var result = _transporter.Send(new TlvCommand((ushort)TlvTag.GetDeviceIdentification), 3000);
+
+            Assert.Equal((ushort)TlvTag.GetDeviceIdentification, received.TlvTag);
+            var answer = Assert.IsType<TlvTransportEventArgs>(result).Value as TlvCommand;
+            Assert.Equal((ushort)TlvTag.AnswerGetDeviceIdentification, answer.TlvTag);
+            Assert.Equal("DDA1234567", System.Text.Encoding.ASCII.GetString(TlvInterpreter.GetTlvPrimitiveValue((ushort)TlvTag.SerialNumber, answer)));
+        }
+
+        [Fact]
+        public void PendingReturnCodeKeepsTheSessionWaiting()
+        {
+            StartPeer((stream, request) =>
+            {
+                Write(stream, IdentityAnswer(ApplicationReturnCode.Pending));
+                Thread.Sleep(700);
+                Write(stream, IdentityAnswer(ApplicationReturnCode.Ok));
+            });
+
+            var result = _transporter.Send(new TlvCommand((ushort)TlvTag.GetDeviceIdentification), 500);
+
+            var answer = Assert.IsType<TlvTransportEventArgs>(result).Value as TlvCommand;
+            Assert.Equal((byte)ApplicationReturnCode.Ok, TlvInterpreter.GetTlvPrimitiveValue((ushort)TlvTag.ReturnCode, answer)[0]);
+        }
+
+        [Fact]
+        public void NoAnswerGivesTheTimeoutError()
+        {
+            StartPeer((stream, request) => { });
+
+            var result = _transporter.Send(new TlvCommand((ushort)TlvTag.GetDeviceIdentification), 500);
+
+            Assert.IsType<TlvTransporterException>(Assert.IsType<TransportErrorEventArgs>(result).Value);
+        }
+    }
+}
