@@ -123,7 +123,8 @@ namespace Tests.CommunicationLayer
 
             var result = _transporter.Send(new TlvCommand((ushort)TlvTag.GetDeviceIdentification), 500);
 
-            Assert.IsType<TlvTransporterException>(Assert.IsType<TransportErrorEventArgs>(result).Value);
+            var error = Assert.IsType<TlvTransporterException>(Assert.IsType<TransportErrorEventArgs>(result).Value);
+            Assert.Equal("It takes too long time to send the data.", error.Message);
         }
     }
 }

@@ -78,7 +78,7 @@ namespace CommunicationLayer.TaskRunner
 
             Finished?.Invoke(this, e);
 
-            // Repeats only for AsLongAsNeed jobs the runner still wants. The sleep blocks the
+            // Repeats only for Continuous jobs the runner still wants. The sleep blocks the
             // calling thread for _pause ms, 2000 by default.
             if (this.TaskKind == TaskKind.Continuous &&
                 _baseTaskRunner.CheckWhetherTaskShouldContinue(this))

@@ -75,19 +75,20 @@ namespace DomainModel.ParameterModel
 			}
 
 			// Einheiten initialisieren
-			if (_lookup.GetParameters().ContainsKey(DataName.DiplayPressureUnitActiveID))
+			if (_lookup.GetParameters().ContainsKey(DataName.PressureUnit))
 			{
 				// Index 2 reads the default. Judging by how AcceptChanges builds its tuples, index
 				// 1 holds the accepted value and index 0 the pending edit.
-				_lookup.PressureUnit = (ValuesPressureUnit)_lookup.GetParameter(DataName.DiplayPressureUnitActiveID).GetValue(2);
+				_lookup.PressureUnit = (ValuesPressureUnit)_lookup.GetParameter(DataName.PressureUnit).GetValue(2);
 			}
-			if (_lookup.GetParameters().ContainsKey(DataName.DisplayVolumeUnitActiveID))
+			if (_lookup.GetParameters().ContainsKey(DataName.VolumeUnit))
 			{
-				_lookup.VolumeUnit = (ValuesVolumeUnit)_lookup.GetParameter(DataName.DisplayVolumeUnitActiveID).GetValue(2);
+				_lookup.VolumeUnit = (ValuesVolumeUnit)_lookup.GetParameter(DataName.VolumeUnit).GetValue(2);
 			}
 
-			// Atemzeitverhältnis/Inspirationszeit selection initialisieren
-			_useI2E = (_lookup.GetParameter(DataName.SwitchI2EActiveID).GetValue(2)) != 0;
+			// Atemzeitverhältnis/Inspirationszeit selection initialisieren (a table without the
+			// switch, e.g. a CPAP device, works with the inspiration time)
+			_useI2E = (_lookup.GetParameter(DataName.ShowInspirationstimeAsRatio)?.GetValue(2) ?? 0) != 0;
 
 			// StandardModell ist ohne Vereinfachung
 			_simplifiedModel = simplifiedModel;

@@ -24,15 +24,15 @@ namespace ExchangeData.DeviceIdentity
         Lif = 0x100,
         RCI = 0x200,
         RCI_1_1_180_12MBaud = 0x400,
-        RCI_8Bit = 0x800,
         Rci8BitWifi = 0x1000,
         Rci8P = 0x2000,
         RciUpdate = 0x4000,
         XmlRpc = 0x8000,
         // Other names of the members above
         RCIProtocol = Rci8,
-        RCI_1_1_180 = Rci8,
-        Rci = Rci8,
+        RCI_1_1_180 = Rci16,
+        Rci = Rci16,
+        RCI_8Bit = Rci16,
         Rci16Bit = Rci16,
         Rci8Bit = Rci8,
         TLV = Tlv

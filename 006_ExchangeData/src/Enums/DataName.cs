@@ -2618,6 +2618,8 @@ namespace ExchangeData.Enums
         WetCycleStart,
         Zieltyp,
         realMSG,
+        // Names of the domain model (004) parameter tables
+        CHANNELCOUNT,
         // Other names of the members above
         ACTIVE_SET = ActiveSet,
         ALARM_LEAKAGE = AlarmLeakage,

@@ -435,6 +435,11 @@ namespace ExchangeData.TLV
 	{
 		FiO2_Internal = 0,
 		FiO2_External = 1,
+		// Spellings of the 004 parameter tables with no counterpart above
+		Disable = 2,
+		Enable = 3,
+		FiO2Var = 4,
+		Off = 5,
 	}
 	public enum ValuesFiO2SensorState
 	{
@@ -465,6 +470,14 @@ namespace ExchangeData.TLV
 		FlowPattern_3 = 3,
 		FlowPattern_4 = 4,
 		FlowPattern_5 = 5,
+		// Spellings of the 004 parameter tables with no counterpart above
+		Default = 6,
+		Dropwise = 7,
+		Fp0 = 8,
+		Fp125 = 9,
+		Fp25 = 10,
+		Fp50 = 11,
+		Fp75 = 12,
 	}
 	/// <summary>
 	/// The codes other than 0 and 0xFF are single bits (1 to 32), but the type has no Flags
@@ -579,6 +592,10 @@ namespace ExchangeData.TLV
 		MaskLeakageType1 = 1,
 		MaskLeakageType2 = 2,
 		MaskLeakageType3 = 3,
+		// Spellings of the 004 parameter tables with no counterpart above
+		CanulaMask = 4,
+		DefaultMask = 5,
+		SoftMask = 6,
 	}
 	public enum ValuesMeasureBox
 	{
@@ -601,6 +618,39 @@ namespace ExchangeData.TLV
 		MeasureBoxVolume = 16,
 		MeasureBoxPressureMin = 17,
 		MeasureBoxPressureMAP = 18,
+		// Spellings of the 004 parameter tables with no counterpart above
+		CompliancePatient = 19,
+		CompliancesDynamic = 20,
+		CompliancesStatic = 21,
+		DURATION = 22,
+		FFAll = 23,
+		HighPressure = 24,
+		MVFrac = 25,
+		MandMinVol = 26,
+		MandTidVol = 27,
+		MandTidVolExp = 28,
+		MmpAll = 29,
+		O2monitoring = 30,
+		PEEPCalc = 31,
+		PIP = 32,
+		PP_A_B = 33,
+		PP_C = 34,
+		PP_L = 35,
+		PP_M = 36,
+		PP_V_A = 37,
+		PP_V_O = 38,
+		PPeak = 39,
+		PPeakAndPlateau = 40,
+		PeakAll = 41,
+		PeakPressure = 42,
+		Resistance = 43,
+		ResistancePatient = 44,
+		SpontMinVol = 45,
+		SpontTidalVol = 46,
+		TidalVolumeDelExsp = 47,
+		TidalVolumeDelIns = 48,
+		VmExp = 49,
+		VmInsp = 50,
 	}
 	/// <summary>
 	/// 0 requests no file call.
@@ -618,6 +668,8 @@ namespace ExchangeData.TLV
 		ObstructionDetectSensitivity_Low = 0,
 		ObstructionDetectSensitivity_Mid = 1,
 		ObstructionDetectSensitivity_High = 2,
+		// Spellings of the 004 parameter tables with no counterpart above
+		Off = 3,
 	}
 	/// <summary>
 	/// Numbers 1 to 41 are contiguous and UnKnown is 0xFF. Any value in between matches no member.
@@ -726,6 +778,19 @@ namespace ExchangeData.TLV
 		min = Unit_Minute,
 		h = Unit_Hour,
 		Percent = Unit_Percent,
+		// Spellings of the 004 parameter tables with no counterpart above
+		EIGHTH = 17,
+		ELEVENTH = 18,
+		FIRST = 19,
+		FOURTH = 20,
+		MilliSec = 21,
+		MilliSecond = 22,
+		NINTH = 23,
+		S10mS = 24,
+		SEVENTH = 25,
+		SIXTH = 26,
+		TENTH = 27,
+		unitCSEC = 28,
 	}
 	/// <summary>
 	/// Every histogram type except None lies in a block starting at 0x800c (32780). The values run
@@ -741,6 +806,33 @@ namespace ExchangeData.TLV
 		PercentilePlotHistogramInspVol = 0x8010,
 		PercentilePlotHistogramInspTime = 0x8011,
 		PercentilePlotHistogramItoE = 0x8012,
+		// Spellings of the 004 parameter tables with no counterpart above
+		FFAll = 32787,
+		GuaranteeFlow = 32788,
+		GuaranteeTidalVolume = 32789,
+		MV = 32790,
+		MeanPressure = 32791,
+		Minut_Volume = 32792,
+		MmpAll = 32793,
+		Off = 32794,
+		P1S = 32795,
+		P2S = 32796,
+		P3S = 32797,
+		P4S = 32798,
+		P5S = 32799,
+		PEEP = 32800,
+		PInsp = 32801,
+		PPeak = 32802,
+		PeakAll = 32803,
+		PeakPressure = 32804,
+		Pep = 32805,
+		PlateauPressure = 32806,
+		Pmean = 32807,
+		Pressure = 32808,
+		RrAll = 32809,
+		TidalVolume = 32810,
+		VmInsp = 32811,
+		VtInsp = 32812,
 	}
 	/// <summary>
 	/// 0 means the device is still booting, so a zero-initialised value reads as Booting rather
@@ -765,6 +857,28 @@ namespace ExchangeData.TLV
 		PressureEdgeNormal = 3,
 		PressureEdgeSteepened = 4,
 		PressureEdgeSteepest = 5,
+		// Spellings of the 004 parameter tables with no counterpart above
+		A0_5_CM_H2_O = 6,
+		A0_CM_H2_O = 7,
+		A1_0_CM_H2_O = 8,
+		A1_5_CM_H2_O = 9,
+		A2_0_CM_H2_O = 10,
+		Edge01 = 11,
+		Edge02 = 12,
+		Edge03 = 13,
+		Edge04 = 14,
+		NoEdge = 15,
+		PE_AP_0225_025 = 16,
+		PE_AP_05 = 17,
+		PE_AP_1 = 18,
+		PE_AP_2 = 19,
+		PE_AP_5 = 20,
+		Pe10 = 21,
+		Pe15 = 22,
+		Pe20 = 23,
+		Pe25 = 24,
+		Pe30 = 25,
+		Third = 26,
 	}
 	public enum ValuesPressureSlopePattern
 	{
@@ -776,6 +890,8 @@ namespace ExchangeData.TLV
 		PressureSlopePattern_3 = 3,
 		PressureSlopePattern_4 = 4,
 		PressureSlopePattern_5 = 5,
+		// Spellings of the 004 parameter tables with no counterpart above
+		Medium = 6,
 	}
 	/// <summary>
 	/// Pressure units here start at Pa = 0. ValuesParameterUnit numbers its pressure units
@@ -888,6 +1004,10 @@ namespace ExchangeData.TLV
 		Sigh_Off = 0,
 		Sigh_Inspiration = 1,
 		Sigh_Expiration = 2,
+		// Spellings of the 004 parameter tables with no counterpart above
+		On = 3,
+		PressureIncrease = 4,
+		TidalVolumeMultiplication = 5,
 	}
 	/// <summary>
 	/// Values form an ordered scale from OK to lifetime expired.
@@ -965,6 +1085,17 @@ namespace ExchangeData.TLV
 		StandbyScreenOff = 4,
 		StandbyScreenClock = 5,
 		StandbyScreenBlack = 6,
+		// Spellings of the 004 parameter tables with no counterpart above
+		MainSetup = 7,
+		ManualTest = 8,
+		NORMAL = 9,
+		None = 10,
+		Option = 11,
+		SCREEN_MODE_OWN_DATA = 12,
+		SCREEN_MODE_VIEWER = 13,
+		SetupDefinition = 14,
+		SimVent = 15,
+		TECHNICAL = 16,
 	}
 	/// <summary>
 	/// StartStop is 3, which equals Start | Stop (1 | 2). The type is still declared as a plain
@@ -978,7 +1109,11 @@ namespace ExchangeData.TLV
 		StartStopAutomaticStartStop = 3,
 		// Other names of the members above
 		START_STOP__START = StartStopAutomaticStart,
-		START_STOP__STOP = StartStopAutomaticStop
+		START_STOP__STOP = StartStopAutomaticStop,
+		// Spellings of the 004 parameter tables with no counterpart above
+		SSA_BY_AMPL = 4,
+		SSA_BY_SLOPE = 5,
+		Start_Stop_Ramp = 6,
 	}
 	/// <summary>
 	/// The number chosen selects the text encoding for exchanged strings, so reading with another
@@ -1067,7 +1202,65 @@ namespace ExchangeData.TLV
 		TM_MPV = TherapyMode_MPVP,
 		TM_PCV = TherapyMode_PCV,
 		TM_PSV = TherapyMode_PSV,
-		TM_VCV = TherapyMode_VCV
+		TM_VCV = TherapyMode_VCV,
+		// Spellings of the 004 parameter tables with no counterpart above
+		AC_PLUS_CPAP = 128,
+		AC_PLUS_VPAP_CT = 129,
+		AC_PLUS_VPAP_ST = 130,
+		AIR_SENSE = 131,
+		AUTO_VPAP = 132,
+		All = 133,
+		Apnoe = 134,
+		ApsClinic = 135,
+		ApsHome = 136,
+		BiLevel = 137,
+		BiflexClinic = 138,
+		BiflexHome = 139,
+		CMV = 140,
+		CMVPRVCduo = 141,
+		CPAP_AUTO = 142,
+		CPAP_FIX = 143,
+		CPAP_S_TH = 144,
+		Cpap = 145,
+		Follow = 146,
+		Lavi = 147,
+		LaviAssist = 148,
+		NIV_McPS_PCPS = 149,
+		PCPS = 150,
+		PCVAG = 151,
+		PCVAPRV = 152,
+		PCVSIMV = 153,
+		PCVSIMVPRVCduo = 154,
+		PCVVG = 155,
+		PCV_AC_TH = 156,
+		PCV_BIPHASE_SIGH_TH = 157,
+		PCV_BIPHASE_TH = 158,
+		PCV_P_SIMV_AC_TH = 159,
+		PCV_P_SIMV_S_AC_TH = 160,
+		Pcv = 161,
+		PressureRegulatedVolumeControl = 162,
+		PressureSupport = 163,
+		Psimv = 164,
+		SIMV_PCPS = 165,
+		SIMV_VCPSV = 166,
+		STANDBY = 167,
+		Simv = 168,
+		Sipap = 169,
+		Spontan = 170,
+		Standby = 171,
+		Ststimv = 172,
+		Tidal = 173,
+		TidalAssist = 174,
+		Undefined = 175,
+		UserDefined = 176,
+		VCPSV = 177,
+		VCV_AC_TH = 178,
+		VCV_SIMV_AC_TH = 179,
+		VCV_SIMV_AC_VV = 180,
+		VCV_SIMV_S_AC_TH = 181,
+		VS = 182,
+		Vcv = 183,
+		VolumeSupport = 184,
 	}
 	public enum ValuesTherapyStartState
 	{
@@ -1099,6 +1292,13 @@ namespace ExchangeData.TLV
 		TimePlotActualFlow = 110,
 		TimePlotActualVolume = 159,
 		TimePlotActualFiO2 = 156,
+		// Spellings of the 004 parameter tables with no counterpart above
+		AirwayVolumeI2EPercentage = 160,
+		Co2 = 161,
+		MandPressure = 162,
+		MinuteVol = 163,
+		MinuteVolume = 164,
+		SpontPressure = 165,
 	}
 	public enum ValuesUserMode
 	{
@@ -1107,6 +1307,19 @@ namespace ExchangeData.TLV
 		User_Nurse = 2,
 		User_NursingStaff = 3,
 		User_Patient = 4,
+		// Spellings of the 004 parameter tables with no counterpart above
+		Administration = 5,
+		BasicUserMode = 6,
+		Beginner = 7,
+		ClinicianMode = 8,
+		Default = 9,
+		DistributorLevel = 10,
+		Hospital = 11,
+		NORMAL = 12,
+		ONLYMODEMENU = 13,
+		Setting = 14,
+		Standard = 15,
+		UserLevel = 16,
 	}
 	public enum ValuesVentilationLocked
 	{
@@ -1127,6 +1340,12 @@ namespace ExchangeData.TLV
 		// Spellings of the domain model (004)
 		lPerMin = VolumeUnit_l,
 		mlPerMin = VolumeUnit_ml,
+		// Spellings of the 004 parameter tables with no counterpart above
+		MinuteVentilation = 2,
+		Tidal = 3,
+		Ul = 4,
+		VOLUME_CFM = 5,
+		unitL_S = 6,
 	}
 	/// <summary>
 	/// Monday is 1 and Sunday is 7. This differs from System.DayOfWeek, where Sunday is 0, so a
@@ -1148,5 +1367,8 @@ namespace ExchangeData.TLV
 		No_PlotType = 0,
 		PVLoop_PlotType = 1,
 		VVLoop_PlotType = 2,
+		// Spellings of the 004 parameter tables with no counterpart above
+		TypeA = 3,
+		TypeB = 4,
 	}
 }

@@ -17,7 +17,12 @@ namespace ExchangeData.TLV
         // Other names of the members above
         DeviceWritten = Accu_State_Device_Written,
         NotInitialised = Accu_State_Not_Initialised,
-        PcWritten = Accu_State_PC_Written
+        PcWritten = Accu_State_PC_Written,
+        // Spellings of the 004 parameter tables with no counterpart above
+        Fault = 103,
+        Idle = 104,
+        Load = 105,
+        NoAccu = 106,
     }
     public enum ValuesActualStatusCO2
     {
@@ -53,7 +58,9 @@ namespace ExchangeData.TLV
     public enum ValuesAlarmButtonHandling
     {
         ABH_Default = 0,
-        ABH_Special = 1
+        ABH_Special = 1,
+        // Spellings of the 004 parameter tables with no counterpart above
+        AlarmMute = 2,
     }
     public enum ValuesAlarmPriority
     {
@@ -72,7 +79,9 @@ namespace ExchangeData.TLV
     {
         StartLevel_Low = 0,
         StartLevel_Mid = 1,
-        StartLevel_High = 2
+        StartLevel_High = 2,
+        // Spellings of the 004 parameter tables with no counterpart above
+        Off = 3,
     }
     public enum ValuesCalibratingDevice
     {
@@ -130,6 +139,8 @@ namespace ExchangeData.TLV
         VDD_Dash = 0,
         VDD_Dot = 1,
         VDD_Slash = 2,
+        // Spellings of the 004 parameter tables with no counterpart above
+        None = 3,
     }
     public enum ValuesDateFormat
     {

@@ -53,13 +53,13 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.LanguageId, new int[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese });
             //Pressure Unit
             AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
-            AllowedValues.Add(TlvTag.PressureUnit, new int[] { (int)ValuesPressureUnit.CMH20, (int)ValuesPressureUnit.HPA, (int)ValuesPressureUnit.MBAR});
+            AllowedValues.Add(TlvTag.PressureUnit, new int[] { (int)ValuesPressureUnit.PressureUnit_cmH2O, (int)ValuesPressureUnit.PressureUnit_hPa, (int)ValuesPressureUnit.PressureUnit_mBar});
             //Volume Unit
             AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
-            AllowedValues.Add(TlvTag.VolumeUnit, new int[] { (int)ValuesVolumeUnit.ML, (int)ValuesVolumeUnit.L});
+            AllowedValues.Add(TlvTag.VolumeUnit, new int[] { (int)ValuesVolumeUnit.VolumeUnit_ml, (int)ValuesVolumeUnit.VolumeUnit_l});
             //Time Plot Y-Axis
             AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory1, typeof(ValuesTimePlotYAxisCategory));
-            AllowedValues.Add(TlvTag.TimePlotYAxisCategory1, new int[] { (int)ValuesTimePlotYAxisCategory.Inactive, (int)ValuesTimePlotYAxisCategory.Pressure, (int)ValuesTimePlotYAxisCategory.Flow, (int)ValuesTimePlotYAxisCategory.Volume, (int)ValuesTimePlotYAxisCategory.Co2 });
+            AllowedValues.Add(TlvTag.TimePlotYAxisCategory1, new int[] { (int)ValuesTimePlotYAxisCategory.TimePlotNoData, (int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, (int)ValuesTimePlotYAxisCategory.TimePlotActualFlow, (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume, (int)ValuesTimePlotYAxisCategory.Co2 });
             AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory2, typeof(ValuesTimePlotYAxisCategory));
             // This stores the same int[] instance as TimePlotYAxisCategory1, not a copy. Changing
             // an element of one array changes all three Y-axis lists.
@@ -68,9 +68,9 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.TimePlotYAxisCategory3, AllowedValues[TlvTag.TimePlotYAxisCategory1]);
             //XY-Plot Type
             AllowedValueTypes.Add(TlvTag.XYPlotType, typeof(ValuesXYPlotType));
-            AllowedValues.Add(TlvTag.XYPlotType, new int[] { (int)ValuesXYPlotType.PV, (int)ValuesXYPlotType.FV });
+            AllowedValues.Add(TlvTag.XYPlotType, new int[] { (int)ValuesXYPlotType.PVLoop_PlotType, (int)ValuesXYPlotType.VVLoop_PlotType });
             //Pecentile Plot Type 1-2
-            if ((((SetupFlagsCaratPro)setupFlags).HasFlag(SetupFlagsCaratPro.InvasivAndSIMVIsPresent)))
+            if ((((SetupFlagsCaratPro)setupFlags).HasFlag(SetupFlagsCaratPro.SingleTube)))
             {
                 AllowedValueTypes.Add(TlvTag.PercentilePlot1Type, typeof(ValuesPecentilePlotType));
                 // The leading 0 is a raw value with no enum name, listed next to the named plot
@@ -81,7 +81,7 @@ namespace DomainModel.ParameterModel.Definitions
                 // same choices.
                 AllowedValues.Add(TlvTag.PercentilePlot2Type, AllowedValues[TlvTag.PercentilePlot1Type]);
             }
-            if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.InvasivIsPresent)))
+            if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.DualTube)))
             {
                 AllowedValueTypes.Add(TlvTag.PercentilePlot1Type, typeof(ValuesPecentilePlotType));
                 // This is the same list as the SIMV variant without PlateauPressure.
@@ -94,7 +94,7 @@ namespace DomainModel.ParameterModel.Definitions
             // The leading 0 is a raw value listed next to the named boxes. MSSetting2 to
             // MSSetting12 below all reference this one array instance, so an edit here applies to
             // all twelve boxes.
-            AllowedValues.Add(TlvTag.MSSetting1, new int[] { 0, (int)ValuesMeasureBox.PPeak, (int)ValuesMeasureBox.PPeakAndPlateau, (int)ValuesMeasureBox.CompliancesStatic, (int)ValuesMeasureBox.CompliancesDynamic, (int)ValuesMeasureBox.I2E, (int)ValuesMeasureBox.Resistance, (int)ValuesMeasureBox.PEEP, (int)ValuesMeasureBox.MV, (int)ValuesMeasureBox.Vt, (int)ValuesMeasureBox.MVFrac });
+            AllowedValues.Add(TlvTag.MSSetting1, new int[] { 0, (int)ValuesMeasureBox.PPeak, (int)ValuesMeasureBox.PPeakAndPlateau, (int)ValuesMeasureBox.CompliancesStatic, (int)ValuesMeasureBox.CompliancesDynamic, (int)ValuesMeasureBox.MeasureBoxItoE, (int)ValuesMeasureBox.Resistance, (int)ValuesMeasureBox.MeasureBoxPressureMin, (int)ValuesMeasureBox.MeasureBoxMinuteVolume, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.MVFrac });
             AllowedValueTypes.Add(TlvTag.MSSetting2, typeof(ValuesMeasureBox));
             AllowedValues.Add(TlvTag.MSSetting2, AllowedValues[TlvTag.MSSetting1]);
             AllowedValueTypes.Add(TlvTag.MSSetting3, typeof(ValuesMeasureBox));
@@ -122,7 +122,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.ActualStatusAccuData, new int[] { 0, 1, 2 });
             //Alarm Button Handling
             AllowedValueTypes.Add(TlvTag.AlarmButtonHandling, typeof(ValuesAlarmButtonHandling));
-            AllowedValues.Add(TlvTag.AlarmButtonHandling, new int[] { (int)ValuesAlarmButtonHandling.Standard, (int)ValuesAlarmButtonHandling.Extended });
+            AllowedValues.Add(TlvTag.AlarmButtonHandling, new int[] { (int)ValuesAlarmButtonHandling.ABH_Default, (int)ValuesAlarmButtonHandling.ABH_Special });
             // This loops over the allowed set designations (1, 2, 3) in array order. Each pass
             // registers one group and its group 1 parameters. Adding a value to
             // ParameterSetDesignation's allowed list adds another pass.
@@ -192,14 +192,14 @@ namespace DomainModel.ParameterModel.Definitions
                 AddParameter(TlvTag.PositiveStartrampFlowCharacteristicType, setName, ValuesFlowPattern.Default); //Flow Startramp
                 AddParameter(TlvTag.SensitivityLevel, setName, 3, 10, 1, 1, Parameter.SwitchType.AutoSwitch);     //Sensitivity level
                 AddParameter(TlvTag.SighDistance, setName, 30, 90, 10, 1);                                     //Sigh distance
-                AddParameter(TlvTag.SighMode, setName, ValuesSighMode.Off); //Sigh mode
+                AddParameter(TlvTag.SighMode, setName, ValuesSighMode.Sigh_Off); //Sigh mode
                 AddParameter(TlvTag.SighAmplitude, setName, 300, 1000, 100, 50);                               //Sigh amplitude  
                 AddParameter(TlvTag.SighAmplitudePressure, setName, 300, 1000, 100, 50);                       //Sigh amplitude Pressure
 
                 // PeepTriggerCorrectionType is left out of the lookup on trumpet-only displays.
                 // The mode maps below still list the tag, so consumers must handle a mode tag that
                 // has no parameter.
-                if (!(((SetupFlagsCaratPro)setupFlags).HasFlag(SetupFlagsCaratPro.DisplayHasTrumpetShowOnly)))
+                if (!(((SetupFlagsCaratPro)setupFlags).HasFlag(SetupFlagsCaratPro.RegularVersion)))
                 {
                     AddParameter(TlvTag.PeepTriggerCorrectionType, setName, false, false);  //PEEP Trigger Correction Type
                 }
@@ -208,12 +208,12 @@ namespace DomainModel.ParameterModel.Definitions
                 // monitoring it has an Off switch, and when monitoring is impossible it has no
                 // switch and a different default. If neither flag is set, the tag is not added at
                 // all.
-                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.SpO2MonitoringIsPresent)))
+                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.ChildVersion)))
                 {
                     AddParameter(TlvTag.EndExpiratoryPauseTime, setName, 10, 60, 1, 1, Parameter.SwitchType.OffSwitch); //End expiratory pause Time
                 }
 
-                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.SpO2MonitoringImpossible)))
+                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.SmartDeactivated)))
                 {
                     AddParameter(TlvTag.EndExpiratoryPauseTime, setName, 10, 60, 3, 1);  //End expiratory pause Time
                 }
@@ -221,12 +221,12 @@ namespace DomainModel.ParameterModel.Definitions
                 // SpO2SaturationSetAlarm is added as a boolean in the invasive variant and as a
                 // ranged value with an Off switch in the SIMV variant. The shadow triggers exist
                 // only in the SIMV variant.
-                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.InvasivIsPresent)))
+                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.DualTube)))
                 {
                     AddParameter(TlvTag.SpO2SaturationSetAlarm, setName, false, false);                  //SpO2 Saturation Set Alarm
                 }
 
-                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.InvasivAndSIMVIsPresent)))
+                if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.SingleTube)))
                 {
                     AddParameter(TlvTag.SpO2SaturationSetAlarm, setName, 19, 200, 20, 1, Parameter.SwitchType.OffSwitch);      //SpO2 Saturation Set Alarm
                     // The shadow triggers use the same ranges as FlowTrigger and
@@ -248,7 +248,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.SpecialScreenMode, ValuesSetName.Group2, ValuesSpecialScreenMode.SimVent); //Special screen mode
             // This is the only call that passes the longer argument list with an explicit unit
             // (Second).
-            AddParameter(TlvTag.ShadowTrigger, ValuesSetName.Group2, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Second, Parameter.SwitchType.OffSwitch); //Shadow trigger
+            AddParameter(TlvTag.ShadowTrigger, ValuesSetName.Group2, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch); //Shadow trigger
             // int.MaxValue is used as the upper bound, so any non-negative timer value above the
             // first argument passes the range check.
             AddParameter(TlvTag.PowerFailureTimer, ValuesSetName.Group2, 31, int.MaxValue, 0, 1, true);      //Power failure timer
@@ -260,8 +260,8 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.InhalationTimeNoiseSuppressionLevel, ValuesSetName.Group3, 20, 100, 0, 5);          //I-time noise suppres. LEVEL   
             AddParameter(TlvTag.InhalationTimeNoiseSuppressionSlope, ValuesSetName.Group3, 20, 100, 5, 5);          //I-time noise suppres. SLOPE
             AddParameter(TlvTag.LanguageId, ValuesSetName.Group3, ValuesLanguageId.English);                        //Language Id
-            AddParameter(TlvTag.PressureUnit, ValuesSetName.Group3, ValuesPressureUnit.CMH20);                      //Pressure Unit
-            AddParameter(TlvTag.VolumeUnit, ValuesSetName.Group3, ValuesVolumeUnit.ML);                             //Volume Unit
+            AddParameter(TlvTag.PressureUnit, ValuesSetName.Group3, ValuesPressureUnit.PressureUnit_cmH2O);                      //Pressure Unit
+            AddParameter(TlvTag.VolumeUnit, ValuesSetName.Group3, ValuesVolumeUnit.VolumeUnit_ml);                             //Volume Unit
             AddParameter(TlvTag.WaveformsEnabled, ValuesSetName.Group3, false);                                     //Waveforms enabled
             // The minimum and maximum are both 3, so this value cannot be changed.
             AddParameter(TlvTag.DisplayCalibrationPressureLevel, ValuesSetName.Group3, 3, 3, 1, 1);                 //Display Calibration Pressure Level
@@ -273,9 +273,9 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.UseLoop, ValuesSetName.Group3, true);                                               //Use Loop
             AddParameter(TlvTag.ShowCommentButton, ValuesSetName.Group3, true);                                     //Show Comment Button
             //Main Screen settings
-            AddParameter(TlvTag.TimePlotYAxisCategory1, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.Pressure); //Time plot 1 Y-axis
-            AddParameter(TlvTag.TimePlotYAxisCategory2, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.Flow);     //Time plot 2 Y-axis
-            AddParameter(TlvTag.TimePlotYAxisCategory3, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.Volume);   //Time plot 3 Y-axis
+            AddParameter(TlvTag.TimePlotYAxisCategory1, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask); //Time plot 1 Y-axis
+            AddParameter(TlvTag.TimePlotYAxisCategory2, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.TimePlotActualFlow);     //Time plot 2 Y-axis
+            AddParameter(TlvTag.TimePlotYAxisCategory3, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.TimePlotActualVolume);   //Time plot 3 Y-axis
 
             AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMax, ValuesSetName.Group3, 6000, 6000, 1000, 1000);           //MainScreen Pressure vs Time XYPlot Vertical Scale Max
             AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMin, ValuesSetName.Group3, 0, 5000, 0, 1000);                  //MainScreen Pressure vs Time XYPlot Vertical Scale Min
@@ -291,7 +291,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMin, ValuesSetName.Group3, 0, 90, 0, 10);                         //MainScreen Flow vs Time XYPlot Horizontal Scale Min
       
             AddParameter(TlvTag.MainScreenPresssureVsTimeXYPlotEnabled, ValuesSetName.Group3, true);                                       //MainScreen Presssure vs Time XYPlot Enabled
-            AddParameter(TlvTag.XYPlotType, ValuesSetName.Group3, ValuesXYPlotType.PV);                   //MainScreen XYPlot Type
+            AddParameter(TlvTag.XYPlotType, ValuesSetName.Group3, ValuesXYPlotType.PVLoop_PlotType);                   //MainScreen XYPlot Type
             //Percentile Plot
             AddParameter(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, ValuesSetName.Group3, 6000, 6000, 1000, 1000);           //MainScreen Percentile Plot 1 Vertical Scale Max
             AddParameter(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, ValuesSetName.Group3, 0, 5000, 0, 1000);                  //MainScreen Percentile Plot 1 Vertical Scale Min
@@ -310,15 +310,15 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.MSSetting3, ValuesSetName.Group3, ValuesMeasureBox.PPeakAndPlateau);    //Ppeak and plateau
             AddParameter(TlvTag.MSSetting4, ValuesSetName.Group3, ValuesMeasureBox.CompliancesDynamic); //Cdyn
             AddParameter(TlvTag.MSSetting5, ValuesSetName.Group3, ValuesMeasureBox.CompliancesStatic);  //Cstat
-            AddParameter(TlvTag.MSSetting6, ValuesSetName.Group3, ValuesMeasureBox.I2E);                //I2E
-            AddParameter(TlvTag.MSSetting7, ValuesSetName.Group3, ValuesMeasureBox.Vt);                 //Vt
-            AddParameter(TlvTag.MSSetting8, ValuesSetName.Group3, ValuesMeasureBox.MV);                 //MV
+            AddParameter(TlvTag.MSSetting6, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxItoE);                //I2E
+            AddParameter(TlvTag.MSSetting7, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxInspVolume);                 //Vt
+            AddParameter(TlvTag.MSSetting8, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxMinuteVolume);                 //MV
             AddParameter(TlvTag.MSSetting9, ValuesSetName.Group3, ValuesMeasureBox.MVFrac);             //MV frak
-            AddParameter(TlvTag.MSSetting10, ValuesSetName.Group3, ValuesMeasureBox.PEEP);              //PEEP
+            AddParameter(TlvTag.MSSetting10, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxPressureMin);              //PEEP
             // Boxes 11 and 12 default to None. None must be part of the allowed box values.
-            AddParameter(TlvTag.MSSetting11, ValuesSetName.Group3, ValuesMeasureBox.None);              //empty
-            AddParameter(TlvTag.MSSetting12, ValuesSetName.Group3, ValuesMeasureBox.None);              //empty
-            AddParameter(TlvTag.AlarmButtonHandling, ValuesSetName.Group3, ValuesAlarmButtonHandling.Standard); //Alarm Button Handling
+            AddParameter(TlvTag.MSSetting11, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxNoData);              //empty
+            AddParameter(TlvTag.MSSetting12, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxNoData);              //empty
+            AddParameter(TlvTag.AlarmButtonHandling, ValuesSetName.Group3, ValuesAlarmButtonHandling.ABH_Default); //Alarm Button Handling
 
             //Create dependency for group 4 parameter.
             Groups.Add(ValuesSetName.Group4);
@@ -372,7 +372,7 @@ namespace DomainModel.ParameterModel.Definitions
             // This must run after all mode lists are built. Without the SIMV flag the shadow
             // triggers are never added as parameters, so they are also removed from every mode.
             // List.Remove does nothing if the tag is absent.
-            if (((SetupFlagsCaratPro)setupFlags).HasFlag(SetupFlagsCaratPro.InvasivIsPresent))
+            if (((SetupFlagsCaratPro)setupFlags).HasFlag(SetupFlagsCaratPro.DualTube))
             {
                 foreach (List<TlvTag> modeParameters in MapModeToParameter.Values)
                 {
@@ -384,43 +384,43 @@ namespace DomainModel.ParameterModel.Definitions
             // Each DisplayInfo entry holds the display data for one tag: two numbers, a unit, and
             // Display flags combined with |. Max and Min pairs must use matching entries so that
             // both show on the same scale.
-            DisplayInfos.Add(TlvTag.IPAP, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//IPAP
-            DisplayInfos.Add(TlvTag.EPAP, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//EPAP
-            DisplayInfos.Add(TlvTag.BreathFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Bargraph));//BreathFrequency
-            DisplayInfos.Add(TlvTag.PositiveStartrampTime, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//PStartrampTime    
+            DisplayInfos.Add(TlvTag.IPAP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//IPAP
+            DisplayInfos.Add(TlvTag.EPAP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//EPAP
+            DisplayInfos.Add(TlvTag.BreathFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));//BreathFrequency
+            DisplayInfos.Add(TlvTag.PositiveStartrampTime, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//PStartrampTime    
             DisplayInfos.Add(TlvTag.IPAPSwitchTrigger, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//IPAPSwitchTrigger
             // This is the only entry with the I2Econversion flag, to match its signed range.
             DisplayInfos.Add(TlvTag.IPAPSwitchExhalationTrigger, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.Bargraph | Display.I2Econversion));//IPAPSwitchExhalationTrigger           
-            DisplayInfos.Add(TlvTag.StartPressureIHF, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//start pressure IHF * 10
-            DisplayInfos.Add(TlvTag.BreathFrequencyAlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm max
-            DisplayInfos.Add(TlvTag.BreathFrequencyAlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm min
-            DisplayInfos.Add(TlvTag.BiasFlow, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Bargraph | Display.VolumeValue));//BiasFlow
-            DisplayInfos.Add(TlvTag.InspiratoryFlow, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Bargraph | Display.VolumeValue));//InspiratoryFlow
+            DisplayInfos.Add(TlvTag.StartPressureIHF, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//start pressure IHF * 10
+            DisplayInfos.Add(TlvTag.BreathFrequencyAlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm max
+            DisplayInfos.Add(TlvTag.BreathFrequencyAlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm min
+            DisplayInfos.Add(TlvTag.BiasFlow, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph | Display.VolumeValue));//BiasFlow
+            DisplayInfos.Add(TlvTag.InspiratoryFlow, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph | Display.VolumeValue));//InspiratoryFlow
             DisplayInfos.Add(TlvTag.InspiratoryFlowModifierTime, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//iFlow mod time
-            DisplayInfos.Add(TlvTag.PressureLimitMax, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit max
-            DisplayInfos.Add(TlvTag.PressureLimitMin, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit min
-            DisplayInfos.Add(TlvTag.FlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Flow trigger;
-            DisplayInfos.Add(TlvTag.ExpiratoryFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Expiratory trigger
-            DisplayInfos.Add(TlvTag.ShadowFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowFlowTrigger
-            DisplayInfos.Add(TlvTag.ShadowExpiratoryFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowExpiratoryFlowTrigger
-            DisplayInfos.Add(TlvTag.MinuteVolumeAlarmMax, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm max
-            DisplayInfos.Add(TlvTag.MinuteVolumeAlarmMin, new DisplayInfo(10, 2, ValuesParameterUnit.LitrePerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm min
+            DisplayInfos.Add(TlvTag.PressureLimitMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit max
+            DisplayInfos.Add(TlvTag.PressureLimitMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit min
+            DisplayInfos.Add(TlvTag.FlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Flow trigger;
+            DisplayInfos.Add(TlvTag.ExpiratoryFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Expiratory trigger
+            DisplayInfos.Add(TlvTag.ShadowFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowFlowTrigger
+            DisplayInfos.Add(TlvTag.ShadowExpiratoryFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowExpiratoryFlowTrigger
+            DisplayInfos.Add(TlvTag.MinuteVolumeAlarmMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm max
+            DisplayInfos.Add(TlvTag.MinuteVolumeAlarmMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm min
             DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//Inspiration time max
             DisplayInfos.Add(TlvTag.InspirationTimeMin, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//Inspiration time min
             DisplayInfos.Add(TlvTag.FiO2AlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//FiO2 alarm max
             DisplayInfos.Add(TlvTag.FiO2AlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//FiO2 alarm min
             DisplayInfos.Add(TlvTag.SpO2AlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//SpO2 alarm max
             DisplayInfos.Add(TlvTag.SpO2AlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//SpO2 alarm min
-            DisplayInfos.Add(TlvTag.PulseAlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));//Pulse alarm max
-            DisplayInfos.Add(TlvTag.PulseAlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));//Pulse alarm min
-            DisplayInfos.Add(TlvTag.DisparatorOpeningPressure, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Bargraph | Display.PressureValue));//DisparatorOpeningPressure
+            DisplayInfos.Add(TlvTag.PulseAlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Pulse alarm max
+            DisplayInfos.Add(TlvTag.PulseAlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Pulse alarm min
+            DisplayInfos.Add(TlvTag.DisparatorOpeningPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//DisparatorOpeningPressure
             DisplayInfos.Add(TlvTag.InspiratoryPauseTime, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Bargraph));//InspiratorPause
             DisplayInfos.Add(TlvTag.SighDistance, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));//Sigh Abstand
-            DisplayInfos.Add(TlvTag.SighAmplitude, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Alarm | Display.Bargraph | Display.PressureValue));//Sigh amplitude
-            DisplayInfos.Add(TlvTag.SighAmplitudePressure, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.Alarm | Display.Bargraph | Display.PressureValue));//Sigh amplitude Pressure
+            DisplayInfos.Add(TlvTag.SighAmplitude, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Alarm | Display.Bargraph | Display.PressureValue));//Sigh amplitude
+            DisplayInfos.Add(TlvTag.SighAmplitudePressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Alarm | Display.Bargraph | Display.PressureValue));//Sigh amplitude Pressure
             DisplayInfos.Add(TlvTag.EndExpiratoryPauseTime, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));//end expiratory pause
             // The unit is given as Litre, as written, even though the tag is an SpO2 alarm.
-            DisplayInfos.Add(TlvTag.SpO2SaturationSetAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Litre, Display.Alarm | Display.Bargraph));//SpO2 Saturation Set Alarm
+            DisplayInfos.Add(TlvTag.SpO2SaturationSetAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph));//SpO2 Saturation Set Alarm
             DisplayInfos.Add(TlvTag.UserComment, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//User comment
             DisplayInfos.Add(TlvTag.NumberOfParameterSets, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//Number of parameter sets
             DisplayInfos.Add(TlvTag.ShadowTrigger, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.NoFlags));//Shadow trigger
@@ -431,29 +431,29 @@ namespace DomainModel.ParameterModel.Definitions
             // The factor 1000 sits next to a value stored in milliseconds. The stored 60000
             // corresponds to a thousandfold smaller displayed number.
             DisplayInfos.Add(TlvTag.SilentOperationTime, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSec, Display.NoFlags));//Silent operation time
-            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMax, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMin, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Litre, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Litre, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, new DisplayInfo(100, 1, ValuesParameterUnit.LitrePerMinute, Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMin, new DisplayInfo(100, 1, ValuesParameterUnit.LitrePerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
             DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
             DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, new DisplayInfo(10, 1, ValuesParameterUnit.MilliBar, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Litre, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Litre, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMax, new DisplayInfo(100, 1, ValuesParameterUnit.LitrePerMinute, Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMin, new DisplayInfo(100, 1, ValuesParameterUnit.LitrePerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
             DisplayInfos.Add(TlvTag.DisplayCalibrationPressureLevel, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//Display calibration pressure level
             // The factor 3600 is used for every on-time counter shown in hours. For example, a
             // stored 7200 goes with 2 hours.
-            DisplayInfos.Add(TlvTag.MinOnTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ServiceOnTime142, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ServiceOnTime143, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ServiceOnTime140, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MinOnTime141, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.HoursUntilShutdown, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MinOnTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ServiceOnTime142, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ServiceOnTime143, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ServiceOnTime140, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MinOnTime141, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.HoursUntilShutdown, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
             // This is the only entry with 3 in the second position. The DayOfUsage entries use 2.
             DisplayInfos.Add(TlvTag.SoftwareRevisionNumber, new DisplayInfo(1, 3, ValuesParameterUnit.None, Display.NoFlags));//Software revision number
             DisplayInfos.Add(TlvTag.DayOfUsage142, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.NoFlags));
@@ -462,32 +462,32 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.AccuCharge42, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));//Accu charge
 
             //Access Rights
-            AccessRights[TlvTag.UserComment] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.ReadOnly }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.ReadOnly } };
+            AccessRights[TlvTag.UserComment] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read } };
             // PowerFailureTimer is visible only to the Gerneric group and hidden from all others.
-            AccessRights[TlvTag.PowerFailureTimer] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.None }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.None }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
-            AccessRights[TlvTag.AlarmButtonHandling] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None } };
-            AccessRights[TlvTag.MinOnTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisibleNUnlockable }, { ParameterUserGroup.Service, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
-            AccessRights[TlvTag.ServiceOnTime142] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
-            AccessRights[TlvTag.ServiceOnTime143] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.None }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
-            AccessRights[TlvTag.ServiceOnTime140] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
-            AccessRights[TlvTag.MinOnTime141] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.None }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
-            AccessRights[TlvTag.HoursUntilShutdown] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.ReadWrite }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.ReadWrite } };
-            AccessRights[TlvTag.ModelDesignation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
-            AccessRights[TlvTag.DistributorName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
-            AccessRights[TlvTag.UniqueUserComment] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
-            AccessRights[TlvTag.SoftwareRevisionNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
-            AccessRights[TlvTag.CalibrationsNeededAtHmi] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.None }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
-            AccessRights[TlvTag.DayOfUsage142] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible } };
-            AccessRights[TlvTag.DayOfUsage143] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible } };
-            AccessRights[TlvTag.DayOfUsage140] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible } };
-            AccessRights[TlvTag.SerialNoCompressor] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.PowerFailureTimer] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.AlarmButtonHandling] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible } };
+            AccessRights[TlvTag.MinOnTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Reset }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.ServiceOnTime142] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.ServiceOnTime143] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.ServiceOnTime140] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.MinOnTime141] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.HoursUntilShutdown] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.ModelDesignation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.DistributorName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.UniqueUserComment] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.SoftwareRevisionNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.CalibrationsNeededAtHmi] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.DayOfUsage142] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.DayOfUsage143] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.DayOfUsage140] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.SerialNoCompressor] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read } };
             // UseAlarmSound is set to None for every group listed.
-            AccessRights[TlvTag.UseAlarmSound] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.None }, { ParameterUserGroup.None, EnumParaAccessRights.None }, { ParameterUserGroup.Service, EnumParaAccessRights.None }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.None }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.None } };
-            AccessRights[TlvTag.ActualStatusAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Service, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Prisavan, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.Gerneric, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.UseAlarmSound] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.Developer, EnumParaAccessRights.Invisible } };
+            AccessRights[TlvTag.ActualStatusAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
             // Only NoGroup and None are given rights here. Service, Prisavan and Gerneric are not
             // listed.
-            AccessRights[TlvTag.ActualTimestampAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible } };
-            AccessRights[TlvTag.AccuCharge42] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.NoGroup, EnumParaAccessRights.OnlyVisible }, { ParameterUserGroup.None, EnumParaAccessRights.OnlyVisible } };
+            AccessRights[TlvTag.ActualTimestampAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.AccuCharge42] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read } };
 
             //Create a list with all operations the length of their response messages
             OperationLengths.Add(Operation.Dependency, 2);

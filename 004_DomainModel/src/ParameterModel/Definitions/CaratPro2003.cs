@@ -29,11 +29,11 @@ namespace DomainModel.ParameterModel.Definitions
             // here should also have an entry in MapModeToParameter further down.
             AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.PCV_AC_TH, (int)ValuesTherapyMode.PCV_P_SIMV_AC_TH, (int)ValuesTherapyMode.PCV_P_SIMV_S_AC_TH, (int)ValuesTherapyMode.PCV_BIPHASE_TH, (int)ValuesTherapyMode.VCV_AC_TH, (int)ValuesTherapyMode.VCV_SIMV_AC_TH, (int)ValuesTherapyMode.PCV_BIPHASE_SIGH_TH, (int)ValuesTherapyMode.VCV_SIMV_S_AC_TH, (int)ValuesTherapyMode.CPAP_S_TH });
             AllowedValueTypes.Add(TlvTag.PressureSlopePattern, typeof(ValuesPressureSlopePattern));
-            AllowedValues.Add(TlvTag.PressureSlopePattern, new[] { (int)ValuesPressureSlopePattern.Rectangle, (int)ValuesPressureSlopePattern._0_25, (int)ValuesPressureSlopePattern._0_50, (int)ValuesPressureSlopePattern._0_75, (int)ValuesPressureSlopePattern._1_00 });
+            AllowedValues.Add(TlvTag.PressureSlopePattern, new[] { (int)ValuesPressureSlopePattern.PressureSlopePattern_5, (int)ValuesPressureSlopePattern.PressureSlopePattern_1, (int)ValuesPressureSlopePattern.PressureSlopePattern_2, (int)ValuesPressureSlopePattern.PressureSlopePattern_3, (int)ValuesPressureSlopePattern.PressureSlopePattern_4 });
             AllowedValueTypes.Add(TlvTag.FlowPattern, typeof(ValuesFlowPattern));
-            AllowedValues.Add(TlvTag.FlowPattern, new[] { (int)ValuesFlowPattern._1, (int)ValuesFlowPattern._2, (int)ValuesFlowPattern._3, (int)ValuesFlowPattern._4, (int)ValuesFlowPattern._5 });
+            AllowedValues.Add(TlvTag.FlowPattern, new[] { (int)ValuesFlowPattern.FlowPattern_1, (int)ValuesFlowPattern.FlowPattern_2, (int)ValuesFlowPattern.FlowPattern_3, (int)ValuesFlowPattern.FlowPattern_4, (int)ValuesFlowPattern.FlowPattern_5 });
             AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));
-            AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.Off, (int)ValuesSighMode.On, });
+            AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.Sigh_Off, (int)ValuesSighMode.On, });
             AllowedValueTypes.Add(TlvTag.SetName, typeof(ValuesSetName));
             AllowedValues.Add(TlvTag.SetName, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
             AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
@@ -45,11 +45,11 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.LanguageId, typeof(ValuesLanguageId));
             AllowedValues.Add(TlvTag.LanguageId, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French, (int)ValuesLanguageId.Vietnamese });
             AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
-            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.mbar, (int)ValuesPressureUnit.cmH2O, (int)ValuesPressureUnit.hPa });
+            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.mbar, (int)ValuesPressureUnit.cmH2O, (int)ValuesPressureUnit.PressureUnit_hPa });
             AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
-            AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.ml, (int)ValuesVolumeUnit.Liter });
+            AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.VolumeUnit_ml, (int)ValuesVolumeUnit.VolumeUnit_l });
             AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory1, typeof(ValuesTimePlotYAxisCategory));
-            AllowedValues.Add(TlvTag.TimePlotYAxisCategory1, new[] { (int)ValuesTimePlotYAxisCategory.None, (int)ValuesTimePlotYAxisCategory.PatientPressure, (int)ValuesTimePlotYAxisCategory.Flow, (int)ValuesTimePlotYAxisCategory.TidalVolume, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
+            AllowedValues.Add(TlvTag.TimePlotYAxisCategory1, new[] { (int)ValuesTimePlotYAxisCategory.TimePlotNoData, (int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, (int)ValuesTimePlotYAxisCategory.TimePlotActualFlow, (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
             AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory2, typeof(ValuesTimePlotYAxisCategory));
             // This passes the same array reference, not a copy. All three time-plot categories
             // share one array, so changing an element through one key changes it for the others.
@@ -62,7 +62,7 @@ namespace DomainModel.ParameterModel.Definitions
             // The percentile plot allows one more choice (MmpAll) here than in the IsCarePro
             // branch below. The leading 0 is an accepted raw value that lies outside the enum
             // list.
-            if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.IsHospitalPro))
+            if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.SingleTube))
             {
                 AllowedValueTypes.Add(TlvTag.PecentilePlotType1, typeof(ValuesPecentilePlotType));
                 // The 0 at the start is accepted as a raw value alongside the enum members.
@@ -73,7 +73,7 @@ namespace DomainModel.ParameterModel.Definitions
                 AllowedValues.Add(TlvTag.PecentilePlotType2, AllowedValues[TlvTag.PecentilePlotType1]);
             }
             // either care pro OR professional
-            if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.IsCarePro))
+            if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.DualTube))
             {
                 // Same keys as the IsHospitalPro branch above. Only one of the two branches may
                 // run, or Dictionary.Add throws on the duplicate key.
@@ -88,7 +88,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.MeasureBox1, typeof(ValuesMeasureBox)); 
             // The leading 0 is accepted as a raw value. Measure boxes 2 to 12 reuse this same
             // array instance.
-            AllowedValues.Add(TlvTag.MeasureBox1, new[] { 0, (int)ValuesMeasureBox.VtInsp, (int)ValuesMeasureBox.VmInsp, (int)ValuesMeasureBox.FFAll, (int)ValuesMeasureBox.IeAll, (int)ValuesMeasureBox.PeakAll, (int)ValuesMeasureBox.PeepAll, (int)ValuesMeasureBox.MmpAll, (int)ValuesMeasureBox.RrAll, (int)ValuesMeasureBox.ResistancePatient, (int)ValuesMeasureBox.VtExp, (int)ValuesMeasureBox.CompliancePatient, (int)ValuesMeasureBox.VmExp });
+            AllowedValues.Add(TlvTag.MeasureBox1, new[] { 0, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.VmInsp, (int)ValuesMeasureBox.FFAll, (int)ValuesMeasureBox.MeasureBoxItoE, (int)ValuesMeasureBox.PeakAll, (int)ValuesMeasureBox.MeasureBoxPressureMin, (int)ValuesMeasureBox.MmpAll, (int)ValuesMeasureBox.MeasureBoxFrequency, (int)ValuesMeasureBox.ResistancePatient, (int)ValuesMeasureBox.MeasureBoxExspVolume, (int)ValuesMeasureBox.CompliancePatient, (int)ValuesMeasureBox.VmExp });
 
             AllowedValueTypes.Add(TlvTag.MeasureBox2, typeof(ValuesMeasureBox)); 
             // Every further measure box points at the MeasureBox1 array, so one edit there changes
@@ -119,7 +119,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.ActualStatusAccuData, new[] { (int)ValuesActualStatusAccuData.Load, (int)ValuesActualStatusAccuData.Fault, (int)ValuesActualStatusAccuData.NoAccu }); 
 
             AllowedValueTypes.Add(TlvTag.AlarmButtonHandling, typeof(ValuesAlarmButtonHandling));
-            AllowedValues.Add(TlvTag.AlarmButtonHandling, new[] { (int)ValuesAlarmButtonHandling.Standard, (int)ValuesAlarmButtonHandling.AlarmMute}); 
+            AllowedValues.Add(TlvTag.AlarmButtonHandling, new[] { (int)ValuesAlarmButtonHandling.ABH_Default, (int)ValuesAlarmButtonHandling.AlarmMute}); 
 
             // group is declared outside the loop because the fixed sets after the loop (Machine,
             // DeviceSettings, Modules) reuse it.
@@ -178,40 +178,40 @@ namespace DomainModel.ParameterModel.Definitions
 
                 AddParameter(TlvTag.FreqBiphase, group, 400, 2000, 400, 50, false);
                 AddParameter(TlvTag.TInspBiphase, group, 10, 60, 0, 1, false);
-                AddParameter(TlvTag.PressureSlopePattern, group, ValuesPressureSlopePattern._0_50, false);
-                AddParameter(TlvTag.FlowPattern, group, ValuesFlowPattern._1, false);
+                AddParameter(TlvTag.PressureSlopePattern, group, ValuesPressureSlopePattern.PressureSlopePattern_2, false);
+                AddParameter(TlvTag.FlowPattern, group, ValuesFlowPattern.FlowPattern_1, false);
                 AddParameter(TlvTag.TCease, group, 3, 10, 1, 1, SwitchType.AutoSwitch, false);
                 AddParameter(TlvTag.TPlateau, group, 30, 90, 10, 1, false);
-                AddParameter(TlvTag.SighMode, group, ValuesSighMode.Off, false);
+                AddParameter(TlvTag.SighMode, group, ValuesSighMode.Sigh_Off, false);
                 AddParameter(TlvTag.RateSigh, group, 300, 1000, 100, 50, false);
                 AddParameter(TlvTag.PeakPressureSigh, group, 300, 1000, 100, 50, false);
 
                 // PTarget is registered as a boolean parameter only when WithPTarget is not set.
                 // With the flag set, this family registers no PTarget parameter at all, yet
                 // several mode lists still name it.
-                if (!((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.WithPTarget))
+                if (!((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.RegularVersion))
                 {
                     AddParameter(TlvTag.PTarget, group, false, false);
                 }
                 // Both PressSupport variants use the same tag. If both flags are set, both calls
                 // run for the same group and tag.
-                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.WithPressSuppDynMask))
+                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.ChildVersion))
                 {
                     AddParameter(TlvTag.PressSupport, group, 10, 60, 1, 1, SwitchType.OffSwitch, false);
                 }
-                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.WithPressSuppNonInvas))
+                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.SmartDeactivated))
                 {
                     AddParameter(TlvTag.PressSupport, group, 10, 60, 3, 1, false); 
                 }
                 // Care devices get Pavg as a plain boolean. Hospital devices get a ranged Pavg
                 // together with the two PTarget thresholds.
-                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.IsCarePro))
+                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.DualTube))
                 {
                     AddParameter(TlvTag.Pavg, group, false, false);
                 }
                 // PTargetMinThreshold and PTargetMaxThreshold are only ever registered here. For
                 // care devices they are also removed from the mode lists below.
-                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.IsHospitalPro))
+                if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.SingleTube))
                 {
                     AddParameter(TlvTag.Pavg, group, 19, 200, 20, 1, SwitchType.OffSwitch, false); 
                     AddParameter(TlvTag.PTargetMinThreshold, group, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
@@ -233,9 +233,9 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.SpecialScreenMode, group, ValuesSpecialScreenMode.None, false); 
  
             // This overload takes more numeric arguments than the others, and its unit is given as
-            // ValuesParameterUnit.Minute. The DisplayInfos entry further down lists the unit as
+            // ValuesParameterUnit.Unit_Minute. The DisplayInfos entry further down lists the unit as
             // Second.
-            AddParameter(TlvTag.BacklightOnTime, group, 120, 60 * 20, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Minute, SwitchType.OffSwitch, false);
+            AddParameter(TlvTag.BacklightOnTime, group, 120, 60 * 20, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Minute, SwitchType.OffSwitch, false);
             // int.MaxValue is one of the numeric bounds, and the final true argument marks this
             // call differently from the others. Its meaning is defined in BaseLookup.
             AddParameter(TlvTag.SwVersion, group, 31, int.MaxValue, 0, 1, true);
@@ -254,7 +254,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.MainBarBrightnessAmbientLightPercentage, group, 20, 100, 5, 5, false);
             AddParameter(TlvTag.LanguageId, group, ValuesLanguageId.English, false);
             AddParameter(TlvTag.PressureUnit, group, ValuesPressureUnit.mbar, false);
-            AddParameter(TlvTag.VolumeUnit, group, ValuesVolumeUnit.ml, false);
+            AddParameter(TlvTag.VolumeUnit, group, ValuesVolumeUnit.VolumeUnit_ml, false);
             AddParameter(TlvTag.ShowAlarmOnOxyAssessment, group, false, false);
             // SettingIndex uses the same numbers as SetNameLiterals in the Machine group.
             AddParameter(TlvTag.SettingIndex, group, 3, 3, 1, 1, false);
@@ -264,9 +264,9 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.DisplayEfficaciousness, group, true, false);
             // The three time-plot defaults are all different. This matters because the dependency
             // tables for these tags relate each category to the other two.
-            AddParameter(TlvTag.TimePlotYAxisCategory1, group, ValuesTimePlotYAxisCategory.PatientPressure, false);
-            AddParameter(TlvTag.TimePlotYAxisCategory2, group, ValuesTimePlotYAxisCategory.Flow, false);
-            AddParameter(TlvTag.TimePlotYAxisCategory3, group, ValuesTimePlotYAxisCategory.TidalVolume, false);
+            AddParameter(TlvTag.TimePlotYAxisCategory1, group, ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, false);
+            AddParameter(TlvTag.TimePlotYAxisCategory2, group, ValuesTimePlotYAxisCategory.TimePlotActualFlow, false);
+            AddParameter(TlvTag.TimePlotYAxisCategory3, group, ValuesTimePlotYAxisCategory.TimePlotActualVolume, false);
             // Pressure and volume axis settings come in two parallel blocks, suffixed 1 and 2.
             // Each tag is paired with a dependency entry further down.
             AddParameter(TlvTag.PressureYAxisCaption1, group, 6000, 6000, 1000, 1000, false);
@@ -289,19 +289,19 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.VolumeYAxisOffset2, group, 0, 2900, 0, 100, false);
             AddParameter(TlvTag.PecentilePlotType1, group, ValuesPecentilePlotType.VtInsp, false);
             AddParameter(TlvTag.PecentilePlotType2, group, ValuesPecentilePlotType.VmInsp, false);
-            AddParameter(TlvTag.MeasureBox1, group, ValuesMeasureBox.VtInsp, false);
+            AddParameter(TlvTag.MeasureBox1, group, ValuesMeasureBox.MeasureBoxInspVolume, false);
             AddParameter(TlvTag.MeasureBox2, group, ValuesMeasureBox.VmInsp, false);
             AddParameter(TlvTag.MeasureBox3, group, ValuesMeasureBox.FFAll, false);
-            AddParameter(TlvTag.MeasureBox4, group, ValuesMeasureBox.RrAll, false);
-            AddParameter(TlvTag.MeasureBox5, group, ValuesMeasureBox.IeAll, false);
-            AddParameter(TlvTag.MeasureBox6, group, ValuesMeasureBox.PeepAll, false);
+            AddParameter(TlvTag.MeasureBox4, group, ValuesMeasureBox.MeasureBoxFrequency, false);
+            AddParameter(TlvTag.MeasureBox5, group, ValuesMeasureBox.MeasureBoxItoE, false);
+            AddParameter(TlvTag.MeasureBox6, group, ValuesMeasureBox.MeasureBoxPressureMin, false);
             AddParameter(TlvTag.MeasureBox7, group, ValuesMeasureBox.PeakAll, false);
             AddParameter(TlvTag.MeasureBox8, group, ValuesMeasureBox.MmpAll, false);
             AddParameter(TlvTag.MeasureBox9, group, ValuesMeasureBox.CompliancePatient, false);
-            AddParameter(TlvTag.MeasureBox10, group, ValuesMeasureBox.VtExp, false);
+            AddParameter(TlvTag.MeasureBox10, group, ValuesMeasureBox.MeasureBoxExspVolume, false);
             AddParameter(TlvTag.MeasureBox11, group, ValuesMeasureBox.VmExp, false);
             AddParameter(TlvTag.MeasureBox12, group, ValuesMeasureBox.ResistancePatient, false);
-            AddParameter(TlvTag.AlarmButtonHandling, group, ValuesAlarmButtonHandling.Standard, false); 
+            AddParameter(TlvTag.AlarmButtonHandling, group, ValuesAlarmButtonHandling.ABH_Default, false); 
 
             // modules
             group = ValuesSetName.ExternalSet;
@@ -657,7 +657,7 @@ namespace DomainModel.ParameterModel.Definitions
             });
 
             // thresholds are only defined for hospital devices
-            if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.IsCarePro))
+            if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.DualTube))
             {
                 // This runs after all the mode lists are built, so every list is covered.
                 // List.Remove returns false without error when a tag is absent, so lists that
@@ -670,45 +670,45 @@ namespace DomainModel.ParameterModel.Definitions
             }
 
             // Units, minimum and display configurations for devices settings
-            DisplayInfos.Add(TlvTag.PInspiration, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PInspiration, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             // A DisplayInfo holds a divisor, a number of decimals, a unit and display flags. For
             // example, 10 and 1 turn a raw value of 2000 into 200.0.
-            DisplayInfos.Add(TlvTag.PeakPressure3, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PInspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.PeepBaseline, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.RateSetting, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PeakPressure3, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PInspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PeepBaseline, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.RateSetting, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             // The I2EConversion ratio is shown with 2 decimals and no unit, using the
             // I2Econversion display flag.
             DisplayInfos.Add(TlvTag.I2EConversion, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.Bargraph | Display.I2Econversion));
-            DisplayInfos.Add(TlvTag.PController, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MinuteVolumeLimit, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.LowMinuteVolumeLimit, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PController, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MinuteVolumeLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.LowMinuteVolumeLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
             // Raw values are divided by 10 and shown with 2 decimals in litres.
-            DisplayInfos.Add(TlvTag.VT, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VTMinumum, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VInsFracOfExpMinuteVol, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.Pinsp2Behavior, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.VtController, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.DynamicMaskLeakageLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PeakExtensionLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PTargetMinThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PTargetMaxThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VTLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PeepS, new DisplayInfo(10, 2, ValuesParameterUnit.Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VtControllerMax, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.VtControllerMin, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.VT, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VTMinumum, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VInsFracOfExpMinuteVol, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.Pinsp2Behavior, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.VtController, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.DynamicMaskLeakageLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PeakExtensionLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PTargetMinThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PTargetMaxThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VTLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PeepS, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VtControllerMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.VtControllerMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             DisplayInfos.Add(TlvTag.FiO2, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.FiO2MixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.FiO2NO, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.FiO2NOMixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FiO2HE, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FiO2HEMixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.PerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FreqBiphase, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.TInspBiphase, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FiO2HE, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FiO2HEMixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FreqBiphase, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.TInspBiphase, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             DisplayInfos.Add(TlvTag.TPlateau, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.RateSigh, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PeakPressureSigh, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PressSupport, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.RateSigh, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PeakPressureSigh, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressSupport, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.Pavg, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSecond, Display.Alarm | Display.Bargraph));
 
             // Entries with Display.NoFlags carry only a unit and scaling, with no bargraph or
@@ -716,35 +716,35 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.VentilatedMinutes, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
             DisplayInfos.Add(TlvTag.SetNameLiterals, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
 
-            DisplayInfos.Add(TlvTag.BacklightOnTime, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.BacklightOnTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
             DisplayInfos.Add(TlvTag.DisplayBrightnessPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
             DisplayInfos.Add(TlvTag.DisplayBrightnessAmbientLightPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
             DisplayInfos.Add(TlvTag.MainBarBrightnessPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
             DisplayInfos.Add(TlvTag.MainBarBrightnessAmbientLightPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
             // Divisor 1000: a raw value of 20000 is shown as 20 seconds.
-            DisplayInfos.Add(TlvTag.PollingTimeDataExchange, new DisplayInfo(1000, 0, ValuesParameterUnit.Second, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.PressureYAxisCaption1, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PressureYAxisOffset1, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PollingTimeDataExchange, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.PressureYAxisCaption1, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressureYAxisOffset1, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
             DisplayInfos.Add(TlvTag.PressureYAxisDivision1, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
             DisplayInfos.Add(TlvTag.PressureYAxisDivision2, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.VolumeYAxisCaption1, new DisplayInfo(100, 1, ValuesParameterUnit.Liter, Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VolumeYAxisOffset1, new DisplayInfo(100, 1, ValuesParameterUnit.Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VolumeYAxisCaption1, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VolumeYAxisOffset1, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
             DisplayInfos.Add(TlvTag.VolumeYAxisDivision1, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
             DisplayInfos.Add(TlvTag.VolumeYAxisDivision2, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.PressureYAxisCaption2, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PressureYAxisOffset2, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressureYAxisCaption2, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressureYAxisOffset2, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
             DisplayInfos.Add(TlvTag.PressureYAxisDivision3, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
             DisplayInfos.Add(TlvTag.PressureYAxisDivision4, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.VolumeYAxisCaption2, new DisplayInfo(100, 1, ValuesParameterUnit.Liter, Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VolumeYAxisOffset2, new DisplayInfo(100, 1, ValuesParameterUnit.Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VolumeYAxisCaption2, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.VolumeYAxisOffset2, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
             DisplayInfos.Add(TlvTag.SettingIndex, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
             // Divisor 3600: a raw value of 7200 is shown as 2 hours.
-            DisplayInfos.Add(TlvTag.Volume, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.UsageTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ForceCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.OpenTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.AirTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.O2Time, new DisplayInfo(3600, 0, ValuesParameterUnit.Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.Volume, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.UsageTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ForceCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.OpenTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.AirTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.O2Time, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
             // The article number is shown with 3 decimals and a divisor of 1.
             DisplayInfos.Add(TlvTag.ArticleNumber, new DisplayInfo(1, 3, ValuesParameterUnit.None, Display.NoFlags));
             DisplayInfos.Add(TlvTag.SoftwareIdCpu2, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.NoFlags));
@@ -755,189 +755,189 @@ namespace DomainModel.ParameterModel.Definitions
             // Access rights definitions for settings
             AccessRights[TlvTag.VentilatedMinutes] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightHidden},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightHidden},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible},
             };
             // SwVersion is readable only by ParaUserGroupCustomerService. All other listed groups
             // have no access.
             AccessRights[TlvTag.SwVersion] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead}
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Read}
             };
             // Only the nurse and maintenance groups are listed for this tag, and both have no
             // access.
             AccessRights[TlvTag.AlarmButtonHandling] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
             };
             // For Volume, maintenance has read-write access, while the other privileged groups
             // have write only.
             AccessRights[TlvTag.Volume] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightReadWrite},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightWrite},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightWrite},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite}
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Write},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Write},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Write}
             };
 
             AccessRights[TlvTag.UsageTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightWrite},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightWrite},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Write},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Write},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Write},
             };
 
             AccessRights[TlvTag.ForceCount] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Write},
             };
 
             AccessRights[TlvTag.OpenTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightWrite},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightWrite},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Write},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Write},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Write},
             };
 
             AccessRights[TlvTag.AirTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Write},
             };
 
             AccessRights[TlvTag.O2Time] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightWrite},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightWrite},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightWrite},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Write},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Write},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Write},
             };
 
             AccessRights[TlvTag.SoftwareIdCpu1] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
             };
 
             AccessRights[TlvTag.SoftwareNameOld] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
             };
 
             AccessRights[TlvTag.SerialNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead}
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Read}
             };
 
             AccessRights[TlvTag.ArticleNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead}
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Read}
             };
 
             AccessRights[TlvTag.ArticleNumberAccuBox] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead}
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Read}
             };
 
             AccessRights[TlvTag.SoftwareIdCpu2] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
             };
 
             AccessRights[TlvTag.SoftwareIdCpu3] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
             };
 
             AccessRights[TlvTag.LibraryVersion] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
             };
 
             AccessRights[TlvTag.DistributionName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
             };
 
             // No group is given any access to PresetIrLoaded.
             AccessRights[TlvTag.PresetIrLoaded] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightNone},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightNone},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Invisible},
             };
 
             AccessRights[TlvTag.ActualStatusAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupFactory, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupService, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupCustomerService, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
             };
 
             AccessRights[TlvTag.ActualTimeAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
             };
 
             AccessRights[TlvTag.SoftwareK3] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                {ParameterUserGroup.ParaUserGroupNrse, EnumParaAccessRights.ParaAccessRightRead},
-                {ParameterUserGroup.ParaUserGroupMaint, EnumParaAccessRights.ParaAccessRightRead},
+                {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
             };
 
             // Length per operation-type

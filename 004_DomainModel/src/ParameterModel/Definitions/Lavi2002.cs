@@ -22,14 +22,14 @@ namespace DomainModel.ParameterModel.Definitions
             // The Ext and Std flags are tested separately, and each one registers the
             // TherapyMainMode option list. The only difference between the lists is that
             // SIMV_VCPSV appears only in the Ext list.
-            if (therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt))
+            if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30))
             {
                 AllowedValueTypes.Add(TlvTag.TherapyMainMode, typeof(ValuesTherapyMode));
                 AllowedValues.Add(TlvTag.TherapyMainMode, new[] { (int)ValuesTherapyMode.PCPS, (int)ValuesTherapyMode.SIMV_PCPS, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.VCPSV, (int)ValuesTherapyMode.SIMV_VCPSV, (int)ValuesTherapyMode.CPAP });
             }
             // When neither flag is set, TherapyMainMode gets no type or option list here. Every
             // set name group still sets a TherapyMainMode default in the loop below.
-            if (therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviStd))
+            if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi40))
             {
                 AllowedValueTypes.Add(TlvTag.TherapyMainMode, typeof(ValuesTherapyMode));
                 AllowedValues.Add(TlvTag.TherapyMainMode, new[] { (int)ValuesTherapyMode.PCPS, (int)ValuesTherapyMode.SIMV_PCPS, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.VCPSV, (int)ValuesTherapyMode.CPAP });
@@ -57,21 +57,21 @@ namespace DomainModel.ParameterModel.Definitions
 
             // Pressure Unit
             AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
-            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.CmH2O, (int)ValuesPressureUnit.Hpa, (int)ValuesPressureUnit.Mbar });
+            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.PressureUnit_cmH2O, (int)ValuesPressureUnit.PressureUnit_hPa, (int)ValuesPressureUnit.PressureUnit_mBar });
 
             // Volume Unit
             AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
-            AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.Ml, (int)ValuesVolumeUnit.Ul });
+            AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.VolumeUnit_ml, (int)ValuesVolumeUnit.Ul });
 
             // Time Plot Y Axis Scaling
             AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory, typeof(ValuesTimePlotYAxisCategory));
-            AllowedValues.Add(TlvTag.TimePlotYAxisCategory, new[] { (int)ValuesTimePlotYAxisCategory.TidalVolume, (int)ValuesTimePlotYAxisCategory.Flow, (int)ValuesTimePlotYAxisCategory.Pressure, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
+            AllowedValues.Add(TlvTag.TimePlotYAxisCategory, new[] { (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume, (int)ValuesTimePlotYAxisCategory.TimePlotActualFlow, (int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
 
             // Measurement Box A-F
             AllowedValueTypes.Add(TlvTag.BoxA, typeof(ValuesMeasureBox));
             // BoxB to BoxF share this one array instance. Every measurement box therefore offers
             // the same choices, including None.
-            AllowedValues.Add(TlvTag.BoxA, new[] { (int)ValuesMeasureBox.None, (int)ValuesMeasureBox.PIP, (int)ValuesMeasureBox.TidalVolumeInsp, (int)ValuesMeasureBox.Leakage, (int)ValuesMeasureBox.RespirationRate, (int)ValuesMeasureBox.PEEPCalc, (int)ValuesMeasureBox.O2monitoring, (int)ValuesMeasureBox.Dummy });
+            AllowedValues.Add(TlvTag.BoxA, new[] { (int)ValuesMeasureBox.MeasureBoxNoData, (int)ValuesMeasureBox.PIP, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.MeasureBoxLeakage, (int)ValuesMeasureBox.MeasureBoxFrequency, (int)ValuesMeasureBox.PEEPCalc, (int)ValuesMeasureBox.O2monitoring, (int)ValuesMeasureBox.MeasureBoxNoData });
             AllowedValueTypes.Add(TlvTag.BoxB, typeof(ValuesMeasureBox));
             AllowedValues.Add(TlvTag.BoxB, AllowedValues[TlvTag.BoxA]);
             AllowedValueTypes.Add(TlvTag.BoxC, typeof(ValuesMeasureBox));
@@ -87,7 +87,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.GraphicsBoxA, typeof(ValuesMeasureBox));
             // GraphicsBoxA has no None entry, unlike the measurement boxes, so a graphics slot
             // cannot be left empty. GraphicsSelect2 to GraphicsSelect4 share this array instance.
-            AllowedValues.Add(TlvTag.GraphicsBoxA, new[] { (int)ValuesMeasureBox.PIP, (int)ValuesMeasureBox.TidalVolumeInsp, (int)ValuesMeasureBox.Leakage, (int)ValuesMeasureBox.RespirationRate, (int)ValuesMeasureBox.PEEPCalc, (int)ValuesMeasureBox.O2monitoring, (int)ValuesMeasureBox.Dummy });
+            AllowedValues.Add(TlvTag.GraphicsBoxA, new[] { (int)ValuesMeasureBox.PIP, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.MeasureBoxLeakage, (int)ValuesMeasureBox.MeasureBoxFrequency, (int)ValuesMeasureBox.PEEPCalc, (int)ValuesMeasureBox.O2monitoring, (int)ValuesMeasureBox.MeasureBoxNoData });
             AllowedValueTypes.Add(TlvTag.GraphicsSelect2, typeof(ValuesMeasureBox));
             AllowedValues.Add(TlvTag.GraphicsSelect2, AllowedValues[TlvTag.GraphicsBoxA]);
             AllowedValueTypes.Add(TlvTag.GraphicsSelect3, typeof(ValuesMeasureBox));
@@ -101,7 +101,7 @@ namespace DomainModel.ParameterModel.Definitions
 
             // Language ID
             AllowedValueTypes.Add(TlvTag.LanguageId, typeof(ValuesLanguageId));
-            AllowedValues.Add(TlvTag.LanguageId, new[] { (int)ValuesLanguageId.DEU, (int)ValuesLanguageId.ELL, (int)ValuesLanguageId.ENG, (int)ValuesLanguageId.ITA, (int)ValuesLanguageId.POL, (int)ValuesLanguageId.SPA, (int)ValuesLanguageId.TUR, (int)ValuesLanguageId.ZHO, (int)ValuesLanguageId.FRA });
+            AllowedValues.Add(TlvTag.LanguageId, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French });
 
             // Builds one therapy group for each entry in the SetName option list. Adding a set
             // name above adds another group with these same ranges, and its default mode is PCPS
@@ -130,12 +130,12 @@ namespace DomainModel.ParameterModel.Definitions
                 // The PIP and PHigh ranges are the only ones here that depend on the model
                 // variant. Ext uses the 2000 and 4000 pair, and Std uses the 2000 and 3000 pair.
                 // If neither flag is set, the group gets no PIP or PHigh entry at all.
-                if (therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt))
+                if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30))
                 {
                     AddParameter(TlvTag.PIP, setName, 2000, 4000, 700, 50, false);
                     AddParameter(TlvTag.PHigh, setName, 2000, 4000, 700, 50, false);
                 }
-                if (therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviStd))
+                if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi40))
                 {
                     AddParameter(TlvTag.PIP, setName, 2000, 3000, 700, 50, false);
                     AddParameter(TlvTag.PHigh, setName, 2000, 3000, 700, 50, false);
@@ -147,11 +147,11 @@ namespace DomainModel.ParameterModel.Definitions
                 // The last argument is true only when the Std flag is set. MandTVolumeAssured
                 // below follows the same pattern. In both cases the access rights further down
                 // depend on the Ext flag instead.
-                AddParameter(TlvTag.PLow, setName, 300, 1000, 300, 50, therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviStd));
+                AddParameter(TlvTag.PLow, setName, 300, 1000, 300, 50, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi40));
                 AddParameter(TlvTag.MinuteVolumeHighLimitAlarm, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.MinuteVolumeLowLimitAlarm, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.TidalVolume, setName, 4000, 10000, 1000, 100, false);
-                AddParameter(TlvTag.MandTVolumeAssured, setName, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviStd));
+                AddParameter(TlvTag.MandTVolumeAssured, setName, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi40));
                 AddParameter(TlvTag.MeanFlow, setName, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.FlowRise, setName, 400, 2000, 400, 50, false);
                 // InspiratoryTime is the only therapy setting here whose fifth argument is 0.
@@ -195,16 +195,16 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.Autostart, set, 300, 1200, 120, 60, Parameter.SwitchType.OffSwitch, false);
             // AutostartInhibition uses the longer overload, which takes an explicit Minutes unit.
             // Its DisplayInfo further down uses Second.
-            AddParameter(TlvTag.AutostartInhibition, set, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Minutes, Parameter.SwitchType.OffSwitch, false);
+            AddParameter(TlvTag.AutostartInhibition, set, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Minute, Parameter.SwitchType.OffSwitch, false);
             AddParameter(TlvTag.UserMode, set, ValuesUserMode.Default, false);
             // ENG must stay in the LanguageId option list for this default to be valid.
-            AddParameter(TlvTag.LanguageId, set, ValuesLanguageId.ENG, false);
+            AddParameter(TlvTag.LanguageId, set, ValuesLanguageId.English, false);
             AddParameter(TlvTag.Date, set, 3, 3, 1, 1, false);
             AddParameter(TlvTag.GuaranteeType2, set, 2, 3, 1, 1, false);
             AddParameter(TlvTag.Time, set, 3, 3, 1, 1, false);
-            AddParameter(TlvTag.PressureUnit, set, ValuesPressureUnit.CmH2O, false);
-            AddParameter(TlvTag.VolumeUnit, set, ValuesVolumeUnit.Ml, false);
-            AddParameter(TlvTag.TimePlotYAxisCategory, set, ValuesTimePlotYAxisCategory.TidalVolume, false);
+            AddParameter(TlvTag.PressureUnit, set, ValuesPressureUnit.PressureUnit_cmH2O, false);
+            AddParameter(TlvTag.VolumeUnit, set, ValuesVolumeUnit.VolumeUnit_ml, false);
+            AddParameter(TlvTag.TimePlotYAxisCategory, set, ValuesTimePlotYAxisCategory.TimePlotActualVolume, false);
             // TimePlotDuration is displayed with a divisor of 1000 and the Second unit. Under that
             // divisor, a stored 30000 shows as 30 and 60000 shows as 60.
             AddParameter(TlvTag.TimePlotDuration, set, 30000, 60000, 10000, 10000, false);
@@ -214,15 +214,15 @@ namespace DomainModel.ParameterModel.Definitions
             // The defaults for BoxA to BoxF and for the four graphics slots must each stay in the
             // option list that slot shares.
             AddParameter(TlvTag.BoxA, set, ValuesMeasureBox.PIP, false);
-            AddParameter(TlvTag.BoxB, set, ValuesMeasureBox.TidalVolumeInsp, false);
-            AddParameter(TlvTag.BoxC, set, ValuesMeasureBox.Leakage, false);
-            AddParameter(TlvTag.BoxD, set, ValuesMeasureBox.RespirationRate, false);
+            AddParameter(TlvTag.BoxB, set, ValuesMeasureBox.MeasureBoxInspVolume, false);
+            AddParameter(TlvTag.BoxC, set, ValuesMeasureBox.MeasureBoxLeakage, false);
+            AddParameter(TlvTag.BoxD, set, ValuesMeasureBox.MeasureBoxFrequency, false);
             AddParameter(TlvTag.BoxE, set, ValuesMeasureBox.PEEPCalc, false);
             AddParameter(TlvTag.BoxF, set, ValuesMeasureBox.O2monitoring, false);
             AddParameter(TlvTag.GraphicsBoxA, set, ValuesMeasureBox.PIP, false);
-            AddParameter(TlvTag.GraphicsSelect2, set, ValuesMeasureBox.TidalVolumeInsp, false);
-            AddParameter(TlvTag.GraphicsSelect3, set, ValuesMeasureBox.Leakage, false);
-            AddParameter(TlvTag.GraphicsSelect4, set, ValuesMeasureBox.RespirationRate, false);
+            AddParameter(TlvTag.GraphicsSelect2, set, ValuesMeasureBox.MeasureBoxInspVolume, false);
+            AddParameter(TlvTag.GraphicsSelect3, set, ValuesMeasureBox.MeasureBoxLeakage, false);
+            AddParameter(TlvTag.GraphicsSelect4, set, ValuesMeasureBox.MeasureBoxFrequency, false);
             AddParameter(TlvTag.TriggerSensitivity, set, 5, 5, 1, 1, false);
 
             // Service
@@ -267,47 +267,47 @@ namespace DomainModel.ParameterModel.Definitions
             MapModeToParameter.Add(ValuesTherapyMode.CPAP, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.FlowRise, TlvTag.HandInflationVolumeAlarm, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.MinuteVolumeLowLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
 
             // Displayinfos
-            DisplayInfos.Add(TlvTag.PIP, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PIP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             // The first argument is the display divisor and the second is the number of decimals.
             // For example, a pressure stored as 2000 with divisor 10 shows as 200.0.
-            DisplayInfos.Add(TlvTag.PHigh, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.RespirationRate, new DisplayInfo(1, 0, ValuesParameterUnit.bpm, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.PEEP, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MaxInspPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PHigh, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.RespirationRate, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PEEP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MaxInspPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             // ETS is the only entry with the I2Econversion flag. It keeps its stored value with a
             // divisor of 1 and shows two decimals.
-            DisplayInfos.Add(TlvTag.ETS, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnity, Display.Bargraph | Display.I2Econversion));
-            DisplayInfos.Add(TlvTag.PLow, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MinuteVolumeHighLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.bpm, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.MinuteVolumeLowLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.bpm, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.MandTVolumeAssured, new DisplayInfo(10, 2, ValuesParameterUnit.MilliLiter, Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.MeanFlow, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.TidalVolumeHighLimitAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.TidalVolumeLowLimitAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PAlarmHigh, new DisplayInfo(10, 2, ValuesParameterUnit.MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PAlarmLow, new DisplayInfo(10, 2, ValuesParameterUnit.MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.MandBreathETSAd, new DisplayInfo(100, 1, ValuesParameterUnit.Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.RRHLAd, new DisplayInfo(1, 0, ValuesParameterUnit.PerMin, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.RRLLAd, new DisplayInfo(1, 0, ValuesParameterUnit.PerMin, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FlowRise, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.InspiratoryTime, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.PIPHLAd, new DisplayInfo(1, 0, ValuesParameterUnit.PerMin, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.PEP, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.CPAP, new DisplayInfo(10, 1, ValuesParameterUnit.cmH2O1dot0, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.HandInflationVolumeAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.ETS, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
+            DisplayInfos.Add(TlvTag.PLow, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MinuteVolumeHighLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.MinuteVolumeLowLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.MandTVolumeAssured, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MeanFlow, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.TidalVolumeHighLimitAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TidalVolumeLowLimitAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PAlarmHigh, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.PAlarmLow, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.MandBreathETSAd, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.RRHLAd, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.RRLLAd, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.FlowRise, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.InspiratoryTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PIPHLAd, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PEP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.CPAP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.HandInflationVolumeAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.CPAPHighLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
             // The Logging, Settings and Service entries use NoFlags, so they get no bargraph or
             // alarm styling.
-            DisplayInfos.Add(TlvTag.CriticalLeakageVisualAlert, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.GuaranteeType, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.AutostartInhibition, new DisplayInfo(1, 0, ValuesParameterUnit.Second, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.Date, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.GuaranteeType2, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.TriggerSensitivity, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.TimePlotDuration, new DisplayInfo(1000, 0, ValuesParameterUnit.Second, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.Time, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnity, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.Autostart, new DisplayInfo(60, 0, ValuesParameterUnit.Minutes, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CriticalLeakageVisualAlert, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.GuaranteeType, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.AutostartInhibition, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.Date, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.GuaranteeType2, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TriggerSensitivity, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TimePlotDuration, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.Time, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.Autostart, new DisplayInfo(60, 0, ValuesParameterUnit.Unit_Minute, Display.NoFlags));
             // The service counters are displayed in hours using a divisor of 3600. A stored
             // 359999999 shows as about 99999 hours.
             DisplayInfos.Add(TlvTag.LoggingObject, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
@@ -318,163 +318,163 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.ServiceInterval, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
             // UserSNR shows three decimals, and the reset counters show two, even though all of
             // them are plain integers.
-            DisplayInfos.Add(TlvTag.UserSNR, new DisplayInfo(1, 3, ValuesParameterUnit.NoUnity, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.GUIReset, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnity, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.PPUHWReset, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnity, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MCUReset, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnity, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.UserSNR, new DisplayInfo(1, 3, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.GUIReset, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.PPUHWReset, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MCUReset, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
 
             // AccessRights
             AccessRights[TlvTag.CriticalLeakageVisualAlert] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.Visible },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.Visible }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read }
             };
             // This is the only entry that includes Factory while hiding the setting from every
             // other group.
             AccessRights[TlvTag.MinutesCountDownTimer] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read }
             };
             AccessRights[TlvTag.LoggingObject] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadWrite },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadWriteVisible },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadWriteVisible },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
             AccessRights[TlvTag.SwitchUP] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadWriteVisible },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadWriteVisible },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
             AccessRights[TlvTag.FlowLimitation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
             AccessRights[TlvTag.PatientTubingAdd] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadWriteVisible },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadWriteVisible },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
             AccessRights[TlvTag.FlowSensor] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
             AccessRights[TlvTag.ServiceInterval] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadWriteVisible },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadWriteVisible },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadWriteVisible }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
             AccessRights[TlvTag.SerialNumberType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read }
             };
             AccessRights[TlvTag.DistrSerialNumberType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read }
             };
             AccessRights[TlvTag.SerialNumberMode] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read }
             };
             AccessRights[TlvTag.UserSNR] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read }
             };
             AccessRights[TlvTag.DistrSerialNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Factory,               EnumParaAccessRights.ReadOnly }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer,               EnumParaAccessRights.Read }
             };
             // The reset counters and DistrSNRMode list no Factory entry. Other dictionaries do
             // include Factory.
             AccessRights[TlvTag.GUIReset] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read }
             };
             AccessRights[TlvTag.PPUHWReset] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read }
             };
             AccessRights[TlvTag.MCUReset] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Service,               EnumParaAccessRights.ReadOnly }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read }
             };
             AccessRights[TlvTag.DistrSNRMode] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.User,                  EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Admin,                 EnumParaAccessRights.ReadOnly }
+                { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read }
             };
             // Whether the setting is visible depends on the Ext flag. Its parameter entry above
             // depends on the Std flag instead. With only Std set, the setting exists but is hidden
             // from every listed group.
             AccessRights[TlvTag.MandTVolumeAssured] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Service,               therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden }
+                { ParameterUserGroup.Patient,               therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceIntern,               therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible }
             };
             // PLow follows the same Ext and Std split as MandTVolumeAssured.
             AccessRights[TlvTag.PLow] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
-                { ParameterUserGroup.NoGroup,               therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.User,                  therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Admin,                 therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden },
-                { ParameterUserGroup.Service,               therapyModesFlags.HasFlag(SetupFlagsLavi.SetupFlagLaviExt) ? EnumParaAccessRights.ReadOnlyVisible : EnumParaAccessRights.Hidden }
+                { ParameterUserGroup.Patient,               therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.MedicalStaff,                  therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceExtern,                 therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
+                { ParameterUserGroup.ServiceIntern,               therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible }
             };
 
             // operation lengths

@@ -30,7 +30,7 @@ namespace DomainModel.ParameterModel.Definitions
 			// The order of checks sets the precedence: Turbo wins over Follow, and Follow wins
 			// over Lavi, when several bits are set. If none of the three bits is set, no
 			// TherapyMode list is added at all.
-			if (f.HasFlag(SetupFlagsLavi.Turbo))
+			if (f.HasFlag(SetupFlagsLavi.Lavi30))
 			{
 				// The Turbo list is the Follow list plus 17. The Follow list is the Lavi list plus
 				// 5. Keep these supersets in step when a mode is added to a smaller variant.
@@ -38,12 +38,12 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.TherapyMode,
 					new int[] {3, 9, 4, 10, 5, 1, 17});
 			}
-			else if (f.HasFlag(SetupFlagsLavi.Follow))
+			else if (f.HasFlag(SetupFlagsLavi.Lavi40))
 			{
 				// Same as the Turbo list but without 17.
 				this.AllowedValues.Add(TlvTag.TherapyMode, new int[] {3, 9, 4, 10, 5, 1});
 			}
-			else if (f.HasFlag(SetupFlagsLavi.Lavi))
+			else if (f.HasFlag(SetupFlagsLavi.Lavi50))
 			{
 				// Same as the Follow list but without 5.
 				this.AllowedValues.Add(TlvTag.TherapyMode, new int[] {3, 9, 4, 10, 1});
@@ -95,9 +95,9 @@ namespace DomainModel.ParameterModel.Definitions
 			// stored without touching this list.
 			this.AllowedValues.Add(TlvTag.CurvePlotType, new[]
 			{
-				(int)ValuesTimePlotYAxisCategory.AirwayPressure,
-				(int)ValuesTimePlotYAxisCategory.AirwayFlow,
-				(int)ValuesTimePlotYAxisCategory.AirwayVolume,
+				(int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask,
+				(int)ValuesTimePlotYAxisCategory.TimePlotActualFlow,
+				(int)ValuesTimePlotYAxisCategory.TimePlotActualVolume,
 				(int)ValuesTimePlotYAxisCategory.AirwayVolumeI2EPercentage,
 			});
 
@@ -108,14 +108,14 @@ namespace DomainModel.ParameterModel.Definitions
 				TlvTag.MlBox1,
 				new[]
 				{
-					(int)ValuesMeasureBox.O2percentage,
+					(int)ValuesMeasureBox.MeasureBoxFiO2,
 					(int)ValuesMeasureBox.PeakPressure,
-					(int)ValuesMeasureBox.MeanPressure,
-					(int)ValuesMeasureBox.MinutVolume,
-					(int)ValuesMeasureBox.RespiratoryRate,
+					(int)ValuesMeasureBox.MeasureBoxPressureMAP,
+					(int)ValuesMeasureBox.MeasureBoxMinuteVolume,
+					(int)ValuesMeasureBox.MeasureBoxFrequency,
 					(int)ValuesMeasureBox.TidalVolumeDelIns,
 					(int)ValuesMeasureBox.TidalVolumeDelExsp,
-					(int)ValuesMeasureBox.IeRatio
+					(int)ValuesMeasureBox.MeasureBoxItoE
 				});
 
 			// 219 = ML_Box_2
@@ -148,13 +148,13 @@ namespace DomainModel.ParameterModel.Definitions
 				new[]
 				{
 					(int)ValuesMeasureBox.PeakPressure,
-					(int)ValuesMeasureBox.MeanPressure,
-					(int)ValuesMeasureBox.MinutVolume,
-					(int)ValuesMeasureBox.RespiratoryRate,
+					(int)ValuesMeasureBox.MeasureBoxPressureMAP,
+					(int)ValuesMeasureBox.MeasureBoxMinuteVolume,
+					(int)ValuesMeasureBox.MeasureBoxFrequency,
 					(int)ValuesMeasureBox.TidalVolumeDelIns,
 					(int)ValuesMeasureBox.TidalVolumeDelExsp,
-					(int)ValuesMeasureBox.IeRatio,
-					(int)ValuesMeasureBox.PositiveEndExspPressure
+					(int)ValuesMeasureBox.MeasureBoxItoE,
+					(int)ValuesMeasureBox.MeasureBoxPressureMin
 				});
 
 			// 279 = Measure Box 2
@@ -227,7 +227,7 @@ namespace DomainModel.ParameterModel.Definitions
 				// Same precedence as the allowed-mode check: Turbo, then Follow, then Lavi. With
 				// none of these bits set, InspPressureStart and InspPressureEnd are never added,
 				// although several modes below list them.
-				if (f.HasFlag(SetupFlagsLavi.Turbo))
+				if (f.HasFlag(SetupFlagsLavi.Lavi30))
 				{
 					// Turbo allows the highest ceiling, 4500. Follow allows 4000 and Lavi 3000.
 					// The other arguments are the same across the three branches.
@@ -248,7 +248,7 @@ namespace DomainModel.ParameterModel.Definitions
 						50,
 						false);
 				}
-				else if (f.HasFlag(SetupFlagsLavi.Follow))
+				else if (f.HasFlag(SetupFlagsLavi.Lavi40))
 				{
 					// Follow variant: the same as Turbo except the upper value is 4000.
 					this.AddParameter(
@@ -268,7 +268,7 @@ namespace DomainModel.ParameterModel.Definitions
 						50,
 						false);
 				}
-				else if (f.HasFlag(SetupFlagsLavi.Lavi))
+				else if (f.HasFlag(SetupFlagsLavi.Lavi50))
 				{
 					// Lavi variant: the same as Turbo except the upper value is 3000.
 					this.AddParameter(
@@ -321,7 +321,7 @@ namespace DomainModel.ParameterModel.Definitions
 					1000,
 					300,
 					50,
-					f.HasFlag(SetupFlagsLavi.Lavi));
+					f.HasFlag(SetupFlagsLavi.Lavi50));
 				this.AddParameter(
 					TlvTag.RespLimitApneaPressure,
 					l,
@@ -349,7 +349,7 @@ namespace DomainModel.ParameterModel.Definitions
 					100,
 					10,
 					SwitchType.OffSwitch,
-					f.HasFlag(SetupFlagsLavi.Lavi));
+					f.HasFlag(SetupFlagsLavi.Lavi50));
 				this.AddParameter(
 					TlvTag.OxySensTrigger,
 					l,
@@ -376,7 +376,7 @@ namespace DomainModel.ParameterModel.Definitions
 				// 5 for both triggers).
 				this.AddParameter(TlvTag.TriggerSens, l, ValuesPressureEdge.Third, false);
 				this.AddParameter(TlvTag.TriggerSensoRelative, l, ValuesPressureEdge.Third, false);
-				this.AddParameter(TlvTag.SspMode, l, ValuesSighMode.Off, false);
+				this.AddParameter(TlvTag.SspMode, l, ValuesSighMode.Sigh_Off, false);
 				this.AddParameter(TlvTag.IPeepIncreaseReciprocalProportion, l, 3, 10, 1, 1, SwitchType.AutoSwitch, false);
 				this.AddParameter(TlvTag.OxygenFlushExpiratoryPause, l, 10, 60, 1, 1, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.MaxFlow, l, 19, 200, 20, 1, SwitchType.OffSwitch, false);
@@ -387,7 +387,7 @@ namespace DomainModel.ParameterModel.Definitions
 				this.AddParameter(TlvTag.LimitAlarmVti, l, 2000, 8000, 300, 100, false);
 				// This overload takes extra arguments and a unit of Min, unlike its neighbours.
 				// The same overload is used for SbtTimeToMachineDependentMinValue.
-				this.AddParameter(TlvTag.VoluSupTiInitialPressure, l, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.Min, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.VoluSupTiInitialPressure, l, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.Unit_Minute, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.ExspPressureBasic, l, 200, 2000, 200, 50, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.RisePattern, l, ValuesFlowPattern.Dropwise, false);
 				this.AddParameter(TlvTag.PSupportApnea, l, 450, 4500, 500, 50, SwitchType.OffSwitch, false);
@@ -450,20 +450,20 @@ namespace DomainModel.ParameterModel.Definitions
 				60,
 				0,
 				60,
-				ValuesParameterUnit.Min,
+				ValuesParameterUnit.Unit_Minute,
 				SwitchType.OffSwitch,
 				false);
 			// Patient is the default access level and must be one of the two allowed values, 0 or
 			// 3.
-			this.AddParameter(TlvTag.SettingAccessLevel, otherSettings, ValuesUserMode.Patient, false);
+			this.AddParameter(TlvTag.SettingAccessLevel, otherSettings, ValuesUserMode.User_Patient, false);
 			this.AddParameter(TlvTag.GuiLanguageId, otherSettings, ValuesLanguageId.English, false);
 			// The lower and upper values are equal, so this parameter has a single value.
 			this.AddParameter(TlvTag.AlarmVolume, otherSettings, 3, 3, 1, 1, false);
 			this.AddParameter(TlvTag.DisplayBrightness, otherSettings, 2, 3, 1, 1, false);
 			this.AddParameter(TlvTag.DateTimeFormat, otherSettings, 3, 3, 1, 1, false);
-			this.AddParameter(TlvTag.PressureUnit, otherSettings, ValuesPressureUnit.Mbar_hPa, false);
-			this.AddParameter(TlvTag.VolumeUnit, otherSettings, ValuesVolumeUnit.Ml, false);
-			this.AddParameter(TlvTag.CurvePlotType, otherSettings, ValuesTimePlotYAxisCategory.AirwayPressure, false);
+			this.AddParameter(TlvTag.PressureUnit, otherSettings, ValuesPressureUnit.PressureUnit_mBar, false);
+			this.AddParameter(TlvTag.VolumeUnit, otherSettings, ValuesVolumeUnit.VolumeUnit_ml, false);
+			this.AddParameter(TlvTag.CurvePlotType, otherSettings, ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, false);
 			this.AddParameter(
 				TlvTag.MlUpdateTime,
 				otherSettings,
@@ -480,15 +480,15 @@ namespace DomainModel.ParameterModel.Definitions
 				ValuesPecentilePlotType.PeakPressure,
 				false);
 			this.AddParameter(TlvTag.MlBox1, otherSettings, ValuesMeasureBox.PeakPressure, false);
-			this.AddParameter(TlvTag.MlBox2, otherSettings, ValuesMeasureBox.MeanPressure, false);
-			this.AddParameter(TlvTag.MlBox3, otherSettings, ValuesMeasureBox.MinutVolume, false);
-			this.AddParameter(TlvTag.MlBox4, otherSettings, ValuesMeasureBox.RespiratoryRate, false);
+			this.AddParameter(TlvTag.MlBox2, otherSettings, ValuesMeasureBox.MeasureBoxPressureMAP, false);
+			this.AddParameter(TlvTag.MlBox3, otherSettings, ValuesMeasureBox.MeasureBoxMinuteVolume, false);
+			this.AddParameter(TlvTag.MlBox4, otherSettings, ValuesMeasureBox.MeasureBoxFrequency, false);
 			this.AddParameter(TlvTag.MlBox5, otherSettings, ValuesMeasureBox.TidalVolumeDelIns, false);
 			this.AddParameter(TlvTag.MlBox6, otherSettings, ValuesMeasureBox.TidalVolumeDelExsp, false);
 			this.AddParameter(TlvTag.PlotBox1, otherSettings, ValuesMeasureBox.PeakPressure, false);
-			this.AddParameter(TlvTag.PlotBox2, otherSettings, ValuesMeasureBox.MeanPressure, false);
-			this.AddParameter(TlvTag.PlotBox3, otherSettings, ValuesMeasureBox.MinutVolume, false);
-			this.AddParameter(TlvTag.PlotBox4, otherSettings, ValuesMeasureBox.RespiratoryRate, false);
+			this.AddParameter(TlvTag.PlotBox2, otherSettings, ValuesMeasureBox.MeasureBoxPressureMAP, false);
+			this.AddParameter(TlvTag.PlotBox3, otherSettings, ValuesMeasureBox.MeasureBoxMinuteVolume, false);
+			this.AddParameter(TlvTag.PlotBox4, otherSettings, ValuesMeasureBox.MeasureBoxFrequency, false);
 			// The lower and upper values are equal (5), so this parameter has a single value.
 			this.AddParameter(TlvTag.SettingsRestoreUserDefaultParameter, otherSettings, 5, 5, 1, 1, false);
 
@@ -798,62 +798,62 @@ namespace DomainModel.ParameterModel.Definitions
 			this.DisplayInfos.Add(TlvTag.InspPressureEnd, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.InspPressureIncrement, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.InspPressureDecrement, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.RespRateApnoe, new DisplayInfo(100, 1, ValuesParameterUnit.Sec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.RespRateApnoe, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
 			// Flagged for I2E conversion with no unit. This is the only entry with that flag.
-			this.DisplayInfos.Add(TlvTag.PresetLevelPeep, new DisplayInfo(1, 2, ValuesParameterUnit.NoDimension, Display.Bargraph | Display.I2Econversion));
+			this.DisplayInfos.Add(TlvTag.PresetLevelPeep, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
 			this.DisplayInfos.Add(TlvTag.FlowAssistLimit, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.RespLimitApneaPressure, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.ExtPeepLow, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.ExspVolumeLimitApnoe, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.OxySensTrigger, new DisplayInfo(100, 1, ValuesParameterUnit.Sec, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.ExspVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.ExspVolumeMinVal, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.ExspVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.ExspVolumeMinValExp, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.ExspPressureStart, new DisplayInfo(100, 1, ValuesParameterUnit.Sec, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.OxyPhaseChangePercentage, new DisplayInfo(100, 1, ValuesParameterUnit.Sec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ExspVolumeLimitApnoe, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.OxySensTrigger, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ExspVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.ExspVolumeMinVal, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.ExspVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.ExspVolumeMinValExp, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.ExspPressureStart, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.OxyPhaseChangePercentage, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.CycleAdaptationPercentagePressure, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.CycleAdaptationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.ExspPressureMax, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.RespRateBackup, new DisplayInfo(1, 0, ValuesParameterUnit.Sec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.RespRateBackup, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.ExspTimeBasic, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.HighPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.LowPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.OxygenFlushExpiratoryPause, new DisplayInfo(1, 0, ValuesParameterUnit.Sec, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.MaxFlow, new DisplayInfo(1, 0, ValuesParameterUnit.LPerMin, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.SettingAccessCode, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.ApnoeLength, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.SbtTimeToMachineDependentMinValue, new DisplayInfo(1, 0, ValuesParameterUnit.Sec, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.AlarmVolume, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.DisplayBrightness, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.SettingsRestoreUserDefaultParameter, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.MlUpdateTime, new DisplayInfo(1000, 0, ValuesParameterUnit.Sec, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.DateTimeFormat, new DisplayInfo(1, 0, ValuesParameterUnit.NoDimension, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.TubeResistanceTableLength, new DisplayInfo(60, 0, ValuesParameterUnit.Min, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.VolumeDrop, new DisplayInfo(1, 0, ValuesParameterUnit.LPerMin, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_ET_Time, new DisplayInfo(1, 0, ValuesParameterUnit.LPerMin, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_PT_Time, new DisplayInfo(1, 0, ValuesParameterUnit.LPerMin, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.OxygenFlushExpiratoryPause, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.MaxFlow, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.SettingAccessCode, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.ApnoeLength, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.SbtTimeToMachineDependentMinValue, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.AlarmVolume, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.DisplayBrightness, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.SettingsRestoreUserDefaultParameter, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.MlUpdateTime, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.DateTimeFormat, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.TubeResistanceTableLength, new DisplayInfo(60, 0, ValuesParameterUnit.Unit_Minute, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.VolumeDrop, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_ET_Time, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_PT_Time, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.PrematureIncreaseTime, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.ExspPressureBasic, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.MaxInspPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.PSupportApnea, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.PresSuppTiDecreaseThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.ml, Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.PresSuppTiDecreaseThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
 			// The counters in the results group are shown in hours with 3600 as the first
 			// argument. The same pattern repeats through LaviResults.
-			this.DisplayInfos.Add(TlvTag.CyclesSincePowerOn, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.CycleRepetitionSinceStartup, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.NumOfValidDatapointsResistor72_100, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.Apnoe_ApnoeFreq_CycCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.LaviResults, new DisplayInfo(3600, 0, ValuesParameterUnit.Hours, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.SiliconeTubeLastUseDateTime, new DisplayInfo(1, 3, ValuesParameterUnit.NoDimension, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.OffsetO2F, new DisplayInfo(1, 2, ValuesParameterUnit.NoDimension, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.OffsetO2P, new DisplayInfo(1, 2, ValuesParameterUnit.NoDimension, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.SpnoxorMasterSerialNumber, new DisplayInfo(1, 2, ValuesParameterUnit.NoDimension, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.CyclesSincePowerOn, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.CycleRepetitionSinceStartup, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.NumOfValidDatapointsResistor72_100, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.Apnoe_ApnoeFreq_CycCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.LaviResults, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.SiliconeTubeLastUseDateTime, new DisplayInfo(1, 3, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.OffsetO2F, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.OffsetO2P, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.SpnoxorMasterSerialNumber, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.PSupport, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.LimitAlarmVti, new DisplayInfo(100, 1, ValuesParameterUnit.Sec, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.VoluSupTiInitialPressure, new DisplayInfo(1, 0, ValuesParameterUnit.Sec, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.LimitAlarmVti, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.VoluSupTiInitialPressure, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
 
 			// Access Rights
 			Dictionary<ParameterUserGroup, EnumParaAccessRights> d;
@@ -861,9 +861,9 @@ namespace DomainModel.ParameterModel.Definitions
 			// TlvTag.SettingAccessCode
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.WritelableNoLockInBreathStates);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.WritelableNoLockInBreathStates);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write);
 			// The indexer assignment replaces any earlier entry for the tag instead of throwing,
 			// unlike the Add calls used elsewhere.
 			this.AccessRights[TlvTag.SettingAccessCode] = d;
@@ -871,120 +871,120 @@ namespace DomainModel.ParameterModel.Definitions
 			// TlvTag.SbtSbooveTimer
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.NoAccess);
 			// Only Init gets any access, and that access is read-only.
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read);
 			this.AccessRights[TlvTag.SbtSbooveTimer] = d;
 
 			// TlvTag.CyclesSincePowerOn
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
-			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
 			// Bediener may write only before start-up, while System, Monitoring and Init may
 			// reset. This differs from the otherwise identical CycleRepetitionSinceStartup entry.
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.WritelableBeforeStartUp);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Resettable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Resettable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			this.AccessRights[TlvTag.CyclesSincePowerOn] = d;
 
 			// TlvTag.CycleRepetitionSinceStartup
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
-			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Resettable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Resettable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			this.AccessRights[TlvTag.CycleRepetitionSinceStartup] = d;
 
 			// TlvTag.NumOfValidDatapointsResistor72_100
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			this.AccessRights[TlvTag.NumOfValidDatapointsResistor72_100] = d;
 
 			// TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
-			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Resettable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Resettable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			this.AccessRights[TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount] = d;
 
 			// TlvTag.Apnoe_ApnoeFreq_CycCount
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			this.AccessRights[TlvTag.Apnoe_ApnoeFreq_CycCount] = d;
 
 			// TlvTag.LaviResults
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
-			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Resettable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Resettable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Resettable);
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			this.AccessRights[TlvTag.LaviResults] = d;
 
 			// TlvTag.DeviceVersion
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read);
 			this.AccessRights[TlvTag.DeviceVersion] = d;
 
 			// TlvTag.SiliconeTubeIdName
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read);
 			this.AccessRights[TlvTag.SiliconeTubeIdName] = d;
 
 			// TlvTag.SiliconeTubeId
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
-			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read);
 			this.AccessRights[TlvTag.SiliconeTubeId] = d;
 
 			// TlvTag.SiliconeTubeLastUseDateTime
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read);
 			this.AccessRights[TlvTag.SiliconeTubeLastUseDateTime] = d;
 
 			// TlvTag.TubeSeriesNumber
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Init, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read);
 			this.AccessRights[TlvTag.TubeSeriesNumber] = d;
 
 			// TlvTag.OffsetO2F
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
 			// Init has no entry for this tag, unlike the counter entries above. The same holds for
 			// OffsetO2P and SpnoxorMasterSerialNumber.
 			this.AccessRights[TlvTag.OffsetO2F] = d;
@@ -992,24 +992,24 @@ namespace DomainModel.ParameterModel.Definitions
 			// TlvTag.OffsetO2P
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
 			this.AccessRights[TlvTag.OffsetO2P] = d;
 
 			// TlvTag.SpnoxorMasterSerialNumber
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Monitoring, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
 			this.AccessRights[TlvTag.SpnoxorMasterSerialNumber] = d;
 
 			// TlvTag.DistributorSerialNumber
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
-			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.Bediener, EnumParaAccessRights.Readable);
-			d.Add(ParameterUserGroup.System, EnumParaAccessRights.Readable);
+			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
+			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
 			// This entry lists Patient, Bediener and System only.
 			this.AccessRights[TlvTag.DistributorSerialNumber] = d;
 
@@ -1017,19 +1017,19 @@ namespace DomainModel.ParameterModel.Definitions
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			// All four groups get WritelableTillSupported only when the Follow bit is set, and
 			// NoAccess otherwise. Which other bits are set does not matter.
-			d.Add(ParameterUserGroup.Patient, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Monitoring, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Patient, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.MedicalStaff, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceIntern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			this.AccessRights[TlvTag.ExspVolumeLimitApnoe] = d;
 
 			// TlvTag.FlowAssistLimit
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			// The same Follow-bit rule as ExspVolumeLimitApnoe.
-			d.Add(ParameterUserGroup.Patient, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Bediener, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.System, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
-			d.Add(ParameterUserGroup.Monitoring, f.HasFlag(SetupFlagsLavi.Follow) ? EnumParaAccessRights.WritelableTillSupported : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.Patient, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.MedicalStaff, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceExtern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
+			d.Add(ParameterUserGroup.ServiceIntern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			this.AccessRights[TlvTag.FlowAssistLimit] = d;
 
 			// operation lengths

@@ -27,17 +27,17 @@ namespace DomainModel.ParameterModel.Definitions
             // The variants are checked in a fixed order: InvMod first, then NoInvMod, then
             // NoInvModNoSimv. If several bits are set, the first match wins. If none is set,
             // TherapyMode gets a value type but no allowed list.
-            if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004InvMod))
+            if (setFlags.HasFlag(SetupFlagsLavi.Lavi30))
             {
                 // Only this variant offers UserDefined, which is the only mode whose map below
                 // contains the NIV_ and startup/delay tags.
                 AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Simv, (int)ValuesTherapyMode.Cpap, (int)ValuesTherapyMode.UserDefined });
             }
-            else if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod))
+            else if (setFlags.HasFlag(SetupFlagsLavi.Lavi40))
             {
                 AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Simv, (int)ValuesTherapyMode.Cpap });
             }
-            else if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvModNoSimv))
+            else if (setFlags.HasFlag(SetupFlagsLavi.Lavi50))
             {
                 // This variant drops Simv from the allowed modes.
                 AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Cpap });
@@ -54,7 +54,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.TriggerExpiratory, AllowedValues[TlvTag.TriggerInspiratory]);
 
             AllowedValueTypes.Add(TlvTag.Sigh, typeof(ValuesSighMode));
-            AllowedValues.Add(TlvTag.Sigh, new[] { (int)ValuesSighMode.Off, (int)ValuesSighMode.On });
+            AllowedValues.Add(TlvTag.Sigh, new[] { (int)ValuesSighMode.Sigh_Off, (int)ValuesSighMode.On });
 
             AllowedValueTypes.Add(TlvTag.FlowPattern, typeof(ValuesFlowPattern));
             // Fp125 is listed first on purpose of order only. The default further down is Fp25,
@@ -71,7 +71,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.ClinicianMode, (int)ValuesUserMode.BasicUserMode });
 
             AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
-            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.Mbar, (int)ValuesPressureUnit.CmH2O, (int)ValuesPressureUnit.MmHg });
+            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.PressureUnit_mBar, (int)ValuesPressureUnit.PressureUnit_cmH2O, (int)ValuesPressureUnit.PressureUnit_mmHg });
 
             AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
             AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.Tidal, (int)ValuesVolumeUnit.MinuteVentilation });
@@ -81,7 +81,7 @@ namespace DomainModel.ParameterModel.Definitions
             {
                 (int)ValuesTimePlotYAxisCategory.MandPressure,
                 (int)ValuesTimePlotYAxisCategory.SpontPressure,
-                (int)ValuesTimePlotYAxisCategory.TidalVol,
+                (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume,
                 (int)ValuesTimePlotYAxisCategory.MinuteVol
             });
 
@@ -91,12 +91,12 @@ namespace DomainModel.ParameterModel.Definitions
             // primary box can be blanked.
             var allowedValueMeasureBoxAll = new[]
             {
-                (int)ValuesMeasureBox.Off, 
+                (int)ValuesMeasureBox.MeasureBoxNoData, 
                 (int)ValuesMeasureBox.MandTidVol, 
                 (int)ValuesMeasureBox.MandMinVol, 
                 (int)ValuesMeasureBox.SpontTidalVol, 
-                (int)ValuesMeasureBox.Frequency, 
-                (int)ValuesMeasureBox.Leakage, 
+                (int)ValuesMeasureBox.MeasureBoxFrequency, 
+                (int)ValuesMeasureBox.MeasureBoxLeakage, 
                 (int)ValuesMeasureBox.MandTidVolExp, 
                 (int)ValuesMeasureBox.SpontMinVol,
             };
@@ -126,8 +126,8 @@ namespace DomainModel.ParameterModel.Definitions
                 (int)ValuesMeasureBox.MandTidVol, 
                 (int)ValuesMeasureBox.MandMinVol, 
                 (int)ValuesMeasureBox.SpontTidalVol, 
-                (int)ValuesMeasureBox.Frequency, 
-                (int)ValuesMeasureBox.Leakage, 
+                (int)ValuesMeasureBox.MeasureBoxFrequency, 
+                (int)ValuesMeasureBox.MeasureBoxLeakage, 
                 (int)ValuesMeasureBox.MandTidVolExp, 
                 (int)ValuesMeasureBox.SpontMinVol,
                 (int)ValuesMeasureBox.HighPressure,
@@ -157,10 +157,10 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.Language, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French, (int)ValuesLanguageId.Portuguese });
 
             AllowedValueTypes.Add(TlvTag.DateFormat, typeof(ValuesDateFormat));
-            AllowedValues.Add(TlvTag.DateFormat, new[] { (int)ValuesDateFormat.MonthDay, (int)ValuesDateFormat.DayMonth, (int)ValuesDateFormat.YearMonthDay });
+            AllowedValues.Add(TlvTag.DateFormat, new[] { (int)ValuesDateFormat.VDF_MonthDayYear, (int)ValuesDateFormat.VDF_DayMonthYear, (int)ValuesDateFormat.VDF_YearMonthDay });
 
             AllowedValueTypes.Add(TlvTag.DateDelimiter, typeof(ValuesDateDelimiter));
-            AllowedValues.Add(TlvTag.DateDelimiter, new[] { (int)ValuesDateDelimiter.None, (int)ValuesDateDelimiter.Dot, (int)ValuesDateDelimiter.Slash });
+            AllowedValues.Add(TlvTag.DateDelimiter, new[] { (int)ValuesDateDelimiter.None, (int)ValuesDateDelimiter.VDD_Dot, (int)ValuesDateDelimiter.VDD_Slash });
 
             // This loop runs once per allowed set name, here three times. Each set gets an
             // identical parameter list; only the default therapy mode differs.
@@ -192,17 +192,17 @@ namespace DomainModel.ParameterModel.Definitions
                 // This branch uses the same flag order as the TherapyMode list above. Only the
                 // second number of Pinsp and Pmax changes between variants: 4500, 4000 or 3000. If
                 // no variant flag is set, neither tag is added for the set.
-                if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004InvMod))
+                if (setFlags.HasFlag(SetupFlagsLavi.Lavi30))
                 {
                     this.AddParameter(TlvTag.Pinsp, sn, 2000, 4500, 700, 50);
                     this.AddParameter(TlvTag.Pmax, sn, 2000, 4500, 700, 50);
                 }
-                else if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod))
+                else if (setFlags.HasFlag(SetupFlagsLavi.Lavi40))
                 {
                     this.AddParameter(TlvTag.Pinsp, sn, 2000, 4000, 700, 50);
                     this.AddParameter(TlvTag.Pmax, sn, 2000, 4000, 700, 50);
                 }
-                else if (setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvModNoSimv))
+                else if (setFlags.HasFlag(SetupFlagsLavi.Lavi50))
                 {
                     this.AddParameter(TlvTag.Pinsp, sn, 2000, 3000, 700, 50);
                     this.AddParameter(TlvTag.Pmax, sn, 2000, 3000, 700, 50);
@@ -216,11 +216,11 @@ namespace DomainModel.ParameterModel.Definitions
                 this.AddParameter(TlvTag.I2Econversion, sn, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch);
                 // The trailing boolean is true only for the NoInvModNoSimv variant. RiseTime below
                 // passes the same flag.
-                this.AddParameter(TlvTag.PSVPressureSupport, sn, 300, 1000, 300, 50, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvModNoSimv));
+                this.AddParameter(TlvTag.PSVPressureSupport, sn, 300, 1000, 300, 50, setFlags.HasFlag(SetupFlagsLavi.Lavi50));
                 this.AddParameter(TlvTag.LowMinuteVolume, sn, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.HighMinuteVolume, sn, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.MaxPressure, sn, 4000, 10000, 1000, 100);
-                this.AddParameter(TlvTag.RiseTime, sn, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvModNoSimv));
+                this.AddParameter(TlvTag.RiseTime, sn, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, setFlags.HasFlag(SetupFlagsLavi.Lavi50));
                 this.AddParameter(TlvTag.HighPressureAlarm, sn, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.TargetPressure, sn, 400, 2000, 400, 50);
                 this.AddParameter(TlvTag.Pinspreat, sn, 2000, 4500, 400, 50);
@@ -239,7 +239,7 @@ namespace DomainModel.ParameterModel.Definitions
                 // AllowedValues list registered for the tag above.
                 this.AddParameter(TlvTag.TriggerInspiratory, sn, ValuesPressureEdge.Pe20);
                 this.AddParameter(TlvTag.TriggerExpiratory, sn, ValuesPressureEdge.Pe20);
-                this.AddParameter(TlvTag.Sigh, sn, ValuesSighMode.Off);
+                this.AddParameter(TlvTag.Sigh, sn, ValuesSighMode.Sigh_Off);
                 this.AddParameter(TlvTag.SighSkip, sn, 3, 10, 1, 1, Parameter.SwitchType.AutoSwitch);
                 this.AddParameter(TlvTag.Pinspatt, sn, 10, 60, 1, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.AlarmApnea, sn, 19, 200, 20, 1, Parameter.SwitchType.OffSwitch);
@@ -250,7 +250,7 @@ namespace DomainModel.ParameterModel.Definitions
                 this.AddParameter(TlvTag.TidalHighAlarmAbs, sn, 2000, 8000, 300, 100);
                 // This is one of only two parameters using the long overload with an explicit
                 // unit. The other is SetupLastMonitoredTime. Both pass seconds.
-                this.AddParameter(TlvTag.MinExpirationTime, sn, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.S, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.MinExpirationTime, sn, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.PlateauTime, sn, 200, 2000, 200, 50, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.FlowPattern, sn, ValuesFlowPattern.Fp25);
                 this.AddParameter(TlvTag.FlowDetectNIV, sn, 450, 4500, 500, 50, Parameter.SwitchType.OffSwitch);
@@ -277,13 +277,13 @@ namespace DomainModel.ParameterModel.Definitions
             var allUIGroups = ValuesSetName.UserSet_1;
             this.Groups.Add(allUIGroups);
             this.AddParameter(TlvTag.SetupBasicSettingsWizard, allUIGroups, 300, 1200, 120, 60, Parameter.SwitchType.OffSwitch);
-            this.AddParameter(TlvTag.SetupLastMonitoredTime, allUIGroups, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.S, Parameter.SwitchType.OffSwitch);
+            this.AddParameter(TlvTag.SetupLastMonitoredTime, allUIGroups, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch);
             this.AddParameter(TlvTag.UserMode, allUIGroups, ValuesUserMode.ClinicianMode);
             this.AddParameter(TlvTag.Language, allUIGroups, ValuesLanguageId.English);
             this.AddParameter(TlvTag.SettingsDevice, allUIGroups, 3, 3, 1, 1);
             this.AddParameter(TlvTag.HumidifierVersion, allUIGroups, 2, 3, 1, 1);
             this.AddParameter(TlvTag.HumidifierType, allUIGroups, 3, 3, 1, 1);
-            this.AddParameter(TlvTag.PressureUnit, allUIGroups, ValuesPressureUnit.Mbar);
+            this.AddParameter(TlvTag.PressureUnit, allUIGroups, ValuesPressureUnit.PressureUnit_mBar);
             this.AddParameter(TlvTag.VolumeUnit, allUIGroups, ValuesVolumeUnit.Tidal);
             this.AddParameter(TlvTag.YAchsenZweig, allUIGroups, ValuesTimePlotYAxisCategory.MandPressure);
             this.AddParameter(TlvTag.DateTime, allUIGroups, 30000, 60000, 10000, 10000);
@@ -297,15 +297,15 @@ namespace DomainModel.ParameterModel.Definitions
             this.AddParameter(TlvTag.MeasureBox1, allUIGroups, ValuesMeasureBox.MandTidVol);
             this.AddParameter(TlvTag.MeasureBox2, allUIGroups, ValuesMeasureBox.MandMinVol);
             this.AddParameter(TlvTag.MeasureBox3, allUIGroups, ValuesMeasureBox.SpontTidalVol);
-            this.AddParameter(TlvTag.MeasureBox4, allUIGroups, ValuesMeasureBox.Frequency);
-            this.AddParameter(TlvTag.MeasureBox5, allUIGroups, ValuesMeasureBox.Leakage);
+            this.AddParameter(TlvTag.MeasureBox4, allUIGroups, ValuesMeasureBox.MeasureBoxFrequency);
+            this.AddParameter(TlvTag.MeasureBox5, allUIGroups, ValuesMeasureBox.MeasureBoxLeakage);
             this.AddParameter(TlvTag.MeasureBox6, allUIGroups, ValuesMeasureBox.MandTidVolExp);
             this.AddParameter(TlvTag.MeasureBox12, allUIGroups, ValuesMeasureBox.MandTidVol);
             this.AddParameter(TlvTag.MeasureBox22, allUIGroups, ValuesMeasureBox.MandMinVol);
             this.AddParameter(TlvTag.MeasureBox32, allUIGroups, ValuesMeasureBox.SpontTidalVol);
-            this.AddParameter(TlvTag.MeasureBox42, allUIGroups, ValuesMeasureBox.Frequency);
+            this.AddParameter(TlvTag.MeasureBox42, allUIGroups, ValuesMeasureBox.MeasureBoxFrequency);
             this.AddParameter(TlvTag.SWPlatform, allUIGroups, 5, 5, 1, 1);
-            this.AddParameter(TlvTag.DateFormat, allUIGroups, ValuesDateFormat.MonthDay);
+            this.AddParameter(TlvTag.DateFormat, allUIGroups, ValuesDateFormat.VDF_MonthDayYear);
             this.AddParameter(TlvTag.DateDelimiter, allUIGroups, ValuesDateDelimiter.None);
             this.AddParameter(TlvTag.UtcOffsetDelivery, allUIGroups, 24, 24, 12, 12);
 
@@ -393,71 +393,71 @@ namespace DomainModel.ParameterModel.Definitions
 
             // Each pressure tag uses the same (10, 1, CmH2O) display triple with the Bargraph and
             // PressureValue flags. Keep new pressure tags consistent with them.
-            this.DisplayInfos.Add(TlvTag.Pinsp, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.Pmax, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.Pinsp, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.Pmax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             this.DisplayInfos.Add(TlvTag.TI, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.PEEP, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.RespRate, new DisplayInfo(100, 1, ValuesParameterUnit.Br, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.PEEP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.RespRate, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             // Only I2Econversion carries the I2Econversion display flag, together with two as its
             // second value.
-            this.DisplayInfos.Add(TlvTag.I2Econversion, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnit, Display.Bargraph | Display.I2Econversion));
-            this.DisplayInfos.Add(TlvTag.PSVPressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.I2Econversion, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
+            this.DisplayInfos.Add(TlvTag.PSVPressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             this.DisplayInfos.Add(TlvTag.LowMinuteVolume, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Alarm | Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.HighMinuteVolume, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Alarm | Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.RiseTime, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Bargraph | Display.VolumeValue));
-            this.DisplayInfos.Add(TlvTag.HighPressureAlarm, new DisplayInfo(100, 1, ValuesParameterUnit.Br, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.HighPressureAlarm, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.MinDelayTime, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             this.DisplayInfos.Add(TlvTag.TidalHighAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             this.DisplayInfos.Add(TlvTag.TidalLowAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             this.DisplayInfos.Add(TlvTag.MinuteLowAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            this.DisplayInfos.Add(TlvTag.MaxPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Br, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.VTarget, new DisplayInfo(100, 1, ValuesParameterUnit.Br, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.MaxNibpInflationPressure, new DisplayInfo(1, 0, ValuesParameterUnit.SPM, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.MinNibpInflationPressure, new DisplayInfo(1, 0, ValuesParameterUnit.SPM, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.TargetPressure, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.MaxInspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Br, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.ApneaTime, new DisplayInfo(1, 0, ValuesParameterUnit.SPM, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.AlarmOcclusion, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.AlarmLeakage, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.Pinspatt, new DisplayInfo(1, 0, ValuesParameterUnit.Br, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.AlarmApnea, new DisplayInfo(1, 0, ValuesParameterUnit.Cm3, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.MaxPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.VTarget, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.MaxNibpInflationPressure, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.MinNibpInflationPressure, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.TargetPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.MaxInspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.ApneaTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmOcclusion, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.AlarmLeakage, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.Pinspatt, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmApnea, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph));
             // Tags marked NoFlags have no bargraph, alarm or value styling.
-            this.DisplayInfos.Add(TlvTag.DeviceUserSettingChangedCounter, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.SettingsProtectionLevel, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.SetupLastMonitoredTime, new DisplayInfo(1, 0, ValuesParameterUnit.Br, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.SettingsDevice, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.HumidifierVersion, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.SWPlatform, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.DateTime, new DisplayInfo(1000, 0, ValuesParameterUnit.Br, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.HumidifierType, new DisplayInfo(1, 0, ValuesParameterUnit.NoUnit, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.SetupBasicSettingsWizard, new DisplayInfo(60, 0, ValuesParameterUnit.S, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.NIV_Pmax, new DisplayInfo(1, 0, ValuesParameterUnit.Cm3, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.DelayTimeToSpontHigh, new DisplayInfo(1, 0, ValuesParameterUnit.Cm3, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.DelayTimeToSpontLow, new DisplayInfo(1, 0, ValuesParameterUnit.Cm3, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.NIV_mand_drive, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.PlateauTime, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.Pinspreat, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.FlowDetectNIV, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.StartupInspDelay, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.DeviceUserSettingChangedCounter, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SettingsProtectionLevel, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SetupLastMonitoredTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SettingsDevice, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.HumidifierVersion, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SWPlatform, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.DateTime, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.HumidifierType, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SetupBasicSettingsWizard, new DisplayInfo(60, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.NIV_Pmax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.DelayTimeToSpontHigh, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.DelayTimeToSpontLow, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.NIV_mand_drive, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.PlateauTime, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.Pinspreat, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.FlowDetectNIV, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.StartupInspDelay, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
             this.DisplayInfos.Add(TlvTag.EpministungsPlus, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Bargraph | Display.VolumeValue));
             // The six Unknown tags share the same 3600 and DateAndTime display entry, matching
             // their shared bounds of 0 to 359999999 in the global group.
-            this.DisplayInfos.Add(TlvTag.Unknown144_T1, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Unknown142_T3, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Unknown143_I, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Unknown140_SS1, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Unknown141_SS2, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Unknown145_T2, new DisplayInfo(3600, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown144_T1, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown142_T3, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown143_I, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown140_SS1, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown141_SS2, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Unknown145_T2, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
             // The second value differs for the phone number (3) and the ventilation counters (2)
             // from the 0 used by most plain tags.
-            this.DisplayInfos.Add(TlvTag.DistributorPhoneNumber, new DisplayInfo(1, 3, ValuesParameterUnit.NoUnit, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.PatientVentilDayCounter, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnit, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.PatientVentilMinCounter, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnit, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.PatientVentilSecCounter, new DisplayInfo(1, 2, ValuesParameterUnit.NoUnit, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Setting_Pmax, new DisplayInfo(10, 1, ValuesParameterUnit.CmH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.TidalHighAlarmAbs, new DisplayInfo(100, 1, ValuesParameterUnit.Br, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.MinExpirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Br, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.UtcOffsetDelivery, new DisplayInfo(1, 0, ValuesParameterUnit.DateAndTime, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.DistributorPhoneNumber, new DisplayInfo(1, 3, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.PatientVentilDayCounter, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.PatientVentilMinCounter, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.PatientVentilSecCounter, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.Setting_Pmax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.TidalHighAlarmAbs, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.MinExpirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.UtcOffsetDelivery, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 
             #endregion
 
@@ -466,140 +466,140 @@ namespace DomainModel.ParameterModel.Definitions
             // the earlier entry instead of throwing, so the last assignment for a tag wins.
             this.AccessRights[TlvTag.DeviceUserSettingChangedCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, EnumParaAccessRights.Restricted },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.Restricted },      
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },      
             };
             // Only Manufacturer may even read UserModeToggle. Every other listed group is set to
             // NoAccess.
             this.AccessRights[TlvTag.UserModeToggle] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             // Unknown144_T1 is the only Unknown tag where Patient has ReadWrite rather than
             // ReadOnly or NoAccess.
             this.AccessRights[TlvTag.Unknown144_T1] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadWrite },
-                { ParameterUserGroup.Care, EnumParaAccessRights.Unregulated },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.Unregulated },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             this.AccessRights[TlvTag.Unknown142_T3] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Care, EnumParaAccessRights.Unregulated },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.Unregulated },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             this.AccessRights[TlvTag.Unknown143_I] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             this.AccessRights[TlvTag.Unknown140_SS1] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Care, EnumParaAccessRights.Unregulated },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.Unregulated },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             this.AccessRights[TlvTag.Unknown141_SS2] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             this.AccessRights[TlvTag.Unknown145_T2] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Care, EnumParaAccessRights.Unregulated },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.Unregulated },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.Unregulated },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             this.AccessRights[TlvTag.DeviceType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             this.AccessRights[TlvTag.DistributorName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             this.AccessRights[TlvTag.DistributorType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             this.AccessRights[TlvTag.DistributorPhoneNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             this.AccessRights[TlvTag.ServiceDate] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Manufacturer, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             // The three ventilation counter entries list no Manufacturer group, and SerialNumber
             // lists no Specialist or Manufacturer group. How an absent group is handled depends on
             // the lookup code.
             this.AccessRights[TlvTag.PatientVentilDayCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
             };
             this.AccessRights[TlvTag.PatientVentilMinCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
             };
             this.AccessRights[TlvTag.PatientVentilSecCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Specialist, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
             };
             this.AccessRights[TlvTag.SerialNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Patient, EnumParaAccessRights.ReadOnly },
-                { ParameterUserGroup.Care, EnumParaAccessRights.ReadOnly },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
             };
 
 
@@ -609,17 +609,17 @@ namespace DomainModel.ParameterModel.Definitions
             // are also set.
             this.AccessRights[TlvTag.RiseTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess }, 
-                { ParameterUserGroup.Patient, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess }, 
-                { ParameterUserGroup.Care, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess }, 
-                { ParameterUserGroup.Specialist, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess }, 
+                { ParameterUserGroup.MedicalStaff, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess }, 
+                { ParameterUserGroup.ServiceExtern, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess }, 
+                { ParameterUserGroup.ServiceIntern, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
             };
             this.AccessRights[TlvTag.PSVPressureSupport] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.NoUser, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Patient, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Care, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Specialist, setFlags.HasFlag(SetupFlagsLavi.Lavi2004NoInvMod) ? EnumParaAccessRights.ReadWriteRestricted : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
             };
             #endregion
 

@@ -27,8 +27,8 @@ namespace DomainModel.ParameterModel.Definitions
         {
             // With no PARAMVERSION entry this type never falls back to the reported
             // ParameterVersion, so the version stays 0 and no table is returned.
-            int version = identity.IdentityData.ContainsKey(DataName.PARAMVERSION)
-                ? (int)(object)identity.IdentityData[DataName.PARAMVERSION].Value
+            int version = identity.IdentityData.ContainsKey(DataName.ParameterVersion)
+                ? (int)(object)identity.IdentityData[DataName.ParameterVersion].Value
                 : 0;
             int channelCount = identity.IdentityData.ContainsKey(DataName.CHANNELCOUNT)
                 ? (int)(object)identity.IdentityData[DataName.CHANNELCOUNT].Value
@@ -50,8 +50,8 @@ namespace DomainModel.ParameterModel.Definitions
         {
             // The double cast unboxes Value, so the stored value must be a boxed int exactly; a
             // boxed long or string throws InvalidCastException.
-            int version = (identity.IdentityData?.ContainsKey(DataName.PARAMVERSION) ?? false)
-                ? (int)(object)identity.IdentityData[DataName.PARAMVERSION].Value
+            int version = (identity.IdentityData?.ContainsKey(DataName.ParameterVersion) ?? false)
+                ? (int)(object)identity.IdentityData[DataName.ParameterVersion].Value
                 : 0;
 
             // A missing entry and an explicit 0 both fall back to the version the device reports.
@@ -82,8 +82,8 @@ namespace DomainModel.ParameterModel.Definitions
 
         private static BaseLookup Trend3(IDeviceIdentity identity)
         {
-            int version = (identity.IdentityData?.ContainsKey(DataName.PARAMVERSION) ?? false)
-                ? (int)(object)identity.IdentityData[DataName.PARAMVERSION].Value
+            int version = (identity.IdentityData?.ContainsKey(DataName.ParameterVersion) ?? false)
+                ? (int)(object)identity.IdentityData[DataName.ParameterVersion].Value
                 : 0;
 
             // Same fallback as Lavi; a reported version outside 2001–2003 still yields null.

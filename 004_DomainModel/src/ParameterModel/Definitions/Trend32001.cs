@@ -33,24 +33,24 @@ namespace DomainModel.ParameterModel.Definitions
             // with several of these flags set takes the most restrictive mode list, so reordering
             // the branches changes which modes such a device offers. A value with none of them set
             // falls through to the full list of six modes.
-            if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.OnlyFixedCpap))
+            if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3Cpap))
             {
               defaultTherapyMode = ValuesTherapyMode.CPAP_FIX;
               AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX });
             }
-            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.OnlyCpap))
+            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoCpap))
             {
               defaultTherapyMode = ValuesTherapyMode.CPAP_AUTO;
               AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX,
                                                                  (int)ValuesTherapyMode.CPAP_AUTO });
             }
-            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.OnlyAcPlus))
+            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3BilevelS))
             {
               defaultTherapyMode = ValuesTherapyMode.AC_PLUS_CPAP;
               AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX,
                                                                  (int)ValuesTherapyMode.AC_PLUS_CPAP });
             }
-            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.OnlyAcPlusVpap))
+            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3BilevelSt))
             {
               defaultTherapyMode = ValuesTherapyMode.AC_PLUS_VPAP_ST;
               AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX,
@@ -58,7 +58,7 @@ namespace DomainModel.ParameterModel.Definitions
                                                                  (int)ValuesTherapyMode.AC_PLUS_VPAP_CT,
                                                                  (int)ValuesTherapyMode.AC_PLUS_VPAP_ST });
             }
-            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.OnlyAuto))
+            else if (device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelS))
             {
               defaultTherapyMode = ValuesTherapyMode.AUTO_VPAP;
               AllowedValues.Add(TlvTag.THERAPY_MODE, new int[] { (int)ValuesTherapyMode.CPAP_FIX,
@@ -108,16 +108,16 @@ namespace DomainModel.ParameterModel.Definitions
 
             AllowedValueTypes.Add(TlvTag.STA_ENABLE, typeof(ValuesStartStopAutomatic));
             AllowedValues.Add(TlvTag.STA_ENABLE,
-                              new int[] {(int)ValuesStartStopAutomatic.DISABLED,
+                              new int[] {(int)ValuesStartStopAutomatic.StartStopAutomaticOff,
                                          (int)ValuesStartStopAutomatic.SSA_BY_SLOPE,
                                          (int)ValuesStartStopAutomatic.SSA_BY_AMPL});
 
             AllowedValueTypes.Add(TlvTag.FLEX, typeof(ValuesFlexLevel));
             AllowedValues.Add(TlvTag.FLEX,
-                              new int[] {(int)ValuesFlexLevel.LOW,
-                                         (int)ValuesFlexLevel.MEDIUM,
-                                         (int)ValuesFlexLevel.HIGH,
-                                         (int)ValuesFlexLevel.AUTO});
+                              new int[] {(int)ValuesFlexLevel.FlexLevelLow,
+                                         (int)ValuesFlexLevel.FlexLevelNormal,
+                                         (int)ValuesFlexLevel.FlexLevelHigh,
+                                         (int)ValuesFlexLevel.FlexLevelCustom});
 
             AllowedValueTypes.Add(TlvTag.FLEX_PRESSURE, typeof(ValuesFlexLevel));
             // FLEX_PRESSURE reuses the FLEX array instance. Both tags therefore always offer the
@@ -127,15 +127,15 @@ namespace DomainModel.ParameterModel.Definitions
 
             AllowedValueTypes.Add(TlvTag.SSA_LEVEL, typeof(ValuesAutoStartLevel));
             AllowedValues.Add(TlvTag.SSA_LEVEL,
-                              new int[] {(int)ValuesAutoStartLevel.STRONG,
-                                         (int)ValuesAutoStartLevel.MEDIUM,
-                                         (int)ValuesAutoStartLevel.GENTLE});
+                              new int[] {(int)ValuesAutoStartLevel.StartLevel_High,
+                                         (int)ValuesAutoStartLevel.StartLevel_Mid,
+                                         (int)ValuesAutoStartLevel.StartLevel_Low});
 
             AllowedValueTypes.Add(TlvTag.OBSTRUCTION_DETECTION_SENSIVITY, typeof(ValuesObstructionDetectSensitivity));
             AllowedValues.Add(TlvTag.OBSTRUCTION_DETECTION_SENSIVITY,
-                              new int[] {(int)ValuesObstructionDetectSensitivity.HIGH,
-                                         (int)ValuesObstructionDetectSensitivity.MEDIUM,
-                                         (int)ValuesObstructionDetectSensitivity.LOW});
+                              new int[] {(int)ValuesObstructionDetectSensitivity.ObstructionDetectSensitivity_High,
+                                         (int)ValuesObstructionDetectSensitivity.ObstructionDetectSensitivity_Mid,
+                                         (int)ValuesObstructionDetectSensitivity.ObstructionDetectSensitivity_Low});
 
             AllowedValueTypes.Add(TlvTag.SET_NAME, typeof(ValuesSetName));
             AllowedValues.Add(TlvTag.SET_NAME,
@@ -148,22 +148,22 @@ namespace DomainModel.ParameterModel.Definitions
 
             AllowedValueTypes.Add(TlvTag.PRESSURE_UNIT, typeof(ValuesPressureUnit));
             AllowedValues.Add(TlvTag.PRESSURE_UNIT,
-                              new int[] {(int)ValuesPressureUnit.PRESSURE_MBAR,
-                                         (int)ValuesPressureUnit.PRESSURE_CMH2O,
-                                         (int)ValuesPressureUnit.PRESSURE_HPA});
+                              new int[] {(int)ValuesPressureUnit.PressureUnit_mBar,
+                                         (int)ValuesPressureUnit.PressureUnit_cmH2O,
+                                         (int)ValuesPressureUnit.PressureUnit_hPa});
 
             AllowedValueTypes.Add(TlvTag.VOLUME_UNIT, typeof(ValuesVolumeUnit));
             AllowedValues.Add(TlvTag.VOLUME_UNIT,
-                              new int[] {(int)ValuesVolumeUnit.VOLUME_LPM,
+                              new int[] {(int)ValuesVolumeUnit.VolumeUnit_l,
                                          (int)ValuesVolumeUnit.VOLUME_CFM});
 
             AllowedValueTypes.Add(TlvTag.MEASUREBOX_AIRFLOW, typeof(ValuesMeasureBox));
             AllowedValues.Add(TlvTag.MEASUREBOX_AIRFLOW,
-                              new int[] {(int)ValuesMeasureBox.PEEP,
-                                         (int)ValuesMeasureBox.AIRFLOW,
-                                         (int)ValuesMeasureBox.I2E_RATIO,
-                                         (int)ValuesMeasureBox.LEAKAGE,
-                                         (int)ValuesMeasureBox.BREATH_RATE,
+                              new int[] {(int)ValuesMeasureBox.MeasureBoxPressureMin,
+                                         (int)ValuesMeasureBox.MeasureBoxFlow,
+                                         (int)ValuesMeasureBox.MeasureBoxItoE,
+                                         (int)ValuesMeasureBox.MeasureBoxLeakage,
+                                         (int)ValuesMeasureBox.MeasureBoxFrequency,
                                          (int)ValuesMeasureBox.DURATION});
 
             AllowedValueTypes.Add(TlvTag.MEASUREBOX_I2E, typeof(ValuesMeasureBox));
@@ -196,21 +196,21 @@ namespace DomainModel.ParameterModel.Definitions
 
             AllowedValueTypes.Add(TlvTag.MASK_LEAKAGE_TYPE, typeof(ValuesMaskLeakageType));
             AllowedValues.Add(TlvTag.MASK_LEAKAGE_TYPE,
-                              new int[] {(int)ValuesMaskLeakageType.HIGH_LEAK,
-                                         (int)ValuesMaskLeakageType.MED_LEAK,
-                                         (int)ValuesMaskLeakageType.LOW_LEAK});
+                              new int[] {(int)ValuesMaskLeakageType.MaskLeakageType3,
+                                         (int)ValuesMaskLeakageType.MaskLeakageType2,
+                                         (int)ValuesMaskLeakageType.MaskLeakageType1});
 
             // Language
             AllowedValueTypes.Add(TlvTag.LANGUAGE_ID, typeof(ValuesLanguageId));
             AllowedValues.Add(TlvTag.LANGUAGE_ID,
-                              new int[] {(int)ValuesLanguageId.LANGUAGE_GERMAN,
-                                         (int)ValuesLanguageId.LANGUAGE_GREEK,
-                                         (int)ValuesLanguageId.LANGUAGE_ENGLISH,
-                                         (int)ValuesLanguageId.LANGUAGE_ITALIAN,
-                                         (int)ValuesLanguageId.LANGUAGE_POLISH,
-                                         (int)ValuesLanguageId.LANGUAGE_SPANISH,
-                                         (int)ValuesLanguageId.LANGUAGE_TURKISH,
-                                         (int)ValuesLanguageId.LANGUAGE_CHINESE});
+                              new int[] {(int)ValuesLanguageId.German,
+                                         (int)ValuesLanguageId.Greek,
+                                         (int)ValuesLanguageId.English,
+                                         (int)ValuesLanguageId.Italian,
+                                         (int)ValuesLanguageId.Polish,
+                                         (int)ValuesLanguageId.Spanish,
+                                         (int)ValuesLanguageId.Turkish,
+                                         (int)ValuesLanguageId.Chinese});
 
             // ++++++++++++++++++
             // groups init:
@@ -261,19 +261,19 @@ namespace DomainModel.ParameterModel.Definitions
               // The trailing bool is the negated ExpiratorySettings flag. It is true only on
               // variants without that option. The same flag sets the access rights for this tag
               // further down, so the two places must be changed together.
-              AddParameter(TlvTag.EXP_DURATION_MIN, setIndex, 100, 1500, 200, 100, SwitchType.OffSwitch, !device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings));
+              AddParameter(TlvTag.EXP_DURATION_MIN, setIndex, 100, 1500, 200, 100, SwitchType.OffSwitch, !device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt));
               // This is the same negated ExpiratorySettings flag as EXP_DURATION_MIN, here without
               // a switch type. It pairs with the EXP_TRIGGER_LEVEL access rights below.
-              AddParameter(TlvTag.EXP_TRIGGER_LEVEL, setIndex, 500, 1000, 100, 50, !device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings));
+              AddParameter(TlvTag.EXP_TRIGGER_LEVEL, setIndex, 500, 1000, 100, 50, !device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt));
               AddParameter(TlvTag.RESPIRATORY_RATE_MIN, setIndex, 0, 60, 1, 1, SwitchType.OffSwitch);
               AddParameter(TlvTag.INSP_TRIGGER_LEVEL,  setIndex, 400, 2000, 400, 50);
               AddParameter(TlvTag.EXP_TIME_MAX, setIndex, 0, 90, 5, 5, SwitchType.OffSwitch);
               // DISABLED is the first entry of the STA_ENABLE allowed list, so start/stop
               // automatic is off until it is changed.
-              AddParameter(TlvTag.STA_ENABLE, setIndex, ValuesStartStopAutomatic.DISABLED);
+              AddParameter(TlvTag.STA_ENABLE, setIndex, ValuesStartStopAutomatic.StartStopAutomaticOff);
               AddParameter(TlvTag.SSA_GENTLE_STEP, setIndex, 5, 10, 1, 1);
               // The default must be one of STRONG, MEDIUM or GENTLE as listed for SSA_LEVEL.
-              AddParameter(TlvTag.SSA_LEVEL, setIndex, ValuesAutoStartLevel.MEDIUM);
+              AddParameter(TlvTag.SSA_LEVEL, setIndex, ValuesAutoStartLevel.StartLevel_Mid);
               AddParameter(TlvTag.SAS_ACTIVE, setIndex, false);
               AddParameter(TlvTag.PRESSURE_SUPPORT_MIN, setIndex, 1000, 2000, 400, 50);
               AddParameter(TlvTag.PRESSURE_SUPPORT_MAX, setIndex, 400, 2000, 400, 50);
@@ -281,11 +281,11 @@ namespace DomainModel.ParameterModel.Definitions
               AddParameter(TlvTag.PRESSURE_AUTO_IPAP, setIndex, 2000, 2500, 700, 50);
               AddParameter(TlvTag.PRESSURE_AUTO_EPAP, setIndex, 400, 2000, 400, 50);
               AddParameter(TlvTag.TRESHOLD_PRESSURE_CHANGE_CPAP_AUTO_VPAP, setIndex, ValuesPressureEdge.A1_0_CM_H2_O);
-              AddParameter(TlvTag.OBSTRUCTION_DETECTION_SENSIVITY, setIndex, ValuesObstructionDetectSensitivity.MEDIUM);
+              AddParameter(TlvTag.OBSTRUCTION_DETECTION_SENSIVITY, setIndex, ValuesObstructionDetectSensitivity.ObstructionDetectSensitivity_Mid);
               // FLEX and FLEX_PRESSURE default to the same level and share one allowed-values
               // array.
-              AddParameter(TlvTag.FLEX, setIndex, ValuesFlexLevel.HIGH);
-              AddParameter(TlvTag.FLEX_PRESSURE, setIndex, ValuesFlexLevel.HIGH);
+              AddParameter(TlvTag.FLEX, setIndex, ValuesFlexLevel.FlexLevelHigh);
+              AddParameter(TlvTag.FLEX_PRESSURE, setIndex, ValuesFlexLevel.FlexLevelHigh);
               AddParameter(TlvTag.FLEX_TIMEOUT, setIndex, 0, 30, 1, 1, SwitchType.OffSwitch);
               AddParameter(TlvTag.INSP_DURATION_MAX, setIndex, 10, 60, 0, 5, SwitchType.OffSwitch);
               AddParameter(TlvTag.APNOE_MIN_TIME, setIndex, 10, 60, 1, 1, SwitchType.OffSwitch);
@@ -345,22 +345,22 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.DEVICE_POSITION, setIndex, 3, 3, 1, 1);
             // ENGLISH must stay in the LANGUAGE_ID allowed list, or the default falls outside the
             // allowed values.
-            AddParameter(TlvTag.LANGUAGE_ID, setIndex, ValuesLanguageId.LANGUAGE_ENGLISH);
+            AddParameter(TlvTag.LANGUAGE_ID, setIndex, ValuesLanguageId.English);
 
             // MBAR is the first of the three allowed pressure units.
-            AddParameter(TlvTag.PRESSURE_UNIT, setIndex, ValuesPressureUnit.PRESSURE_MBAR);
-            AddParameter(TlvTag.VOLUME_UNIT, setIndex, ValuesVolumeUnit.VOLUME_LPM);
+            AddParameter(TlvTag.PRESSURE_UNIT, setIndex, ValuesPressureUnit.PressureUnit_mBar);
+            AddParameter(TlvTag.VOLUME_UNIT, setIndex, ValuesVolumeUnit.VolumeUnit_l);
             AddParameter(TlvTag.BLOWER_BLIND, setIndex, false);
             AddParameter(TlvTag.DUALDISPLAY_MODE, setIndex, 3, 3, 1, 1, SwitchType.OffSwitch);
             AddParameter(TlvTag.USER_MENU_TIMEOUT, setIndex, 10, 1200, 5, 5, 60, 60, 0, 60, ValuesParameterUnit.SEVENTH, SwitchType.OffSwitch);
             // Each measure box defaults to a different one of the six shared values, so no value
             // appears twice by default.
-            AddParameter(TlvTag.MEASUREBOX_AIRFLOW, setIndex, ValuesMeasureBox.AIRFLOW);
-            AddParameter(TlvTag.MEASUREBOX_I2E, setIndex, ValuesMeasureBox.I2E_RATIO);
-            AddParameter(TlvTag.MEASUREBOX_LEAKAGE, setIndex, ValuesMeasureBox.LEAKAGE);
-            AddParameter(TlvTag.MEASUREBOX_BREATHS_PER_MIN, setIndex, ValuesMeasureBox.BREATH_RATE);
+            AddParameter(TlvTag.MEASUREBOX_AIRFLOW, setIndex, ValuesMeasureBox.MeasureBoxFlow);
+            AddParameter(TlvTag.MEASUREBOX_I2E, setIndex, ValuesMeasureBox.MeasureBoxItoE);
+            AddParameter(TlvTag.MEASUREBOX_LEAKAGE, setIndex, ValuesMeasureBox.MeasureBoxLeakage);
+            AddParameter(TlvTag.MEASUREBOX_BREATHS_PER_MIN, setIndex, ValuesMeasureBox.MeasureBoxFrequency);
             AddParameter(TlvTag.MEASUREBOX_DURATION, setIndex, ValuesMeasureBox.DURATION);
-            AddParameter(TlvTag.MEASUREBOX_PEEP, setIndex, ValuesMeasureBox.PEEP);
+            AddParameter(TlvTag.MEASUREBOX_PEEP, setIndex, ValuesMeasureBox.MeasureBoxPressureMin);
 
             AddParameter(TlvTag.PAIN_TOLERANT_MODE, setIndex, false);
 
@@ -375,7 +375,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.TS_COMPENSATION_NAP_ACTIVE, setIndex, false);
             AddParameter(TlvTag.TS_COMPENSATION_TREATMENT_LIMIT, setIndex, 5, 10, 1, 1);
             AddParameter(TlvTag.TS_COMPENSATION_24H_RESET, setIndex, true);
-            AddParameter(TlvTag.MASK_LEAKAGE_TYPE, setIndex, ValuesMaskLeakageType.MED_LEAK);
+            AddParameter(TlvTag.MASK_LEAKAGE_TYPE, setIndex, ValuesMaskLeakageType.MaskLeakageType2);
             #endregion - Group49 -
 
             #region - Group80 -
@@ -714,7 +714,7 @@ namespace DomainModel.ParameterModel.Definitions
             // This is the only entry carrying the I2Econversion flag. Its range of -50 to 300
             // includes negative raw values.
             DisplayInfos.Add(TlvTag.CPAP_A_ECON_ON_OFF,
-                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None,
                                                Display.Bargraph | Display.I2Econversion));
             DisplayInfos.Add(TlvTag.EXP_TRIGGER_LEVEL,
                                new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
@@ -781,25 +781,25 @@ namespace DomainModel.ParameterModel.Definitions
                                new DisplayInfo(1, 0, ValuesParameterUnit.TENTH,
                                                Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.DEVICE_TEST_RESULT,
-                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None,
                                                Display.NoFlags));
             DisplayInfos.Add(TlvTag.ALARM_ON_OFF,
-                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None,
                                                Display.NoFlags));
             DisplayInfos.Add(TlvTag.USER_MODE_TIMEOUT,
                                new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
                                                Display.NoFlags));
             DisplayInfos.Add(TlvTag.DEVICE_POSITION,
-                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None,
                                                Display.NoFlags));
             DisplayInfos.Add(TlvTag.LEAK_DECISION_IMPACT,
                                new DisplayInfo(1, 0, ValuesParameterUnit.EIGHTH,
                                                Display.NoFlags));
             DisplayInfos.Add(TlvTag.LEAK_MAX,
-                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None,
                                                Display.NoFlags));
             DisplayInfos.Add(TlvTag.DUALDISPLAY_MODE,
-                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None,
                                                Display.NoFlags));
             DisplayInfos.Add(TlvTag.SSA_GENTLE_STEP,
                                new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
@@ -808,7 +808,7 @@ namespace DomainModel.ParameterModel.Definitions
                                new DisplayInfo(1, 0, ValuesParameterUnit.SIXTH,
                                                Display.Bargraph));
             DisplayInfos.Add(TlvTag.BACKUP_BREATH_ACTIVE,
-                               new DisplayInfo(1, 0, ValuesParameterUnit.NONE,
+                               new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None,
                                                Display.Alarm));
             DisplayInfos.Add(TlvTag.PRESSURE_SUPPORT_MAX,
                                new DisplayInfo(10, 1, ValuesParameterUnit.FIRST,
@@ -856,158 +856,158 @@ namespace DomainModel.ParameterModel.Definitions
             // the code that reads AccessRights.
             AccessRights[TlvTag.DEVICE_TEST_RESULT] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.WRITE_ONLY}, 
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.WRITE_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Write}, 
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Write} };
 
             // Only FactoryGroup gets any access here, and that access is read-only.
             AccessRights[TlvTag.MANUFACTURER_DATE_FIRST_USE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read} };
 
             // Only PatientGroupUser gets READ_RESET. PatientGroupAdmin has the narrower READ_ONLY.
             AccessRights[TlvTag.PATIENTHOUR_METER] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_RESET},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.FULL_ACCESS},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.FULL_ACCESS},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Reset},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write} };
 
             AccessRights[TlvTag.ON_TIME] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.FULL_ACCESS},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.FULL_ACCESS},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write} };
 
             // THERAPY_TIME and AUTO_CLEANING_HOURS give TechnicalGroupUser read access while
             // TechnicalGroupAdmin has none.
             AccessRights[TlvTag.THERAPY_TIME] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write} };
 
             AccessRights[TlvTag.CLEANING_HOURS] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.FULL_ACCESS},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.FULL_ACCESS},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write} };
 
             AccessRights[TlvTag.AUTO_CLEANING_HOURS] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write} };
 
             AccessRights[TlvTag.ADAPTER_DISCONNECTION_SECONDS] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.FULL_ACCESS},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.FULL_ACCESS},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.FULL_ACCESS} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write} };
 
             AccessRights[TlvTag.DEVICE_TYPE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read} };
 
             AccessRights[TlvTag.DISTRIBUTOR] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read} };
 
             AccessRights[TlvTag.LATEST_MAINTENANCE_DATE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read} };
 
             AccessRights[TlvTag.TIME_TIL_MAINTENANCE_HOURS] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read} };
 
             AccessRights[TlvTag.DEVICE_SERIAL_NUMBER] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.FactoryGroup, EnumParaAccessRights.READ_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.Developer, EnumParaAccessRights.Read} };
 
             // The three BT_ maps list four groups with no FactoryGroup entry.
             AccessRights[TlvTag.BT_FACILITY_ID_CODE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read} };
 
             AccessRights[TlvTag.BT_BATCH_ID_CODE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read} };
 
             AccessRights[TlvTag.BT_SERIAL_ID_CODE] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupUser, EnumParaAccessRights.READ_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read} };
 
             // This map covers only three groups.
             AccessRights[TlvTag.COMMUNICATION_LAYER_PROTOCOL_VERSION] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.PatientGroupUser, EnumParaAccessRights.READ_ONLY},
-            {ParameterUserGroup.TechnicalGroupAdmin, EnumParaAccessRights.READ_ONLY} };
+            {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+            {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+            {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read} };
 
             // Every group gets READ_WRITE or NO_ACCESS according to the same ExpiratorySettings
             // flag that is passed, negated, to AddParameter for this tag. Both places must stay in
             // step.
             AccessRights[TlvTag.EXP_DURATION_MIN] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupUser, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS} };
+            {ParameterUserGroup.Patient, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceIntern, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.Invisible} };
 
             // This follows the same flag rule as EXP_DURATION_MIN and pairs with the
             // EXP_TRIGGER_LEVEL AddParameter call.
             AccessRights[TlvTag.EXP_TRIGGER_LEVEL] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             { 
-            {ParameterUserGroup.PatientGroupAdmin, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.PatientGroupUser, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupAdmin, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS},
-            {ParameterUserGroup.TechnicalGroupUser, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.ExpiratorySettings) ? EnumParaAccessRights.READ_WRITE : EnumParaAccessRights.NO_ACCESS} };
+            {ParameterUserGroup.Patient, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.MedicalStaff, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceExtern, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.Invisible},
+            {ParameterUserGroup.ServiceIntern, device.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.Invisible} };
             #endregion - AccessRights -
 
             #region - OperationLengths -

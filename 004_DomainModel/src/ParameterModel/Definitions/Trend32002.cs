@@ -21,14 +21,14 @@ namespace DomainModel.ParameterModel.Definitions
             // The branches are tried in this order and the first flag that is set wins. A value
             // with both CPAP and BiLevel set gets the single-mode CPAP list, so moving a branch
             // changes which modes a device with several bits is offered.
-            if (flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.CPAP))
+            if (flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3Cpap))
             {
                 // With CPAP set, Cpap is both the default and the only allowed therapy mode, so
                 // the mode cannot be switched to anything else.
                 defaultTherapyMode = ValuesTherapyMode.Cpap;
                 AllowedValues.Add(TlvTag.TherapyMode, new int[] { (int)ValuesTherapyMode.Cpap });
             }
-            else if (flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.BiLevel))
+            else if (flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoCpap))
             {
                 // In every flagged branch the default is the last entry of its allowed list and
                 // Cpap is always allowed. Keep both true when adding a mode, so the default stays
@@ -40,7 +40,7 @@ namespace DomainModel.ParameterModel.Definitions
                         (int)ValuesTherapyMode.BiLevel
                     });
             }
-            else if (flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.ApsHome))
+            else if (flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3BilevelS))
             {
                 // ApsHome devices get Cpap plus their own mode. BiLevel and the clinic modes stay
                 // out of the list.
@@ -51,7 +51,7 @@ namespace DomainModel.ParameterModel.Definitions
                         (int)ValuesTherapyMode.ApsHome
                     });
             }
-            else if (flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.ApsClinic))
+            else if (flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3BilevelSt))
             {
                 // ApsClinic also allows ApsHome and BiflexClinic, but not BiLevel or BiflexHome.
                 defaultTherapyMode = ValuesTherapyMode.ApsClinic;
@@ -63,7 +63,7 @@ namespace DomainModel.ParameterModel.Definitions
                         (int)ValuesTherapyMode.ApsClinic
                     });
             }
-            else if (flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.BiflexHome))
+            else if (flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelS))
             {
                 // BiflexHome allows every home mode but neither clinic mode.
                 defaultTherapyMode = ValuesTherapyMode.BiflexHome;
@@ -122,19 +122,19 @@ namespace DomainModel.ParameterModel.Definitions
             // with a default outside its allowed values.
             AllowedValues.Add(TlvTag.ApsEnable, new int[]
                 {
-                    (int)ValuesStartStopAutomatic.Off,
+                    (int)ValuesStartStopAutomatic.StartStopAutomaticOff,
                     (int)ValuesStartStopAutomatic.Start_Stop_Ramp,
-                    (int)ValuesStartStopAutomatic.Start_Stop
+                    (int)ValuesStartStopAutomatic.StartStopAutomaticStartStop
                 });
 
             AllowedValueTypes.Add(TlvTag.FlexLevel, typeof(ValuesFlexLevel));
             // Both flex-level defaults below are Two, which has to remain in this list.
             AllowedValues.Add(TlvTag.FlexLevel, new int[]
                 {
-                    (int)ValuesFlexLevel.Off,
-                    (int)ValuesFlexLevel.One,
-                    (int)ValuesFlexLevel.Two,
-                    (int)ValuesFlexLevel.Three
+                    (int)ValuesFlexLevel.FlexLevelOff,
+                    (int)ValuesFlexLevel.FlexLevelLow,
+                    (int)ValuesFlexLevel.FlexLevelNormal,
+                    (int)ValuesFlexLevel.FlexLevelHigh
                 });
             AllowedValueTypes.Add(TlvTag.FlexLevelAltern, typeof(ValuesFlexLevel));
             // FlexLevelAltern shares the FlexLevel array instance, so the two always allow
@@ -146,8 +146,8 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.ApsAutoStart, new int[]
                 {
                     (int)ValuesAutoStartLevel.Off,
-                    (int)ValuesAutoStartLevel.Low,
-                    (int)ValuesAutoStartLevel.High,
+                    (int)ValuesAutoStartLevel.StartLevel_Low,
+                    (int)ValuesAutoStartLevel.StartLevel_High,
                 });
 
             AllowedValueTypes.Add(TlvTag.ObstrDetectionSensi, typeof(ValuesObstructionDetectSensitivity));
@@ -155,8 +155,8 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.ObstrDetectionSensi, new int[]
                 {
                     (int)ValuesObstructionDetectSensitivity.Off,
-                    (int)ValuesObstructionDetectSensitivity.Low,
-                    (int)ValuesObstructionDetectSensitivity.High,
+                    (int)ValuesObstructionDetectSensitivity.ObstructionDetectSensitivity_Low,
+                    (int)ValuesObstructionDetectSensitivity.ObstructionDetectSensitivity_High,
                 });
 
             AllowedValueTypes.Add(TlvTag.Parameterset, typeof(ValuesSetName));
@@ -180,16 +180,16 @@ namespace DomainModel.ParameterModel.Definitions
             // The display-unit default is unitCMH2O, the first entry.
             AllowedValues.Add(TlvTag.DispParaUnitPressure, new int[]
                 {
-                    (int)ValuesPressureUnit.unitCMH2O,
-                    (int)ValuesPressureUnit.unitMBAR,
-                    (int)ValuesPressureUnit.unitHPASCAL
+                    (int)ValuesPressureUnit.PressureUnit_cmH2O,
+                    (int)ValuesPressureUnit.PressureUnit_mBar,
+                    (int)ValuesPressureUnit.PressureUnit_hPa
                 });
 
             AllowedValueTypes.Add(TlvTag.DispParaUnitFlow, typeof(ValuesVolumeUnit));
             // The flow-unit default is unitL_M, the first entry.
             AllowedValues.Add(TlvTag.DispParaUnitFlow, new int[]
                 {
-                    (int)ValuesVolumeUnit.unitL_M,
+                    (int)ValuesVolumeUnit.VolumeUnit_l,
                     (int)ValuesVolumeUnit.unitL_S
                 });
 
@@ -247,7 +247,7 @@ namespace DomainModel.ParameterModel.Definitions
                     (int)ValuesLanguageId.Italian, //italian
                     (int)ValuesLanguageId.Polish, //polish
                     (int)ValuesLanguageId.Spanish, //spanish
-                    (int)ValuesLanguageId.Türkisch, //turkish
+                    (int)ValuesLanguageId.Turkish, //turkish
                     (int)ValuesLanguageId.Chinese //chinese
                 });
 
@@ -284,18 +284,18 @@ namespace DomainModel.ParameterModel.Definitions
                 // rights for TiMax further down hang on the same flag, giving NR_Default with it
                 // and NoAccess without it. Change the two together.
                 AddParameter(TlvTag.TiMax, paramSet, 100, 1500, 200, 100, Parameter.SwitchType.OffSwitch,
-                    !flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.TermTidalVolC60));
+                    !flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt));
                 // EStart follows the same flag rule as TiMax, both here and in its access rights.
                 AddParameter(TlvTag.EStart, paramSet, 500, 1000, 100, 50,
-                    !flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.TermTidalVolC60));
+                    !flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt));
                 // Entries with SwitchType.OffSwitch or AutoSwitch carry an extra switch state in
                 // addition to the numeric value.
                 AddParameter(TlvTag.EpapMin, paramSet, 0, 60, 1, 1, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.EpapMax, paramSet, 400, 2000, 400, 50, false);
                 AddParameter(TlvTag.EpapStep, paramSet, 0, 90, 5, 5, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.ApsEnable, paramSet, ValuesStartStopAutomatic.Off, false);
+                AddParameter(TlvTag.ApsEnable, paramSet, ValuesStartStopAutomatic.StartStopAutomaticOff, false);
                 AddParameter(TlvTag.ApsFullView, paramSet, 5, 10, 1, 1, false);
-                AddParameter(TlvTag.ApsAutoStart, paramSet, ValuesAutoStartLevel.Low, false);
+                AddParameter(TlvTag.ApsAutoStart, paramSet, ValuesAutoStartLevel.StartLevel_Low, false);
                 AddParameter(TlvTag.FlexLevelSwitching, paramSet, false, false);
                 AddParameter(TlvTag.FlexLevelStart, paramSet, 1000, 2000, 400, 50, false);
                 AddParameter(TlvTag.FlexLevelEnd, paramSet, 400, 2000, 400, 50, false);
@@ -303,9 +303,9 @@ namespace DomainModel.ParameterModel.Definitions
                 AddParameter(TlvTag.FlexLevelRampEndPressure, paramSet, 2000, 2500, 700, 50, false);
                 AddParameter(TlvTag.FlexLevelRampEndTime, paramSet, 400, 2000, 400, 50, false);
                 AddParameter(TlvTag.AcTriggerStep, paramSet, ValuesPressureEdge.PE_AP_1, false);
-                AddParameter(TlvTag.ObstrDetectionSensi, paramSet, ValuesObstructionDetectSensitivity.Low, false);
-                AddParameter(TlvTag.FlexLevel, paramSet, ValuesFlexLevel.Two, false);
-                AddParameter(TlvTag.FlexLevelAltern, paramSet, ValuesFlexLevel.Two, false);
+                AddParameter(TlvTag.ObstrDetectionSensi, paramSet, ValuesObstructionDetectSensitivity.ObstructionDetectSensitivity_Low, false);
+                AddParameter(TlvTag.FlexLevel, paramSet, ValuesFlexLevel.FlexLevelNormal, false);
+                AddParameter(TlvTag.FlexLevelAltern, paramSet, ValuesFlexLevel.FlexLevelNormal, false);
                 AddParameter(TlvTag.PicAlarmDelay, paramSet, 0, 30, 1, 1, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.MaskEventAlarmDelay, paramSet, 10, 60, 0, 5, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.LeakageHighAlarmLimit, paramSet, 10, 60, 1, 1, Parameter.SwitchType.OffSwitch, false);
@@ -337,16 +337,16 @@ namespace DomainModel.ParameterModel.Definitions
             // This overload takes four extra numbers and a unit beyond the usual four. The values
             // 120, 1200, 5 and 5 are followed by 60, 60, 0 and 60 in seconds. LeakFilterClinical
             // below uses the same shape.
-            AddParameter(TlvTag.EtsTimeFilter, activeSet, 120, 1200, 5, 5, 60, 60, 0, 60, ValuesParameterUnit.unitSECONDS, Parameter.SwitchType.OffSwitch, false);
+            AddParameter(TlvTag.EtsTimeFilter, activeSet, 120, 1200, 5, 5, 60, 60, 0, 60, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch, false);
             // Every number here is 3 or 1. TransitionRate below has the same 5, 5, 1, 1 shape.
             AddParameter(TlvTag.ECO_Screen, activeSet, 3, 3, 1, 1, false);
             AddParameter(TlvTag.Language, activeSet, ValuesLanguageId.English, false);
-            AddParameter(TlvTag.DispParaUnitPressure, activeSet, ValuesPressureUnit.unitCMH2O, false);
-            AddParameter(TlvTag.DispParaUnitFlow, activeSet, ValuesVolumeUnit.unitL_M, false);
+            AddParameter(TlvTag.DispParaUnitPressure, activeSet, ValuesPressureUnit.PressureUnit_cmH2O, false);
+            AddParameter(TlvTag.DispParaUnitFlow, activeSet, ValuesVolumeUnit.VolumeUnit_l, false);
             AddParameter(TlvTag.ModeConfirm, activeSet, false, false);
             AddParameter(TlvTag.ScreeningEnabled, activeSet, true, false);
             // This matches EtsTimeFilter except that the first value is 10 instead of 120.
-            AddParameter(TlvTag.LeakFilterClinical, activeSet, 10, 1200, 5, 5, 60, 60, 0, 60, ValuesParameterUnit.unitSECONDS, Parameter.SwitchType.OffSwitch, false);
+            AddParameter(TlvTag.LeakFilterClinical, activeSet, 10, 1200, 5, 5, 60, 60, 0, 60, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch, false);
             AddParameter(TlvTag.DispParaPressMin, activeSet, ValuesMeasureBox.PP_L, false);
             AddParameter(TlvTag.DispParaPressMax, activeSet, ValuesMeasureBox.PP_M, false);
             AddParameter(TlvTag.DispParaETime, activeSet, ValuesMeasureBox.PP_A_B, false);
@@ -650,53 +650,53 @@ namespace DomainModel.ParameterModel.Definitions
             // DisplayInfos uses Add, so a tag may get only one display entry. The first two
             // arguments pair a divisor with a count of digits: 10 goes with 1 digit, 100 with 1, 1
             // with 0, and 10 with 2 where the VolumeValue flag is set.
-            DisplayInfos.Add(TlvTag.IpapRamp, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.InspTime, new DisplayInfo(1, 0, ValuesParameterUnit.unitMIN2, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.IpapMax, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.StartPressure, new DisplayInfo(100, 1, ValuesParameterUnit.unitSEC, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.IpapRamp, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.InspTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Minute, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.IpapMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.StartPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             // InspTimeMin is the one entry flagged I2Econversion. It is also the parameter whose
             // numbers include negatives.
-            DisplayInfos.Add(TlvTag.InspTimeMin, new DisplayInfo(1, 0, ValuesParameterUnit.unitNONE, Display.Bargraph | Display.I2Econversion));
-            DisplayInfos.Add(TlvTag.EStart, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.AlarmCooling, new DisplayInfo(1, 0, ValuesParameterUnit.unitMIN2, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.BreathNumberAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.unitMIN2, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.InspTimeMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
+            DisplayInfos.Add(TlvTag.EStart, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.AlarmCooling, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Minute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.BreathNumberAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Minute, Display.Alarm | Display.Bargraph));
             // TiMax is the only non-alarm entry using unitIPAP with VolumeValue. The alarm limits
             // below use the same settings.
-            DisplayInfos.Add(TlvTag.TiMax, new DisplayInfo(10, 2, ValuesParameterUnit.unitIPAP, Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.MaxPressureAlarmLimit, new DisplayInfo(10, 2, ValuesParameterUnit.unitIPAP, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.MinPressureAlarmLimit, new DisplayInfo(10, 2, ValuesParameterUnit.unitIPAP, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.MaxLeakageLimit, new DisplayInfo(10, 2, ValuesParameterUnit.unitIPAP, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.HighVentilationLimit, new DisplayInfo(10, 2, ValuesParameterUnit.unitIPAP, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.Autocycling, new DisplayInfo(100, 1, ValuesParameterUnit.unitSEC, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.TpatientTrigger, new DisplayInfo(100, 1, ValuesParameterUnit.unitSEC, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.IpapMin, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PressureRiseTime, new DisplayInfo(1, 0, ValuesParameterUnit.unitSEC, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.HalfpeakPressureThreshold, new DisplayInfo(1, 0, ValuesParameterUnit.unitNONE2, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.EpapMin, new DisplayInfo(1, 0, ValuesParameterUnit.unitSECONDS, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.EpapMax, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.EpapStep, new DisplayInfo(1, 0, ValuesParameterUnit.unitSEC, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.MinPressAlarm, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MaxPressAlarm, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.LeakageHighAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.unitSEC, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.VtAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.unitVT, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.TiMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_HektoPascal, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MaxPressureAlarmLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_HektoPascal, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MinPressureAlarmLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_HektoPascal, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.MaxLeakageLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_HektoPascal, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.HighVentilationLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_HektoPascal, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.Autocycling, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.TpatientTrigger, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.IpapMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressureRiseTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.HalfpeakPressureThreshold, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.EpapMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.EpapMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.EpapStep, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.MinPressAlarm, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MaxPressAlarm, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.LeakageHighAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.VtAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph));
 
             // Entries with Display.NoFlags are neither bargraphs nor alarms. They cover the
             // identifiers, filters and screen settings.
-            DisplayInfos.Add(TlvTag.SignalNumberEcsAirDlheRespStrm, new DisplayInfo(1, 0, ValuesParameterUnit.unitNONE, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ModuleId, new DisplayInfo(1, 0, ValuesParameterUnit.unitNONE, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.EtsTimeFilter, new DisplayInfo(1, 0, ValuesParameterUnit.unitSEC, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ECO_Screen, new DisplayInfo(1, 0, ValuesParameterUnit.unitNONE, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MaskCorrection, new DisplayInfo(1, 0, ValuesParameterUnit.unitNONE2, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.TransitionRate, new DisplayInfo(1, 0, ValuesParameterUnit.unitNONE, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ApsFullView, new DisplayInfo(1, 0, ValuesParameterUnit.unitSEC, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.PicAlarmDelay, new DisplayInfo(1, 0, ValuesParameterUnit.unitSEC, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.EnableVtLowAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.unitNONE, Display.Alarm));
-            DisplayInfos.Add(TlvTag.FlexLevelEnd, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.FlexLevelStart, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.FlexLevelRampEndPressure, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.FlexLevelRampEndTime, new DisplayInfo(10, 1, ValuesParameterUnit.unitHPA, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MaskEventAlarmDelay, new DisplayInfo(1, 0, ValuesParameterUnit.unitSEC, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.LeakFilterClinical, new DisplayInfo(1, 0, ValuesParameterUnit.unitSEC, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.SignalNumberEcsAirDlheRespStrm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ModuleId, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.EtsTimeFilter, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ECO_Screen, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.MaskCorrection, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TransitionRate, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ApsFullView, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PicAlarmDelay, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.EnableVtLowAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.Alarm));
+            DisplayInfos.Add(TlvTag.FlexLevelEnd, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.FlexLevelStart, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.FlexLevelRampEndPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.FlexLevelRampEndTime, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_HektoPascal, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MaskEventAlarmDelay, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.LeakFilterClinical, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
 
             // All six hour-counter entries use divisor 3600 with unit unitCSEC and no display
             // flags.
@@ -712,139 +712,139 @@ namespace DomainModel.ParameterModel.Definitions
             // some user groups.
             AccessRights[TlvTag.SignalNumberEcsAirDlheRespStrm] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.NR },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.NR },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset },
             };
             // BtpsCalibration is the only group given any access to EventCounter, and that access
             // is read only.
             AccessRights[TlvTag.EventCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.R },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             // On SumOn_HourCounter the User group has W while Patent has R.
             AccessRights[TlvTag.SumOn_HourCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.R },
-                { ParameterUserGroup.User, EnumParaAccessRights.W },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.NRW },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.NRW },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.NRW },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             AccessRights[TlvTag.OpenCounter_TheraOp] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.R },
-                { ParameterUserGroup.User, EnumParaAccessRights.R },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.NRW },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.NRW },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.NRW },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             // Thera_HourCounter and OpenCounter_SelectDay hide the value from the first three
             // groups.
             AccessRights[TlvTag.Thera_HourCounter] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.R },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.NRW },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             AccessRights[TlvTag.OpenCounter_LastDay] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.R },
-                { ParameterUserGroup.User, EnumParaAccessRights.R },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.NRW },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.NRW },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.NRW },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             AccessRights[TlvTag.OpenCounter_SelectDay] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.R },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.NRW },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             AccessRights[TlvTag.MaxRunTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.R },
-                { ParameterUserGroup.User, EnumParaAccessRights.R },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.NRW },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.NRW },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.NRW },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
             AccessRights[TlvTag.ModuleSerialNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.R },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.R },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.R },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.R },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             AccessRights[TlvTag.ModuleConfigurationName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.R },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.R },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.R },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             AccessRights[TlvTag.ModuleConfigurationCode] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.R },
-                { ParameterUserGroup.User, EnumParaAccessRights.R },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.R },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.R },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.R },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             AccessRights[TlvTag.SequenceNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.R },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.R },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.R },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             AccessRights[TlvTag.MasterSerialNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.R },
-                { ParameterUserGroup.BtpsCalibration, EnumParaAccessRights.R },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
             AccessRights[TlvTag.CounterMinutesSinceLastRestart] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.R },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.R },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
             };
             AccessRights[TlvTag.CounterAirflowSinceLastRestart] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.R },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.R },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
             };
             AccessRights[TlvTag.CounterTherapySinceLastRestart] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.R },
-                { ParameterUserGroup.DistributorConfiguration, EnumParaAccessRights.R },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
             };
             // Only three groups are listed for MasterSwDistrConfigName.
             AccessRights[TlvTag.MasterSwDistrConfigName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, EnumParaAccessRights.R },
-                { ParameterUserGroup.User, EnumParaAccessRights.R },
-                { ParameterUserGroup.Distributor, EnumParaAccessRights.R },
+                { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
+                { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
+                { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read },
             };
 
             // The ternary picks NR_Default for every listed group when TermTidalVolC60 is set, and
@@ -852,17 +852,17 @@ namespace DomainModel.ParameterModel.Definitions
             // loop.
             AccessRights[TlvTag.TiMax] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.TermTidalVolC60) ? EnumParaAccessRights.NR_Default : EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User,  flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.TermTidalVolC60) ? EnumParaAccessRights.NR_Default : EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.TermTidalVolC60) ? EnumParaAccessRights.NR_Default : EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.DistributorConfiguration, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.TermTidalVolC60) ? EnumParaAccessRights.NR_Default : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Reset : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff,  flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Reset : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Reset : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Reset : EnumParaAccessRights.NoAccess },
             };
             AccessRights[TlvTag.EStart] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
-                { ParameterUserGroup.Patent, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.TermTidalVolC60) ? EnumParaAccessRights.NR_Default : EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.User, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.TermTidalVolC60) ? EnumParaAccessRights.NR_Default : EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.Distributor, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.TermTidalVolC60) ? EnumParaAccessRights.NR_Default : EnumParaAccessRights.NoAccess },
-                { ParameterUserGroup.DistributorConfiguration, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.TermTidalVolC60) ? EnumParaAccessRights.NR_Default : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.Patient, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Reset : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.MedicalStaff, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Reset : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceExtern, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Reset : EnumParaAccessRights.NoAccess },
+                { ParameterUserGroup.ServiceIntern, flags.HasFlag(DeviceIdentity.SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Read | EnumParaAccessRights.Reset : EnumParaAccessRights.NoAccess },
             };
 
 

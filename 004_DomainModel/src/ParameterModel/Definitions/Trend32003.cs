@@ -514,159 +514,159 @@ namespace DomainModel.ParameterModel.Definitions
             // than throwing. Only groups 0 to 3 get an entry here.
             AccessRights[TlvTag.ServicePin] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                     {
-                        {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                        {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                        {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                        {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                         {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
-                        {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
+                        {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible},
                     };
 
             // Every group except group 4 may write this value. Group 4 may only read it.
             AccessRights[TlvTag.PARAMETER_SET_ID] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                     {
-                        {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                        {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                        {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                        {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                         {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                        {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                        {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                        {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                        {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
                     };
 
             // Read only parameters
 
             AccessRights[TlvTag.DAYS_ACTIV_OP_CYCLE_HOURS] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
-                    {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Invisible},
                 };
 
             AccessRights[TlvTag.DAYS_ACTIV_OP_CYCLE_DURATION] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
-                    {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Invisible},
                 };
 
             // Unlike the duration counter, this one is writable for groups 0 to 2. Group 3 may
             // only read it, and group 4 has it hidden.
             AccessRights[TlvTag.PRESSURE_OP_CYCLE_HOURS] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Invisible},
                 };
 
             AccessRights[TlvTag.PRESSURE_OP_CYCLE_DURATION] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
-                    {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Invisible},
                 };
 
             // Has the same pattern as PRESSURE_OP_CYCLE_HOURS.
             AccessRights[TlvTag.PRESSURE_OP_CYCLE_DURATION_LAST] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Invisible},
                 };
 
             AccessRights[TlvTag.SERVICE_INTERVAL] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
-                    {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Invisible},
                 };
 
             // Only group 0 may write the device name.
             AccessRights[TlvTag.DeviceID] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                     {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
                 };
 
             AccessRights[TlvTag.DistributionName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
                 };
 
             // Every listed group has read-only access here. None can write it from this catalogue.
             AccessRights[TlvTag.DEVICE_OWNER] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
                     {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
                 };
 
             AccessRights[TlvTag.DISTRIBUTOR_NUMBER] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
                 };
 
             AccessRights[TlvTag.HardwareVersionA] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
                 };
 
             // Group 4 has no entry for the three customer data tags.
             AccessRights[TlvTag.CUSTOMER_DATA_1] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
                 };
 
             AccessRights[TlvTag.CUSTOMER_DATA_2] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
                 };
 
             AccessRights[TlvTag.CUSTOMER_DATA_3] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
                 };
 
             // Only groups 0 to 2 have an entry for the serial number, and all of them are
             // read-only.
             AccessRights[TlvTag.SerialNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
-                    {ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
+                    {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
                     {ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read},
                 };
 
@@ -675,20 +675,20 @@ namespace DomainModel.ParameterModel.Definitions
             // matches the trailing argument in the AddParameter call for this tag.
             AccessRights[TlvTag.SafetyVolume] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
-                    {ParameterUserGroup.ServiceIntern, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
-                    {ParameterUserGroup.ServiceExtern, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                    {ParameterUserGroup.Patient, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
                     {ParameterUserGroup.MedicalStaff, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                    {ParameterUserGroup.ServiceExtern, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                    {ParameterUserGroup.ServiceIntern, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
                 };
 
             // Follows the same flag rule as P_SENSE_MAXIMUM_DURATION. Keep the two entries
             // identical.
             AccessRights[TlvTag.SafetyVolumeAddPressure] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
                 {
-                    {ParameterUserGroup.Developer, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
-                    {ParameterUserGroup.ServiceIntern, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
-                    {ParameterUserGroup.ServiceExtern, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                    {ParameterUserGroup.Patient, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
                     {ParameterUserGroup.MedicalStaff, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                    {ParameterUserGroup.ServiceExtern, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
+                    {ParameterUserGroup.ServiceIntern, flags.HasFlag(SetupFlagsTrend3.Trend3AutoBilevelSt) ? EnumParaAccessRights.Invisible : EnumParaAccessRights.Read | EnumParaAccessRights.Write },
                 };
 
             // Fixed length per operation for this device's commands. Each operation may be listed
