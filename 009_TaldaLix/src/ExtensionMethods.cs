@@ -14,6 +14,29 @@ namespace TaldaLix
     public static partial class ExtensionMethods
     {
         /// <summary>
+        /// Index of the last key that is smaller than or equal to key; -1 if every key is larger.
+        /// </summary>
+        public static int FindLastKeyIndexSmallerThanOrEqualTo<TKey, TValue>(this SortedList<TKey, TValue> sortedList, TKey key)
+        {
+            var keys = sortedList.Keys;
+            int low = 0, high = keys.Count - 1, result = -1;
+            while (low <= high)
+            {
+                var middle = low + (high - low) / 2;
+                if (sortedList.Comparer.Compare(keys[middle], key) <= 0)
+                {
+                    result = middle;
+                    low = middle + 1;
+                }
+                else
+                {
+                    high = middle - 1;
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
         /// The bytes in chunks of chunkSize (the last one shorter), as a list.
         /// </summary>
         public static List<byte[]> Split(this byte[] source, uint chunkSize) => source.Split((int)chunkSize).ToList();

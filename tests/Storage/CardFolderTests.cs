@@ -12,6 +12,7 @@ using ExchangeData.Enums;
 using ExchangeData.Objects;
 using ExchangeData.TLV;
 using Storage;
+using Storage.FileData.TlvFileDescriptions;
 using TLV;
 using Xunit;
 
@@ -56,6 +57,7 @@ namespace Tests.Storage
 
             var parameters = processor.GetFileParameters();
             Assert.Equal(100, ((IntData)parameters[DataName.Set1InspirationPressure]).Value);
+            Assert.Equal(1234, ((IntData)parameters[DataName.CounterOperation]).Value);
 
             var deviceLog = ReadLogs(processor, identity);
 
@@ -91,7 +93,9 @@ namespace Tests.Storage
 
             var identity = processor.GetFileIdentity();
             Assert.Equal(SerialNumber, identity.SerialNumber);
-            Assert.Equal(100, ((IntData)processor.GetFileParameters()[DataName.Set1InspirationPressure]).Value);
+            var parameters = processor.GetFileParameters();
+            Assert.Equal(100, ((IntData)parameters[DataName.Set1InspirationPressure]).Value);
+            Assert.Equal(1234, ((IntData)parameters[DataName.CounterOperation]).Value);
 
             var deviceLog = ReadLogs(processor, identity);
             Assert.Equal(new[] { DataName.SuperVac }, EventNames(deviceLog));
@@ -121,6 +125,21 @@ namespace Tests.Storage
             Assert.Null(new TlvDirectoryProcessor(new FileInfo(archive), ConnectionType.TlvFile).GetFileIdentity());
         }
 
+        [Fact]
+        public void EncryptedPresetFileIsReadBackWithIdentityAndParameters()
+        {
+            var preset = Path.Combine(_root, "preset.xpsh");
+            var identityBytes = File.ReadAllBytes(Path.Combine(_folder, "DEVICE._ID"));
+            var parameterBytes = File.ReadAllBytes(Path.Combine(_folder, "PARAM.CFG"));
+            FileSaving.SaveTlvFileData(preset, new List<BaseTlvFileData> { new TlvDeviceIdFileData(identityBytes), new TlvParameterFileData(parameterBytes) }, 0, true);
+
+            Assert.True(FileOpening.IsTlvPresetData(new FileInfo(preset)));
+            Assert.DoesNotContain(SerialNumber, System.Text.Encoding.UTF8.GetString(File.ReadAllBytes(preset)));
+            var files = FileOpening.OpenTlvFileData(preset).ToList();
+            Assert.Equal(identityBytes, files.OfType<TlvDeviceIdFileData>().Single().RawData);
+            Assert.Equal(parameterBytes, files.OfType<TlvParameterFileData>().Single().RawData);
+        }
+
         private static BaseDeviceLog ReadLogs(TlvDirectoryProcessor processor, IDeviceIdentity identity)
         {
             var deviceLog = LogFactory.CreateInterpreter(DomainFactory.CreateDeviceModel(identity, true));
@@ -145,6 +164,7 @@ namespace Tests.Storage
                 P(TlvTag.DistributionVersion, Str("1.0")), P(TlvTag.FirmwareVersion, Int(210)), P(TlvTag.ParameterVersion, Int(2002)), P(TlvTag.ParameterSetupFlags, Int(0)));
             Write(Path.Combine(folder, "PARAM.CFG"),
                 C(TlvTag.ParameterSet, P(TlvTag.SetName, Int((int)ValuesSetName.TherapySet_1)), P(TlvTag.InspirationPressure, Int(100))));
+            Write(Path.Combine(folder, "COUNT.CFG"), P(TlvTag.CounterOperation, Int(1234)));
 
             Write(Path.Combine(folder, "EVENT", "EVENT001.LOG"),
                 Header(TlvTag.FileHeaderEventLog),

@@ -708,7 +708,7 @@ namespace DomainModel.ParameterModel
 			var inspTimeResetMin = target.GetMin(2) + target.GetStep(2);
 
 			// Wenn Therapiemode = PSIMV
-			if (_lookup.GetParameter(modeName).GetValue(0) == (int)ValuesTherapyMode.PSIMV)
+			if (_lookup.GetParameter(modeName).GetValue(0) == (int)ValuesTherapyMode.TherapyMode_PSV)
 			{
 				if (target.GetSwitchType(0) == SwitchType.NoSwitch)
 				{
@@ -807,7 +807,7 @@ namespace DomainModel.ParameterModel
 			var expRatioResetMin = target.GetMin(2) + target.GetStep(2);
 
 			// Wenn Therapiemode = PSIMV
-			if (_lookup.GetParameter(modeName).GetValue(0) == (int)ValuesTherapyMode.PSIMV)
+			if (_lookup.GetParameter(modeName).GetValue(0) == (int)ValuesTherapyMode.TherapyMode_PSV)
 			{
 				if (target.GetSwitchType(0) == SwitchType.NoSwitch)
 				{
@@ -1254,40 +1254,40 @@ namespace DomainModel.ParameterModel
 
 			switch (therapyMode)
 			{
-				case ValuesTherapyMode.PCCMV:
-				case ValuesTherapyMode.PCAC:
+				case ValuesTherapyMode.TherapyMode_PCV:
+				case ValuesTherapyMode.TherapyMode_BILEVEL_T:
 					return modeFlags.HasFlag(Mode.PCV);
-				case ValuesTherapyMode.CPCCV:
+				case ValuesTherapyMode.TherapyMode_APCV:
 					return modeFlags.HasFlag(Mode.APCV);
-				case ValuesTherapyMode.PSIMV:
-				case ValuesTherapyMode.PSIMVP:
+				case ValuesTherapyMode.TherapyMode_PSV:
+				case ValuesTherapyMode.TherapyMode_BILEVEL_S:
 					return modeFlags.HasFlag(Mode.PSV);
-				case ValuesTherapyMode.VSIMVT:
-				case ValuesTherapyMode.VSIMVVT:
+				case ValuesTherapyMode.TherapyMode_PSVS:
+				case ValuesTherapyMode.TherapyMode_BILEVEL_ST:
 					return modeFlags.HasFlag(Mode.PSVS);
-				case ValuesTherapyMode.VCCMV:
+				case ValuesTherapyMode.TherapyMode_VCV:
 					return modeFlags.HasFlag(Mode.VCV);
-				case ValuesTherapyMode.CVCCV:
+				case ValuesTherapyMode.TherapyMode_AVCV:
 					return modeFlags.HasFlag(Mode.AVCV);
-				case ValuesTherapyMode.PPSIMV:
+				case ValuesTherapyMode.TherapyMode_PSIMV:
 					return modeFlags.HasFlag(Mode.PSIMV);
-				case ValuesTherapyMode.VPSIMV:
+				case ValuesTherapyMode.TherapyMode_VSIMV:
 					return modeFlags.HasFlag(Mode.VSIMV);
-				case ValuesTherapyMode.CPAP:
+				case ValuesTherapyMode.TherapyMode_CPAP:
 					return modeFlags.HasFlag(Mode.CPAP);
-				case ValuesTherapyMode.APAP:
+				case ValuesTherapyMode.TherapyMode_APAP:
 					return modeFlags.HasFlag(Mode.APAP);
-				case ValuesTherapyMode.SPNT:
+				case ValuesTherapyMode.TherapyMode_AUTO_BILEVEL:
 					return modeFlags.HasFlag(Mode.AST);
-				case ValuesTherapyMode.A_SPNT:
+				case ValuesTherapyMode.TherapyMode_AUTO_BILEVEL_S:
 					return modeFlags.HasFlag(Mode.AS);
-				case ValuesTherapyMode.A_CPPV:
+				case ValuesTherapyMode.TherapyMode_AUTO_BILEVEL_T:
 					return modeFlags.HasFlag(Mode.AT);
-				case ValuesTherapyMode.CPF:
+				case ValuesTherapyMode.TherapyMode_CPF:
 					return modeFlags.HasFlag(Mode.CPF);
-				case ValuesTherapyMode.MPVP:
+				case ValuesTherapyMode.TherapyMode_MPVP:
 					return modeFlags.HasFlag(Mode.MPVP);
-				case ValuesTherapyMode.MPVV:
+				case ValuesTherapyMode.TherapyMode_MPVV:
 					return modeFlags.HasFlag(Mode.MPVV);
 				default:
 					Logger.Error("Unbekannter Modus: " + therapyMode);

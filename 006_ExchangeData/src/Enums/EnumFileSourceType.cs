@@ -29,10 +29,10 @@ namespace ExchangeData.Enums
         Unknown,
         // Names the other parts use
         SmartSet33File,
-        lst,
         // Other names of the members above
         PresetTlvFile = PresetFileData,
         TlvArchive = SdFileData,
+        lst = SdFileData,
         TlvDirectory = SdFolderStructure,
         TlvFile = DeviceFileData,
         tlv = DeviceFileData

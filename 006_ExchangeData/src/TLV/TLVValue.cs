@@ -1210,7 +1210,6 @@ namespace ExchangeData.TLV
 		AIR_SENSE = 131,
 		AUTO_VPAP = 132,
 		All = 133,
-		Apnoe = 134,
 		ApsClinic = 135,
 		ApsHome = 136,
 		BiLevel = 137,
@@ -1222,9 +1221,6 @@ namespace ExchangeData.TLV
 		CPAP_FIX = 143,
 		CPAP_S_TH = 144,
 		Cpap = 145,
-		Follow = 146,
-		Lavi = 147,
-		LaviAssist = 148,
 		NIV_McPS_PCPS = 149,
 		PCPS = 150,
 		PCVAG = 151,
@@ -1238,8 +1234,6 @@ namespace ExchangeData.TLV
 		PCV_P_SIMV_AC_TH = 159,
 		PCV_P_SIMV_S_AC_TH = 160,
 		Pcv = 161,
-		PressureRegulatedVolumeControl = 162,
-		PressureSupport = 163,
 		Psimv = 164,
 		SIMV_PCPS = 165,
 		SIMV_VCPSV = 166,
@@ -1249,8 +1243,6 @@ namespace ExchangeData.TLV
 		Spontan = 170,
 		Standby = 171,
 		Ststimv = 172,
-		Tidal = 173,
-		TidalAssist = 174,
 		Undefined = 175,
 		UserDefined = 176,
 		VCPSV = 177,
@@ -1260,7 +1252,6 @@ namespace ExchangeData.TLV
 		VCV_SIMV_S_AC_TH = 181,
 		VS = 182,
 		Vcv = 183,
-		VolumeSupport = 184,
 	}
 	public enum ValuesTherapyStartState
 	{

@@ -29,7 +29,7 @@ namespace DomainModel.ParameterModel.Definitions
             }
             // When neither flag is set, TherapyMainMode gets no type or option list here. Every
             // set name group still sets a TherapyMainMode default in the loop below.
-            if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi40))
+            if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45))
             {
                 AllowedValueTypes.Add(TlvTag.TherapyMainMode, typeof(ValuesTherapyMode));
                 AllowedValues.Add(TlvTag.TherapyMainMode, new[] { (int)ValuesTherapyMode.PCPS, (int)ValuesTherapyMode.SIMV_PCPS, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.VCPSV, (int)ValuesTherapyMode.CPAP });
@@ -135,7 +135,7 @@ namespace DomainModel.ParameterModel.Definitions
                     AddParameter(TlvTag.PIP, setName, 2000, 4000, 700, 50, false);
                     AddParameter(TlvTag.PHigh, setName, 2000, 4000, 700, 50, false);
                 }
-                if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi40))
+                if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45))
                 {
                     AddParameter(TlvTag.PIP, setName, 2000, 3000, 700, 50, false);
                     AddParameter(TlvTag.PHigh, setName, 2000, 3000, 700, 50, false);
@@ -147,11 +147,11 @@ namespace DomainModel.ParameterModel.Definitions
                 // The last argument is true only when the Std flag is set. MandTVolumeAssured
                 // below follows the same pattern. In both cases the access rights further down
                 // depend on the Ext flag instead.
-                AddParameter(TlvTag.PLow, setName, 300, 1000, 300, 50, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi40));
+                AddParameter(TlvTag.PLow, setName, 300, 1000, 300, 50, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45));
                 AddParameter(TlvTag.MinuteVolumeHighLimitAlarm, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.MinuteVolumeLowLimitAlarm, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.TidalVolume, setName, 4000, 10000, 1000, 100, false);
-                AddParameter(TlvTag.MandTVolumeAssured, setName, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi40));
+                AddParameter(TlvTag.MandTVolumeAssured, setName, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45));
                 AddParameter(TlvTag.MeanFlow, setName, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.FlowRise, setName, 400, 2000, 400, 50, false);
                 // InspiratoryTime is the only therapy setting here whose fifth argument is 0.

@@ -43,7 +43,7 @@ namespace DomainModel.ParameterModel.Definitions
 				// Same as the Turbo list but without 17.
 				this.AllowedValues.Add(TlvTag.TherapyMode, new int[] {3, 9, 4, 10, 5, 1});
 			}
-			else if (f.HasFlag(SetupFlagsLavi.Lavi50))
+			else if (f.HasFlag(SetupFlagsLavi.Lavi45))
 			{
 				// Same as the Follow list but without 5.
 				this.AllowedValues.Add(TlvTag.TherapyMode, new int[] {3, 9, 4, 10, 1});
@@ -212,10 +212,10 @@ namespace DomainModel.ParameterModel.Definitions
 				// the current list, starts in Follow.
 				ValuesTherapyMode therapyMode = l ==
 				                                ValuesSetName.TherapySet_1
-					? ValuesTherapyMode.Tidal
+					? ValuesTherapyMode.TherapyMode_PCV
 					: l == ValuesSetName.TherapySet_2
-						? ValuesTherapyMode.Lavi
-						: ValuesTherapyMode.Follow;
+						? ValuesTherapyMode.TherapyMode_PSV
+						: ValuesTherapyMode.TherapyMode_CPAP;
 
 				// The group is registered before its parameters are added to it.
 				this.Groups.Add(l);
@@ -268,7 +268,7 @@ namespace DomainModel.ParameterModel.Definitions
 						50,
 						false);
 				}
-				else if (f.HasFlag(SetupFlagsLavi.Lavi50))
+				else if (f.HasFlag(SetupFlagsLavi.Lavi45))
 				{
 					// Lavi variant: the same as Turbo except the upper value is 3000.
 					this.AddParameter(
@@ -321,7 +321,7 @@ namespace DomainModel.ParameterModel.Definitions
 					1000,
 					300,
 					50,
-					f.HasFlag(SetupFlagsLavi.Lavi50));
+					f.HasFlag(SetupFlagsLavi.Lavi45));
 				this.AddParameter(
 					TlvTag.RespLimitApneaPressure,
 					l,
@@ -349,7 +349,7 @@ namespace DomainModel.ParameterModel.Definitions
 					100,
 					10,
 					SwitchType.OffSwitch,
-					f.HasFlag(SetupFlagsLavi.Lavi50));
+					f.HasFlag(SetupFlagsLavi.Lavi45));
 				this.AddParameter(
 					TlvTag.OxySensTrigger,
 					l,
@@ -523,7 +523,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// ParameterDependencies
 			this.MapModeToParameter.Add(
-				ValuesTherapyMode.Standby,
+				ValuesTherapyMode.TherapyMode_NONE,
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
@@ -574,7 +574,7 @@ namespace DomainModel.ParameterModel.Definitions
 			// Each list names the parameters that a therapy mode uses. MapModeToParameter.Add
 			// throws if a mode is added twice.
 			this.MapModeToParameter.Add(
-				ValuesTherapyMode.Tidal,
+				ValuesTherapyMode.TherapyMode_PCV,
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
@@ -599,7 +599,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.LowPressureAlarmSpontan
 				});
 			this.MapModeToParameter.Add(
-				ValuesTherapyMode.TidalAssist,
+				ValuesTherapyMode.TherapyMode_APCV,
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
@@ -627,7 +627,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.LowPressureAlarmSpontan
 				});
 			this.MapModeToParameter.Add(
-				ValuesTherapyMode.Lavi,
+				ValuesTherapyMode.TherapyMode_PSV,
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
@@ -660,7 +660,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.LowPressureAlarmSpontan
 				});
 			this.MapModeToParameter.Add(
-				ValuesTherapyMode.LaviAssist,
+				ValuesTherapyMode.TherapyMode_PSVS,
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
@@ -690,7 +690,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.LowPressureAlarmSpontan
 				});
 			this.MapModeToParameter.Add(
-				ValuesTherapyMode.PressureSupport,
+				ValuesTherapyMode.TherapyMode_PSIMV,
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
@@ -721,7 +721,7 @@ namespace DomainModel.ParameterModel.Definitions
 				});
 			// Follow uses no inspiratory-pressure settings and no triggers.
 			this.MapModeToParameter.Add(
-				ValuesTherapyMode.Follow,
+				ValuesTherapyMode.TherapyMode_CPAP,
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
@@ -742,7 +742,7 @@ namespace DomainModel.ParameterModel.Definitions
 			// Apnoe is the only mode that lists the PSupportApnea and S_Suppor_Apnoeve_*
 			// parameters.
 			this.MapModeToParameter.Add(
-				ValuesTherapyMode.Apnoe,
+				ValuesTherapyMode.TherapyMode_CPF,
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
@@ -761,7 +761,7 @@ namespace DomainModel.ParameterModel.Definitions
 				});
 			// TriggerSens is listed here without TriggerSensoRelative.
 			this.MapModeToParameter.Add(
-				ValuesTherapyMode.PressureRegulatedVolumeControl,
+				ValuesTherapyMode.TherapyMode_VCV,
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
@@ -775,7 +775,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.ExtPeepLow
 				});
 			this.MapModeToParameter.Add(
-				ValuesTherapyMode.VolumeSupport,
+				ValuesTherapyMode.TherapyMode_VSIMV,
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,

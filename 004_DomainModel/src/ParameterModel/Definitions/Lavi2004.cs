@@ -37,7 +37,7 @@ namespace DomainModel.ParameterModel.Definitions
             {
                 AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Simv, (int)ValuesTherapyMode.Cpap });
             }
-            else if (setFlags.HasFlag(SetupFlagsLavi.Lavi50))
+            else if (setFlags.HasFlag(SetupFlagsLavi.Lavi45))
             {
                 // This variant drops Simv from the allowed modes.
                 AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Cpap });
@@ -202,7 +202,7 @@ namespace DomainModel.ParameterModel.Definitions
                     this.AddParameter(TlvTag.Pinsp, sn, 2000, 4000, 700, 50);
                     this.AddParameter(TlvTag.Pmax, sn, 2000, 4000, 700, 50);
                 }
-                else if (setFlags.HasFlag(SetupFlagsLavi.Lavi50))
+                else if (setFlags.HasFlag(SetupFlagsLavi.Lavi45))
                 {
                     this.AddParameter(TlvTag.Pinsp, sn, 2000, 3000, 700, 50);
                     this.AddParameter(TlvTag.Pmax, sn, 2000, 3000, 700, 50);
@@ -216,11 +216,11 @@ namespace DomainModel.ParameterModel.Definitions
                 this.AddParameter(TlvTag.I2Econversion, sn, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch);
                 // The trailing boolean is true only for the NoInvModNoSimv variant. RiseTime below
                 // passes the same flag.
-                this.AddParameter(TlvTag.PSVPressureSupport, sn, 300, 1000, 300, 50, setFlags.HasFlag(SetupFlagsLavi.Lavi50));
+                this.AddParameter(TlvTag.PSVPressureSupport, sn, 300, 1000, 300, 50, setFlags.HasFlag(SetupFlagsLavi.Lavi45));
                 this.AddParameter(TlvTag.LowMinuteVolume, sn, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.HighMinuteVolume, sn, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.MaxPressure, sn, 4000, 10000, 1000, 100);
-                this.AddParameter(TlvTag.RiseTime, sn, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, setFlags.HasFlag(SetupFlagsLavi.Lavi50));
+                this.AddParameter(TlvTag.RiseTime, sn, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, setFlags.HasFlag(SetupFlagsLavi.Lavi45));
                 this.AddParameter(TlvTag.HighPressureAlarm, sn, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.TargetPressure, sn, 400, 2000, 400, 50);
                 this.AddParameter(TlvTag.Pinspreat, sn, 2000, 4500, 400, 50);
