@@ -13,7 +13,6 @@ using DeviceLogs.Continuous;
 using DeviceLogs.Discontinuous;
 using DeviceLogs.Discontinuous.Entries;
 using DomainModel;
-using DomainModel.Enums;
 using easySET.Facilities;
 using easySET.LookupTablesXml;
 using easySET.Properties;

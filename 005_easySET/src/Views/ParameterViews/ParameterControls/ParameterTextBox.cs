@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Windows.Forms.Layout;
 using ExchangeData.Enums;
 using ExchangeData.Objects;
 using DomainModel;

@@ -28,7 +28,7 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
     /// </summary>
     private bool _isCollabsed;
 
-    public event EventHandler<QuatenoCaptionContainer.FoldingEventArgs> FoldingChanged;
+    public event EventHandler<DorneMex.LayoutControls.QuatenoCaptionContainer.FoldingEventArgs> FoldingChanged;
 
     private Image _captionImage;
 
@@ -177,13 +177,13 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
           // collapsed height is the caption alone. Only the subscriber applies the new size.
           var newHeight = this.Padding.Top + this.PreferredContainerSize.Height;
           this._isCollabsed = false;
-          FoldingChanged(this, new QuatenoCaptionContainer.FoldingEventArgs(new Size(this.Width, newHeight), this._isCollabsed));
+          FoldingChanged(this, new DorneMex.LayoutControls.QuatenoCaptionContainer.FoldingEventArgs(new Size(this.Width, newHeight), this._isCollabsed));
           btnCollapse.BackgroundImage = easySET.Properties.Resources.Pfeil;
         }
         else
         {
           this._isCollabsed = true; // ausblenden.
-          FoldingChanged(this, new QuatenoCaptionContainer.FoldingEventArgs(new Size(this.Width, this.Padding.Top), this._isCollabsed));
+          FoldingChanged(this, new DorneMex.LayoutControls.QuatenoCaptionContainer.FoldingEventArgs(new Size(this.Width, this.Padding.Top), this._isCollabsed));
           btnCollapse.BackgroundImage = easySET.Properties.Resources.Pfeil_runter;
         }
       }
