@@ -8,6 +8,14 @@ namespace DomainModel
         /// </summary>
         Application,
 
-        Device
+        Device,
+
+        // Domains that easySET's views pass; no context answers for them.
+        None,
+        Therapy,
+
+        // The names easySET's parameter permissions use for the two contexts.
+        DEVICE = Device,
+        USER = Application
     }
 }

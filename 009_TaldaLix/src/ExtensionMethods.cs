@@ -14,6 +14,27 @@ namespace TaldaLix
     public static partial class ExtensionMethods
     {
         /// <summary>
+        /// The text as UTF-8 bytes; GetString reads them back.
+        /// </summary>
+        public static byte[] GetBytes(this string text) => Encoding.UTF8.GetBytes(text);
+
+        public static string GetString(this byte[] bytes) => Encoding.UTF8.GetString(bytes);
+
+        /// <summary>
+        /// The enum member of that name, or null when the text names none.
+        /// </summary>
+        public static T? ParseNullableEnum<T>(this string text) where T : struct
+        {
+            T value;
+            return Enum.TryParse(text, out value) && Enum.IsDefined(typeof(T), value) ? value : (T?)null;
+        }
+
+        /// <summary>
+        /// The same value without trailing zeros in its scale, e.g. 1.2500 gives 1.25.
+        /// </summary>
+        public static decimal RemoveTrailingZeros(this decimal value) => value / 1.000000000000000000000000000000000m;
+
+        /// <summary>
         /// Index of the last key that is smaller than or equal to key; -1 if every key is larger.
         /// </summary>
         public static int FindLastKeyIndexSmallerThanOrEqualTo<TKey, TValue>(this SortedList<TKey, TValue> sortedList, TKey key)

@@ -20,6 +20,22 @@ namespace DeviceLogs.Compliance
 		ReportUnidentifiedApnoeas,
 		ReportAverageLeakage,
 		TherapiesAreMerged,
+
+		// Keys that easySET's compliance view names (appended, so no earlier value moves).
+		ComplianceCondition,
+		ComplianceOverallScore,
+		ComplianceTherapy,
+		LongRunCounter,
+		ShockLongDelayedCounter,
+		ShockShortDelayedCounter,
+		ShortRunCounter,
+		SingleShockLongCounter,
+		SingleShockShortCounter,
+		TherapyCounter,
+		TherapyDetectionFactorSvt,
+		TherapyDetectionFactorVt,
+		TherapyRunDetected,
+		ViewerMenuTherapyRunDetected,
 	}
 
 	/// <summary>
@@ -31,5 +47,18 @@ namespace DeviceLogs.Compliance
 		good,
 		moderate,
 		bad,
+
+		// Ratings that easySET's compliance texts name (appended, so no earlier value moves).
+		Nichts,
+		ComplianceGoalReached,
+		ComplianceGoalNotReached,
+		UseTimeBelow_4h_max1Night,
+		UseTimeBelow_4h_last7Nights,
+
+		// The names easySET's compliance view uses for the ratings above.
+		Unknown = unknown,
+		Good = good,
+		Moderate = moderate,
+		Poor = bad,
 	}
 }

@@ -420,7 +420,7 @@ namespace easySET.LookupTablesXml
             {
                 DateTimeDataParameter dateTime = curParaData as DateTimeDataParameter;
                 var retVal = userValue ? dateTime.UserValue : dateTime.DeviceValue;
-                return ParameterChangedView.ChangedParaClockInfo.GetDateTimeValueString(retVal, styleName);
+                return Views.ParameterChangedView.ChangedParaClockInfo.GetDateTimeValueString(retVal, styleName);
             }
             // Any other data type shows its raw Value.
             return curParaData.Value.ToString();
@@ -652,7 +652,7 @@ namespace easySET.LookupTablesXml
         /// <summary>
         /// Two monitor flags have their own wording. Every other flag shows On or Off.
         /// </summary>
-        public static String GetCustomValueStringOf(DataName curParaName, bool value)
+        public static String GetCustomValueStringOf(this DataName curParaName, bool value)
         {
             switch (curParaName)
             {
@@ -672,7 +672,7 @@ namespace easySET.LookupTablesXml
         /// ValuesActualStatusAccuData, then GenderTypes. A name defined in more than one enum
         /// resolves to the first match. Enum.IsDefined is case-sensitive and throws on null.
         /// </summary>
-        public static String GetCustomValueStringOf(string curParaEnumString)
+        public static String GetCustomValueStringOf(this string curParaEnumString)
         {
             try
             {

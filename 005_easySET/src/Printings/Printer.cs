@@ -397,9 +397,9 @@ namespace easySET.Printings
             if (PrintDoc.PrinterSettings.PrintRange == PrintRange.CurrentPage ||
                 PrintDoc.PrinterSettings.PrintRange == PrintRange.Selection)
             {
+                bool printingDone;
                 do
                 {
-                    bool printingDone;
                     // _pageCountOfCurrentSession starts at 1, which matches the 1-based sheet
                     // numbers in SelectedSheetNumber or SelectedSheetNumbers.
                     if (_sheetNumbersOfCurrentPrintSession.Contains(_pageCountOfCurrentSession))

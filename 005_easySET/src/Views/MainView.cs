@@ -36,6 +36,7 @@ using ExchangeData.Objects;
 using DorneMex.QuatenoForm;
 using DorneMex.LayoutControls;
 using DorneMex.LayoutControls.QuatenoRibbon;
+using DorneMex.LayoutControls.Wrapper;
 using TaldaLix.AbstractDataTypes;
 using TaldaLix.Translation;
 using log4net;

@@ -90,7 +90,7 @@ namespace easySET.Views
         /// Shows the dialog modally and returns the choice. Any exception is shown in a plain
         /// MessageBox with its stack trace and never reaches the caller.
         /// </summary>
-        internal static DialogResult Show(string message, Kind kindOfMessage, MessageButtons buttons)
+        internal static DialogResult Show(string message, Kind kindOfMessage, MessageButtons buttons = MessageButtons.Ok)
         {
             try
             {

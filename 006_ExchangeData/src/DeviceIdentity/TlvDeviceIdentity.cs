@@ -96,6 +96,20 @@ namespace ExchangeData.DeviceIdentity
             // The return code of an answer is no part of the identity.
             TlvDataList = tlvDataList.Where(t => t.TlvTag != (ushort)TlvTag.ReturnCode).ToList();
 
+            RefreshIdentity();
+            DeviceNameExtern = Id;
+
+            IdentityData = TlvDataMapper.ConvertComplexesTlvToData(
+                new List<TlvComplex> { new TlvCommand((ushort)TlvTag.AnswerGetDeviceIdentification, TlvDataList) },
+                new Dictionary<DataName, Exception>());
+        }
+
+        /// <summary>
+        /// Takes the identity values from TlvDataList again, e.g. after the identity announced in
+        /// the network was completed by the one read from the device.
+        /// </summary>
+        public void RefreshIdentity()
+        {
             var primitives = TlvInterpreter.GetTlvPrimitiveObjects(TlvDataList, true).ToList();
             Id = GetString(primitives, TlvTag.DeviceID);
             SerialNumber = GetString(primitives, TlvTag.SerialNumber);
@@ -107,20 +121,15 @@ namespace ExchangeData.DeviceIdentity
             HardwareVersionA = GetInt(primitives, TlvTag.HardwareVersionA);
             HardwareVersionB = GetInt(primitives, TlvTag.HardwareVersionB);
             HardwareVersionC = GetInt(primitives, TlvTag.HardwareVersionC);
-            DeviceNameExtern = Id;
-
-            IdentityData = TlvDataMapper.ConvertComplexesTlvToData(
-                new List<TlvComplex> { new TlvCommand((ushort)TlvTag.AnswerGetDeviceIdentification, TlvDataList) },
-                new Dictionary<DataName, Exception>());
         }
 
         #endregion construction
 
         #region properties
 
-        public string Id { get; }
+        public string Id { get; private set; }
 
-        public int FirmwareVersion { get; }
+        public int FirmwareVersion { get; private set; }
 
         public IDirectoryProcessor DirectoryProcessor { get; set; }
 
@@ -140,7 +149,7 @@ namespace ExchangeData.DeviceIdentity
 
         public ProtocolType ProtocolType { get; set; }
 
-        public string SerialNumber { get; }
+        public string SerialNumber { get; private set; }
 
         public string Source { get; }
 
@@ -148,23 +157,23 @@ namespace ExchangeData.DeviceIdentity
 
         public int ParameterSetupFlags { get; set; }
 
-        public int ParameterVersion { get; }
+        public int ParameterVersion { get; private set; }
 
         public bool CommunicationIsAllowed { get; set; }
 
-        public string DistributionName { get; }
+        public string DistributionName { get; private set; }
 
-        public string DistributionVersion { get; }
+        public string DistributionVersion { get; private set; }
 
         public ProtocolVersion Rs232ProtocolVersion { get; set; }
 
-        public int? HardwareVersionA { get; }
+        public int? HardwareVersionA { get; private set; }
 
-        public int? HardwareVersionB { get; }
+        public int? HardwareVersionB { get; private set; }
 
-        public int? HardwareVersionC { get; }
+        public int? HardwareVersionC { get; private set; }
 
-        public List<ITlvObject> TlvDataList { get; }
+        public List<ITlvObject> TlvDataList { get; set; }
 
         public bool SendAcknowledgeToDevice { get; set; }
 

@@ -93,6 +93,7 @@ namespace ExchangeData.Enums
         mmHg_s,
         mwc,
         per_thousand,
+        mins,
         // Other names of the members above
         A = Ampere,
         BPM = BeatsPerMinute,
@@ -114,7 +115,6 @@ namespace ExchangeData.Enums
         l_min = LiterPerMinute,
         mbar = PressureUnit_mBar,
         min = Minute,
-        mins = Minute,
         ml = MilliLiter,
         mlPerMin = MilliLiterPerMinute,
         ml_min = MilliLiterPerMinute,

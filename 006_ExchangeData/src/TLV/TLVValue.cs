@@ -471,13 +471,7 @@ namespace ExchangeData.TLV
 		FlowPattern_4 = 4,
 		FlowPattern_5 = 5,
 		// Spellings of the 004 parameter tables with no counterpart above
-		Default = 6,
 		Dropwise = 7,
-		Fp0 = 8,
-		Fp125 = 9,
-		Fp25 = 10,
-		Fp50 = 11,
-		Fp75 = 12,
 	}
 	/// <summary>
 	/// The codes other than 0 and 0xFF are single bits (1 to 32), but the type has no Flags
@@ -593,9 +587,6 @@ namespace ExchangeData.TLV
 		MaskLeakageType2 = 2,
 		MaskLeakageType3 = 3,
 		// Spellings of the 004 parameter tables with no counterpart above
-		CanulaMask = 4,
-		DefaultMask = 5,
-		SoftMask = 6,
 	}
 	public enum ValuesMeasureBox
 	{
@@ -622,23 +613,11 @@ namespace ExchangeData.TLV
 		CompliancePatient = 19,
 		CompliancesDynamic = 20,
 		CompliancesStatic = 21,
-		DURATION = 22,
 		FFAll = 23,
 		HighPressure = 24,
 		MVFrac = 25,
-		MandMinVol = 26,
-		MandTidVol = 27,
-		MandTidVolExp = 28,
 		MmpAll = 29,
-		O2monitoring = 30,
-		PEEPCalc = 31,
 		PIP = 32,
-		PP_A_B = 33,
-		PP_C = 34,
-		PP_L = 35,
-		PP_M = 36,
-		PP_V_A = 37,
-		PP_V_O = 38,
 		PPeak = 39,
 		PPeakAndPlateau = 40,
 		PeakAll = 41,
@@ -650,7 +629,6 @@ namespace ExchangeData.TLV
 		TidalVolumeDelExsp = 47,
 		TidalVolumeDelIns = 48,
 		VmExp = 49,
-		VmInsp = 50,
 	}
 	/// <summary>
 	/// 0 requests no file call.
@@ -779,18 +757,9 @@ namespace ExchangeData.TLV
 		h = Unit_Hour,
 		Percent = Unit_Percent,
 		// Spellings of the 004 parameter tables with no counterpart above
-		EIGHTH = 17,
-		ELEVENTH = 18,
-		FIRST = 19,
-		FOURTH = 20,
 		MilliSec = 21,
 		MilliSecond = 22,
-		NINTH = 23,
 		S10mS = 24,
-		SEVENTH = 25,
-		SIXTH = 26,
-		TENTH = 27,
-		unitCSEC = 28,
 	}
 	/// <summary>
 	/// Every histogram type except None lies in a block starting at 0x800c (32780). The values run
@@ -829,10 +798,7 @@ namespace ExchangeData.TLV
 		PlateauPressure = 32806,
 		Pmean = 32807,
 		Pressure = 32808,
-		RrAll = 32809,
 		TidalVolume = 32810,
-		VmInsp = 32811,
-		VtInsp = 32812,
 	}
 	/// <summary>
 	/// 0 means the device is still booting, so a zero-initialised value reads as Booting rather
@@ -858,21 +824,11 @@ namespace ExchangeData.TLV
 		PressureEdgeSteepened = 4,
 		PressureEdgeSteepest = 5,
 		// Spellings of the 004 parameter tables with no counterpart above
-		A0_5_CM_H2_O = 6,
-		A0_CM_H2_O = 7,
-		A1_0_CM_H2_O = 8,
-		A1_5_CM_H2_O = 9,
-		A2_0_CM_H2_O = 10,
 		Edge01 = 11,
 		Edge02 = 12,
 		Edge03 = 13,
 		Edge04 = 14,
 		NoEdge = 15,
-		PE_AP_0225_025 = 16,
-		PE_AP_05 = 17,
-		PE_AP_1 = 18,
-		PE_AP_2 = 19,
-		PE_AP_5 = 20,
 		Pe10 = 21,
 		Pe15 = 22,
 		Pe20 = 23,
@@ -891,7 +847,6 @@ namespace ExchangeData.TLV
 		PressureSlopePattern_4 = 4,
 		PressureSlopePattern_5 = 5,
 		// Spellings of the 004 parameter tables with no counterpart above
-		Medium = 6,
 	}
 	/// <summary>
 	/// Pressure units here start at Pa = 0. ValuesParameterUnit numbers its pressure units
@@ -1005,7 +960,6 @@ namespace ExchangeData.TLV
 		Sigh_Inspiration = 1,
 		Sigh_Expiration = 2,
 		// Spellings of the 004 parameter tables with no counterpart above
-		On = 3,
 		PressureIncrease = 4,
 		TidalVolumeMultiplication = 5,
 	}
@@ -1088,14 +1042,10 @@ namespace ExchangeData.TLV
 		// Spellings of the 004 parameter tables with no counterpart above
 		MainSetup = 7,
 		ManualTest = 8,
-		NORMAL = 9,
 		None = 10,
 		Option = 11,
-		SCREEN_MODE_OWN_DATA = 12,
-		SCREEN_MODE_VIEWER = 13,
 		SetupDefinition = 14,
 		SimVent = 15,
-		TECHNICAL = 16,
 	}
 	/// <summary>
 	/// StartStop is 3, which equals Start | Stop (1 | 2). The type is still declared as a plain
@@ -1111,9 +1061,6 @@ namespace ExchangeData.TLV
 		START_STOP__START = StartStopAutomaticStart,
 		START_STOP__STOP = StartStopAutomaticStop,
 		// Spellings of the 004 parameter tables with no counterpart above
-		SSA_BY_AMPL = 4,
-		SSA_BY_SLOPE = 5,
-		Start_Stop_Ramp = 6,
 	}
 	/// <summary>
 	/// The number chosen selects the text encoding for exchanged strings, so reading with another
@@ -1172,7 +1119,6 @@ namespace ExchangeData.TLV
 		APAP = 100,
 		A_CPPV = 101,
 		A_SPNT = 102,
-		CPAP = 103,
 		CPCCV = 104,
 		CPF = 105,
 		CVCCV = 106,
@@ -1204,54 +1150,18 @@ namespace ExchangeData.TLV
 		TM_PSV = TherapyMode_PSV,
 		TM_VCV = TherapyMode_VCV,
 		// Spellings of the 004 parameter tables with no counterpart above
-		AC_PLUS_CPAP = 128,
-		AC_PLUS_VPAP_CT = 129,
-		AC_PLUS_VPAP_ST = 130,
-		AIR_SENSE = 131,
-		AUTO_VPAP = 132,
-		All = 133,
-		ApsClinic = 135,
-		ApsHome = 136,
-		BiLevel = 137,
-		BiflexClinic = 138,
-		BiflexHome = 139,
-		CMV = 140,
 		CMVPRVCduo = 141,
-		CPAP_AUTO = 142,
-		CPAP_FIX = 143,
-		CPAP_S_TH = 144,
-		Cpap = 145,
 		NIV_McPS_PCPS = 149,
-		PCPS = 150,
-		PCVAG = 151,
-		PCVAPRV = 152,
-		PCVSIMV = 153,
 		PCVSIMVPRVCduo = 154,
 		PCVVG = 155,
-		PCV_AC_TH = 156,
 		PCV_BIPHASE_SIGH_TH = 157,
 		PCV_BIPHASE_TH = 158,
-		PCV_P_SIMV_AC_TH = 159,
 		PCV_P_SIMV_S_AC_TH = 160,
-		Pcv = 161,
-		Psimv = 164,
-		SIMV_PCPS = 165,
-		SIMV_VCPSV = 166,
-		STANDBY = 167,
-		Simv = 168,
-		Sipap = 169,
-		Spontan = 170,
-		Standby = 171,
 		Ststimv = 172,
-		Undefined = 175,
 		UserDefined = 176,
-		VCPSV = 177,
-		VCV_AC_TH = 178,
-		VCV_SIMV_AC_TH = 179,
 		VCV_SIMV_AC_VV = 180,
 		VCV_SIMV_S_AC_TH = 181,
 		VS = 182,
-		Vcv = 183,
 	}
 	public enum ValuesTherapyStartState
 	{
@@ -1299,18 +1209,9 @@ namespace ExchangeData.TLV
 		User_NursingStaff = 3,
 		User_Patient = 4,
 		// Spellings of the 004 parameter tables with no counterpart above
-		Administration = 5,
-		BasicUserMode = 6,
 		Beginner = 7,
-		ClinicianMode = 8,
-		Default = 9,
-		DistributorLevel = 10,
 		Hospital = 11,
-		NORMAL = 12,
-		ONLYMODEMENU = 13,
 		Setting = 14,
-		Standard = 15,
-		UserLevel = 16,
 	}
 	public enum ValuesVentilationLocked
 	{
@@ -1332,11 +1233,7 @@ namespace ExchangeData.TLV
 		lPerMin = VolumeUnit_l,
 		mlPerMin = VolumeUnit_ml,
 		// Spellings of the 004 parameter tables with no counterpart above
-		MinuteVentilation = 2,
-		Tidal = 3,
 		Ul = 4,
-		VOLUME_CFM = 5,
-		unitL_S = 6,
 	}
 	/// <summary>
 	/// Monday is 1 and Sunday is 7. This differs from System.DayOfWeek, where Sunday is 0, so a
@@ -1359,7 +1256,5 @@ namespace ExchangeData.TLV
 		PVLoop_PlotType = 1,
 		VVLoop_PlotType = 2,
 		// Spellings of the 004 parameter tables with no counterpart above
-		TypeA = 3,
-		TypeB = 4,
 	}
 }

@@ -118,7 +118,8 @@ namespace ExchangeData.TLV
                 default:
                     var enumType = GetEnumType(definition.Type);
                     var number = DeserializeIntValue(value);
-                    if (enumType == null)
+                    // A number that names no member of the enum (e.g. a sensitivity the device keeps as a number) stays a number.
+                    if (enumType == null || !Enum.IsDefined(enumType, number) && !enumType.IsDefined(typeof(FlagsAttribute), false))
                         return new IntData(number, definition.Unit);
                     return new StringData(Enum.ToObject(enumType, number).ToString());
             }

@@ -3,6 +3,8 @@ using System.Reflection;
 using CommunicationLayer.CommunicationInterface;
 using CommunicationLayer.DeviceIdentity;
 using CommunicationLayer.TlvTransport;
+using ExchangeData.Enums;
+using ExchangeData.TLV;
 using log4net;
 using TLV;
 
@@ -42,6 +44,10 @@ namespace CommunicationLayer.TaskRunner.TlvTasks
             if (baseAnswer is TlvTransportEventArgs tlvAnswer && tlvAnswer.Value is TlvCommand answer)
             {
                 var deviceIdentity = new TlvDeviceIdentityOnline(answer, _curBaseTaskRunner.DeviceIdentity);
+                // The answer carries the ventilation state (232), which the checker compares with the known one.
+                var ventilation = TlvInterpreter.GetTlvPrimitiveValue((ushort)TlvTag.VentilationStatus, answer);
+                deviceIdentity.VentilationStatus = ventilation == null || ventilation.Length == 0 ? _curBaseTaskRunner.DeviceIdentity.VentilationStatus
+                    : ventilation[0] != 0 ? VentilationStatus.Running : VentilationStatus.Stopped;
                 DeviceIdentityDefinitions.VerifyDeviceIdentity(deviceIdentity);
                 OnTaskFinished(new DeviceIdentityEventArgs(deviceIdentity));
                 return;

@@ -11,7 +11,7 @@ namespace CommunicationLayer.TaskRunner.TlvTasks
 
     /// <summary>
     /// Reads a set of parameters once and reports which were read and which were not.
-    /// Dev_AvailableLanguages is read with its own command, not through the parameter groups.
+    /// TLV_AllowedLanguages is read with its own command, not through the parameter groups.
     /// </summary>
     internal sealed class TlvParameterReadTask : BaseAsyncTask
     {
@@ -55,9 +55,9 @@ namespace CommunicationLayer.TaskRunner.TlvTasks
             var languagesRequested = false;
             // Only the first occurrence is removed. If the name appears twice, the second copy is
             // still mapped as an ordinary parameter.
-            if (list.Contains(ExchangeData.Enums.DataName.Dev_AvailableLanguages))
+            if (list.Contains(ExchangeData.Enums.DataName.TLV_AllowedLanguages))
             {
-                list.Remove(ExchangeData.Enums.DataName.Dev_AvailableLanguages);
+                list.Remove(ExchangeData.Enums.DataName.TLV_AllowedLanguages);
                 languagesRequested = true;
             }
 
@@ -142,16 +142,16 @@ namespace CommunicationLayer.TaskRunner.TlvTasks
                     var languages = this.ReadAvailableLanguages();
                     // The earlier result is kept if the name already has a value, so a languages
                     // value from a group answer wins.
-                    if (!dataPair.ReadParameter.ContainsKey(ExchangeData.Enums.DataName.Dev_AvailableLanguages))
+                    if (!dataPair.ReadParameter.ContainsKey(ExchangeData.Enums.DataName.TLV_AllowedLanguages))
                     {
-                        dataPair.ReadParameter.Add(ExchangeData.Enums.DataName.Dev_AvailableLanguages, languages);
+                        dataPair.ReadParameter.Add(ExchangeData.Enums.DataName.TLV_AllowedLanguages, languages);
                     }
                 }
                 catch (Exception ex)
                 {
-                    if (!dataPair.NotReadParameter.ContainsKey(ExchangeData.Enums.DataName.Dev_AvailableLanguages))
+                    if (!dataPair.NotReadParameter.ContainsKey(ExchangeData.Enums.DataName.TLV_AllowedLanguages))
                     {
-                        dataPair.NotReadParameter.Add(ExchangeData.Enums.DataName.Dev_AvailableLanguages, ex);
+                        dataPair.NotReadParameter.Add(ExchangeData.Enums.DataName.TLV_AllowedLanguages, ex);
                     }
                 }
             }

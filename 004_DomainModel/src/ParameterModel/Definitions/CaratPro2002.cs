@@ -23,16 +23,16 @@ namespace DomainModel.ParameterModel.Definitions
             : base(setupFlags)
         {
             //Ventilation
-            AllowedValueTypes.Add(TlvTag.VentilationTherapy, typeof(ValuesTherapyMode));
+            AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
             // The order of this array is kept as written and is not sorted. Anything that lists
             // therapy choices from it sees them in this order.
-            AllowedValues.Add(TlvTag.VentilationTherapy, new int[] { 3, 9, 4, 10, 7, 8, 5, 6, 1 });
+            AllowedValues.Add(TlvTag.TherapyMode, new int[] { 3, 9, 4, 10, 7, 8, 5, 6, 1 });
             //P-Startramp
-            AllowedValueTypes.Add(TlvTag.PositiveStartrampCharacteristicType, typeof(ValuesPressureSlopePattern)); //pressureSlopePattern
-            AllowedValues.Add(TlvTag.PositiveStartrampCharacteristicType, new int[] { 1,2,3,4,5 });
+            AllowedValueTypes.Add(TlvTag.PressureSlopePattern, typeof(ValuesPressureSlopePattern)); //pressureSlopePattern
+            AllowedValues.Add(TlvTag.PressureSlopePattern, new int[] { 1,2,3,4,5 });
             //Flow Startramp
-            AllowedValueTypes.Add(TlvTag.PositiveStartrampFlowCharacteristicType, typeof(ValuesFlowPattern)); //flowStartrampPattern
-            AllowedValues.Add(TlvTag.PositiveStartrampFlowCharacteristicType, new int[] { 1,2,3,4,5 });
+            AllowedValueTypes.Add(TlvTag.FlowPattern, typeof(ValuesFlowPattern)); //flowStartrampPattern
+            AllowedValues.Add(TlvTag.FlowPattern, new int[] { 1,2,3,4,5 });
             //Sigh Mode
             AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));//sighMode
             AllowedValues.Add(TlvTag.SighMode, new int[] { 0, 1 });
@@ -41,7 +41,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.ParameterSetDesignation, new int[] { 1, 2, 3 });
             //User Mode
             AllowedValueTypes.Add(TlvTag.UserModeMode, typeof(ValuesUserMode));
-            AllowedValues.Add(TlvTag.UserModeMode, new int[] { (int)ValuesUserMode.Beginner, (int)ValuesUserMode.Standard});
+            AllowedValues.Add(TlvTag.UserModeMode, new int[] { (int)ValuesUserMode.Beginner, (int)ValuesUserMode.User_Patient});
             //FiO2 Monitoring
             AllowedValueTypes.Add(TlvTag.FIO2MonitoringEnabled, typeof(ValuesFiO2Monitoring));
             AllowedValues.Add(TlvTag.FIO2MonitoringEnabled, new int[] { (int)ValuesFiO2Monitoring.Off, (int)ValuesFiO2Monitoring.FiO2Var });
@@ -135,61 +135,61 @@ namespace DomainModel.ParameterModel.Definitions
                 switch (setName)
                 {
                     case (ValuesSetName.Set1):
-                        correspondingVentMode = ValuesTherapyMode.CPAP;
+                        correspondingVentMode = ValuesTherapyMode.TherapyMode_CPAP;
                         break;
                     case (ValuesSetName.Set2):
-                        correspondingVentMode = ValuesTherapyMode.PCVAPRV;
+                        correspondingVentMode = ValuesTherapyMode.TherapyMode_PCV;
                         break;
                     case (ValuesSetName.Set3):
-                        correspondingVentMode = ValuesTherapyMode.CMV;
+                        correspondingVentMode = ValuesTherapyMode.TherapyMode_VCV;
                         break;
                     // Any designation other than Set1 to Set3 falls back to CPAP, the same default
                     // as Set1.
                     default://Set1
-                        correspondingVentMode = ValuesTherapyMode.CPAP;
+                        correspondingVentMode = ValuesTherapyMode.TherapyMode_CPAP;
                         break;
                 }
                 // The group is registered before the AddParameter calls that are keyed by it.
                 Groups.Add(setName);
                 //The respective parameters in the following lists will be the part of the lookup only and only if the parameter's user group is group 1 parameter.
-                AddParameter(TlvTag.VentilationTherapy, setName, correspondingVentMode);    //Ventilation
+                AddParameter(TlvTag.TherapyMode, setName, correspondingVentMode);    //Ventilation
                 // IPAP and EPAP share the same limits. Their display entries below match as well.
-                AddParameter(TlvTag.IPAP, setName, 2000, 5000, 400, 50);                                            //IPAP
-                AddParameter(TlvTag.EPAP, setName, 2000, 5000, 400, 50);                                            //EPAP
-                AddParameter(TlvTag.BreathFrequency, setName, 12, 50, 4, 1);                                     //Breath Frequency
+                AddParameter(TlvTag.InspirationPressure, setName, 2000, 5000, 400, 50);                                            //IPAP
+                AddParameter(TlvTag.ExpirationPressure, setName, 2000, 5000, 400, 50);                                            //EPAP
+                AddParameter(TlvTag.RespirationFrequency, setName, 12, 50, 4, 1);                                     //Breath Frequency
                 AddParameter(TlvTag.PositiveStartrampTime, setName, 500, 2000, 0, 50);                    //PStartramp Time
                 AddParameter(TlvTag.IPAPSwitchTrigger, setName, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch); //IPAP Switch Trigger
                 // This is the only group 1 entry whose range reaches below zero (down to -300).
                 // Its display uses the I2E conversion, not a plain unit.
-                AddParameter(TlvTag.IPAPSwitchExhalationTrigger, setName, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch);//IPAP Switch Exhalation Trigger
+                AddParameter(TlvTag.ExpirationRatio, setName, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch);//IPAP Switch Exhalation Trigger
                 AddParameter(TlvTag.StartPressureIHF, setName, 300, 1000, 300, 50);                                //Start pressure IHF
-                AddParameter(TlvTag.BreathFrequencyAlarmMax, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch); //Breath frequency alarm max
-                AddParameter(TlvTag.BreathFrequencyAlarmMin, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);    //Breath frequency alarm min
+                AddParameter(TlvTag.AlarmRespirationFrequencyMax, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch); //Breath frequency alarm max
+                AddParameter(TlvTag.AlarmRespirationFrequencyMin, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);    //Breath frequency alarm min
                 AddParameter(TlvTag.BiasFlow, setName, 500, 2000, 50, 10);                                         //Bias flow
                 AddParameter(TlvTag.InspiratoryFlow, setName, 40, 2000, 50, 10, Parameter.SwitchType.OffSwitch);   //Inspiratory flow
                 AddParameter(TlvTag.InspiratoryFlowModifierTime, setName, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch); //iFlow mod time
-                AddParameter(TlvTag.PressureLimitMax, setName, 3000, 5000, 1100, 50);                              //Pressure limit max
-                AddParameter(TlvTag.PressureLimitMin, setName, 1000, 4000, 100, 50);                               //Pressure limit min
-                AddParameter(TlvTag.FlowTrigger, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);    //Flow trigger
+                AddParameter(TlvTag.MaxPressureVolume, setName, 3000, 5000, 1100, 50);                              //Pressure limit max
+                AddParameter(TlvTag.MinPressureVolume, setName, 1000, 4000, 100, 50);                               //Pressure limit min
+                AddParameter(TlvTag.TriggerLevelInspiration, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);    //Flow trigger
                 AddParameter(TlvTag.ExpiratoryFlowTrigger, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch); //Expiratory flow trigger
-                AddParameter(TlvTag.MinuteVolumeAlarmMax, setName, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch); //Minute volume alarm max
-                AddParameter(TlvTag.MinuteVolumeAlarmMin, setName, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch);   //Minute volume alarm min
+                AddParameter(TlvTag.AlarmMinuteVolumeMax, setName, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch); //Minute volume alarm max
+                AddParameter(TlvTag.AlarmMinuteVolumeMin, setName, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch);   //Minute volume alarm min
                 AddParameter(TlvTag.InspirationTimeMax, setName, 4000, 10000, 1000, 100);                          //Inspiration time max
                 AddParameter(TlvTag.InspirationTimeMin, setName, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch); //Inspiration time min
-                AddParameter(TlvTag.FiO2AlarmMax, setName, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch);        //FiO2 alarm max
-                AddParameter(TlvTag.FiO2AlarmMin, setName, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch);         //FiO2 alarm min
-                AddParameter(TlvTag.SpO2AlarmMax, setName, 69, 100, 70, 1, Parameter.SwitchType.OffSwitch);        //SpO2 alarm max
+                AddParameter(TlvTag.AlarmFiO2Max, setName, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch);        //FiO2 alarm max
+                AddParameter(TlvTag.AlarmFiO2Min, setName, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch);         //FiO2 alarm min
+                AddParameter(TlvTag.AlarmSpO2Max, setName, 69, 100, 70, 1, Parameter.SwitchType.OffSwitch);        //SpO2 alarm max
                 // SpO2 max and min share the same range and default. Keeping them apart is left to
                 // the dependency rules.
-                AddParameter(TlvTag.SpO2AlarmMin, setName, 69, 100, 70, 1, Parameter.SwitchType.OffSwitch);        //SpO2 alarm min
-                AddParameter(TlvTag.PulseAlarmMax, setName, 59, 200, 60, 1, Parameter.SwitchType.OffSwitch);       //Pulse alarm max
-                AddParameter(TlvTag.PulseAlarmMin, setName, 29, 90, 30, 1, Parameter.SwitchType.OffSwitch);        //Pulse alarm min
+                AddParameter(TlvTag.AlarmSpO2Min, setName, 69, 100, 70, 1, Parameter.SwitchType.OffSwitch);        //SpO2 alarm min
+                AddParameter(TlvTag.AlarmHeartRateMax, setName, 59, 200, 60, 1, Parameter.SwitchType.OffSwitch);       //Pulse alarm max
+                AddParameter(TlvTag.AlarmHeartRateMin, setName, 29, 90, 30, 1, Parameter.SwitchType.OffSwitch);        //Pulse alarm min
                 AddParameter(TlvTag.DisparatorOpeningPressure, setName, 400, 2000, 400, 50);                       //Disparator opening pressure
                 AddParameter(TlvTag.InspiratoryPauseTime, setName, 10, 60, 0, 1);                                  //Inspiratory pause time
                 // Enum-valued defaults must be among the AllowedValues registered above for the
                 // same tag.
-                AddParameter(TlvTag.PositiveStartrampCharacteristicType, setName, ValuesPressureSlopePattern.Medium); //P Startramp
-                AddParameter(TlvTag.PositiveStartrampFlowCharacteristicType, setName, ValuesFlowPattern.Default); //Flow Startramp
+                AddParameter(TlvTag.PressureSlopePattern, setName, ValuesPressureSlopePattern.PressureSlopePattern_3); //P Startramp
+                AddParameter(TlvTag.FlowPattern, setName, ValuesFlowPattern.FlowPattern_1); //Flow Startramp
                 AddParameter(TlvTag.SensitivityLevel, setName, 3, 10, 1, 1, Parameter.SwitchType.AutoSwitch);     //Sensitivity level
                 AddParameter(TlvTag.SighDistance, setName, 30, 90, 10, 1);                                     //Sigh distance
                 AddParameter(TlvTag.SighMode, setName, ValuesSighMode.Sigh_Off); //Sigh mode
@@ -352,22 +352,22 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.AccuCharge42, ValuesSetName.Group4, 100, 254, 0, 1, false); //Accu Charge42
 
             //create default lookup hash table for each group1 parameter
-            MapModeToParameter.Add(ValuesTherapyMode.Undefined, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.DisparatorOpeningPressure, TlvTag.BiasFlow, TlvTag.EPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PositiveStartrampCharacteristicType, TlvTag.PositiveStartrampFlowCharacteristicType, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.PressureLimitMax, TlvTag.PressureLimitMin, TlvTag.EndExpiratoryPauseTime, TlvTag.BreathFrequencyAlarmMax, TlvTag.BreathFrequencyAlarmMin, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_NONE, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.DisparatorOpeningPressure, TlvTag.BiasFlow, TlvTag.ExpirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PressureSlopePattern, TlvTag.FlowPattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.EndExpiratoryPauseTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
             // Every mode list keeps VentilationTherapy and the shared alarm tags (FiO2, SpO2,
             // pulse, sigh amplitude). New alarm parameters usually need to be added to every list.
-            MapModeToParameter.Add(ValuesTherapyMode.CPAP, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.PositiveStartrampCharacteristicType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.PCVSIMV, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.PositiveStartrampCharacteristicType, TlvTag.SensitivityLevel, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.BreathFrequencyAlarmMax, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.PCVAPRV, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PositiveStartrampCharacteristicType, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.BreathFrequencyAlarmMax, TlvTag.BreathFrequencyAlarmMin, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.PCVSIMVPRVCduo, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.PositiveStartrampTime, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PositiveStartrampCharacteristicType, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.EndExpiratoryPauseTime, TlvTag.BreathFrequencyAlarmMax, TlvTag.BreathFrequencyAlarmMin, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_CPAP, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.PressureSlopePattern, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.PCVSIMVPRVCduo, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PositiveStartrampTime, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.EndExpiratoryPauseTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
             // The flow-based modes (PCVAG, PCVVG, CMVPRVCduo) use BiasFlow and the flow startramp
             // pattern in place of IPAP and the pressure startramp.
-            MapModeToParameter.Add(ValuesTherapyMode.PCVAG, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.BiasFlow, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.PositiveStartrampFlowCharacteristicType, TlvTag.SighMode, TlvTag.PressureLimitMax, TlvTag.PressureLimitMin, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.PCVVG, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.BiasFlow, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.PositiveStartrampFlowCharacteristicType, TlvTag.SensitivityLevel, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.PressureLimitMax, TlvTag.PressureLimitMin, TlvTag.BreathFrequencyAlarmMax, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.CMV, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.IPAP, TlvTag.EPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PositiveStartrampCharacteristicType, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.BreathFrequencyAlarmMax, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.CMVPRVCduo, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.BiasFlow, TlvTag.EPAP, TlvTag.PositiveStartrampTime, TlvTag.BreathFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.IPAPSwitchExhalationTrigger, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PositiveStartrampCharacteristicType, TlvTag.PositiveStartrampFlowCharacteristicType, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.PressureLimitMax, TlvTag.PressureLimitMin, TlvTag.BreathFrequencyAlarmMax, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_APCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.BiasFlow, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.FlowPattern, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.PCVVG, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.BiasFlow, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.FlowPattern, TlvTag.SensitivityLevel, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.CMVPRVCduo, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.BiasFlow, TlvTag.ExpirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureSlopePattern, TlvTag.FlowPattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
             // VS lists no pressure, frequency or startramp settings, only the opening pressure,
             // triggers and alarms.
-            MapModeToParameter.Add(ValuesTherapyMode.VS, new List<TlvTag>() { TlvTag.VentilationTherapy, TlvTag.DisparatorOpeningPressure, TlvTag.EndExpiratoryPauseTime, TlvTag.BreathFrequencyAlarmMax, TlvTag.BreathFrequencyAlarmMin, TlvTag.FlowTrigger, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.MinuteVolumeAlarmMax, TlvTag.MinuteVolumeAlarmMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.FiO2AlarmMax, TlvTag.FiO2AlarmMin, TlvTag.SpO2AlarmMax, TlvTag.SpO2AlarmMin, TlvTag.PulseAlarmMax, TlvTag.PulseAlarmMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.VS, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.DisparatorOpeningPressure, TlvTag.EndExpiratoryPauseTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
 
             // This must run after all mode lists are built. Without the SIMV flag the shadow
             // triggers are never added as parameters, so they are also removed from every mode.
@@ -384,35 +384,35 @@ namespace DomainModel.ParameterModel.Definitions
             // Each DisplayInfo entry holds the display data for one tag: two numbers, a unit, and
             // Display flags combined with |. Max and Min pairs must use matching entries so that
             // both show on the same scale.
-            DisplayInfos.Add(TlvTag.IPAP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//IPAP
-            DisplayInfos.Add(TlvTag.EPAP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//EPAP
-            DisplayInfos.Add(TlvTag.BreathFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));//BreathFrequency
+            DisplayInfos.Add(TlvTag.InspirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//IPAP
+            DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//EPAP
+            DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));//BreathFrequency
             DisplayInfos.Add(TlvTag.PositiveStartrampTime, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//PStartrampTime    
             DisplayInfos.Add(TlvTag.IPAPSwitchTrigger, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//IPAPSwitchTrigger
             // This is the only entry with the I2Econversion flag, to match its signed range.
-            DisplayInfos.Add(TlvTag.IPAPSwitchExhalationTrigger, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.Bargraph | Display.I2Econversion));//IPAPSwitchExhalationTrigger           
+            DisplayInfos.Add(TlvTag.ExpirationRatio, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.Bargraph | Display.I2Econversion));//IPAPSwitchExhalationTrigger           
             DisplayInfos.Add(TlvTag.StartPressureIHF, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//start pressure IHF * 10
-            DisplayInfos.Add(TlvTag.BreathFrequencyAlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm max
-            DisplayInfos.Add(TlvTag.BreathFrequencyAlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm min
+            DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm max
+            DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm min
             DisplayInfos.Add(TlvTag.BiasFlow, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph | Display.VolumeValue));//BiasFlow
             DisplayInfos.Add(TlvTag.InspiratoryFlow, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph | Display.VolumeValue));//InspiratoryFlow
             DisplayInfos.Add(TlvTag.InspiratoryFlowModifierTime, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//iFlow mod time
-            DisplayInfos.Add(TlvTag.PressureLimitMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit max
-            DisplayInfos.Add(TlvTag.PressureLimitMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit min
-            DisplayInfos.Add(TlvTag.FlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Flow trigger;
+            DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit max
+            DisplayInfos.Add(TlvTag.MinPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit min
+            DisplayInfos.Add(TlvTag.TriggerLevelInspiration, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Flow trigger;
             DisplayInfos.Add(TlvTag.ExpiratoryFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Expiratory trigger
             DisplayInfos.Add(TlvTag.ShadowFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowFlowTrigger
             DisplayInfos.Add(TlvTag.ShadowExpiratoryFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowExpiratoryFlowTrigger
-            DisplayInfos.Add(TlvTag.MinuteVolumeAlarmMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm max
-            DisplayInfos.Add(TlvTag.MinuteVolumeAlarmMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm min
+            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm max
+            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm min
             DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//Inspiration time max
             DisplayInfos.Add(TlvTag.InspirationTimeMin, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//Inspiration time min
-            DisplayInfos.Add(TlvTag.FiO2AlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//FiO2 alarm max
-            DisplayInfos.Add(TlvTag.FiO2AlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//FiO2 alarm min
-            DisplayInfos.Add(TlvTag.SpO2AlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//SpO2 alarm max
-            DisplayInfos.Add(TlvTag.SpO2AlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//SpO2 alarm min
-            DisplayInfos.Add(TlvTag.PulseAlarmMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Pulse alarm max
-            DisplayInfos.Add(TlvTag.PulseAlarmMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Pulse alarm min
+            DisplayInfos.Add(TlvTag.AlarmFiO2Max, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//FiO2 alarm max
+            DisplayInfos.Add(TlvTag.AlarmFiO2Min, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//FiO2 alarm min
+            DisplayInfos.Add(TlvTag.AlarmSpO2Max, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//SpO2 alarm max
+            DisplayInfos.Add(TlvTag.AlarmSpO2Min, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));//SpO2 alarm min
+            DisplayInfos.Add(TlvTag.AlarmHeartRateMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Pulse alarm max
+            DisplayInfos.Add(TlvTag.AlarmHeartRateMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Pulse alarm min
             DisplayInfos.Add(TlvTag.DisparatorOpeningPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//DisparatorOpeningPressure
             DisplayInfos.Add(TlvTag.InspiratoryPauseTime, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Bargraph));//InspiratorPause
             DisplayInfos.Add(TlvTag.SighDistance, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));//Sigh Abstand
@@ -506,34 +506,34 @@ namespace DomainModel.ParameterModel.Definitions
 
             //Dependencies
             Dependencies.Add(TlvTag.IPAPSwitchTrigger, new byte[0]);//IPAPSwitchTrigger
-            Dependencies.Add(TlvTag.IPAPSwitchExhalationTrigger, new byte[0]);//IPAPSwitchExhalationTrigger
+            Dependencies.Add(TlvTag.ExpirationRatio, new byte[0]);//IPAPSwitchExhalationTrigger
             // These byte arrays are rule data for another component. They must be kept byte for
             // byte, because changing, adding or reordering a byte changes the rule. The arrays for
             // max and min pairs and for the shadow triggers differ from each other only in a few
             // bytes, so edit them together.
             Dependencies.Add(TlvTag.PositiveStartrampTime, new byte[] { 0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42, 10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });  //pStarter duration
             Dependencies.Add(TlvTag.StartPressureIHF, new byte[] { 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.BreathFrequencyAlarmMax, new byte[] { 0, 1, 10, 40, 0, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.BreathFrequencyAlarmMin, new byte[] { 0, 0, 10, 40, 0, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmRespirationFrequencyMax, new byte[] { 0, 1, 10, 40, 0, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmRespirationFrequencyMin, new byte[] { 0, 0, 10, 40, 0, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
             Dependencies.Add(TlvTag.BiasFlow, new byte[] { 0, 0, 10, 192, 1, 17, 4, 55, 0, 0, 0, 6, 220, 5, 8, 1, 1, 2, 1 });
             Dependencies.Add(TlvTag.InspiratoryFlow, new byte[] { 0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30, 4, 61, 0, 2, 0, 1, 2, 1 }); //I-flow
-            Dependencies.Add(TlvTag.PressureLimitMax, new byte[] { 0, 1, 10, 192, 1, 15, 4, 49, 0, 0, 0, 5, 44, 1, 1, 2, 1 });
-            Dependencies.Add(TlvTag.PressureLimitMin, new byte[] { 0, 0, 10, 192, 1, 15, 4, 51, 0, 0, 0, 5, 156, 255, 1, 2, 1, 0, 1, 10, 192, 1, 32, 4, 49, 0, 0, 0, 5, 200, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.MaxPressureVolume, new byte[] { 0, 1, 10, 192, 1, 15, 4, 49, 0, 0, 0, 5, 44, 1, 1, 2, 1 });
+            Dependencies.Add(TlvTag.MinPressureVolume, new byte[] { 0, 0, 10, 192, 1, 15, 4, 51, 0, 0, 0, 5, 156, 255, 1, 2, 1, 0, 1, 10, 192, 1, 32, 4, 49, 0, 0, 0, 5, 200, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.InspiratoryFlowModifierTime, new byte[] { 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0, 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 1, 1, 2, 1 });
-            Dependencies.Add(TlvTag.FlowTrigger, new byte[] { 0, 1, 10, 63, 0, 59, 4, 61, 0, 0, 4, 4, 61, 0, 3, 3, 4, 73, 1, 0, 0, 5, 156, 255, 9, 7, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 4, 4, 61, 0, 3, 0, 1, 11, 73, 1, 59, 4, 73, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.TriggerLevelInspiration, new byte[] { 0, 1, 10, 63, 0, 59, 4, 61, 0, 0, 4, 4, 61, 0, 3, 3, 4, 73, 1, 0, 0, 5, 156, 255, 9, 7, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 4, 4, 61, 0, 3, 0, 1, 11, 73, 1, 59, 4, 73, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.ExpiratoryFlowTrigger, new byte[] { 0, 0, 10, 63, 0, 59, 4, 61, 0, 0, 3, 4, 61, 0, 3, 3, 4, 72, 1, 0, 0, 5, 100, 0, 9, 8, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 3, 4, 61, 0, 3, 0, 1, 11, 72, 1, 59, 4, 72, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
             Dependencies.Add(TlvTag.ShadowFlowTrigger, new byte[] { 0, 1, 10, 63, 0, 59, 4, 61, 0, 0, 4, 4, 61, 0, 3, 3, 4, 75, 1, 0, 0, 5, 156, 255, 9, 7, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 4, 4, 61, 0, 3, 0, 1, 11, 75, 1, 59, 4, 75, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.ShadowExpiratoryFlowTrigger, new byte[] { 0, 0, 10, 63, 0, 59, 4, 61, 0, 0, 3, 4, 61, 0, 3, 3, 4, 74, 1, 0, 0, 5, 100, 0, 9, 8, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 3, 4, 61, 0, 3, 0, 1, 11, 74, 1, 59, 4, 74, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.MinuteVolumeAlarmMax, new byte[] { 0, 1, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 11, 86, 0, 49, 4, 86, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 100, 0, 1 });
-            Dependencies.Add(TlvTag.MinuteVolumeAlarmMin, new byte[] { 0, 0, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 11, 84, 0, 49, 4, 84, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 156, 255, 1 });
+            Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[] { 0, 1, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 11, 86, 0, 49, 4, 86, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 100, 0, 1 });
+            Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[] { 0, 0, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 11, 84, 0, 49, 4, 84, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 156, 255, 1 });
             Dependencies.Add(TlvTag.InspirationTimeMax, new byte[] { 0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.InspirationTimeMin, new byte[] { 0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.FiO2AlarmMax, new byte[] { 0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.FiO2AlarmMin, new byte[] { 0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.SpO2AlarmMax, new byte[] { 0, 1, 11, 92, 0, 15, 4, 92, 0, 0, 0, 5, 1, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.SpO2AlarmMin, new byte[] { 0, 0, 11, 1, 1, 15, 4, 1, 1, 0, 0, 5, 255, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.PulseAlarmMax, new byte[] { 0, 1, 11, 5, 1, 15, 4, 5, 1, 0, 0, 5, 10, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.PulseAlarmMin, new byte[] { 0, 0, 11, 3, 1, 15, 4, 3, 1, 0, 0, 5, 246, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmFiO2Max, new byte[] { 0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmFiO2Min, new byte[] { 0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmSpO2Max, new byte[] { 0, 1, 11, 92, 0, 15, 4, 92, 0, 0, 0, 5, 1, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmSpO2Min, new byte[] { 0, 0, 11, 1, 1, 15, 4, 1, 1, 0, 0, 5, 255, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmHeartRateMax, new byte[] { 0, 1, 11, 5, 1, 15, 4, 5, 1, 0, 0, 5, 10, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmHeartRateMin, new byte[] { 0, 0, 11, 3, 1, 15, 4, 3, 1, 0, 0, 5, 246, 255, 1, 2, 1 });
             Dependencies.Add(TlvTag.NumberOfParameterSets, new byte[] { 0, 1, 4, 97, 0, 0, 0, 1 });
             // The three Y-axis rules each reference the other two axes. Changing one means
             // checking the other two.

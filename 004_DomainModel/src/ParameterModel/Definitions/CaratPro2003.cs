@@ -27,13 +27,13 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
             // Only these therapy modes are accepted as values for this family. Each mode listed
             // here should also have an entry in MapModeToParameter further down.
-            AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.PCV_AC_TH, (int)ValuesTherapyMode.PCV_P_SIMV_AC_TH, (int)ValuesTherapyMode.PCV_P_SIMV_S_AC_TH, (int)ValuesTherapyMode.PCV_BIPHASE_TH, (int)ValuesTherapyMode.VCV_AC_TH, (int)ValuesTherapyMode.VCV_SIMV_AC_TH, (int)ValuesTherapyMode.PCV_BIPHASE_SIGH_TH, (int)ValuesTherapyMode.VCV_SIMV_S_AC_TH, (int)ValuesTherapyMode.CPAP_S_TH });
+            AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_APCV, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.PCV_P_SIMV_S_AC_TH, (int)ValuesTherapyMode.PCV_BIPHASE_TH, (int)ValuesTherapyMode.TherapyMode_AVCV, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.PCV_BIPHASE_SIGH_TH, (int)ValuesTherapyMode.VCV_SIMV_S_AC_TH, (int)ValuesTherapyMode.TherapyMode_CPAP });
             AllowedValueTypes.Add(TlvTag.PressureSlopePattern, typeof(ValuesPressureSlopePattern));
             AllowedValues.Add(TlvTag.PressureSlopePattern, new[] { (int)ValuesPressureSlopePattern.PressureSlopePattern_5, (int)ValuesPressureSlopePattern.PressureSlopePattern_1, (int)ValuesPressureSlopePattern.PressureSlopePattern_2, (int)ValuesPressureSlopePattern.PressureSlopePattern_3, (int)ValuesPressureSlopePattern.PressureSlopePattern_4 });
             AllowedValueTypes.Add(TlvTag.FlowPattern, typeof(ValuesFlowPattern));
             AllowedValues.Add(TlvTag.FlowPattern, new[] { (int)ValuesFlowPattern.FlowPattern_1, (int)ValuesFlowPattern.FlowPattern_2, (int)ValuesFlowPattern.FlowPattern_3, (int)ValuesFlowPattern.FlowPattern_4, (int)ValuesFlowPattern.FlowPattern_5 });
             AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));
-            AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.Sigh_Off, (int)ValuesSighMode.On, });
+            AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.Sigh_Off, (int)ValuesSighMode.Sigh_Inspiration, });
             AllowedValueTypes.Add(TlvTag.SetName, typeof(ValuesSetName));
             AllowedValues.Add(TlvTag.SetName, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
             AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
@@ -42,78 +42,78 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.FiO2Monitoring, new[] { (int)ValuesFiO2Monitoring.Disable, (int)ValuesFiO2Monitoring.Enable});
             AllowedValueTypes.Add(TlvTag.SpecialScreenMode, typeof(ValuesSpecialScreenMode));
             AllowedValues.Add(TlvTag.SpecialScreenMode, new[] { (int)ValuesSpecialScreenMode.None, (int)ValuesSpecialScreenMode.Option, (int)ValuesSpecialScreenMode.ManualTest});
-            AllowedValueTypes.Add(TlvTag.LanguageId, typeof(ValuesLanguageId));
-            AllowedValues.Add(TlvTag.LanguageId, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French, (int)ValuesLanguageId.Vietnamese });
+            AllowedValueTypes.Add(TlvTag.ActivLanguageID, typeof(ValuesLanguageId));
+            AllowedValues.Add(TlvTag.ActivLanguageID, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French, (int)ValuesLanguageId.Vietnamese });
             AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
             AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.mbar, (int)ValuesPressureUnit.cmH2O, (int)ValuesPressureUnit.PressureUnit_hPa });
             AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
             AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.VolumeUnit_ml, (int)ValuesVolumeUnit.VolumeUnit_l });
-            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory1, typeof(ValuesTimePlotYAxisCategory));
-            AllowedValues.Add(TlvTag.TimePlotYAxisCategory1, new[] { (int)ValuesTimePlotYAxisCategory.TimePlotNoData, (int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, (int)ValuesTimePlotYAxisCategory.TimePlotActualFlow, (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
-            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory2, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValueTypes.Add(TlvTag.TimePlot1YAxisCategory, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlot1YAxisCategory, new[] { (int)ValuesTimePlotYAxisCategory.TimePlotNoData, (int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, (int)ValuesTimePlotYAxisCategory.TimePlotActualFlow, (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
+            AllowedValueTypes.Add(TlvTag.TimePlot2YAxisCategory, typeof(ValuesTimePlotYAxisCategory));
             // This passes the same array reference, not a copy. All three time-plot categories
             // share one array, so changing an element through one key changes it for the others.
-            AllowedValues.Add(TlvTag.TimePlotYAxisCategory2, AllowedValues[TlvTag.TimePlotYAxisCategory1]);
-            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory3, typeof(ValuesTimePlotYAxisCategory));
-            AllowedValues.Add(TlvTag.TimePlotYAxisCategory3, AllowedValues[TlvTag.TimePlotYAxisCategory1]);
-            AllowedValueTypes.Add(TlvTag.XYPlotType, typeof(ValuesXYPlotType));
-            AllowedValues.Add(TlvTag.XYPlotType, new[] { (int)ValuesXYPlotType.TypeA, (int)ValuesXYPlotType.TypeB });
+            AllowedValues.Add(TlvTag.TimePlot2YAxisCategory, AllowedValues[TlvTag.TimePlot1YAxisCategory]);
+            AllowedValueTypes.Add(TlvTag.TimePlot3YAxisCategory, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlot3YAxisCategory, AllowedValues[TlvTag.TimePlot1YAxisCategory]);
+            AllowedValueTypes.Add(TlvTag.XYPlot1Type, typeof(ValuesXYPlotType));
+            AllowedValues.Add(TlvTag.XYPlot1Type, new[] { (int)ValuesXYPlotType.PVLoop_PlotType, (int)ValuesXYPlotType.VVLoop_PlotType });
 
             // The percentile plot allows one more choice (MmpAll) here than in the IsCarePro
             // branch below. The leading 0 is an accepted raw value that lies outside the enum
             // list.
             if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.SingleTube))
             {
-                AllowedValueTypes.Add(TlvTag.PecentilePlotType1, typeof(ValuesPecentilePlotType));
+                AllowedValueTypes.Add(TlvTag.PercentilePlot1Type, typeof(ValuesPecentilePlotType));
                 // The 0 at the start is accepted as a raw value alongside the enum members.
-                AllowedValues.Add(TlvTag.PecentilePlotType1, new[] { 0, (int)ValuesPecentilePlotType.VtInsp, (int)ValuesPecentilePlotType.VmInsp, (int)ValuesPecentilePlotType.RrAll, (int)ValuesPecentilePlotType.FFAll, (int)ValuesPecentilePlotType.PeakAll, (int)ValuesPecentilePlotType.MmpAll });
+                AllowedValues.Add(TlvTag.PercentilePlot1Type, new[] { 0, (int)ValuesPecentilePlotType.PercentilePlotHistogramInspVol, (int)ValuesPecentilePlotType.PercentilePlotHistogramAMV, (int)ValuesPecentilePlotType.PercentilePlotHistogramFrequency, (int)ValuesPecentilePlotType.FFAll, (int)ValuesPecentilePlotType.PeakAll, (int)ValuesPecentilePlotType.MmpAll });
 
-                AllowedValueTypes.Add(TlvTag.PecentilePlotType2, typeof(ValuesPecentilePlotType));
+                AllowedValueTypes.Add(TlvTag.PercentilePlot2Type, typeof(ValuesPecentilePlotType));
                 // Shares the array of PecentilePlotType1 by reference.
-                AllowedValues.Add(TlvTag.PecentilePlotType2, AllowedValues[TlvTag.PecentilePlotType1]);
+                AllowedValues.Add(TlvTag.PercentilePlot2Type, AllowedValues[TlvTag.PercentilePlot1Type]);
             }
             // either care pro OR professional
             if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.DualTube))
             {
                 // Same keys as the IsHospitalPro branch above. Only one of the two branches may
                 // run, or Dictionary.Add throws on the duplicate key.
-                AllowedValueTypes.Add(TlvTag.PecentilePlotType1, typeof(ValuesPecentilePlotType)); 
-                AllowedValues.Add(TlvTag.PecentilePlotType1, new[] { 0, (int)ValuesPecentilePlotType.VtInsp, (int)ValuesPecentilePlotType.VmInsp, (int)ValuesPecentilePlotType.RrAll, (int)ValuesPecentilePlotType.FFAll, (int)ValuesPecentilePlotType.PeakAll });
+                AllowedValueTypes.Add(TlvTag.PercentilePlot1Type, typeof(ValuesPecentilePlotType)); 
+                AllowedValues.Add(TlvTag.PercentilePlot1Type, new[] { 0, (int)ValuesPecentilePlotType.PercentilePlotHistogramInspVol, (int)ValuesPecentilePlotType.PercentilePlotHistogramAMV, (int)ValuesPecentilePlotType.PercentilePlotHistogramFrequency, (int)ValuesPecentilePlotType.FFAll, (int)ValuesPecentilePlotType.PeakAll });
 
-                AllowedValueTypes.Add(TlvTag.PecentilePlotType2, typeof(ValuesPecentilePlotType));
+                AllowedValueTypes.Add(TlvTag.PercentilePlot2Type, typeof(ValuesPecentilePlotType));
                 // Shares the array of PecentilePlotType1 by reference.
-                AllowedValues.Add(TlvTag.PecentilePlotType2, AllowedValues[TlvTag.PecentilePlotType1]);
+                AllowedValues.Add(TlvTag.PercentilePlot2Type, AllowedValues[TlvTag.PercentilePlot1Type]);
             }
 
-            AllowedValueTypes.Add(TlvTag.MeasureBox1, typeof(ValuesMeasureBox)); 
+            AllowedValueTypes.Add(TlvTag.Measurebox1, typeof(ValuesMeasureBox)); 
             // The leading 0 is accepted as a raw value. Measure boxes 2 to 12 reuse this same
             // array instance.
-            AllowedValues.Add(TlvTag.MeasureBox1, new[] { 0, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.VmInsp, (int)ValuesMeasureBox.FFAll, (int)ValuesMeasureBox.MeasureBoxItoE, (int)ValuesMeasureBox.PeakAll, (int)ValuesMeasureBox.MeasureBoxPressureMin, (int)ValuesMeasureBox.MmpAll, (int)ValuesMeasureBox.MeasureBoxFrequency, (int)ValuesMeasureBox.ResistancePatient, (int)ValuesMeasureBox.MeasureBoxExspVolume, (int)ValuesMeasureBox.CompliancePatient, (int)ValuesMeasureBox.VmExp });
+            AllowedValues.Add(TlvTag.Measurebox1, new[] { 0, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.MeasureBoxMinuteVolume, (int)ValuesMeasureBox.FFAll, (int)ValuesMeasureBox.MeasureBoxItoE, (int)ValuesMeasureBox.PeakAll, (int)ValuesMeasureBox.MeasureBoxPressureMin, (int)ValuesMeasureBox.MmpAll, (int)ValuesMeasureBox.MeasureBoxFrequency, (int)ValuesMeasureBox.ResistancePatient, (int)ValuesMeasureBox.MeasureBoxExspVolume, (int)ValuesMeasureBox.CompliancePatient, (int)ValuesMeasureBox.VmExp });
 
-            AllowedValueTypes.Add(TlvTag.MeasureBox2, typeof(ValuesMeasureBox)); 
+            AllowedValueTypes.Add(TlvTag.Measurebox2, typeof(ValuesMeasureBox)); 
             // Every further measure box points at the MeasureBox1 array, so one edit there changes
             // all twelve.
-            AllowedValues.Add(TlvTag.MeasureBox2, AllowedValues[TlvTag.MeasureBox1]);
-            AllowedValueTypes.Add(TlvTag.MeasureBox3, typeof(ValuesMeasureBox)); 
-            AllowedValues.Add(TlvTag.MeasureBox3, AllowedValues[TlvTag.MeasureBox1]);
-            AllowedValueTypes.Add(TlvTag.MeasureBox4, typeof(ValuesMeasureBox)); 
-            AllowedValues.Add(TlvTag.MeasureBox4, AllowedValues[TlvTag.MeasureBox1]);
-            AllowedValueTypes.Add(TlvTag.MeasureBox5, typeof(ValuesMeasureBox)); 
-            AllowedValues.Add(TlvTag.MeasureBox5, AllowedValues[TlvTag.MeasureBox1]);
-            AllowedValueTypes.Add(TlvTag.MeasureBox6, typeof(ValuesMeasureBox)); 
-            AllowedValues.Add(TlvTag.MeasureBox6, AllowedValues[TlvTag.MeasureBox1]);
-            AllowedValueTypes.Add(TlvTag.MeasureBox7, typeof(ValuesMeasureBox)); 
-            AllowedValues.Add(TlvTag.MeasureBox7, AllowedValues[TlvTag.MeasureBox1]);
-            AllowedValueTypes.Add(TlvTag.MeasureBox8, typeof(ValuesMeasureBox)); 
-            AllowedValues.Add(TlvTag.MeasureBox8, AllowedValues[TlvTag.MeasureBox1]);
-            AllowedValueTypes.Add(TlvTag.MeasureBox9, typeof(ValuesMeasureBox)); 
-            AllowedValues.Add(TlvTag.MeasureBox9, AllowedValues[TlvTag.MeasureBox1]);
-            AllowedValueTypes.Add(TlvTag.MeasureBox10, typeof(ValuesMeasureBox)); 
-            AllowedValues.Add(TlvTag.MeasureBox10, AllowedValues[TlvTag.MeasureBox1]);
-            AllowedValueTypes.Add(TlvTag.MeasureBox11, typeof(ValuesMeasureBox)); 
-            AllowedValues.Add(TlvTag.MeasureBox11, AllowedValues[TlvTag.MeasureBox1]);
-            AllowedValueTypes.Add(TlvTag.MeasureBox12, typeof(ValuesMeasureBox)); 
-            AllowedValues.Add(TlvTag.MeasureBox12, AllowedValues[TlvTag.MeasureBox1]);
+            AllowedValues.Add(TlvTag.Measurebox2, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox3, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.Measurebox3, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox4, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.Measurebox4, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox5, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.Measurebox5, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox6, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.Measurebox6, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox7, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.Measurebox7, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox8, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.Measurebox8, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox9, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.Measurebox9, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox10, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.Measurebox10, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox11, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.Measurebox11, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox12, typeof(ValuesMeasureBox)); 
+            AllowedValues.Add(TlvTag.Measurebox12, AllowedValues[TlvTag.Measurebox1]);
 
             AllowedValueTypes.Add(TlvTag.ActualStatusAccuData, typeof(ValuesActualStatusAccuData));
             AllowedValues.Add(TlvTag.ActualStatusAccuData, new[] { (int)ValuesActualStatusAccuData.Load, (int)ValuesActualStatusAccuData.Fault, (int)ValuesActualStatusAccuData.NoAccu }); 
@@ -134,7 +134,7 @@ namespace DomainModel.ParameterModel.Definitions
                 group = (ValuesSetName)set;
                 var therapyMode = group == ValuesSetName.TherapySet_2 ? ValuesTherapyMode.PCV_P_SIMV_S_AC_TH
                     : group == ValuesSetName.TherapySet_3 ? ValuesTherapyMode.PCV_BIPHASE_SIGH_TH
-                    : ValuesTherapyMode.PCV_AC_TH;
+                    : ValuesTherapyMode.TherapyMode_APCV;
                 // The group is registered before its parameters are added to it.
                 Groups.Add(group);
 
@@ -142,33 +142,33 @@ namespace DomainModel.ParameterModel.Definitions
                 // BaseLookup. Every set gets the same ranges, and only the therapy mode differs.
                 AddParameter(TlvTag.TherapyMode, group, therapyMode, false);
                 
-                AddParameter(TlvTag.PInspiration, group, 2000, 5000, 400, 50, false);
+                AddParameter(TlvTag.InspirationPressure, group, 2000, 5000, 400, 50, false);
                 AddParameter(TlvTag.PeakPressure3, group, 2000, 5000, 400, 50, false);
-                AddParameter(TlvTag.PInspirationTime, group, 12, 50, 4, 1, false);
-                AddParameter(TlvTag.PeepBaseline, group, 500, 2000, 0, 50, false);
+                AddParameter(TlvTag.InspirationTime, group, 12, 50, 4, 1, false);
+                AddParameter(TlvTag.ExpirationPressure, group, 500, 2000, 0, 50, false);
                 // SwitchType.AutoSwitch and SwitchType.OffSwitch pick the switch behaviour
                 // attached to a parameter. Parameters without one use the overload that has no
                 // switch argument.
-                AddParameter(TlvTag.RateSetting, group, 2000, 8000, 300, 100, SwitchType.AutoSwitch, false);
-                AddParameter(TlvTag.I2EConversion, group, -50, 300, -300, 5, SwitchType.AutoSwitch, false);
+                AddParameter(TlvTag.RespirationFrequency, group, 2000, 8000, 300, 100, SwitchType.AutoSwitch, false);
+                AddParameter(TlvTag.ExpirationRatio, group, -50, 300, -300, 5, SwitchType.AutoSwitch, false);
                 AddParameter(TlvTag.PController, group, 300, 1000, 300, 50, false);
-                AddParameter(TlvTag.MinuteVolumeLimit, group, 30, 120, 10, 1, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.LowMinuteVolumeLimit, group, 0, 50, 1, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmMinuteVolumeMax, group, 30, 120, 10, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmMinuteVolumeMin, group, 0, 50, 1, 1, SwitchType.OffSwitch, false);
 
-                AddParameter(TlvTag.VT, group, 500, 2000, 50, 10, false);
-                AddParameter(TlvTag.VTMinumum, group, 40, 2000, 50, 10, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.TidalVolume, group, 500, 2000, 50, 10, false);
+                AddParameter(TlvTag.SafetyVolume, group, 40, 2000, 50, 10, SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.VInsFracOfExpMinuteVol, group, 400, 4000, 500, 100, SwitchType.OffSwitch, false);    
                 AddParameter(TlvTag.Pinsp2Behavior, group, 3000, 5000, 1100, 50, false);
                 AddParameter(TlvTag.VtController, group, 1000, 4000, 100, 50, false);
-                AddParameter(TlvTag.DynamicMaskLeakageLimit, group, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmLeakage, group, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.PeakExtensionLimit, group, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.VTLimit, group, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmTidalVolumeMax, group, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.PeepS, group, 0, 20000, 100, 100, SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.VtControllerMax, group, 4000, 10000, 1000, 100, false);
                 AddParameter(TlvTag.VtControllerMin, group, 400, 5000, 400, 100, SwitchType.OffSwitch, false);
 
-                AddParameter(TlvTag.FiO2, group, 29, 100, 30, 1, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.FiO2MixedBreathAlarmLimit, group, 17, 90, 18, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmFiO2Max, group, 29, 100, 30, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmFiO2Min, group, 17, 90, 18, 1, SwitchType.OffSwitch, false);
 
                 AddParameter(TlvTag.FiO2NO, group, 69, 100, 70, 1, SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.FiO2NOMixedBreathAlarmLimit, group, 69, 100, 70, 1, SwitchType.OffSwitch, false);    
@@ -235,7 +235,7 @@ namespace DomainModel.ParameterModel.Definitions
             // This overload takes more numeric arguments than the others, and its unit is given as
             // ValuesParameterUnit.Unit_Minute. The DisplayInfos entry further down lists the unit as
             // Second.
-            AddParameter(TlvTag.BacklightOnTime, group, 120, 60 * 20, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Minute, SwitchType.OffSwitch, false);
+            AddParameter(TlvTag.ScreenChangeTime, group, 120, 60 * 20, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Minute, SwitchType.OffSwitch, false);
             // int.MaxValue is one of the numeric bounds, and the final true argument marks this
             // call differently from the others. Its meaning is defined in BaseLookup.
             AddParameter(TlvTag.SwVersion, group, 31, int.MaxValue, 0, 1, true);
@@ -248,11 +248,11 @@ namespace DomainModel.ParameterModel.Definitions
             // device.
             Groups.Add(group);
 
-            AddParameter(TlvTag.DisplayBrightnessPercentage, group, 20, 100, 5, 5, false);
+            AddParameter(TlvTag.BrightnessDisplay, group, 20, 100, 5, 5, false);
             AddParameter(TlvTag.DisplayBrightnessAmbientLightPercentage, group, 20, 100, 5, 5, false);
             AddParameter(TlvTag.MainBarBrightnessPercentage, group, 20, 100, 0, 5, false);
             AddParameter(TlvTag.MainBarBrightnessAmbientLightPercentage, group, 20, 100, 5, 5, false);
-            AddParameter(TlvTag.LanguageId, group, ValuesLanguageId.English, false);
+            AddParameter(TlvTag.ActivLanguageID, group, ValuesLanguageId.English, false);
             AddParameter(TlvTag.PressureUnit, group, ValuesPressureUnit.mbar, false);
             AddParameter(TlvTag.VolumeUnit, group, ValuesVolumeUnit.VolumeUnit_ml, false);
             AddParameter(TlvTag.ShowAlarmOnOxyAssessment, group, false, false);
@@ -264,9 +264,9 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.DisplayEfficaciousness, group, true, false);
             // The three time-plot defaults are all different. This matters because the dependency
             // tables for these tags relate each category to the other two.
-            AddParameter(TlvTag.TimePlotYAxisCategory1, group, ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, false);
-            AddParameter(TlvTag.TimePlotYAxisCategory2, group, ValuesTimePlotYAxisCategory.TimePlotActualFlow, false);
-            AddParameter(TlvTag.TimePlotYAxisCategory3, group, ValuesTimePlotYAxisCategory.TimePlotActualVolume, false);
+            AddParameter(TlvTag.TimePlot1YAxisCategory, group, ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, false);
+            AddParameter(TlvTag.TimePlot2YAxisCategory, group, ValuesTimePlotYAxisCategory.TimePlotActualFlow, false);
+            AddParameter(TlvTag.TimePlot3YAxisCategory, group, ValuesTimePlotYAxisCategory.TimePlotActualVolume, false);
             // Pressure and volume axis settings come in two parallel blocks, suffixed 1 and 2.
             // Each tag is paired with a dependency entry further down.
             AddParameter(TlvTag.PressureYAxisCaption1, group, 6000, 6000, 1000, 1000, false);
@@ -280,27 +280,27 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.VolumeYAxisDivision1, group, 100, 100, 10, 10, false);
             AddParameter(TlvTag.VolumeYAxisDivision2, group, 0, 90, 0, 10, false);
             AddParameter(TlvTag.ShowXYPlot, group, true, false);
-            AddParameter(TlvTag.XYPlotType, group, ValuesXYPlotType.TypeA, false);
+            AddParameter(TlvTag.XYPlot1Type, group, ValuesXYPlotType.PVLoop_PlotType, false);
             AddParameter(TlvTag.PressureYAxisCaption2, group, 6000, 6000, 1000, 1000, false);
             AddParameter(TlvTag.PressureYAxisOffset2, group, 0, 5000, 0, 1000, false);
             AddParameter(TlvTag.PressureYAxisDivision3, group, 120000, 200000, -190000, 10000, false);
             AddParameter(TlvTag.PressureYAxisDivision4, group, -120000, 190000, -200000, 10000, false);
             AddParameter(TlvTag.VolumeYAxisCaption2, group, 1000, 3000, 100, 100, false);
             AddParameter(TlvTag.VolumeYAxisOffset2, group, 0, 2900, 0, 100, false);
-            AddParameter(TlvTag.PecentilePlotType1, group, ValuesPecentilePlotType.VtInsp, false);
-            AddParameter(TlvTag.PecentilePlotType2, group, ValuesPecentilePlotType.VmInsp, false);
-            AddParameter(TlvTag.MeasureBox1, group, ValuesMeasureBox.MeasureBoxInspVolume, false);
-            AddParameter(TlvTag.MeasureBox2, group, ValuesMeasureBox.VmInsp, false);
-            AddParameter(TlvTag.MeasureBox3, group, ValuesMeasureBox.FFAll, false);
-            AddParameter(TlvTag.MeasureBox4, group, ValuesMeasureBox.MeasureBoxFrequency, false);
-            AddParameter(TlvTag.MeasureBox5, group, ValuesMeasureBox.MeasureBoxItoE, false);
-            AddParameter(TlvTag.MeasureBox6, group, ValuesMeasureBox.MeasureBoxPressureMin, false);
-            AddParameter(TlvTag.MeasureBox7, group, ValuesMeasureBox.PeakAll, false);
-            AddParameter(TlvTag.MeasureBox8, group, ValuesMeasureBox.MmpAll, false);
-            AddParameter(TlvTag.MeasureBox9, group, ValuesMeasureBox.CompliancePatient, false);
-            AddParameter(TlvTag.MeasureBox10, group, ValuesMeasureBox.MeasureBoxExspVolume, false);
-            AddParameter(TlvTag.MeasureBox11, group, ValuesMeasureBox.VmExp, false);
-            AddParameter(TlvTag.MeasureBox12, group, ValuesMeasureBox.ResistancePatient, false);
+            AddParameter(TlvTag.PercentilePlot1Type, group, ValuesPecentilePlotType.PercentilePlotHistogramInspVol, false);
+            AddParameter(TlvTag.PercentilePlot2Type, group, ValuesPecentilePlotType.PercentilePlotHistogramAMV, false);
+            AddParameter(TlvTag.Measurebox1, group, ValuesMeasureBox.MeasureBoxInspVolume, false);
+            AddParameter(TlvTag.Measurebox2, group, ValuesMeasureBox.MeasureBoxMinuteVolume, false);
+            AddParameter(TlvTag.Measurebox3, group, ValuesMeasureBox.FFAll, false);
+            AddParameter(TlvTag.Measurebox4, group, ValuesMeasureBox.MeasureBoxFrequency, false);
+            AddParameter(TlvTag.Measurebox5, group, ValuesMeasureBox.MeasureBoxItoE, false);
+            AddParameter(TlvTag.Measurebox6, group, ValuesMeasureBox.MeasureBoxPressureMin, false);
+            AddParameter(TlvTag.Measurebox7, group, ValuesMeasureBox.PeakAll, false);
+            AddParameter(TlvTag.Measurebox8, group, ValuesMeasureBox.MmpAll, false);
+            AddParameter(TlvTag.Measurebox9, group, ValuesMeasureBox.CompliancePatient, false);
+            AddParameter(TlvTag.Measurebox10, group, ValuesMeasureBox.MeasureBoxExspVolume, false);
+            AddParameter(TlvTag.Measurebox11, group, ValuesMeasureBox.VmExp, false);
+            AddParameter(TlvTag.Measurebox12, group, ValuesMeasureBox.ResistancePatient, false);
             AddParameter(TlvTag.AlarmButtonHandling, group, ValuesAlarmButtonHandling.ABH_Default, false); 
 
             // modules
@@ -322,7 +322,7 @@ namespace DomainModel.ParameterModel.Definitions
             // 359999999.
             AddParameter(TlvTag.O2Time, group, 54000000, 0, false);
             // These string parameters take a literal default value.
-            AddParameter(TlvTag.SoftwareIdCpu1, group, "CARATpro", false);
+            AddParameter(TlvTag.DeviceID, group, "CARATpro", false);
             AddParameter(TlvTag.SoftwareNameOld, group, "Default_Distr_Name", false);
             // The serial number defaults to an empty string.
             AddParameter(TlvTag.SerialNumber, group, string.Empty, false);
@@ -346,14 +346,14 @@ namespace DomainModel.ParameterModel.Definitions
             // Now initialize relations between modes and parameters
             MapModeToParameter.Add(ValuesTherapyMode.VCV_SIMV_AC_VV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
-                TlvTag.PInspiration, 
+                TlvTag.InspirationPressure, 
                 TlvTag.FreqBiphase,
-                TlvTag.VT, 
+                TlvTag.TidalVolume, 
                 TlvTag.PeakPressure3,
-                TlvTag.PeepBaseline, 
-                TlvTag.PInspirationTime, 
-                TlvTag.RateSetting, 
-                TlvTag.I2EConversion,
+                TlvTag.ExpirationPressure, 
+                TlvTag.InspirationTime, 
+                TlvTag.RespirationFrequency, 
+                TlvTag.ExpirationRatio,
                 TlvTag.VtControllerMax,
                 TlvTag.VtControllerMin,
                 TlvTag.TInspBiphase,
@@ -363,23 +363,23 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.TPlateau,
                 TlvTag.VInsFracOfExpMinuteVol, 
                 TlvTag.PTarget,
-                TlvTag.VTMinumum,
+                TlvTag.SafetyVolume,
                 TlvTag.PController,
                 TlvTag.SighMode,
                 TlvTag.Pinsp2Behavior,
                 TlvTag.VtController,
                 TlvTag.PressSupport, 
-                TlvTag.MinuteVolumeLimit,
-                TlvTag.LowMinuteVolumeLimit,
-                TlvTag.DynamicMaskLeakageLimit,
+                TlvTag.AlarmMinuteVolumeMax,
+                TlvTag.AlarmMinuteVolumeMin,
+                TlvTag.AlarmLeakage,
                 TlvTag.PeakExtensionLimit,
                 TlvTag.PTargetMinThreshold,
                 TlvTag.PTargetMaxThreshold,
-                TlvTag.VTLimit,
+                TlvTag.AlarmTidalVolumeMax,
                 TlvTag.PeepS,
                 TlvTag.Pavg,
-                TlvTag.FiO2,
-                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.AlarmFiO2Max,
+                TlvTag.AlarmFiO2Min,
                 TlvTag.FiO2NO,
                 TlvTag.FiO2NOMixedBreathAlarmLimit,
                 TlvTag.FiO2HE,
@@ -389,26 +389,26 @@ namespace DomainModel.ParameterModel.Definitions
             });
             // Each list names the parameters that belong to a therapy mode. A tag listed here that
             // was not registered for the current flags is removed only in the care case below.
-            MapModeToParameter.Add(ValuesTherapyMode.PCV_AC_TH, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_APCV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
-                TlvTag.PInspiration, 
-                TlvTag.PeepBaseline, 
-                TlvTag.PInspirationTime, 
-                TlvTag.RateSetting, 
-                TlvTag.I2EConversion,
+                TlvTag.InspirationPressure, 
+                TlvTag.ExpirationPressure, 
+                TlvTag.InspirationTime, 
+                TlvTag.RespirationFrequency, 
+                TlvTag.ExpirationRatio,
                 TlvTag.PressureSlopePattern, 
-                TlvTag.VTMinumum,
+                TlvTag.SafetyVolume,
                 TlvTag.PController,
                 TlvTag.SighMode,
-                TlvTag.DynamicMaskLeakageLimit, 
+                TlvTag.AlarmLeakage, 
                 TlvTag.PeakExtensionLimit, 
                 TlvTag.PTargetMinThreshold,
                 TlvTag.PTargetMaxThreshold,
-                TlvTag.VTLimit,
+                TlvTag.AlarmTidalVolumeMax,
                 TlvTag.PeepS,
                 TlvTag.Pavg,
-                TlvTag.FiO2,
-                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.AlarmFiO2Max,
+                TlvTag.AlarmFiO2Min,
                 TlvTag.FiO2NO,
                 TlvTag.FiO2NOMixedBreathAlarmLimit,
                 TlvTag.FiO2HE,
@@ -416,30 +416,30 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
-            MapModeToParameter.Add(ValuesTherapyMode.PCV_P_SIMV_AC_TH, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
-                TlvTag.PInspiration, 
-                TlvTag.PeepBaseline, 
-                TlvTag.PInspirationTime, 
-                TlvTag.RateSetting, 
-                TlvTag.I2EConversion, 
+                TlvTag.InspirationPressure, 
+                TlvTag.ExpirationPressure, 
+                TlvTag.InspirationTime, 
+                TlvTag.RespirationFrequency, 
+                TlvTag.ExpirationRatio, 
                 TlvTag.PressureSlopePattern, 
                 TlvTag.TCease, 
                 TlvTag.VInsFracOfExpMinuteVol,
                 TlvTag.PTarget,
-                TlvTag.VTMinumum,
+                TlvTag.SafetyVolume,
                 TlvTag.PController, 
                 TlvTag.SighMode,
-                TlvTag.MinuteVolumeLimit, 
-                TlvTag.DynamicMaskLeakageLimit, 
+                TlvTag.AlarmMinuteVolumeMax, 
+                TlvTag.AlarmLeakage, 
                 TlvTag.PeakExtensionLimit, 
                 TlvTag.PTargetMinThreshold,
                 TlvTag.PTargetMaxThreshold,
-                TlvTag.VTLimit,
+                TlvTag.AlarmTidalVolumeMax,
                 TlvTag.PeepS,
                 TlvTag.Pavg,
-                TlvTag.FiO2,
-                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.AlarmFiO2Max,
+                TlvTag.AlarmFiO2Min,
                 TlvTag.FiO2NO,
                 TlvTag.FiO2NOMixedBreathAlarmLimit,
                 TlvTag.FiO2HE,
@@ -449,11 +449,11 @@ namespace DomainModel.ParameterModel.Definitions
             });
             MapModeToParameter.Add(ValuesTherapyMode.PCV_P_SIMV_S_AC_TH, new List<TlvTag> {
                 TlvTag.TherapyMode, 
-                TlvTag.PInspiration,  
-                TlvTag.PeepBaseline, 
-                TlvTag.PInspirationTime, 
-                TlvTag.RateSetting, 
-                TlvTag.I2EConversion, 
+                TlvTag.InspirationPressure,  
+                TlvTag.ExpirationPressure, 
+                TlvTag.InspirationTime, 
+                TlvTag.RespirationFrequency, 
+                TlvTag.ExpirationRatio, 
                 TlvTag.VtControllerMax,
                 TlvTag.VtControllerMin,
                 TlvTag.TInspBiphase,
@@ -462,20 +462,20 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.TPlateau,
                 TlvTag.VInsFracOfExpMinuteVol,
                 TlvTag.PTarget,
-                TlvTag.VTMinumum,
+                TlvTag.SafetyVolume,
                 TlvTag.PController,
                 TlvTag.SighMode,
-                TlvTag.MinuteVolumeLimit, 
-                TlvTag.LowMinuteVolumeLimit,
-                TlvTag.DynamicMaskLeakageLimit,
+                TlvTag.AlarmMinuteVolumeMax, 
+                TlvTag.AlarmMinuteVolumeMin,
+                TlvTag.AlarmLeakage,
                 TlvTag.PeakExtensionLimit,
                 TlvTag.PTargetMinThreshold,
                 TlvTag.PTargetMaxThreshold,
-                TlvTag.VTLimit,
+                TlvTag.AlarmTidalVolumeMax,
                 TlvTag.PeepS,
                 TlvTag.Pavg,
-                TlvTag.FiO2,
-                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.AlarmFiO2Max,
+                TlvTag.AlarmFiO2Min,
                 TlvTag.FiO2NO,
                 TlvTag.FiO2NOMixedBreathAlarmLimit,
                 TlvTag.FiO2HE,
@@ -485,8 +485,8 @@ namespace DomainModel.ParameterModel.Definitions
             });
             MapModeToParameter.Add(ValuesTherapyMode.PCV_BIPHASE_TH, new List<TlvTag> {
                 TlvTag.TherapyMode, 
-                TlvTag.PInspiration, 
-                TlvTag.PeepBaseline, 
+                TlvTag.InspirationPressure, 
+                TlvTag.ExpirationPressure, 
                 TlvTag.VtControllerMax,
                 TlvTag.VtControllerMin,
                 TlvTag.PressureSlopePattern, 
@@ -494,21 +494,21 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.TPlateau,
                 TlvTag.VInsFracOfExpMinuteVol,
                 TlvTag.PTarget,
-                TlvTag.VTMinumum,
+                TlvTag.SafetyVolume,
                 TlvTag.PController, 
                 TlvTag.SighMode,
                 TlvTag.PressSupport, 
-                TlvTag.MinuteVolumeLimit,
-                TlvTag.LowMinuteVolumeLimit,
-                TlvTag.DynamicMaskLeakageLimit,
+                TlvTag.AlarmMinuteVolumeMax,
+                TlvTag.AlarmMinuteVolumeMin,
+                TlvTag.AlarmLeakage,
                 TlvTag.PeakExtensionLimit,
                 TlvTag.PTargetMinThreshold,
                 TlvTag.PTargetMaxThreshold,
-                TlvTag.VTLimit,
+                TlvTag.AlarmTidalVolumeMax,
                 TlvTag.PeepS,
                 TlvTag.Pavg,
-                TlvTag.FiO2,
-                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.AlarmFiO2Max,
+                TlvTag.AlarmFiO2Min,
                 TlvTag.FiO2NO,
                 TlvTag.FiO2NOMixedBreathAlarmLimit,
                 TlvTag.FiO2HE,
@@ -516,22 +516,22 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
-            MapModeToParameter.Add(ValuesTherapyMode.VCV_AC_TH, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_AVCV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
-                TlvTag.VT, 
-                TlvTag.PeepBaseline, 
-                TlvTag.PInspirationTime, 
-                TlvTag.RateSetting, 
-                TlvTag.I2EConversion, 
+                TlvTag.TidalVolume, 
+                TlvTag.ExpirationPressure, 
+                TlvTag.InspirationTime, 
+                TlvTag.RespirationFrequency, 
+                TlvTag.ExpirationRatio, 
                 TlvTag.FlowPattern, 
                 TlvTag.SighMode,
                 TlvTag.Pinsp2Behavior,
                 TlvTag.VtController,
-                TlvTag.VTLimit,
+                TlvTag.AlarmTidalVolumeMax,
                 TlvTag.PeepS,
                 TlvTag.Pavg,
-                TlvTag.FiO2,
-                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.AlarmFiO2Max,
+                TlvTag.AlarmFiO2Min,
                 TlvTag.FiO2NO,
                 TlvTag.FiO2NOMixedBreathAlarmLimit,
                 TlvTag.FiO2HE,
@@ -539,13 +539,13 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
-            MapModeToParameter.Add(ValuesTherapyMode.VCV_SIMV_AC_TH, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VSIMV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
-                TlvTag.VT, 
-                TlvTag.PeepBaseline, 
-                TlvTag.PInspirationTime, 
-                TlvTag.RateSetting, 
-                TlvTag.I2EConversion, 
+                TlvTag.TidalVolume, 
+                TlvTag.ExpirationPressure, 
+                TlvTag.InspirationTime, 
+                TlvTag.RespirationFrequency, 
+                TlvTag.ExpirationRatio, 
                 TlvTag.FlowPattern, 
                 TlvTag.TCease, 
                 TlvTag.VInsFracOfExpMinuteVol,
@@ -553,12 +553,12 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.SighMode,
                 TlvTag.Pinsp2Behavior,
                 TlvTag.VtController,
-                TlvTag.MinuteVolumeLimit, 
-                TlvTag.VTLimit,
+                TlvTag.AlarmMinuteVolumeMax, 
+                TlvTag.AlarmTidalVolumeMax,
                 TlvTag.PeepS,
                 TlvTag.Pavg,
-                TlvTag.FiO2,
-                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.AlarmFiO2Max,
+                TlvTag.AlarmFiO2Min,
                 TlvTag.FiO2NO,
                 TlvTag.FiO2NOMixedBreathAlarmLimit,
                 TlvTag.FiO2HE,
@@ -568,12 +568,12 @@ namespace DomainModel.ParameterModel.Definitions
             });
             MapModeToParameter.Add(ValuesTherapyMode.PCV_BIPHASE_SIGH_TH, new List<TlvTag> {
                 TlvTag.TherapyMode, 
-                TlvTag.PInspiration, 
+                TlvTag.InspirationPressure, 
                 TlvTag.PeakPressure3,
-                TlvTag.PeepBaseline, 
-                TlvTag.PInspirationTime, 
-                TlvTag.RateSetting, 
-                TlvTag.I2EConversion, 
+                TlvTag.ExpirationPressure, 
+                TlvTag.InspirationTime, 
+                TlvTag.RespirationFrequency, 
+                TlvTag.ExpirationRatio, 
                 TlvTag.VtControllerMax,
                 TlvTag.VtControllerMin,
                 TlvTag.PressureSlopePattern, 
@@ -582,16 +582,16 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.VInsFracOfExpMinuteVol,
                 TlvTag.PTarget,
                 TlvTag.SighMode,
-                TlvTag.MinuteVolumeLimit,
-                TlvTag.DynamicMaskLeakageLimit,
+                TlvTag.AlarmMinuteVolumeMax,
+                TlvTag.AlarmLeakage,
                 TlvTag.PeakExtensionLimit,
                 TlvTag.PTargetMinThreshold,
                 TlvTag.PTargetMaxThreshold,
-                TlvTag.VTLimit,
+                TlvTag.AlarmTidalVolumeMax,
                 TlvTag.PeepS,
                 TlvTag.Pavg,
-                TlvTag.FiO2,
-                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.AlarmFiO2Max,
+                TlvTag.AlarmFiO2Min,
                 TlvTag.FiO2NO,
                 TlvTag.FiO2NOMixedBreathAlarmLimit,
                 TlvTag.FiO2HE,
@@ -601,12 +601,12 @@ namespace DomainModel.ParameterModel.Definitions
             });
             MapModeToParameter.Add(ValuesTherapyMode.VCV_SIMV_S_AC_TH, new List<TlvTag> {
                 TlvTag.TherapyMode, 
-                TlvTag.VT, 
+                TlvTag.TidalVolume, 
                 TlvTag.PeakPressure3,
-                TlvTag.PeepBaseline, 
-                TlvTag.PInspirationTime, 
-                TlvTag.RateSetting, 
-                TlvTag.I2EConversion, 
+                TlvTag.ExpirationPressure, 
+                TlvTag.InspirationTime, 
+                TlvTag.RespirationFrequency, 
+                TlvTag.ExpirationRatio, 
                 TlvTag.VtControllerMax,
                 TlvTag.VtControllerMin,
                 TlvTag.PressureSlopePattern, 
@@ -618,12 +618,12 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.SighMode,
                 TlvTag.Pinsp2Behavior,
                 TlvTag.VtController,
-                TlvTag.MinuteVolumeLimit, 
-                TlvTag.VTLimit,
+                TlvTag.AlarmMinuteVolumeMax, 
+                TlvTag.AlarmTidalVolumeMax,
                 TlvTag.PeepS,
                 TlvTag.Pavg,
-                TlvTag.FiO2,
-                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.AlarmFiO2Max,
+                TlvTag.AlarmFiO2Min,
                 TlvTag.FiO2NO,
                 TlvTag.FiO2NOMixedBreathAlarmLimit,
                 TlvTag.FiO2HE,
@@ -633,21 +633,21 @@ namespace DomainModel.ParameterModel.Definitions
             });
             // CPAP_S_TH uses FreqBiphase and PressSupport instead of the inspiration pressure
             // settings.
-            MapModeToParameter.Add(ValuesTherapyMode.CPAP_S_TH, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_CPAP, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.FreqBiphase,
                 TlvTag.PressSupport, 
-                TlvTag.MinuteVolumeLimit,
-                TlvTag.LowMinuteVolumeLimit,
-                TlvTag.DynamicMaskLeakageLimit,
+                TlvTag.AlarmMinuteVolumeMax,
+                TlvTag.AlarmMinuteVolumeMin,
+                TlvTag.AlarmLeakage,
                 TlvTag.PeakExtensionLimit,
                 TlvTag.PTargetMinThreshold,
                 TlvTag.PTargetMaxThreshold,
-                TlvTag.VTLimit,
+                TlvTag.AlarmTidalVolumeMax,
                 TlvTag.PeepS,
                 TlvTag.Pavg,
-                TlvTag.FiO2,
-                TlvTag.FiO2MixedBreathAlarmLimit,
+                TlvTag.AlarmFiO2Max,
+                TlvTag.AlarmFiO2Min,
                 TlvTag.FiO2NO,
                 TlvTag.FiO2NOMixedBreathAlarmLimit,
                 TlvTag.FiO2HE,
@@ -670,35 +670,35 @@ namespace DomainModel.ParameterModel.Definitions
             }
 
             // Units, minimum and display configurations for devices settings
-            DisplayInfos.Add(TlvTag.PInspiration, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.InspirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             // A DisplayInfo holds a divisor, a number of decimals, a unit and display flags. For
             // example, 10 and 1 turn a raw value of 2000 into 200.0.
             DisplayInfos.Add(TlvTag.PeakPressure3, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PInspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.PeepBaseline, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.RateSetting, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             // The I2EConversion ratio is shown with 2 decimals and no unit, using the
             // I2Econversion display flag.
-            DisplayInfos.Add(TlvTag.I2EConversion, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.Bargraph | Display.I2Econversion));
+            DisplayInfos.Add(TlvTag.ExpirationRatio, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.Bargraph | Display.I2Econversion));
             DisplayInfos.Add(TlvTag.PController, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MinuteVolumeLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.LowMinuteVolumeLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
             // Raw values are divided by 10 and shown with 2 decimals in litres.
-            DisplayInfos.Add(TlvTag.VT, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VTMinumum, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.SafetyVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Bargraph | Display.VolumeValue));
             DisplayInfos.Add(TlvTag.VInsFracOfExpMinuteVol, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             DisplayInfos.Add(TlvTag.Pinsp2Behavior, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             DisplayInfos.Add(TlvTag.VtController, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.DynamicMaskLeakageLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmLeakage, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             DisplayInfos.Add(TlvTag.PeakExtensionLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             DisplayInfos.Add(TlvTag.PTargetMinThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             DisplayInfos.Add(TlvTag.PTargetMaxThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VTLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             DisplayInfos.Add(TlvTag.PeepS, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             DisplayInfos.Add(TlvTag.VtControllerMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             DisplayInfos.Add(TlvTag.VtControllerMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FiO2, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FiO2MixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmFiO2Max, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmFiO2Min, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.FiO2NO, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.FiO2NOMixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.FiO2HE, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
@@ -716,8 +716,8 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.VentilatedMinutes, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
             DisplayInfos.Add(TlvTag.SetNameLiterals, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
 
-            DisplayInfos.Add(TlvTag.BacklightOnTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.DisplayBrightnessPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.ScreenChangeTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.BrightnessDisplay, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
             DisplayInfos.Add(TlvTag.DisplayBrightnessAmbientLightPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
             DisplayInfos.Add(TlvTag.MainBarBrightnessPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
             DisplayInfos.Add(TlvTag.MainBarBrightnessAmbientLightPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
@@ -833,7 +833,7 @@ namespace DomainModel.ParameterModel.Definitions
                 {ParameterUserGroup.Developer, EnumParaAccessRights.Write},
             };
 
-            AccessRights[TlvTag.SoftwareIdCpu1] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            AccessRights[TlvTag.DeviceID] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
                 {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
@@ -958,25 +958,25 @@ namespace DomainModel.ParameterModel.Definitions
             // Each byte table is passed through as it is. These two tags are registered with empty
             // tables, and a tag may have only one entry, since Dictionary.Add throws on a
             // duplicate.
-            Dependencies.Add(TlvTag.RateSetting, new byte[] { });
-            Dependencies.Add(TlvTag.I2EConversion, new byte[] { });
+            Dependencies.Add(TlvTag.RespirationFrequency, new byte[] { });
+            Dependencies.Add(TlvTag.ExpirationRatio, new byte[] { });
             // Dependency tables are raw byte sequences linking this setting to other settings.
             // Their layout is defined by the code that reads them, so edit them only against that
             // format.
-            Dependencies.Add(TlvTag.PeepBaseline, new byte[] {
+            Dependencies.Add(TlvTag.ExpirationPressure, new byte[] {
                 0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42,
                 10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });
             Dependencies.Add(TlvTag.PController, new byte[] {
                 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.MinuteVolumeLimit, new byte[] {
+            Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[] {
                 0, 1, 10, 40, 0, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1,
                 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.LowMinuteVolumeLimit, new byte[] {
+            Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[] {
                 0, 0, 10, 40, 0, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1,
                 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.VT, new byte[] {
+            Dependencies.Add(TlvTag.TidalVolume, new byte[] {
                 0, 0, 10, 192, 1, 17, 4, 55, 0, 0, 0, 6, 220, 5, 8, 1, 1, 2, 1 });
-            Dependencies.Add(TlvTag.VTMinumum, new byte[] {
+            Dependencies.Add(TlvTag.SafetyVolume, new byte[] {
                 0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30,
                 4, 61, 0, 2, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.Pinsp2Behavior, new byte[] {
@@ -987,7 +987,7 @@ namespace DomainModel.ParameterModel.Definitions
             Dependencies.Add(TlvTag.VInsFracOfExpMinuteVol, new byte[] {
                 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0,
                 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 1, 1, 2, 1 });
-            Dependencies.Add(TlvTag.DynamicMaskLeakageLimit, new byte[] {
+            Dependencies.Add(TlvTag.AlarmLeakage, new byte[] {
                 0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1,
                 11, 73, 1, 36, 4, 73, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.PeakExtensionLimit, new byte[] {
@@ -999,7 +999,7 @@ namespace DomainModel.ParameterModel.Definitions
             Dependencies.Add(TlvTag.PTargetMaxThreshold, new byte[] {
                 0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1,
                 11, 74, 1, 36, 4, 74, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.VTLimit, new byte[] {
+            Dependencies.Add(TlvTag.AlarmTidalVolumeMax, new byte[] {
                 0, 1, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51,
                 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51,
                 11, 86, 0, 49, 4, 86, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 100, 0, 1 });
@@ -1011,9 +1011,9 @@ namespace DomainModel.ParameterModel.Definitions
                 0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.VtControllerMin, new byte[] {
                 0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.FiO2, new byte[] {
+            Dependencies.Add(TlvTag.AlarmFiO2Max, new byte[] {
                 0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.FiO2MixedBreathAlarmLimit, new byte[] {
+            Dependencies.Add(TlvTag.AlarmFiO2Min, new byte[] {
                 0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1 });
             Dependencies.Add(TlvTag.FiO2NO, new byte[] {
                 0, 1, 11, 92, 0, 15, 4, 92, 0, 0, 0, 5, 1, 0, 1, 2, 1 });
@@ -1030,21 +1030,21 @@ namespace DomainModel.ParameterModel.Definitions
                 0,1,4,97,0,0,0,1
             }); 
             // display configuration for time plot
-            Dependencies.Add(TlvTag.TimePlotYAxisCategory1, new byte[] {
+            Dependencies.Add(TlvTag.TimePlot1YAxisCategory, new byte[] {
                 0,1,4,161,0,0,2,4,162,0,0,0,9,9,19,5,109,0,1,2,1
             }); 
-            Dependencies.Add(TlvTag.TimePlotYAxisCategory2, new byte[] {
+            Dependencies.Add(TlvTag.TimePlot2YAxisCategory, new byte[] {
                 0,1,4,160,0,0,2,4,162,0,0,0,9,9,19,5,109,0,1,2,1
             }); 
-            Dependencies.Add(TlvTag.TimePlotYAxisCategory3, new byte[] {
+            Dependencies.Add(TlvTag.TimePlot3YAxisCategory, new byte[] {
                 0,1,4,160,0,0,2,4,161,0,0,0,9,9,19,5,109,0,1,2,1
             }); 
             // The two percentile-plot tables differ only in the byte that refers to the other plot
             // type.
-            Dependencies.Add(TlvTag.PecentilePlotType1, new byte[] {
+            Dependencies.Add(TlvTag.PercentilePlot1Type, new byte[] {
                 0,1,4,31,0,0,0,9,9,17,5,255,127,5,13,0,1,2,1
             }); 
-            Dependencies.Add(TlvTag.PecentilePlotType2, new byte[] {
+            Dependencies.Add(TlvTag.PercentilePlot2Type, new byte[] {
                 0,1,4,30,0,0,0,9,9,17,5,255,127,5,13,0,1,2,1
             }); 
 

@@ -24,15 +24,15 @@ namespace DomainModel.ParameterModel.Definitions
             // SIMV_VCPSV appears only in the Ext list.
             if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30))
             {
-                AllowedValueTypes.Add(TlvTag.TherapyMainMode, typeof(ValuesTherapyMode));
-                AllowedValues.Add(TlvTag.TherapyMainMode, new[] { (int)ValuesTherapyMode.PCPS, (int)ValuesTherapyMode.SIMV_PCPS, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.VCPSV, (int)ValuesTherapyMode.SIMV_VCPSV, (int)ValuesTherapyMode.CPAP });
+                AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.TherapyMode_VCV, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
             // When neither flag is set, TherapyMainMode gets no type or option list here. Every
             // set name group still sets a TherapyMainMode default in the loop below.
             if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45))
             {
-                AllowedValueTypes.Add(TlvTag.TherapyMainMode, typeof(ValuesTherapyMode));
-                AllowedValues.Add(TlvTag.TherapyMainMode, new[] { (int)ValuesTherapyMode.PCPS, (int)ValuesTherapyMode.SIMV_PCPS, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.VCPSV, (int)ValuesTherapyMode.CPAP });
+                AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.TherapyMode_VCV, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
 
             // Pressure edge
@@ -53,7 +53,7 @@ namespace DomainModel.ParameterModel.Definitions
 
             // User Mode
             AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
-            AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.Default, (int)ValuesUserMode.Administration });
+            AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.User_Patient, (int)ValuesUserMode.User_Service });
 
             // Pressure Unit
             AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
@@ -68,40 +68,40 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.TimePlotYAxisCategory, new[] { (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume, (int)ValuesTimePlotYAxisCategory.TimePlotActualFlow, (int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
 
             // Measurement Box A-F
-            AllowedValueTypes.Add(TlvTag.BoxA, typeof(ValuesMeasureBox));
+            AllowedValueTypes.Add(TlvTag.Measurebox1, typeof(ValuesMeasureBox));
             // BoxB to BoxF share this one array instance. Every measurement box therefore offers
             // the same choices, including None.
-            AllowedValues.Add(TlvTag.BoxA, new[] { (int)ValuesMeasureBox.MeasureBoxNoData, (int)ValuesMeasureBox.PIP, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.MeasureBoxLeakage, (int)ValuesMeasureBox.MeasureBoxFrequency, (int)ValuesMeasureBox.PEEPCalc, (int)ValuesMeasureBox.O2monitoring, (int)ValuesMeasureBox.MeasureBoxNoData });
-            AllowedValueTypes.Add(TlvTag.BoxB, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.BoxB, AllowedValues[TlvTag.BoxA]);
-            AllowedValueTypes.Add(TlvTag.BoxC, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.BoxC, AllowedValues[TlvTag.BoxA]);
-            AllowedValueTypes.Add(TlvTag.BoxD, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.BoxD, AllowedValues[TlvTag.BoxA]);
-            AllowedValueTypes.Add(TlvTag.BoxE, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.BoxE, AllowedValues[TlvTag.BoxA]);
-            AllowedValueTypes.Add(TlvTag.BoxF, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.BoxF, AllowedValues[TlvTag.BoxA]);
+            AllowedValues.Add(TlvTag.Measurebox1, new[] { (int)ValuesMeasureBox.MeasureBoxNoData, (int)ValuesMeasureBox.PIP, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.MeasureBoxLeakage, (int)ValuesMeasureBox.MeasureBoxFrequency, (int)ValuesMeasureBox.MeasureBoxPressureMin, (int)ValuesMeasureBox.MeasureBoxFiO2, (int)ValuesMeasureBox.MeasureBoxNoData });
+            AllowedValueTypes.Add(TlvTag.Measurebox2, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox2, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox3, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox3, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox4, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox4, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox5, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox5, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox6, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox6, AllowedValues[TlvTag.Measurebox1]);
 
             // Graphics
-            AllowedValueTypes.Add(TlvTag.GraphicsBoxA, typeof(ValuesMeasureBox));
+            AllowedValueTypes.Add(TlvTag.HeadRowMeasurement1, typeof(ValuesMeasureBox));
             // GraphicsBoxA has no None entry, unlike the measurement boxes, so a graphics slot
             // cannot be left empty. GraphicsSelect2 to GraphicsSelect4 share this array instance.
-            AllowedValues.Add(TlvTag.GraphicsBoxA, new[] { (int)ValuesMeasureBox.PIP, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.MeasureBoxLeakage, (int)ValuesMeasureBox.MeasureBoxFrequency, (int)ValuesMeasureBox.PEEPCalc, (int)ValuesMeasureBox.O2monitoring, (int)ValuesMeasureBox.MeasureBoxNoData });
-            AllowedValueTypes.Add(TlvTag.GraphicsSelect2, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.GraphicsSelect2, AllowedValues[TlvTag.GraphicsBoxA]);
-            AllowedValueTypes.Add(TlvTag.GraphicsSelect3, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.GraphicsSelect3, AllowedValues[TlvTag.GraphicsBoxA]);
-            AllowedValueTypes.Add(TlvTag.GraphicsSelect4, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.GraphicsSelect4, AllowedValues[TlvTag.GraphicsBoxA]);
+            AllowedValues.Add(TlvTag.HeadRowMeasurement1, new[] { (int)ValuesMeasureBox.PIP, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.MeasureBoxLeakage, (int)ValuesMeasureBox.MeasureBoxFrequency, (int)ValuesMeasureBox.MeasureBoxPressureMin, (int)ValuesMeasureBox.MeasureBoxFiO2, (int)ValuesMeasureBox.MeasureBoxNoData });
+            AllowedValueTypes.Add(TlvTag.HeadRowMeasurement2, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.HeadRowMeasurement2, AllowedValues[TlvTag.HeadRowMeasurement1]);
+            AllowedValueTypes.Add(TlvTag.HeadRowMeasurement3, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.HeadRowMeasurement3, AllowedValues[TlvTag.HeadRowMeasurement1]);
+            AllowedValueTypes.Add(TlvTag.HeadRowMeasurement4, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.HeadRowMeasurement4, AllowedValues[TlvTag.HeadRowMeasurement1]);
 
             // Time Plot Select
             AllowedValueTypes.Add(TlvTag.TimePlotSelect, typeof(ValuesPecentilePlotType));
             AllowedValues.Add(TlvTag.TimePlotSelect, new[] { (int)ValuesPecentilePlotType.GuaranteeTidalVolume, (int)ValuesPecentilePlotType.GuaranteeFlow, (int)ValuesPecentilePlotType.Off, (int)ValuesPecentilePlotType.Pressure, (int)ValuesPecentilePlotType.TidalVolume });
 
             // Language ID
-            AllowedValueTypes.Add(TlvTag.LanguageId, typeof(ValuesLanguageId));
-            AllowedValues.Add(TlvTag.LanguageId, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French });
+            AllowedValueTypes.Add(TlvTag.ActivLanguageID, typeof(ValuesLanguageId));
+            AllowedValues.Add(TlvTag.ActivLanguageID, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French });
 
             // Builds one therapy group for each entry in the SetName option list. Adding a set
             // name above adds another group with these same ranges, and its default mode is PCPS
@@ -118,54 +118,54 @@ namespace DomainModel.ParameterModel.Definitions
                         therapyMode = ValuesTherapyMode.NIV_McPS_PCPS;
                         break;
                     case ValuesSetName.TherapySet_3:
-                        therapyMode = ValuesTherapyMode.CPAP;
+                        therapyMode = ValuesTherapyMode.TherapyMode_CPAP;
                         break;
                     default:
-                        therapyMode = ValuesTherapyMode.PCPS;
+                        therapyMode = ValuesTherapyMode.TherapyMode_PCV;
                         break;
                 }
                 // The group is added to Groups before any of its parameters are added.
                 Groups.Add(setName);
-                AddParameter(TlvTag.TherapyMainMode, setName, therapyMode, false);
+                AddParameter(TlvTag.TherapyMode, setName, therapyMode, false);
                 // The PIP and PHigh ranges are the only ones here that depend on the model
                 // variant. Ext uses the 2000 and 4000 pair, and Std uses the 2000 and 3000 pair.
                 // If neither flag is set, the group gets no PIP or PHigh entry at all.
                 if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30))
                 {
-                    AddParameter(TlvTag.PIP, setName, 2000, 4000, 700, 50, false);
-                    AddParameter(TlvTag.PHigh, setName, 2000, 4000, 700, 50, false);
+                    AddParameter(TlvTag.InspirationPressure, setName, 2000, 4000, 700, 50, false);
+                    AddParameter(TlvTag.MaxPressureVolume, setName, 2000, 4000, 700, 50, false);
                 }
                 if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45))
                 {
-                    AddParameter(TlvTag.PIP, setName, 2000, 3000, 700, 50, false);
-                    AddParameter(TlvTag.PHigh, setName, 2000, 3000, 700, 50, false);
+                    AddParameter(TlvTag.InspirationPressure, setName, 2000, 3000, 700, 50, false);
+                    AddParameter(TlvTag.MaxPressureVolume, setName, 2000, 3000, 700, 50, false);
                 }
-                AddParameter(TlvTag.RespirationRate, setName, 12, 50, 4, 1, false);
-                AddParameter(TlvTag.PEEP, setName, 500, 2000, 400, 50, false);
+                AddParameter(TlvTag.RespirationFrequency, setName, 12, 50, 4, 1, false);
+                AddParameter(TlvTag.ExpirationPressure, setName, 500, 2000, 400, 50, false);
                 AddParameter(TlvTag.MaxInspPressure, setName, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch, false);
-                AddParameter(TlvTag.ETS, setName, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch, false);
+                AddParameter(TlvTag.ExpirationRatio, setName, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch, false);
                 // The last argument is true only when the Std flag is set. MandTVolumeAssured
                 // below follows the same pattern. In both cases the access rights further down
                 // depend on the Ext flag instead.
-                AddParameter(TlvTag.PLow, setName, 300, 1000, 300, 50, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45));
-                AddParameter(TlvTag.MinuteVolumeHighLimitAlarm, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.MinuteVolumeLowLimitAlarm, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.PressureSupport, setName, 300, 1000, 300, 50, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45));
+                AddParameter(TlvTag.AlarmMinuteVolumeMax, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmMinuteVolumeMin, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.TidalVolume, setName, 4000, 10000, 1000, 100, false);
-                AddParameter(TlvTag.MandTVolumeAssured, setName, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45));
+                AddParameter(TlvTag.SafetyVolume, setName, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45));
                 AddParameter(TlvTag.MeanFlow, setName, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.FlowRise, setName, 400, 2000, 400, 50, false);
                 // InspiratoryTime is the only therapy setting here whose fifth argument is 0.
-                AddParameter(TlvTag.InspiratoryTime, setName, 10, 60, 0, 1, false);
-                AddParameter(TlvTag.TidalVolumeHighLimitAlarm, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.TidalVolumeLowLimitAlarm, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.PAlarmHigh, setName, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.PAlarmLow, setName, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.InspirationTime, setName, 10, 60, 0, 1, false);
+                AddParameter(TlvTag.AlarmTidalVolumeMax, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmTidalVolumeMin, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmPressureHigh, setName, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmPressureLow, setName, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.PIPHLAd, setName, 50, 90, 10, 1, false);
                 AddParameter(TlvTag.MandBreathETSAd, setName, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.RRHLAd, setName, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.RRLLAd, setName, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmRespirationFrequencyMax, setName, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmRespirationFrequencyMin, setName, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.PEP, setName, 300, 1000, 100, 50, false);
-                AddParameter(TlvTag.CPAP, setName, 300, 1000, 100, 50, false);
+                AddParameter(TlvTag.CPAPPressure, setName, 300, 1000, 100, 50, false);
                 // PressureEdgeActual and PressureEdge both default to Edge02. That value must stay
                 // in their shared option list.
                 AddParameter(TlvTag.PressureEdgeActual, setName, ValuesPressureEdge.Edge02, false);
@@ -196,9 +196,9 @@ namespace DomainModel.ParameterModel.Definitions
             // AutostartInhibition uses the longer overload, which takes an explicit Minutes unit.
             // Its DisplayInfo further down uses Second.
             AddParameter(TlvTag.AutostartInhibition, set, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Minute, Parameter.SwitchType.OffSwitch, false);
-            AddParameter(TlvTag.UserMode, set, ValuesUserMode.Default, false);
+            AddParameter(TlvTag.UserMode, set, ValuesUserMode.User_Patient, false);
             // ENG must stay in the LanguageId option list for this default to be valid.
-            AddParameter(TlvTag.LanguageId, set, ValuesLanguageId.English, false);
+            AddParameter(TlvTag.ActivLanguageID, set, ValuesLanguageId.English, false);
             AddParameter(TlvTag.Date, set, 3, 3, 1, 1, false);
             AddParameter(TlvTag.GuaranteeType2, set, 2, 3, 1, 1, false);
             AddParameter(TlvTag.Time, set, 3, 3, 1, 1, false);
@@ -207,22 +207,22 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.TimePlotYAxisCategory, set, ValuesTimePlotYAxisCategory.TimePlotActualVolume, false);
             // TimePlotDuration is displayed with a divisor of 1000 and the Second unit. Under that
             // divisor, a stored 30000 shows as 30 and 60000 shows as 60.
-            AddParameter(TlvTag.TimePlotDuration, set, 30000, 60000, 10000, 10000, false);
+            AddParameter(TlvTag.TimePlot1TimeRange, set, 30000, 60000, 10000, 10000, false);
             AddParameter(TlvTag.TrendTable, set, false, false);
             AddParameter(TlvTag.EventLog, set, false, false);
             AddParameter(TlvTag.TimePlotSelect, set, ValuesPecentilePlotType.GuaranteeTidalVolume, false);
             // The defaults for BoxA to BoxF and for the four graphics slots must each stay in the
             // option list that slot shares.
-            AddParameter(TlvTag.BoxA, set, ValuesMeasureBox.PIP, false);
-            AddParameter(TlvTag.BoxB, set, ValuesMeasureBox.MeasureBoxInspVolume, false);
-            AddParameter(TlvTag.BoxC, set, ValuesMeasureBox.MeasureBoxLeakage, false);
-            AddParameter(TlvTag.BoxD, set, ValuesMeasureBox.MeasureBoxFrequency, false);
-            AddParameter(TlvTag.BoxE, set, ValuesMeasureBox.PEEPCalc, false);
-            AddParameter(TlvTag.BoxF, set, ValuesMeasureBox.O2monitoring, false);
-            AddParameter(TlvTag.GraphicsBoxA, set, ValuesMeasureBox.PIP, false);
-            AddParameter(TlvTag.GraphicsSelect2, set, ValuesMeasureBox.MeasureBoxInspVolume, false);
-            AddParameter(TlvTag.GraphicsSelect3, set, ValuesMeasureBox.MeasureBoxLeakage, false);
-            AddParameter(TlvTag.GraphicsSelect4, set, ValuesMeasureBox.MeasureBoxFrequency, false);
+            AddParameter(TlvTag.Measurebox1, set, ValuesMeasureBox.PIP, false);
+            AddParameter(TlvTag.Measurebox2, set, ValuesMeasureBox.MeasureBoxInspVolume, false);
+            AddParameter(TlvTag.Measurebox3, set, ValuesMeasureBox.MeasureBoxLeakage, false);
+            AddParameter(TlvTag.Measurebox4, set, ValuesMeasureBox.MeasureBoxFrequency, false);
+            AddParameter(TlvTag.Measurebox5, set, ValuesMeasureBox.MeasureBoxPressureMin, false);
+            AddParameter(TlvTag.Measurebox6, set, ValuesMeasureBox.MeasureBoxFiO2, false);
+            AddParameter(TlvTag.HeadRowMeasurement1, set, ValuesMeasureBox.PIP, false);
+            AddParameter(TlvTag.HeadRowMeasurement2, set, ValuesMeasureBox.MeasureBoxInspVolume, false);
+            AddParameter(TlvTag.HeadRowMeasurement3, set, ValuesMeasureBox.MeasureBoxLeakage, false);
+            AddParameter(TlvTag.HeadRowMeasurement4, set, ValuesMeasureBox.MeasureBoxFrequency, false);
             AddParameter(TlvTag.TriggerSensitivity, set, 5, 5, 1, 1, false);
 
             // Service
@@ -239,62 +239,62 @@ namespace DomainModel.ParameterModel.Definitions
             // The ServiceInterval display below divides by 3600 to show hours. A stored 54000000
             // divided by 3600 gives 15000.
             AddParameter(TlvTag.ServiceInterval, set, 54000000, 0, false);
-            AddParameter(TlvTag.SerialNumberType, set, "Lavi", false);
-            AddParameter(TlvTag.DistrSerialNumberType, set, "Default_Distr_Name", false);
+            AddParameter(TlvTag.DeviceID, set, "Lavi", false);
+            AddParameter(TlvTag.DistributionName, set, "Default_Distr_Name", false);
             AddParameter(TlvTag.SerialNumberMode, set, "Separate", false);
             AddParameter(TlvTag.UserSNR, set, 1000, 9999999, 1000, 1, false);
             AddParameter(TlvTag.DistrSerialNumber, set, 1000, 9999, 1000, 1, false);
             AddParameter(TlvTag.GUIReset, set, 0, 65535, 0, 1, false);
             AddParameter(TlvTag.PPUHWReset, set, 0, 65535, 0, 1, false);
             AddParameter(TlvTag.MCUReset, set, 0, 65535, 0, 1, false);
-            AddParameter(TlvTag.DistrSNRMode, set, "Default_SNR", false);
+            AddParameter(TlvTag.SerialNumber, set, "Default_SNR", false);
             // Uptime is the only setting here whose fourth argument is int.MinValue.
             AddParameter(TlvTag.Uptime, set, 0, int.MaxValue, int.MinValue, 1, false);
 
             // Allowed parameter of each mode
-            MapModeToParameter.Add(ValuesTherapyMode.STANDBY, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.FlowRise, TlvTag.PHigh, TlvTag.PEEP, TlvTag.RespirationRate, TlvTag.MaxInspPressure, TlvTag.ETS, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspiratoryTime, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.MandTVolumeAssured, TlvTag.PLow, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.MinuteVolumeLowLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_NONE, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.FlowRise, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspirationTime, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
             // Each list names the settings that apply while that mode is active. STANDBY has a
             // list even though it is not in the TherapyMainMode option list. SIMV_VCPSV has a list
             // even though only the Ext flag offers it.
-            MapModeToParameter.Add(ValuesTherapyMode.PCPS, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.PEEP, TlvTag.RespirationRate, TlvTag.MaxInspPressure, TlvTag.ETS, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.MandTVolumeAssured, TlvTag.PLow, TlvTag.SighMode, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
-            MapModeToParameter.Add(ValuesTherapyMode.SIMV_PCPS, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.PEEP, TlvTag.RespirationRate, TlvTag.MaxInspPressure, TlvTag.ETS, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.MeanFlow, TlvTag.MandTVolumeAssured, TlvTag.PLow, TlvTag.SighMode, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
-            MapModeToParameter.Add(ValuesTherapyMode.NIV_McPS_PCPS, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.PEEP, TlvTag.RespirationRate, TlvTag.MaxInspPressure, TlvTag.ETS, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspiratoryTime, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.MandTVolumeAssured, TlvTag.PLow, TlvTag.SighMode, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.MinuteVolumeLowLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
-            MapModeToParameter.Add(ValuesTherapyMode.VCPSV, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.PEEP, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.MandTVolumeAssured, TlvTag.PLow, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.MinuteVolumeLowLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.NIV_McPS_PCPS, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspirationTime, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
             // SIMV_VCPSV is the only mode, apart from STANDBY, whose list includes PHigh.
-            MapModeToParameter.Add(ValuesTherapyMode.SIMV_VCPSV, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.PIP, TlvTag.PHigh, TlvTag.PEEP, TlvTag.RespirationRate, TlvTag.MaxInspPressure, TlvTag.ETS, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SighMode, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
             // The CPAP mode list leaves out PIP, PEEP, RespirationRate and the breath timing
             // settings. It keeps FlowRise and the alarm limits.
-            MapModeToParameter.Add(ValuesTherapyMode.CPAP, new List<TlvTag>() { TlvTag.TherapyMainMode, TlvTag.FlowRise, TlvTag.HandInflationVolumeAlarm, TlvTag.MinuteVolumeHighLimitAlarm, TlvTag.MinuteVolumeLowLimitAlarm, TlvTag.TidalVolumeHighLimitAlarm, TlvTag.TidalVolumeLowLimitAlarm, TlvTag.PAlarmHigh, TlvTag.PAlarmLow, TlvTag.CPAPHighLimitAlarm, TlvTag.RRHLAd, TlvTag.RRLLAd, TlvTag.PEP, TlvTag.CPAP });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_CPAP, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.FlowRise, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
 
             // Displayinfos
-            DisplayInfos.Add(TlvTag.PIP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.InspirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             // The first argument is the display divisor and the second is the number of decimals.
             // For example, a pressure stored as 2000 with divisor 10 shows as 200.0.
-            DisplayInfos.Add(TlvTag.PHigh, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.RespirationRate, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.PEEP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             DisplayInfos.Add(TlvTag.MaxInspPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             // ETS is the only entry with the I2Econversion flag. It keeps its stored value with a
             // divisor of 1 and shows two decimals.
-            DisplayInfos.Add(TlvTag.ETS, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
-            DisplayInfos.Add(TlvTag.PLow, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MinuteVolumeHighLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.MinuteVolumeLowLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.MandTVolumeAssured, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.ExpirationRatio, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
+            DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.SafetyVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
             DisplayInfos.Add(TlvTag.MeanFlow, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.TidalVolumeHighLimitAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.TidalVolumeLowLimitAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PAlarmHigh, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PAlarmLow, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmTidalVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmPressureHigh, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmPressureLow, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             DisplayInfos.Add(TlvTag.MandBreathETSAd, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.RRHLAd, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.RRLLAd, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.FlowRise, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.InspiratoryTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             DisplayInfos.Add(TlvTag.PIPHLAd, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             DisplayInfos.Add(TlvTag.PEP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.CPAP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.CPAPPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
             DisplayInfos.Add(TlvTag.HandInflationVolumeAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.CPAPHighLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
             // The Logging, Settings and Service entries use NoFlags, so they get no bargraph or
@@ -305,7 +305,7 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.Date, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
             DisplayInfos.Add(TlvTag.GuaranteeType2, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
             DisplayInfos.Add(TlvTag.TriggerSensitivity, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.TimePlotDuration, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TimePlot1TimeRange, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
             DisplayInfos.Add(TlvTag.Time, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
             DisplayInfos.Add(TlvTag.Autostart, new DisplayInfo(60, 0, ValuesParameterUnit.Unit_Minute, Display.NoFlags));
             // The service counters are displayed in hours using a divisor of 3600. A stored
@@ -389,7 +389,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read | EnumParaAccessRights.Write },
                 { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
-            AccessRights[TlvTag.SerialNumberType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.DeviceID] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
                 { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },
@@ -397,7 +397,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read },
                 { ParameterUserGroup.Developer,               EnumParaAccessRights.Read }
             };
-            AccessRights[TlvTag.DistrSerialNumberType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.DistributionName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
                 { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
@@ -452,7 +452,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceExtern,                 EnumParaAccessRights.Read },
                 { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read }
             };
-            AccessRights[TlvTag.DistrSNRMode] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.SerialNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
                 { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },
@@ -461,7 +461,7 @@ namespace DomainModel.ParameterModel.Definitions
             // Whether the setting is visible depends on the Ext flag. Its parameter entry above
             // depends on the Std flag instead. With only Std set, the setting exists but is hidden
             // from every listed group.
-            AccessRights[TlvTag.MandTVolumeAssured] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.SafetyVolume] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
                 { ParameterUserGroup.MedicalStaff,                  therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
@@ -469,7 +469,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern,               therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible }
             };
             // PLow follows the same Ext and Std split as MandTVolumeAssured.
-            AccessRights[TlvTag.PLow] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.PressureSupport] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
                 { ParameterUserGroup.MedicalStaff,                  therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
@@ -497,23 +497,23 @@ namespace DomainModel.ParameterModel.Definitions
 
             // dependencies
             Dependencies.Add(TlvTag.MaxInspPressure, new byte[0]);
-            Dependencies.Add(TlvTag.ETS, new byte[0]);
+            Dependencies.Add(TlvTag.ExpirationRatio, new byte[0]);
             // Each byte array is a rule sequence made of the operations sized above. Editing one
             // means keeping every operation at the length given in that table.
-            Dependencies.Add(TlvTag.PEEP, new byte[]{ 0,0,10,15,0,13,4,48,0,0,0,3,42,10,0,1,24,4,50,0,0,0,3,42,10,16,0,40,4,48,0,0,1,4,50,0,0,0,3,42,2,1,5,212,254,1 });
-            Dependencies.Add(TlvTag.PLow, new byte[]{ 0,0,10,15,0,21,11,61,0,21,4,48,0,1,3,4,48,0,0,0,1,2,1 });
-            Dependencies.Add(TlvTag.MinuteVolumeHighLimitAlarm, new byte[]{ 0,1,10,40,0,21,11,82,0,34,4,82,0,0,4,4,82,0,3,0,1,10,150,1,34,4,53,0,0,0,5,5,0,1,2,1 });
-            Dependencies.Add(TlvTag.MinuteVolumeLowLimitAlarm, new byte[]{ 0,0,10,40,0,21,11,80,0,34,4,80,0,0,3,4,80,0,3,0,1,10,4,0,34,4,53,0,0,0,5,255,255,1,2,1 });
-            Dependencies.Add(TlvTag.MandTVolumeAssured, new byte[]{ 0,0,10,15,0,30,4,48,0,1,3,4,63,0,2,3,4,48,0,0,0,9,8,30,4,61,0,2,0,1,2,1 });
+            Dependencies.Add(TlvTag.ExpirationPressure, new byte[]{ 0,0,10,15,0,13,4,48,0,0,0,3,42,10,0,1,24,4,50,0,0,0,3,42,10,16,0,40,4,48,0,0,1,4,50,0,0,0,3,42,2,1,5,212,254,1 });
+            Dependencies.Add(TlvTag.PressureSupport, new byte[]{ 0,0,10,15,0,21,11,61,0,21,4,48,0,1,3,4,48,0,0,0,1,2,1 });
+            Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[]{ 0,1,10,40,0,21,11,82,0,34,4,82,0,0,4,4,82,0,3,0,1,10,150,1,34,4,53,0,0,0,5,5,0,1,2,1 });
+            Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[]{ 0,0,10,40,0,21,11,80,0,34,4,80,0,0,3,4,80,0,3,0,1,10,4,0,34,4,53,0,0,0,5,255,255,1,2,1 });
+            Dependencies.Add(TlvTag.SafetyVolume, new byte[]{ 0,0,10,15,0,30,4,48,0,1,3,4,63,0,2,3,4,48,0,0,0,9,8,30,4,61,0,2,0,1,2,1 });
             Dependencies.Add(TlvTag.MeanFlow, new byte[]{ 0,0,10,150,1,47,4,53,0,0,0,10,4,0,26,12,55,0,26,7,0,125,0,0,3,44,7,96,234,0,0,4,0,0,0,3,4,55,0,0,0,6,32,3,8,10,1,2,1 });
-            Dependencies.Add(TlvTag.TidalVolumeHighLimitAlarm, new byte[]{ 0,1,10,63,0,36,10,15,0,23,11,61,0,23,4,61,0,0,0,5,50,0,1,11,78,0,36,4,78,0,0,0,5,100,0,1,2,1 });
-            Dependencies.Add(TlvTag.TidalVolumeLowLimitAlarm, new byte[]{ 0,0,10,63,0,36,10,15,0,23,11,61,0,23,4,61,0,0,0,5,206,255,1,11,76,0,36,4,76,0,0,0,5,156,255,1,2,1 });
-            Dependencies.Add(TlvTag.PAlarmHigh, new byte[]{ 0,1,10,7,0,22,11,61,0,22,4,61,0,0,5,4,53,0,0,0,3,35,11,86,0,33,4,86,0,0,0,3,37,2,1,8,10,5,100,0,1 });
-            Dependencies.Add(TlvTag.PAlarmLow, new byte[]{ 0,0,10,7,0,22,11,61,0,22,4,61,0,0,5,4,53,0,0,0,3,35,11,84,0,33,4,84,0,0,0,3,37,2,1,8,10,5,156,255,1 });
+            Dependencies.Add(TlvTag.AlarmTidalVolumeMax, new byte[]{ 0,1,10,63,0,36,10,15,0,23,11,61,0,23,4,61,0,0,0,5,50,0,1,11,78,0,36,4,78,0,0,0,5,100,0,1,2,1 });
+            Dependencies.Add(TlvTag.AlarmTidalVolumeMin, new byte[]{ 0,0,10,63,0,36,10,15,0,23,11,61,0,23,4,61,0,0,0,5,206,255,1,11,76,0,36,4,76,0,0,0,5,156,255,1,2,1 });
+            Dependencies.Add(TlvTag.AlarmPressureHigh, new byte[]{ 0,1,10,7,0,22,11,61,0,22,4,61,0,0,5,4,53,0,0,0,3,35,11,86,0,33,4,86,0,0,0,3,37,2,1,8,10,5,100,0,1 });
+            Dependencies.Add(TlvTag.AlarmPressureLow, new byte[]{ 0,0,10,7,0,22,11,61,0,22,4,61,0,0,5,4,53,0,0,0,3,35,11,84,0,33,4,84,0,0,0,3,37,2,1,8,10,5,156,255,1 });
             Dependencies.Add(TlvTag.TidalVolume, new byte[]{ 0,1,10,28,1,21,11,58,0,21,4,58,0,0,4,4,58,0,3,0,1,2,1 });
             Dependencies.Add(TlvTag.MandBreathETSAd, new byte[]{ 0,0,10,28,1,17,4,57,0,0,3,4,57,0,3,0,1,2,1 });
-            Dependencies.Add(TlvTag.RRHLAd, new byte[]{ 0,1,11,90,0,15,4,90,0,0,0,5,10,0,1,2,1 });
-            Dependencies.Add(TlvTag.RRLLAd, new byte[]{ 0,0,11,88,0,15,4,88,0,0,0,5,246,255,1,2,1 });
+            Dependencies.Add(TlvTag.AlarmRespirationFrequencyMax, new byte[]{ 0,1,11,90,0,15,4,90,0,0,0,5,10,0,1,2,1 });
+            Dependencies.Add(TlvTag.AlarmRespirationFrequencyMin, new byte[]{ 0,0,11,88,0,15,4,88,0,0,0,5,246,255,1,2,1 });
             Dependencies.Add(TlvTag.GuaranteeType, new byte[]{ 0,1,4,97,0,0,0,1 });
         }
     }

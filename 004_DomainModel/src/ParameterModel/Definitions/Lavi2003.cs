@@ -61,19 +61,19 @@ namespace DomainModel.ParameterModel.Definitions
 			this.AllowedValues.Add(TlvTag.TriggerSensoRelative, this.AllowedValues[TlvTag.TriggerSens]);
 
 			// 94 = Sigh mode
-			this.AllowedValueTypes.Add(TlvTag.SspMode, typeof (ValuesSighMode));
+			this.AllowedValueTypes.Add(TlvTag.SighMode, typeof (ValuesSighMode));
 			// Only off (0) and on (1).
-			this.AllowedValues.Add(TlvTag.SspMode, new[] {0, 1});
+			this.AllowedValues.Add(TlvTag.SighMode, new[] {0, 1});
 
 			// 65 = Rise time
 			this.AllowedValueTypes.Add(TlvTag.RisePattern, typeof (ValuesFlowPattern));
 			this.AllowedValues.Add(TlvTag.RisePattern, new[] {1, 2, 3, 4, 5});
 
 			// 97 = Param_Set
-			this.AllowedValueTypes.Add(TlvTag.ParamSetType, typeof (ValuesSetName));
+			this.AllowedValueTypes.Add(TlvTag.ActivTherapyParameterSet, typeof (ValuesSetName));
 			// Three entries. The parameter loop below runs once per entry, so adding a value here
 			// adds a whole parameter set.
-			this.AllowedValues.Add(TlvTag.ParamSetType, new[] { 1, 2, 3});
+			this.AllowedValues.Add(TlvTag.ActivTherapyParameterSet, new[] { 1, 2, 3});
 
 			// 34 = User-Mode
 			this.AllowedValueTypes.Add(TlvTag.SettingAccessLevel, typeof (ValuesUserMode));
@@ -102,10 +102,10 @@ namespace DomainModel.ParameterModel.Definitions
 			});
 
 			// 218 = ML_Box_1
-			this.AllowedValueTypes.Add(TlvTag.MlBox1, typeof (ValuesMeasureBox));
+			this.AllowedValueTypes.Add(TlvTag.Measurebox1, typeof (ValuesMeasureBox));
 			// Boxes 2 to 6 share this array instance. Changing it changes all six measure boxes.
 			this.AllowedValues.Add(
-				TlvTag.MlBox1,
+				TlvTag.Measurebox1,
 				new[]
 				{
 					(int)ValuesMeasureBox.MeasureBoxFiO2,
@@ -119,32 +119,32 @@ namespace DomainModel.ParameterModel.Definitions
 				});
 
 			// 219 = ML_Box_2
-			this.AllowedValueTypes.Add(TlvTag.MlBox2, typeof (ValuesMeasureBox));
+			this.AllowedValueTypes.Add(TlvTag.Measurebox2, typeof (ValuesMeasureBox));
 			// Shared instance with MlBox1, not a copy. The same applies to MlBox3 to MlBox6 below.
-			this.AllowedValues.Add(TlvTag.MlBox2, this.AllowedValues[TlvTag.MlBox1]);
+			this.AllowedValues.Add(TlvTag.Measurebox2, this.AllowedValues[TlvTag.Measurebox1]);
 
 			// 220 = ML_Box_3
-			this.AllowedValueTypes.Add(TlvTag.MlBox3, typeof (ValuesMeasureBox));
-			this.AllowedValues.Add(TlvTag.MlBox3, this.AllowedValues[TlvTag.MlBox1]);
+			this.AllowedValueTypes.Add(TlvTag.Measurebox3, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.Measurebox3, this.AllowedValues[TlvTag.Measurebox1]);
 
 			// 221 = ML_Box_4
-			this.AllowedValueTypes.Add(TlvTag.MlBox4, typeof (ValuesMeasureBox));
-			this.AllowedValues.Add(TlvTag.MlBox4, this.AllowedValues[TlvTag.MlBox1]);
+			this.AllowedValueTypes.Add(TlvTag.Measurebox4, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.Measurebox4, this.AllowedValues[TlvTag.Measurebox1]);
 
 			// 222 = ML_Box_5
-			this.AllowedValueTypes.Add(TlvTag.MlBox5, typeof (ValuesMeasureBox));
-			this.AllowedValues.Add(TlvTag.MlBox5, this.AllowedValues[TlvTag.MlBox1]);
+			this.AllowedValueTypes.Add(TlvTag.Measurebox5, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.Measurebox5, this.AllowedValues[TlvTag.Measurebox1]);
 
 			// 223 = ML_Box_6
-			this.AllowedValueTypes.Add(TlvTag.MlBox6, typeof (ValuesMeasureBox));
-			this.AllowedValues.Add(TlvTag.MlBox6, this.AllowedValues[TlvTag.MlBox1]);
+			this.AllowedValueTypes.Add(TlvTag.Measurebox6, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.Measurebox6, this.AllowedValues[TlvTag.Measurebox1]);
 
 			// 278 = Measure Box 1
-			this.AllowedValueTypes.Add(TlvTag.PlotBox1, typeof (ValuesMeasureBox));
+			this.AllowedValueTypes.Add(TlvTag.HeadRowMeasurement1, typeof (ValuesMeasureBox));
 			// This differs from the MlBox list: O2percentage is left out and
 			// PositiveEndExspPressure is added. PlotBox2 to PlotBox4 share this instance.
 			this.AllowedValues.Add(
-				TlvTag.PlotBox1,
+				TlvTag.HeadRowMeasurement1,
 				new[]
 				{
 					(int)ValuesMeasureBox.PeakPressure,
@@ -158,17 +158,17 @@ namespace DomainModel.ParameterModel.Definitions
 				});
 
 			// 279 = Measure Box 2
-			this.AllowedValueTypes.Add(TlvTag.PlotBox2, typeof (ValuesMeasureBox));
+			this.AllowedValueTypes.Add(TlvTag.HeadRowMeasurement2, typeof (ValuesMeasureBox));
 			// Shared instance with PlotBox1, as are PlotBox3 and PlotBox4.
-			this.AllowedValues.Add(TlvTag.PlotBox2, this.AllowedValues[TlvTag.PlotBox1]);
+			this.AllowedValues.Add(TlvTag.HeadRowMeasurement2, this.AllowedValues[TlvTag.HeadRowMeasurement1]);
 
 			// 280 = Measure Box 3
-			this.AllowedValueTypes.Add(TlvTag.PlotBox3, typeof (ValuesMeasureBox));
-			this.AllowedValues.Add(TlvTag.PlotBox3, this.AllowedValues[TlvTag.PlotBox1]);
+			this.AllowedValueTypes.Add(TlvTag.HeadRowMeasurement3, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.HeadRowMeasurement3, this.AllowedValues[TlvTag.HeadRowMeasurement1]);
 
 			// 281 = Measure Box 4
-			this.AllowedValueTypes.Add(TlvTag.PlotBox4, typeof (ValuesMeasureBox));
-			this.AllowedValues.Add(TlvTag.PlotBox4, this.AllowedValues[TlvTag.PlotBox1]);
+			this.AllowedValueTypes.Add(TlvTag.HeadRowMeasurement4, typeof (ValuesMeasureBox));
+			this.AllowedValues.Add(TlvTag.HeadRowMeasurement4, this.AllowedValues[TlvTag.HeadRowMeasurement1]);
 
 			// 30 = Nm_Plot_Type
 			this.AllowedValueTypes.Add(
@@ -185,9 +185,9 @@ namespace DomainModel.ParameterModel.Definitions
 			});
 
 			// 102 = Language
-			this.AllowedValueTypes.Add(TlvTag.GuiLanguageId, typeof (ValuesLanguageId));
+			this.AllowedValueTypes.Add(TlvTag.ActivLanguageID, typeof (ValuesLanguageId));
 			// The default set further down (English) must stay in this list.
-			this.AllowedValues.Add(TlvTag.GuiLanguageId, new[]
+			this.AllowedValues.Add(TlvTag.ActivLanguageID, new[]
 			{
 				(int) ValuesLanguageId.German,
 				(int) ValuesLanguageId.Greek,
@@ -202,7 +202,7 @@ namespace DomainModel.ParameterModel.Definitions
 			});
 
 			// Parameter scaler stuff
-			foreach (int dwObj in this.AllowedValues[TlvTag.ParamSetType])
+			foreach (int dwObj in this.AllowedValues[TlvTag.ActivTherapyParameterSet])
 			{
 				// Each allowed ParamSetType value becomes one parameter group. The whole block of
 				// parameters below is repeated per group, with identical limits in every group.
@@ -232,7 +232,7 @@ namespace DomainModel.ParameterModel.Definitions
 					// Turbo allows the highest ceiling, 4500. Follow allows 4000 and Lavi 3000.
 					// The other arguments are the same across the three branches.
 					this.AddParameter(
-						TlvTag.InspPressureStart,
+						TlvTag.InspirationPressure,
 						l,
 						2000,
 						4500,
@@ -240,7 +240,7 @@ namespace DomainModel.ParameterModel.Definitions
 						50,
 						false);
 					this.AddParameter(
-						TlvTag.InspPressureEnd,
+						TlvTag.MaxPressureVolume,
 						l,
 						2000,
 						4500,
@@ -252,7 +252,7 @@ namespace DomainModel.ParameterModel.Definitions
 				{
 					// Follow variant: the same as Turbo except the upper value is 4000.
 					this.AddParameter(
-						TlvTag.InspPressureStart,
+						TlvTag.InspirationPressure,
 						l,
 						2000,
 						4000,
@@ -260,7 +260,7 @@ namespace DomainModel.ParameterModel.Definitions
 						50,
 						false);
 					this.AddParameter(
-						TlvTag.InspPressureEnd,
+						TlvTag.MaxPressureVolume,
 						l,
 						2000,
 						4000,
@@ -272,7 +272,7 @@ namespace DomainModel.ParameterModel.Definitions
 				{
 					// Lavi variant: the same as Turbo except the upper value is 3000.
 					this.AddParameter(
-						TlvTag.InspPressureStart,
+						TlvTag.InspirationPressure,
 						l,
 						2000,
 						3000,
@@ -280,7 +280,7 @@ namespace DomainModel.ParameterModel.Definitions
 						50,
 						false);
 					this.AddParameter(
-						TlvTag.InspPressureEnd,
+						TlvTag.MaxPressureVolume,
 						l,
 						2000,
 						3000,
@@ -290,10 +290,10 @@ namespace DomainModel.ParameterModel.Definitions
 				}
 				// These parameters and the ones below are added for every variant, with no flag
 				// check.
-				this.AddParameter(TlvTag.InspPressureIncrement, l, 12, 50, 4, 1, false);
-				this.AddParameter(TlvTag.InspPressureDecrement, l, 500, 2000, 400, 50, false);
+				this.AddParameter(TlvTag.InspirationTime, l, 12, 50, 4, 1, false);
+				this.AddParameter(TlvTag.ExpirationPressure, l, 500, 2000, 400, 50, false);
 				this.AddParameter(
-					TlvTag.RespRateApnoe,
+					TlvTag.RespirationFrequency,
 					l,
 					2000,
 					8000,
@@ -304,7 +304,7 @@ namespace DomainModel.ParameterModel.Definitions
 				// This is the only parameter in the set with a negative bound. Its value range
 				// goes below zero.
 				this.AddParameter(
-					TlvTag.PresetLevelPeep,
+					TlvTag.ExpirationRatio,
 					l,
 					-50,
 					300,
@@ -315,7 +315,7 @@ namespace DomainModel.ParameterModel.Definitions
 				// The last argument follows the Lavi flag, so it is true only on Lavi-flagged
 				// devices. ExspVolumeLimitApnoe below uses the same rule.
 				this.AddParameter(
-					TlvTag.FlowAssistLimit,
+					TlvTag.PressureSupport,
 					l,
 					300,
 					1000,
@@ -323,7 +323,7 @@ namespace DomainModel.ParameterModel.Definitions
 					50,
 					f.HasFlag(SetupFlagsLavi.Lavi45));
 				this.AddParameter(
-					TlvTag.RespLimitApneaPressure,
+					TlvTag.AlarmMinuteVolumeMin,
 					l,
 					30,
 					120,
@@ -331,7 +331,7 @@ namespace DomainModel.ParameterModel.Definitions
 					1,
 					SwitchType.OffSwitch,
 					false);
-				this.AddParameter(TlvTag.ExtPeepLow, l, 0, 50, 1, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmMinuteVolumeMax, l, 0, 50, 1, 1, SwitchType.OffSwitch, false);
 				this.AddParameter(
 					TlvTag.ExspPressureStart,
 					l,
@@ -351,7 +351,7 @@ namespace DomainModel.ParameterModel.Definitions
 					SwitchType.OffSwitch,
 					f.HasFlag(SetupFlagsLavi.Lavi45));
 				this.AddParameter(
-					TlvTag.OxySensTrigger,
+					TlvTag.AlarmPressureHigh,
 					l,
 					400,
 					4000,
@@ -359,15 +359,15 @@ namespace DomainModel.ParameterModel.Definitions
 					100,
 					SwitchType.OffSwitch,
 					false);
-				this.AddParameter(TlvTag.ExspPressureMax, l, 400, 2000, 400, 50, false);
+				this.AddParameter(TlvTag.CPAPPressure, l, 400, 2000, 400, 50, false);
 				this.AddParameter(TlvTag.MaxInspPressure, l, 2000, 4500, 400, 50, false);
-				this.AddParameter(TlvTag.RespRateBackup, l, 10, 60, 0, 1, false);
+				this.AddParameter(TlvTag.InspirationTimeMax, l, 10, 60, 0, 1, false);
 				this.AddParameter(TlvTag.ExspVolumeMin, l, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.ExspVolumeMinVal, l, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.ExspVolumeMax, l, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmTidalVolumeMax, l, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmTidalVolumeMin, l, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.ExspVolumeMinValExp, l, 0, 20000, 100, 100, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.ExspTimeBasic, l, 50, 90, 10, 1, false);
-				this.AddParameter(TlvTag.OxyPhaseChangePercentage, l, 400, 5000, 400, 100, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.ApnoeWaitTime, l, 50, 90, 10, 1, false);
+				this.AddParameter(TlvTag.TidalVolume, l, 400, 5000, 400, 100, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.CycleAdaptationPercentagePressure, l, 29, 100, 30, 1, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.CycleAdaptationTime, l, 17, 90, 18, 1, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.HighPressureAlarmSpontan, l, 300, 1000, 100, 50, false);
@@ -376,10 +376,10 @@ namespace DomainModel.ParameterModel.Definitions
 				// 5 for both triggers).
 				this.AddParameter(TlvTag.TriggerSens, l, ValuesPressureEdge.Third, false);
 				this.AddParameter(TlvTag.TriggerSensoRelative, l, ValuesPressureEdge.Third, false);
-				this.AddParameter(TlvTag.SspMode, l, ValuesSighMode.Sigh_Off, false);
+				this.AddParameter(TlvTag.SighMode, l, ValuesSighMode.Sigh_Off, false);
 				this.AddParameter(TlvTag.IPeepIncreaseReciprocalProportion, l, 3, 10, 1, 1, SwitchType.AutoSwitch, false);
 				this.AddParameter(TlvTag.OxygenFlushExpiratoryPause, l, 10, 60, 1, 1, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.MaxFlow, l, 19, 200, 20, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmApnoeWaitTime, l, 19, 200, 20, 1, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.VolumeDrop, l, 20, 60, 20, 1, false);
 				this.AddParameter(TlvTag.PrematureIncreaseTime, l, 2000, 4500, 500, 50, false);
 				this.AddParameter(TlvTag.PresSuppTiDecreaseThreshold, l, 500, 2000, 100, 10, false);
@@ -404,7 +404,7 @@ namespace DomainModel.ParameterModel.Definitions
 			this.Groups.Add(setNameWithoutUpdate);
 			// The user set points at parameter set A by default, which must be one of the
 			// ParamSetType values allowed above.
-			this.AddParameter(TlvTag.ParamSetType, setNameWithoutUpdate, ValuesSetName.TherapySet_1, false);
+			this.AddParameter(TlvTag.ActivTherapyParameterSet, setNameWithoutUpdate, ValuesSetName.TherapySet_1, false);
 			// The two leading values are equal, so this parameter has a single value: 3.
 			this.AddParameter(TlvTag.ApnoeLength, setNameWithoutUpdate, 3, 3, 1, 1, false);
 			this.AddParameter(
@@ -456,7 +456,7 @@ namespace DomainModel.ParameterModel.Definitions
 			// Patient is the default access level and must be one of the two allowed values, 0 or
 			// 3.
 			this.AddParameter(TlvTag.SettingAccessLevel, otherSettings, ValuesUserMode.User_Patient, false);
-			this.AddParameter(TlvTag.GuiLanguageId, otherSettings, ValuesLanguageId.English, false);
+			this.AddParameter(TlvTag.ActivLanguageID, otherSettings, ValuesLanguageId.English, false);
 			// The lower and upper values are equal, so this parameter has a single value.
 			this.AddParameter(TlvTag.AlarmVolume, otherSettings, 3, 3, 1, 1, false);
 			this.AddParameter(TlvTag.DisplayBrightness, otherSettings, 2, 3, 1, 1, false);
@@ -479,16 +479,16 @@ namespace DomainModel.ParameterModel.Definitions
 				otherSettings,
 				ValuesPecentilePlotType.PeakPressure,
 				false);
-			this.AddParameter(TlvTag.MlBox1, otherSettings, ValuesMeasureBox.PeakPressure, false);
-			this.AddParameter(TlvTag.MlBox2, otherSettings, ValuesMeasureBox.MeasureBoxPressureMAP, false);
-			this.AddParameter(TlvTag.MlBox3, otherSettings, ValuesMeasureBox.MeasureBoxMinuteVolume, false);
-			this.AddParameter(TlvTag.MlBox4, otherSettings, ValuesMeasureBox.MeasureBoxFrequency, false);
-			this.AddParameter(TlvTag.MlBox5, otherSettings, ValuesMeasureBox.TidalVolumeDelIns, false);
-			this.AddParameter(TlvTag.MlBox6, otherSettings, ValuesMeasureBox.TidalVolumeDelExsp, false);
-			this.AddParameter(TlvTag.PlotBox1, otherSettings, ValuesMeasureBox.PeakPressure, false);
-			this.AddParameter(TlvTag.PlotBox2, otherSettings, ValuesMeasureBox.MeasureBoxPressureMAP, false);
-			this.AddParameter(TlvTag.PlotBox3, otherSettings, ValuesMeasureBox.MeasureBoxMinuteVolume, false);
-			this.AddParameter(TlvTag.PlotBox4, otherSettings, ValuesMeasureBox.MeasureBoxFrequency, false);
+			this.AddParameter(TlvTag.Measurebox1, otherSettings, ValuesMeasureBox.PeakPressure, false);
+			this.AddParameter(TlvTag.Measurebox2, otherSettings, ValuesMeasureBox.MeasureBoxPressureMAP, false);
+			this.AddParameter(TlvTag.Measurebox3, otherSettings, ValuesMeasureBox.MeasureBoxMinuteVolume, false);
+			this.AddParameter(TlvTag.Measurebox4, otherSettings, ValuesMeasureBox.MeasureBoxFrequency, false);
+			this.AddParameter(TlvTag.Measurebox5, otherSettings, ValuesMeasureBox.TidalVolumeDelIns, false);
+			this.AddParameter(TlvTag.Measurebox6, otherSettings, ValuesMeasureBox.TidalVolumeDelExsp, false);
+			this.AddParameter(TlvTag.HeadRowMeasurement1, otherSettings, ValuesMeasureBox.PeakPressure, false);
+			this.AddParameter(TlvTag.HeadRowMeasurement2, otherSettings, ValuesMeasureBox.MeasureBoxPressureMAP, false);
+			this.AddParameter(TlvTag.HeadRowMeasurement3, otherSettings, ValuesMeasureBox.MeasureBoxMinuteVolume, false);
+			this.AddParameter(TlvTag.HeadRowMeasurement4, otherSettings, ValuesMeasureBox.MeasureBoxFrequency, false);
 			// The lower and upper values are equal (5), so this parameter has a single value.
 			this.AddParameter(TlvTag.SettingsRestoreUserDefaultParameter, otherSettings, 5, 5, 1, 1, false);
 
@@ -500,15 +500,15 @@ namespace DomainModel.ParameterModel.Definitions
 			this.AddParameter(TlvTag.FactoryResetDate, resultsCluster, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true, false);
 			// The five counters share the upper bound 359999999. Their display entries convert
 			// them using 3600 and Hours.
-			this.AddParameter(TlvTag.CyclesSincePowerOn, resultsCluster, 0, 359999999, false);
-			this.AddParameter(TlvTag.CycleRepetitionSinceStartup, resultsCluster, 0, 359999999, false);
-			this.AddParameter(TlvTag.NumOfValidDatapointsResistor72_100, resultsCluster, 0, 359999999, false);
-			this.AddParameter(TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount, resultsCluster, 0, 359999999, false);
-			this.AddParameter(TlvTag.Apnoe_ApnoeFreq_CycCount, resultsCluster, 0, 359999999, false);
+			this.AddParameter(TlvTag.CounterTherapy, resultsCluster, 0, 359999999, false);
+			this.AddParameter(TlvTag.CounterTherapyService, resultsCluster, 0, 359999999, false);
+			this.AddParameter(TlvTag.CounterTherapyFix, resultsCluster, 0, 359999999, false);
+			this.AddParameter(TlvTag.CounterOperation, resultsCluster, 0, 359999999, false);
+			this.AddParameter(TlvTag.CounterOperationFix, resultsCluster, 0, 359999999, false);
 			// The arguments here run from larger to smaller, unlike the counters above.
-			this.AddParameter(TlvTag.LaviResults, resultsCluster, 54000000, 0, false);
-			this.AddParameter(TlvTag.DeviceVersion, resultsCluster, "Lavi", false);
-			this.AddParameter(TlvTag.SiliconeTubeIdName, resultsCluster, "Default_Distr_Name", false);
+			this.AddParameter(TlvTag.CounterTurbine, resultsCluster, 54000000, 0, false);
+			this.AddParameter(TlvTag.DeviceID, resultsCluster, "Lavi", false);
+			this.AddParameter(TlvTag.DistributionName, resultsCluster, "Default_Distr_Name", false);
 			// The default identifier is an empty string.
 			this.AddParameter(TlvTag.SiliconeTubeId, resultsCluster, string.Empty, false);
 			this.AddParameter(TlvTag.SiliconeTubeLastUseDateTime, resultsCluster, 1000, 9999999, 1000, 1, false);
@@ -527,29 +527,29 @@ namespace DomainModel.ParameterModel.Definitions
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
-					TlvTag.InspPressureStart,
+					TlvTag.InspirationPressure,
 					TlvTag.MaxInspPressure,
-					TlvTag.ExspPressureMax,
+					TlvTag.CPAPPressure,
 					TlvTag.PresSuppTiDecreaseThreshold,
 					TlvTag.PSupport,
-					TlvTag.InspPressureEnd,
-					TlvTag.InspPressureDecrement,
-					TlvTag.InspPressureIncrement,
-					TlvTag.RespRateApnoe,
-					TlvTag.PresetLevelPeep,
+					TlvTag.MaxPressureVolume,
+					TlvTag.ExpirationPressure,
+					TlvTag.InspirationTime,
+					TlvTag.RespirationFrequency,
+					TlvTag.ExpirationRatio,
 					TlvTag.LimitAlarmVti,
 					TlvTag.ExspPressureStart,
-					TlvTag.OxyPhaseChangePercentage,
-					TlvTag.RespRateBackup,
+					TlvTag.TidalVolume,
+					TlvTag.InspirationTimeMax,
 					TlvTag.RisePattern,
 					TlvTag.TriggerSens,
 					TlvTag.TriggerSensoRelative,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.ExspTimeBasic,
-					TlvTag.OxySensTrigger,
+					TlvTag.ApnoeWaitTime,
+					TlvTag.AlarmPressureHigh,
 					TlvTag.ExspVolumeLimitApnoe,
-					TlvTag.FlowAssistLimit,
-					TlvTag.SspMode,
+					TlvTag.PressureSupport,
+					TlvTag.SighMode,
 					TlvTag.VolumeDrop,
 					TlvTag.PrematureIncreaseTime,
 					TlvTag.ExspPressureBasic,
@@ -559,13 +559,13 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage,
 					TlvTag.S_Suppor_Apnoeve_ET_Time,
 					TlvTag.S_Suppor_Apnoeve_PT_Time,
-					TlvTag.RespLimitApneaPressure,
-					TlvTag.ExtPeepLow,
+					TlvTag.AlarmMinuteVolumeMin,
+					TlvTag.AlarmMinuteVolumeMax,
 					TlvTag.ExspVolumeMin,
-					TlvTag.ExspVolumeMinVal,
-					TlvTag.ExspVolumeMax,
+					TlvTag.AlarmTidalVolumeMax,
+					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
-					TlvTag.MaxFlow,
+					TlvTag.AlarmApnoeWaitTime,
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
@@ -578,21 +578,21 @@ namespace DomainModel.ParameterModel.Definitions
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
-					TlvTag.InspPressureStart,
-					TlvTag.InspPressureDecrement,
-					TlvTag.InspPressureIncrement,
-					TlvTag.RespRateApnoe,
-					TlvTag.PresetLevelPeep,
+					TlvTag.InspirationPressure,
+					TlvTag.ExpirationPressure,
+					TlvTag.InspirationTime,
+					TlvTag.RespirationFrequency,
+					TlvTag.ExpirationRatio,
 					TlvTag.TriggerSens,
 					TlvTag.TriggerSensoRelative,
 					TlvTag.ExspVolumeLimitApnoe,
-					TlvTag.FlowAssistLimit,
-					TlvTag.SspMode,
+					TlvTag.PressureSupport,
+					TlvTag.SighMode,
 					TlvTag.ExspVolumeMin,
-					TlvTag.ExspVolumeMinVal,
-					TlvTag.ExspVolumeMax,
+					TlvTag.AlarmTidalVolumeMax,
+					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
-					TlvTag.MaxFlow,
+					TlvTag.AlarmApnoeWaitTime,
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
@@ -603,24 +603,24 @@ namespace DomainModel.ParameterModel.Definitions
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
-					TlvTag.InspPressureStart,
-					TlvTag.InspPressureDecrement,
-					TlvTag.InspPressureIncrement,
-					TlvTag.RespRateApnoe,
-					TlvTag.PresetLevelPeep,
+					TlvTag.InspirationPressure,
+					TlvTag.ExpirationPressure,
+					TlvTag.InspirationTime,
+					TlvTag.RespirationFrequency,
+					TlvTag.ExpirationRatio,
 					TlvTag.TriggerSens,
 					TlvTag.TriggerSensoRelative,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.OxySensTrigger,
+					TlvTag.AlarmPressureHigh,
 					TlvTag.ExspVolumeLimitApnoe,
-					TlvTag.FlowAssistLimit,
-					TlvTag.SspMode,
-					TlvTag.RespLimitApneaPressure,
+					TlvTag.PressureSupport,
+					TlvTag.SighMode,
+					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.ExspVolumeMin,
-					TlvTag.ExspVolumeMinVal,
-					TlvTag.ExspVolumeMax,
+					TlvTag.AlarmTidalVolumeMax,
+					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
-					TlvTag.MaxFlow,
+					TlvTag.AlarmApnoeWaitTime,
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
@@ -631,29 +631,29 @@ namespace DomainModel.ParameterModel.Definitions
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
-					TlvTag.InspPressureStart,
-					TlvTag.InspPressureDecrement,
-					TlvTag.InspPressureIncrement,
-					TlvTag.RespRateApnoe,
-					TlvTag.PresetLevelPeep,
+					TlvTag.InspirationPressure,
+					TlvTag.ExpirationPressure,
+					TlvTag.InspirationTime,
+					TlvTag.RespirationFrequency,
+					TlvTag.ExpirationRatio,
 					TlvTag.ExspPressureStart,
-					TlvTag.OxyPhaseChangePercentage,
-					TlvTag.RespRateBackup,
+					TlvTag.TidalVolume,
+					TlvTag.InspirationTimeMax,
 					TlvTag.TriggerSens,
 					TlvTag.TriggerSensoRelative,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.ExspTimeBasic,
-					TlvTag.OxySensTrigger,
+					TlvTag.ApnoeWaitTime,
+					TlvTag.AlarmPressureHigh,
 					TlvTag.ExspVolumeLimitApnoe,
-					TlvTag.FlowAssistLimit,
-					TlvTag.SspMode,
-					TlvTag.RespLimitApneaPressure,
-					TlvTag.ExtPeepLow,
+					TlvTag.PressureSupport,
+					TlvTag.SighMode,
+					TlvTag.AlarmMinuteVolumeMin,
+					TlvTag.AlarmMinuteVolumeMax,
 					TlvTag.ExspVolumeMin,
-					TlvTag.ExspVolumeMinVal,
-					TlvTag.ExspVolumeMax,
+					TlvTag.AlarmTidalVolumeMax,
+					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
-					TlvTag.MaxFlow,
+					TlvTag.AlarmApnoeWaitTime,
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
@@ -664,26 +664,26 @@ namespace DomainModel.ParameterModel.Definitions
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
-					TlvTag.InspPressureStart,
-					TlvTag.InspPressureDecrement,
+					TlvTag.InspirationPressure,
+					TlvTag.ExpirationPressure,
 					TlvTag.ExspPressureStart,
-					TlvTag.OxyPhaseChangePercentage,
+					TlvTag.TidalVolume,
 					TlvTag.TriggerSens,
 					TlvTag.TriggerSensoRelative,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.ExspTimeBasic,
-					TlvTag.OxySensTrigger,
+					TlvTag.ApnoeWaitTime,
+					TlvTag.AlarmPressureHigh,
 					TlvTag.ExspVolumeLimitApnoe,
-					TlvTag.FlowAssistLimit,
-					TlvTag.SspMode,
+					TlvTag.PressureSupport,
+					TlvTag.SighMode,
 					TlvTag.OxygenFlushExpiratoryPause,
-					TlvTag.RespLimitApneaPressure,
-					TlvTag.ExtPeepLow,
+					TlvTag.AlarmMinuteVolumeMin,
+					TlvTag.AlarmMinuteVolumeMax,
 					TlvTag.ExspVolumeMin,
-					TlvTag.ExspVolumeMinVal,
-					TlvTag.ExspVolumeMax,
+					TlvTag.AlarmTidalVolumeMax,
+					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
-					TlvTag.MaxFlow,
+					TlvTag.AlarmApnoeWaitTime,
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
@@ -694,26 +694,26 @@ namespace DomainModel.ParameterModel.Definitions
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
-					TlvTag.InspPressureStart,
-					TlvTag.InspPressureEnd,
-					TlvTag.InspPressureDecrement,
-					TlvTag.InspPressureIncrement,
-					TlvTag.RespRateApnoe,
-					TlvTag.PresetLevelPeep,
+					TlvTag.InspirationPressure,
+					TlvTag.MaxPressureVolume,
+					TlvTag.ExpirationPressure,
+					TlvTag.InspirationTime,
+					TlvTag.RespirationFrequency,
+					TlvTag.ExpirationRatio,
 					TlvTag.ExspPressureStart,
-					TlvTag.OxyPhaseChangePercentage,
+					TlvTag.TidalVolume,
 					TlvTag.TriggerSens,
 					TlvTag.TriggerSensoRelative,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.ExspTimeBasic,
-					TlvTag.OxySensTrigger,
-					TlvTag.SspMode,
-					TlvTag.RespLimitApneaPressure,
+					TlvTag.ApnoeWaitTime,
+					TlvTag.AlarmPressureHigh,
+					TlvTag.SighMode,
+					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.ExspVolumeMin,
-					TlvTag.ExspVolumeMinVal,
-					TlvTag.ExspVolumeMax,
+					TlvTag.AlarmTidalVolumeMax,
+					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
-					TlvTag.MaxFlow,
+					TlvTag.AlarmApnoeWaitTime,
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
@@ -725,15 +725,15 @@ namespace DomainModel.ParameterModel.Definitions
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
-					TlvTag.ExspPressureMax,
+					TlvTag.CPAPPressure,
 					TlvTag.OxygenFlushExpiratoryPause,
-					TlvTag.RespLimitApneaPressure,
-					TlvTag.ExtPeepLow,
+					TlvTag.AlarmMinuteVolumeMin,
+					TlvTag.AlarmMinuteVolumeMax,
 					TlvTag.ExspVolumeMin,
-					TlvTag.ExspVolumeMinVal,
-					TlvTag.ExspVolumeMax,
+					TlvTag.AlarmTidalVolumeMax,
+					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
-					TlvTag.MaxFlow,
+					TlvTag.AlarmApnoeWaitTime,
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
@@ -754,8 +754,8 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage,
 					TlvTag.S_Suppor_Apnoeve_ET_Time,
 					TlvTag.S_Suppor_Apnoeve_PT_Time,
-					TlvTag.RespLimitApneaPressure,
-					TlvTag.ExtPeepLow,
+					TlvTag.AlarmMinuteVolumeMin,
+					TlvTag.AlarmMinuteVolumeMax,
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime
 				});
@@ -769,10 +769,10 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.LimitAlarmVti,
 					TlvTag.TriggerSens,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.OxySensTrigger,
+					TlvTag.AlarmPressureHigh,
 					TlvTag.VoluSupTiInitialPressure,
-					TlvTag.RespLimitApneaPressure,
-					TlvTag.ExtPeepLow
+					TlvTag.AlarmMinuteVolumeMin,
+					TlvTag.AlarmMinuteVolumeMax
 				});
 			this.MapModeToParameter.Add(
 				ValuesTherapyMode.TherapyMode_VSIMV,
@@ -784,43 +784,43 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.LimitAlarmVti,
 					TlvTag.RisePattern,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.OxySensTrigger,
+					TlvTag.AlarmPressureHigh,
 					TlvTag.VoluSupTiInitialPressure,
-					TlvTag.ExspVolumeMinVal,
-					TlvTag.RespLimitApneaPressure,
-					TlvTag.ExtPeepLow
+					TlvTag.AlarmTidalVolumeMax,
+					TlvTag.AlarmMinuteVolumeMin,
+					TlvTag.AlarmMinuteVolumeMax
 				});
 
 			// Displays
-			this.DisplayInfos.Add(TlvTag.InspPressureStart, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.InspirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
 			// DisplayInfos.Add throws on a duplicate tag. Each tag may appear only once in this
 			// block.
-			this.DisplayInfos.Add(TlvTag.InspPressureEnd, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.InspPressureIncrement, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.InspPressureDecrement, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.RespRateApnoe, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
 			// Flagged for I2E conversion with no unit. This is the only entry with that flag.
-			this.DisplayInfos.Add(TlvTag.PresetLevelPeep, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
-			this.DisplayInfos.Add(TlvTag.FlowAssistLimit, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.RespLimitApneaPressure, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.ExtPeepLow, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ExpirationRatio, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
+			this.DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.ExspVolumeLimitApnoe, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.OxySensTrigger, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.AlarmPressureHigh, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.ExspVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.ExspVolumeMinVal, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.ExspVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
 			this.DisplayInfos.Add(TlvTag.ExspVolumeMinValExp, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
 			this.DisplayInfos.Add(TlvTag.ExspPressureStart, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.OxyPhaseChangePercentage, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.CycleAdaptationPercentagePressure, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.CycleAdaptationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.ExspPressureMax, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.RespRateBackup, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.ExspTimeBasic, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.CPAPPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.HighPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.LowPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.OxygenFlushExpiratoryPause, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.MaxFlow, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.AlarmApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.SettingAccessCode, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.ApnoeLength, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.SbtTimeToMachineDependentMinValue, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
@@ -841,12 +841,12 @@ namespace DomainModel.ParameterModel.Definitions
 			this.DisplayInfos.Add(TlvTag.PresSuppTiDecreaseThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
 			// The counters in the results group are shown in hours with 3600 as the first
 			// argument. The same pattern repeats through LaviResults.
-			this.DisplayInfos.Add(TlvTag.CyclesSincePowerOn, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.CycleRepetitionSinceStartup, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.NumOfValidDatapointsResistor72_100, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.Apnoe_ApnoeFreq_CycCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.LaviResults, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.CounterTherapy, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.CounterTherapyService, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.CounterTherapyFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.CounterOperation, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.CounterOperationFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.CounterTurbine, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.SiliconeTubeLastUseDateTime, new DisplayInfo(1, 3, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.OffsetO2F, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.OffsetO2P, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
@@ -878,7 +878,7 @@ namespace DomainModel.ParameterModel.Definitions
 			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read);
 			this.AccessRights[TlvTag.SbtSbooveTimer] = d;
 
-			// TlvTag.CyclesSincePowerOn
+			// TlvTag.CounterTherapy
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
 			// Bediener may write only before start-up, while System, Monitoring and Init may
@@ -887,70 +887,70 @@ namespace DomainModel.ParameterModel.Definitions
 			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
-			this.AccessRights[TlvTag.CyclesSincePowerOn] = d;
+			this.AccessRights[TlvTag.CounterTherapy] = d;
 
-			// TlvTag.CycleRepetitionSinceStartup
+			// TlvTag.CounterTherapyService
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
-			this.AccessRights[TlvTag.CycleRepetitionSinceStartup] = d;
+			this.AccessRights[TlvTag.CounterTherapyService] = d;
 
-			// TlvTag.NumOfValidDatapointsResistor72_100
+			// TlvTag.CounterTherapyFix
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
-			this.AccessRights[TlvTag.NumOfValidDatapointsResistor72_100] = d;
+			this.AccessRights[TlvTag.CounterTherapyFix] = d;
 
-			// TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount
+			// TlvTag.CounterOperation
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
-			this.AccessRights[TlvTag.Spont_ApnoeLaviEqu_ApnoeAssist_CycCount] = d;
+			this.AccessRights[TlvTag.CounterOperation] = d;
 
-			// TlvTag.Apnoe_ApnoeFreq_CycCount
+			// TlvTag.CounterOperationFix
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
-			this.AccessRights[TlvTag.Apnoe_ApnoeFreq_CycCount] = d;
+			this.AccessRights[TlvTag.CounterOperationFix] = d;
 
-			// TlvTag.LaviResults
+			// TlvTag.CounterTurbine
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
 			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset);
-			this.AccessRights[TlvTag.LaviResults] = d;
+			this.AccessRights[TlvTag.CounterTurbine] = d;
 
-			// TlvTag.DeviceVersion
+			// TlvTag.DeviceID
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read);
-			this.AccessRights[TlvTag.DeviceVersion] = d;
+			this.AccessRights[TlvTag.DeviceID] = d;
 
-			// TlvTag.SiliconeTubeIdName
+			// TlvTag.DistributionName
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.Developer, EnumParaAccessRights.Read);
-			this.AccessRights[TlvTag.SiliconeTubeIdName] = d;
+			this.AccessRights[TlvTag.DistributionName] = d;
 
 			// TlvTag.SiliconeTubeId
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
@@ -1023,14 +1023,14 @@ namespace DomainModel.ParameterModel.Definitions
 			d.Add(ParameterUserGroup.ServiceIntern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			this.AccessRights[TlvTag.ExspVolumeLimitApnoe] = d;
 
-			// TlvTag.FlowAssistLimit
+			// TlvTag.PressureSupport
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			// The same Follow-bit rule as ExspVolumeLimitApnoe.
 			d.Add(ParameterUserGroup.Patient, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.MedicalStaff, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceExtern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceIntern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
-			this.AccessRights[TlvTag.FlowAssistLimit] = d;
+			this.AccessRights[TlvTag.PressureSupport] = d;
 
 			// operation lengths
 			this.OperationLengths.Add(Operation.Dependency, 2);
@@ -1049,14 +1049,14 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// parameter dependencies
 			// 55
-			this.Dependencies.Add(TlvTag.RespRateApnoe, new byte[] { });
+			this.Dependencies.Add(TlvTag.RespirationFrequency, new byte[] { });
 
 			// 197
-			this.Dependencies.Add(TlvTag.PresetLevelPeep, new byte[] { });
+			this.Dependencies.Add(TlvTag.ExpirationRatio, new byte[] { });
 
 			// 49
 			this.Dependencies.Add(
-				TlvTag.InspPressureDecrement,
+				TlvTag.ExpirationPressure,
 				new byte[]
 				{
 					0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42, 10,
@@ -1065,7 +1065,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 63
 			this.Dependencies.Add(
-				TlvTag.FlowAssistLimit,
+				TlvTag.PressureSupport,
 				new byte[]
 				{
 					0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1
@@ -1073,7 +1073,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 80
 			this.Dependencies.Add(
-				TlvTag.RespLimitApneaPressure,
+				TlvTag.AlarmMinuteVolumeMin,
 				new byte[]
 				{
 					0, 1, 10, 40, 224, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150,
@@ -1082,7 +1082,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 82
 			this.Dependencies.Add(
-				TlvTag.ExtPeepLow,
+				TlvTag.AlarmMinuteVolumeMax,
 				new byte[]
 				{
 					0, 0, 10, 40, 224, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4,
@@ -1100,7 +1100,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 72
 			this.Dependencies.Add(
-				TlvTag.OxySensTrigger,
+				TlvTag.AlarmPressureHigh,
 				new byte[]
 				{
 					0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125,
@@ -1119,7 +1119,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 78
 			this.Dependencies.Add(
-				TlvTag.ExspVolumeMinVal,
+				TlvTag.AlarmTidalVolumeMax,
 				new byte[]
 				{
 					0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1,
@@ -1128,7 +1128,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 84
 			this.Dependencies.Add(
-				TlvTag.ExspVolumeMax,
+				TlvTag.AlarmTidalVolumeMin,
 				new byte[]
 				{
 					0, 1, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11,
@@ -1154,7 +1154,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 58
 			this.Dependencies.Add(
-				TlvTag.OxyPhaseChangePercentage,
+				TlvTag.TidalVolume,
 				new byte[]
 				{
 					0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1

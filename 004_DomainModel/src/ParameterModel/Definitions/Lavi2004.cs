@@ -31,16 +31,16 @@ namespace DomainModel.ParameterModel.Definitions
             {
                 // Only this variant offers UserDefined, which is the only mode whose map below
                 // contains the NIV_ and startup/delay tags.
-                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Simv, (int)ValuesTherapyMode.Cpap, (int)ValuesTherapyMode.UserDefined });
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_BILEVEL_S, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP, (int)ValuesTherapyMode.UserDefined });
             }
             else if (setFlags.HasFlag(SetupFlagsLavi.Lavi40))
             {
-                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Simv, (int)ValuesTherapyMode.Cpap });
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_BILEVEL_S, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
             else if (setFlags.HasFlag(SetupFlagsLavi.Lavi45))
             {
                 // This variant drops Simv from the allowed modes.
-                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.Pcv, (int)ValuesTherapyMode.Sipap, (int)ValuesTherapyMode.Psimv, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.Cpap });
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_BILEVEL_S, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
 
             // Dictionary.Add throws on a duplicate key, so each tag may be registered only once
@@ -53,28 +53,28 @@ namespace DomainModel.ParameterModel.Definitions
             // copy. Changing an element of one list changes the other.
             AllowedValues.Add(TlvTag.TriggerExpiratory, AllowedValues[TlvTag.TriggerInspiratory]);
 
-            AllowedValueTypes.Add(TlvTag.Sigh, typeof(ValuesSighMode));
-            AllowedValues.Add(TlvTag.Sigh, new[] { (int)ValuesSighMode.Sigh_Off, (int)ValuesSighMode.On });
+            AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));
+            AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.Sigh_Off, (int)ValuesSighMode.Sigh_Inspiration });
 
             AllowedValueTypes.Add(TlvTag.FlowPattern, typeof(ValuesFlowPattern));
             // Fp125 is listed first on purpose of order only. The default further down is Fp25,
             // which must stay in this list.
-            AllowedValues.Add(TlvTag.FlowPattern, new[] { (int)ValuesFlowPattern.Fp125, (int)ValuesFlowPattern.Fp0, (int)ValuesFlowPattern.Fp25, (int)ValuesFlowPattern.Fp50, (int)ValuesFlowPattern.Fp75 });
+            AllowedValues.Add(TlvTag.FlowPattern, new[] { (int)ValuesFlowPattern.FlowPattern_5, (int)ValuesFlowPattern.FlowPattern_1, (int)ValuesFlowPattern.FlowPattern_2, (int)ValuesFlowPattern.FlowPattern_3, (int)ValuesFlowPattern.FlowPattern_4 });
 
-            AllowedValueTypes.Add(TlvTag.ActiveSetName, typeof(ValuesSetName));
+            AllowedValueTypes.Add(TlvTag.ActivTherapyParameterSet, typeof(ValuesSetName));
             // The set names listed here drive the loop below. Each one becomes a group with its
             // own copy of every therapy parameter, so this list must be added before that loop
             // runs.
-            AllowedValues.Add(TlvTag.ActiveSetName, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
+            AllowedValues.Add(TlvTag.ActivTherapyParameterSet, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
 
             AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
-            AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.ClinicianMode, (int)ValuesUserMode.BasicUserMode });
+            AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.User_Doctor, (int)ValuesUserMode.User_Patient });
 
             AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
             AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.PressureUnit_mBar, (int)ValuesPressureUnit.PressureUnit_cmH2O, (int)ValuesPressureUnit.PressureUnit_mmHg });
 
             AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
-            AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.Tidal, (int)ValuesVolumeUnit.MinuteVentilation });
+            AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.VolumeUnit_ml, (int)ValuesVolumeUnit.VolumeUnit_l });
 
             AllowedValueTypes.Add(TlvTag.YAchsenZweig, typeof(ValuesTimePlotYAxisCategory));
             AllowedValues.Add(TlvTag.YAchsenZweig, new[]
@@ -85,63 +85,63 @@ namespace DomainModel.ParameterModel.Definitions
                 (int)ValuesTimePlotYAxisCategory.MinuteVol
             });
 
-            AllowedValueTypes.Add(TlvTag.MeasureBox1, typeof(ValuesMeasureBox));
+            AllowedValueTypes.Add(TlvTag.Measurebox1, typeof(ValuesMeasureBox));
 
             // The six primary measure boxes share this one array instance. It includes Off, so any
             // primary box can be blanked.
             var allowedValueMeasureBoxAll = new[]
             {
                 (int)ValuesMeasureBox.MeasureBoxNoData, 
-                (int)ValuesMeasureBox.MandTidVol, 
-                (int)ValuesMeasureBox.MandMinVol, 
+                (int)ValuesMeasureBox.MeasureBoxInspVolume, 
+                (int)ValuesMeasureBox.MeasureBoxMinuteVolume, 
                 (int)ValuesMeasureBox.SpontTidalVol, 
                 (int)ValuesMeasureBox.MeasureBoxFrequency, 
                 (int)ValuesMeasureBox.MeasureBoxLeakage, 
-                (int)ValuesMeasureBox.MandTidVolExp, 
+                (int)ValuesMeasureBox.MeasureBoxExspVolume, 
                 (int)ValuesMeasureBox.SpontMinVol,
             };
-            AllowedValues.Add(TlvTag.MeasureBox1, allowedValueMeasureBoxAll);
+            AllowedValues.Add(TlvTag.Measurebox1, allowedValueMeasureBoxAll);
             
-            AllowedValueTypes.Add(TlvTag.MeasureBox2, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MeasureBox2, allowedValueMeasureBoxAll);
+            AllowedValueTypes.Add(TlvTag.Measurebox2, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox2, allowedValueMeasureBoxAll);
             
-            AllowedValueTypes.Add(TlvTag.MeasureBox3, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MeasureBox3, allowedValueMeasureBoxAll);
+            AllowedValueTypes.Add(TlvTag.Measurebox3, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox3, allowedValueMeasureBoxAll);
             
-            AllowedValueTypes.Add(TlvTag.MeasureBox4, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MeasureBox4, allowedValueMeasureBoxAll);
+            AllowedValueTypes.Add(TlvTag.Measurebox4, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox4, allowedValueMeasureBoxAll);
             
-            AllowedValueTypes.Add(TlvTag.MeasureBox5, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MeasureBox5, allowedValueMeasureBoxAll);
+            AllowedValueTypes.Add(TlvTag.Measurebox5, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox5, allowedValueMeasureBoxAll);
             
-            AllowedValueTypes.Add(TlvTag.MeasureBox6, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MeasureBox6, allowedValueMeasureBoxAll);
+            AllowedValueTypes.Add(TlvTag.Measurebox6, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox6, allowedValueMeasureBoxAll);
 
-            AllowedValueTypes.Add(TlvTag.MeasureBox12, typeof(ValuesMeasureBox));
+            AllowedValueTypes.Add(TlvTag.HeadRowMeasurement1, typeof(ValuesMeasureBox));
 
             // The second-row boxes share this array instance. It has no Off entry but adds
             // HighPressure, so a second-row box always shows a value.
             var allowedValueMeasureBoxSecond = new[]
             {
-                (int)ValuesMeasureBox.MandTidVol, 
-                (int)ValuesMeasureBox.MandMinVol, 
+                (int)ValuesMeasureBox.MeasureBoxInspVolume, 
+                (int)ValuesMeasureBox.MeasureBoxMinuteVolume, 
                 (int)ValuesMeasureBox.SpontTidalVol, 
                 (int)ValuesMeasureBox.MeasureBoxFrequency, 
                 (int)ValuesMeasureBox.MeasureBoxLeakage, 
-                (int)ValuesMeasureBox.MandTidVolExp, 
+                (int)ValuesMeasureBox.MeasureBoxExspVolume, 
                 (int)ValuesMeasureBox.SpontMinVol,
                 (int)ValuesMeasureBox.HighPressure,
             };
-            AllowedValues.Add(TlvTag.MeasureBox12, allowedValueMeasureBoxSecond);
+            AllowedValues.Add(TlvTag.HeadRowMeasurement1, allowedValueMeasureBoxSecond);
 
-            AllowedValueTypes.Add(TlvTag.MeasureBox22, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MeasureBox22, allowedValueMeasureBoxSecond);
+            AllowedValueTypes.Add(TlvTag.HeadRowMeasurement2, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.HeadRowMeasurement2, allowedValueMeasureBoxSecond);
 
-            AllowedValueTypes.Add(TlvTag.MeasureBox32, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MeasureBox32, allowedValueMeasureBoxSecond);
+            AllowedValueTypes.Add(TlvTag.HeadRowMeasurement3, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.HeadRowMeasurement3, allowedValueMeasureBoxSecond);
 
-            AllowedValueTypes.Add(TlvTag.MeasureBox42, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MeasureBox42, allowedValueMeasureBoxSecond);
+            AllowedValueTypes.Add(TlvTag.HeadRowMeasurement4, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.HeadRowMeasurement4, allowedValueMeasureBoxSecond);
             
             AllowedValueTypes.Add(TlvTag.PercentilePlotType, typeof(ValuesPecentilePlotType));
             AllowedValues.Add(TlvTag.PercentilePlotType, new[]
@@ -153,8 +153,8 @@ namespace DomainModel.ParameterModel.Definitions
                 (int)ValuesPecentilePlotType.P5S
             });
 
-            AllowedValueTypes.Add(TlvTag.Language, typeof(ValuesLanguageId));
-            AllowedValues.Add(TlvTag.Language, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French, (int)ValuesLanguageId.Portuguese });
+            AllowedValueTypes.Add(TlvTag.ActivLanguageID, typeof(ValuesLanguageId));
+            AllowedValues.Add(TlvTag.ActivLanguageID, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French, (int)ValuesLanguageId.Portuguese });
 
             AllowedValueTypes.Add(TlvTag.DateFormat, typeof(ValuesDateFormat));
             AllowedValues.Add(TlvTag.DateFormat, new[] { (int)ValuesDateFormat.VDF_MonthDayYear, (int)ValuesDateFormat.VDF_DayMonthYear, (int)ValuesDateFormat.VDF_YearMonthDay });
@@ -164,7 +164,7 @@ namespace DomainModel.ParameterModel.Definitions
 
             // This loop runs once per allowed set name, here three times. Each set gets an
             // identical parameter list; only the default therapy mode differs.
-            foreach (int setName in this.AllowedValues[TlvTag.ActiveSetName])
+            foreach (int setName in this.AllowedValues[TlvTag.ActivTherapyParameterSet])
             {
                 var sn = (ValuesSetName)setName;
                 ValuesTherapyMode therapyMode;
@@ -175,13 +175,13 @@ namespace DomainModel.ParameterModel.Definitions
                 switch (sn)
                 {
                     case ValuesSetName.TherapySet_2:
-                        therapyMode = ValuesTherapyMode.Psimv;
+                        therapyMode = ValuesTherapyMode.TherapyMode_PSIMV;
                         break;
                     case ValuesSetName.TherapySet_3:
-                        therapyMode = ValuesTherapyMode.Cpap;
+                        therapyMode = ValuesTherapyMode.TherapyMode_CPAP;
                         break;
                     default:
-                        therapyMode = ValuesTherapyMode.Pcv;
+                        therapyMode = ValuesTherapyMode.TherapyMode_PCV;
                         break;
                 }
 
@@ -194,43 +194,43 @@ namespace DomainModel.ParameterModel.Definitions
                 // no variant flag is set, neither tag is added for the set.
                 if (setFlags.HasFlag(SetupFlagsLavi.Lavi30))
                 {
-                    this.AddParameter(TlvTag.Pinsp, sn, 2000, 4500, 700, 50);
-                    this.AddParameter(TlvTag.Pmax, sn, 2000, 4500, 700, 50);
+                    this.AddParameter(TlvTag.InspirationPressure, sn, 2000, 4500, 700, 50);
+                    this.AddParameter(TlvTag.MaxPressureVolume, sn, 2000, 4500, 700, 50);
                 }
                 else if (setFlags.HasFlag(SetupFlagsLavi.Lavi40))
                 {
-                    this.AddParameter(TlvTag.Pinsp, sn, 2000, 4000, 700, 50);
-                    this.AddParameter(TlvTag.Pmax, sn, 2000, 4000, 700, 50);
+                    this.AddParameter(TlvTag.InspirationPressure, sn, 2000, 4000, 700, 50);
+                    this.AddParameter(TlvTag.MaxPressureVolume, sn, 2000, 4000, 700, 50);
                 }
                 else if (setFlags.HasFlag(SetupFlagsLavi.Lavi45))
                 {
-                    this.AddParameter(TlvTag.Pinsp, sn, 2000, 3000, 700, 50);
-                    this.AddParameter(TlvTag.Pmax, sn, 2000, 3000, 700, 50);
+                    this.AddParameter(TlvTag.InspirationPressure, sn, 2000, 3000, 700, 50);
+                    this.AddParameter(TlvTag.MaxPressureVolume, sn, 2000, 3000, 700, 50);
                 }
 
-                this.AddParameter(TlvTag.TI, sn, 12, 50, 4, 1);
-                this.AddParameter(TlvTag.PEEP, sn, 500, 2000, 400, 50);
+                this.AddParameter(TlvTag.InspirationTime, sn, 12, 50, 4, 1);
+                this.AddParameter(TlvTag.ExpirationPressure, sn, 500, 2000, 400, 50);
                 // RespRate and I2Econversion are AutoSwitch parameters, unlike the OffSwitch
                 // alarms further down.
-                this.AddParameter(TlvTag.RespRate, sn, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch);
-                this.AddParameter(TlvTag.I2Econversion, sn, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch);
+                this.AddParameter(TlvTag.RespirationFrequency, sn, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch);
+                this.AddParameter(TlvTag.ExpirationRatio, sn, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch);
                 // The trailing boolean is true only for the NoInvModNoSimv variant. RiseTime below
                 // passes the same flag.
-                this.AddParameter(TlvTag.PSVPressureSupport, sn, 300, 1000, 300, 50, setFlags.HasFlag(SetupFlagsLavi.Lavi45));
-                this.AddParameter(TlvTag.LowMinuteVolume, sn, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.HighMinuteVolume, sn, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.PressureSupport, sn, 300, 1000, 300, 50, setFlags.HasFlag(SetupFlagsLavi.Lavi45));
+                this.AddParameter(TlvTag.AlarmMinuteVolumeMin, sn, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmMinuteVolumeMax, sn, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.MaxPressure, sn, 4000, 10000, 1000, 100);
                 this.AddParameter(TlvTag.RiseTime, sn, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, setFlags.HasFlag(SetupFlagsLavi.Lavi45));
-                this.AddParameter(TlvTag.HighPressureAlarm, sn, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.TargetPressure, sn, 400, 2000, 400, 50);
+                this.AddParameter(TlvTag.AlarmPressureHigh, sn, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.CPAPPressure, sn, 400, 2000, 400, 50);
                 this.AddParameter(TlvTag.Pinspreat, sn, 2000, 4500, 400, 50);
-                this.AddParameter(TlvTag.MaxInspirationTime, sn, 10, 60, 0, 1);
+                this.AddParameter(TlvTag.InspirationTimeMax, sn, 10, 60, 0, 1);
                 this.AddParameter(TlvTag.MinDelayTime, sn, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.TidalHighAlarm, sn, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.TidalLowAlarm, sn, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmTidalVolumeMax, sn, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmTidalVolumeMin, sn, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.MinuteLowAlarm, sn, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.ApneaTime, sn, 50, 90, 10, 1);
-                this.AddParameter(TlvTag.VTarget, sn, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.ApnoeWaitTime, sn, 50, 90, 10, 1);
+                this.AddParameter(TlvTag.TidalVolume, sn, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.MaxNibpInflationPressure, sn, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.MinNibpInflationPressure, sn, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.AlarmOcclusion, sn, 300, 1000, 100, 50);
@@ -239,10 +239,10 @@ namespace DomainModel.ParameterModel.Definitions
                 // AllowedValues list registered for the tag above.
                 this.AddParameter(TlvTag.TriggerInspiratory, sn, ValuesPressureEdge.Pe20);
                 this.AddParameter(TlvTag.TriggerExpiratory, sn, ValuesPressureEdge.Pe20);
-                this.AddParameter(TlvTag.Sigh, sn, ValuesSighMode.Sigh_Off);
+                this.AddParameter(TlvTag.SighMode, sn, ValuesSighMode.Sigh_Off);
                 this.AddParameter(TlvTag.SighSkip, sn, 3, 10, 1, 1, Parameter.SwitchType.AutoSwitch);
                 this.AddParameter(TlvTag.Pinspatt, sn, 10, 60, 1, 1, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.AlarmApnea, sn, 19, 200, 20, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmApnoeWaitTime, sn, 19, 200, 20, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.NIV_Pmax, sn, 20, 60, 20, 1);
                 this.AddParameter(TlvTag.NIV_mand_drive, sn, 2000, 4500, 500, 50);
                 this.AddParameter(TlvTag.EpministungsPlus, sn, 500, 2000, 100, 10);
@@ -252,7 +252,7 @@ namespace DomainModel.ParameterModel.Definitions
                 // unit. The other is SetupLastMonitoredTime. Both pass seconds.
                 this.AddParameter(TlvTag.MinExpirationTime, sn, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.PlateauTime, sn, 200, 2000, 200, 50, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.FlowPattern, sn, ValuesFlowPattern.Fp25);
+                this.AddParameter(TlvTag.FlowPattern, sn, ValuesFlowPattern.FlowPattern_2);
                 this.AddParameter(TlvTag.FlowDetectNIV, sn, 450, 4500, 500, 50, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.StartupInspDelay, sn, 0, 4200, 50, 50, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.DelayTimeToSpontHigh, sn, 1, 10, 2, 1, Parameter.SwitchType.OffSwitch);
@@ -265,7 +265,7 @@ namespace DomainModel.ParameterModel.Definitions
             this.Groups.Add(allLaviGroups);
             // The active set defaults to Set1, which matches the first entry of the ActiveSetName
             // allowed list.
-            this.AddParameter(TlvTag.ActiveSetName, allLaviGroups, ValuesSetName.TherapySet_1);
+            this.AddParameter(TlvTag.ActivTherapyParameterSet, allLaviGroups, ValuesSetName.TherapySet_1);
             this.AddParameter(TlvTag.SettingsProtectionLevel, allLaviGroups, 3, 3, 1, 1);
             this.AddParameter(TlvTag.DeviceUserSettingChangedCounter, allLaviGroups, 0, 9999, 0, 1);
             // int.MaxValue is passed as a bound here, so any arithmetic on this value must not add
@@ -278,13 +278,13 @@ namespace DomainModel.ParameterModel.Definitions
             this.Groups.Add(allUIGroups);
             this.AddParameter(TlvTag.SetupBasicSettingsWizard, allUIGroups, 300, 1200, 120, 60, Parameter.SwitchType.OffSwitch);
             this.AddParameter(TlvTag.SetupLastMonitoredTime, allUIGroups, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch);
-            this.AddParameter(TlvTag.UserMode, allUIGroups, ValuesUserMode.ClinicianMode);
-            this.AddParameter(TlvTag.Language, allUIGroups, ValuesLanguageId.English);
+            this.AddParameter(TlvTag.UserMode, allUIGroups, ValuesUserMode.User_Doctor);
+            this.AddParameter(TlvTag.ActivLanguageID, allUIGroups, ValuesLanguageId.English);
             this.AddParameter(TlvTag.SettingsDevice, allUIGroups, 3, 3, 1, 1);
             this.AddParameter(TlvTag.HumidifierVersion, allUIGroups, 2, 3, 1, 1);
             this.AddParameter(TlvTag.HumidifierType, allUIGroups, 3, 3, 1, 1);
             this.AddParameter(TlvTag.PressureUnit, allUIGroups, ValuesPressureUnit.PressureUnit_mBar);
-            this.AddParameter(TlvTag.VolumeUnit, allUIGroups, ValuesVolumeUnit.Tidal);
+            this.AddParameter(TlvTag.VolumeUnit, allUIGroups, ValuesVolumeUnit.VolumeUnit_ml);
             this.AddParameter(TlvTag.YAchsenZweig, allUIGroups, ValuesTimePlotYAxisCategory.MandPressure);
             this.AddParameter(TlvTag.DateTime, allUIGroups, 30000, 60000, 10000, 10000);
             // The two false arguments register a boolean setting; no other choice is offered here.
@@ -294,20 +294,20 @@ namespace DomainModel.ParameterModel.Definitions
             // The default for every measure box must be a member of that box's shared list. For
             // example, MeasureBox12 defaults to MandTidVol, which is in the second-row list even
             // though Off is not.
-            this.AddParameter(TlvTag.MeasureBox1, allUIGroups, ValuesMeasureBox.MandTidVol);
-            this.AddParameter(TlvTag.MeasureBox2, allUIGroups, ValuesMeasureBox.MandMinVol);
-            this.AddParameter(TlvTag.MeasureBox3, allUIGroups, ValuesMeasureBox.SpontTidalVol);
-            this.AddParameter(TlvTag.MeasureBox4, allUIGroups, ValuesMeasureBox.MeasureBoxFrequency);
-            this.AddParameter(TlvTag.MeasureBox5, allUIGroups, ValuesMeasureBox.MeasureBoxLeakage);
-            this.AddParameter(TlvTag.MeasureBox6, allUIGroups, ValuesMeasureBox.MandTidVolExp);
-            this.AddParameter(TlvTag.MeasureBox12, allUIGroups, ValuesMeasureBox.MandTidVol);
-            this.AddParameter(TlvTag.MeasureBox22, allUIGroups, ValuesMeasureBox.MandMinVol);
-            this.AddParameter(TlvTag.MeasureBox32, allUIGroups, ValuesMeasureBox.SpontTidalVol);
-            this.AddParameter(TlvTag.MeasureBox42, allUIGroups, ValuesMeasureBox.MeasureBoxFrequency);
+            this.AddParameter(TlvTag.Measurebox1, allUIGroups, ValuesMeasureBox.MeasureBoxInspVolume);
+            this.AddParameter(TlvTag.Measurebox2, allUIGroups, ValuesMeasureBox.MeasureBoxMinuteVolume);
+            this.AddParameter(TlvTag.Measurebox3, allUIGroups, ValuesMeasureBox.SpontTidalVol);
+            this.AddParameter(TlvTag.Measurebox4, allUIGroups, ValuesMeasureBox.MeasureBoxFrequency);
+            this.AddParameter(TlvTag.Measurebox5, allUIGroups, ValuesMeasureBox.MeasureBoxLeakage);
+            this.AddParameter(TlvTag.Measurebox6, allUIGroups, ValuesMeasureBox.MeasureBoxExspVolume);
+            this.AddParameter(TlvTag.HeadRowMeasurement1, allUIGroups, ValuesMeasureBox.MeasureBoxInspVolume);
+            this.AddParameter(TlvTag.HeadRowMeasurement2, allUIGroups, ValuesMeasureBox.MeasureBoxMinuteVolume);
+            this.AddParameter(TlvTag.HeadRowMeasurement3, allUIGroups, ValuesMeasureBox.SpontTidalVol);
+            this.AddParameter(TlvTag.HeadRowMeasurement4, allUIGroups, ValuesMeasureBox.MeasureBoxFrequency);
             this.AddParameter(TlvTag.SWPlatform, allUIGroups, 5, 5, 1, 1);
             this.AddParameter(TlvTag.DateFormat, allUIGroups, ValuesDateFormat.VDF_MonthDayYear);
             this.AddParameter(TlvTag.DateDelimiter, allUIGroups, ValuesDateDelimiter.None);
-            this.AddParameter(TlvTag.UtcOffsetDelivery, allUIGroups, 24, 24, 12, 12);
+            this.AddParameter(TlvTag.TimeFormat, allUIGroups, 24, 24, 12, 12);
 
             // Global settings hold identity, counters and service data, which are not tied to a
             // therapy set or the UI.
@@ -315,15 +315,15 @@ namespace DomainModel.ParameterModel.Definitions
             this.Groups.Add(allGlobal);
             // The two dates are passed here with the later one first, in that argument order.
             this.AddParameter(TlvTag.PatientData, allGlobal, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true);
-            this.AddParameter(TlvTag.Unknown144_T1, allGlobal, 0, 359999999);
-            this.AddParameter(TlvTag.Unknown142_T3, allGlobal, 0, 359999999);
-            this.AddParameter(TlvTag.Unknown143_I, allGlobal, 0, 359999999);
-            this.AddParameter(TlvTag.Unknown140_SS1, allGlobal, 0, 359999999);
-            this.AddParameter(TlvTag.Unknown141_SS2, allGlobal, 0, 359999999);
-            this.AddParameter(TlvTag.Unknown145_T2, allGlobal, 54000000, 0);
+            this.AddParameter(TlvTag.CounterTherapy, allGlobal, 0, 359999999);
+            this.AddParameter(TlvTag.CounterTherapyService, allGlobal, 0, 359999999);
+            this.AddParameter(TlvTag.CounterTherapyFix, allGlobal, 0, 359999999);
+            this.AddParameter(TlvTag.CounterOperation, allGlobal, 0, 359999999);
+            this.AddParameter(TlvTag.CounterOperationFix, allGlobal, 0, 359999999);
+            this.AddParameter(TlvTag.CounterTurbine, allGlobal, 54000000, 0);
             // These string defaults are literal values stored as given, not lookups.
-            this.AddParameter(TlvTag.DeviceType, allGlobal, "Lavi");
-            this.AddParameter(TlvTag.DistributorName, allGlobal, "Default_Distr_Name");
+            this.AddParameter(TlvTag.DeviceID, allGlobal, "Lavi");
+            this.AddParameter(TlvTag.DistributionName, allGlobal, "Default_Distr_Name");
             this.AddParameter(TlvTag.DistributorType, allGlobal, string.Empty);
             this.AddParameter(TlvTag.DistributorPhoneNumber, allGlobal, 1000, 9999999, 1000, 1);
             this.AddParameter(TlvTag.ServiceDate, allGlobal, 1000, 9999, 1000, 1);
@@ -343,49 +343,49 @@ namespace DomainModel.ParameterModel.Definitions
             // The All entry lists every therapy tag registered in the per-set loop, in one place.
             // When a parameter is added to or removed from the loop, it must be updated here too.
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.All,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.Pinspreat, TlvTag.TargetPressure, TlvTag.EpministungsPlus, TlvTag.Setting_Pmax, TlvTag.Pmax, TlvTag.PEEP, TlvTag.TI, TlvTag.RespRate, TlvTag.I2Econversion, TlvTag.TidalHighAlarmAbs, TlvTag.MaxPressure, TlvTag.VTarget, TlvTag.MaxInspirationTime, TlvTag.FlowPattern, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApneaTime, TlvTag.HighPressureAlarm, TlvTag.RiseTime, TlvTag.PSVPressureSupport, TlvTag.Sigh, TlvTag.NIV_Pmax, TlvTag.NIV_mand_drive, TlvTag.PlateauTime, TlvTag.Pinspatt, TlvTag.MinExpirationTime, TlvTag.FlowDetectNIV, TlvTag.StartupInspDelay, TlvTag.DelayTimeToSpontHigh, TlvTag.DelayTimeToSpontLow, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                ValuesTherapyMode.TherapyMode_NONE,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.Pinspreat, TlvTag.CPAPPressure, TlvTag.EpministungsPlus, TlvTag.Setting_Pmax, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.TidalHighAlarmAbs, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.InspirationTimeMax, TlvTag.FlowPattern, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.NIV_Pmax, TlvTag.NIV_mand_drive, TlvTag.PlateauTime, TlvTag.Pinspatt, TlvTag.MinExpirationTime, TlvTag.FlowDetectNIV, TlvTag.StartupInspDelay, TlvTag.DelayTimeToSpontHigh, TlvTag.DelayTimeToSpontLow, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             // Each mode entry lists which per-set tags that mode uses. A tag can exist in every
             // set yet appear only in the maps of the modes that need it.
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.Pcv,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.PEEP, TlvTag.TI, TlvTag.RespRate, TlvTag.I2Econversion, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.RiseTime, TlvTag.PSVPressureSupport, TlvTag.Sigh, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                ValuesTherapyMode.TherapyMode_PCV,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.Sipap,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.PEEP, TlvTag.TI, TlvTag.RespRate, TlvTag.I2Econversion, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.HighPressureAlarm, TlvTag.RiseTime, TlvTag.PSVPressureSupport, TlvTag.Sigh, TlvTag.LowMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                ValuesTherapyMode.TherapyMode_BILEVEL_S,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.Psimv,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.PEEP, TlvTag.TI, TlvTag.RespRate, TlvTag.I2Econversion, TlvTag.MaxPressure, TlvTag.VTarget, TlvTag.MaxInspirationTime, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApneaTime, TlvTag.HighPressureAlarm, TlvTag.RiseTime, TlvTag.PSVPressureSupport, TlvTag.Sigh, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                ValuesTherapyMode.TherapyMode_PSIMV,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.InspirationTimeMax, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.Ststimv,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.PEEP, TlvTag.MaxPressure, TlvTag.VTarget, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApneaTime, TlvTag.HighPressureAlarm, TlvTag.RiseTime, TlvTag.PSVPressureSupport, TlvTag.Sigh, TlvTag.Pinspatt, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.Pinspatt, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.Simv,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinsp, TlvTag.Pmax, TlvTag.PEEP, TlvTag.TI, TlvTag.RespRate, TlvTag.I2Econversion, TlvTag.MaxPressure, TlvTag.VTarget, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApneaTime, TlvTag.HighPressureAlarm, TlvTag.Sigh, TlvTag.LowMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                ValuesTherapyMode.TherapyMode_VSIMV,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             // Cpap uses TargetPressure in place of Pinsp, PEEP and the timing tags.
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.Cpap,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.TargetPressure, TlvTag.Pinspatt, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume, TlvTag.MinDelayTime, TlvTag.TidalHighAlarm, TlvTag.TidalLowAlarm, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnea, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                ValuesTherapyMode.TherapyMode_CPAP,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.CPAPPressure, TlvTag.Pinspatt, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.UserDefined,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.NIV_Pmax, TlvTag.NIV_mand_drive, TlvTag.PlateauTime, TlvTag.Pinspatt, TlvTag.FlowDetectNIV, TlvTag.StartupInspDelay, TlvTag.DelayTimeToSpontHigh, TlvTag.DelayTimeToSpontLow, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.NIV_Pmax, TlvTag.NIV_mand_drive, TlvTag.PlateauTime, TlvTag.Pinspatt, TlvTag.FlowDetectNIV, TlvTag.StartupInspDelay, TlvTag.DelayTimeToSpontHigh, TlvTag.DelayTimeToSpontLow, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure });
             
             // Spontan and Vcv have maps even though neither is in any allowed TherapyMode list
             // above.
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.Spontan,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinspreat, TlvTag.TidalHighAlarmAbs, TlvTag.TriggerInspiratory, TlvTag.SighSkip, TlvTag.HighPressureAlarm, TlvTag.MinExpirationTime, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume });
+                ValuesTherapyMode.TherapyMode_PSV,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinspreat, TlvTag.TidalHighAlarmAbs, TlvTag.TriggerInspiratory, TlvTag.SighSkip, TlvTag.AlarmPressureHigh, TlvTag.MinExpirationTime, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax });
             
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.Vcv,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.EpministungsPlus, TlvTag.Setting_Pmax, TlvTag.TidalHighAlarmAbs, TlvTag.FlowPattern, TlvTag.SighSkip, TlvTag.HighPressureAlarm, TlvTag.MinExpirationTime, TlvTag.TidalHighAlarm, TlvTag.LowMinuteVolume, TlvTag.HighMinuteVolume });
+                ValuesTherapyMode.TherapyMode_VCV,
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.EpministungsPlus, TlvTag.Setting_Pmax, TlvTag.TidalHighAlarmAbs, TlvTag.FlowPattern, TlvTag.SighSkip, TlvTag.AlarmPressureHigh, TlvTag.MinExpirationTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax });
 
             #endregion
 
@@ -393,34 +393,34 @@ namespace DomainModel.ParameterModel.Definitions
 
             // Each pressure tag uses the same (10, 1, CmH2O) display triple with the Bargraph and
             // PressureValue flags. Keep new pressure tags consistent with them.
-            this.DisplayInfos.Add(TlvTag.Pinsp, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.Pmax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.TI, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.PEEP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.RespRate, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.InspirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             // Only I2Econversion carries the I2Econversion display flag, together with two as its
             // second value.
-            this.DisplayInfos.Add(TlvTag.I2Econversion, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
-            this.DisplayInfos.Add(TlvTag.PSVPressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.LowMinuteVolume, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.HighMinuteVolume, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.ExpirationRatio, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
+            this.DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Alarm | Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.RiseTime, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Bargraph | Display.VolumeValue));
-            this.DisplayInfos.Add(TlvTag.HighPressureAlarm, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmPressureHigh, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.MinDelayTime, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            this.DisplayInfos.Add(TlvTag.TidalHighAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            this.DisplayInfos.Add(TlvTag.TidalLowAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             this.DisplayInfos.Add(TlvTag.MinuteLowAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
             this.DisplayInfos.Add(TlvTag.MaxPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.VTarget, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.MaxNibpInflationPressure, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.MinNibpInflationPressure, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.TargetPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.MaxInspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.ApneaTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.CPAPPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.ApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.AlarmOcclusion, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
             this.DisplayInfos.Add(TlvTag.AlarmLeakage, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
             this.DisplayInfos.Add(TlvTag.Pinspatt, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.AlarmApnea, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph));
             // Tags marked NoFlags have no bargraph, alarm or value styling.
             this.DisplayInfos.Add(TlvTag.DeviceUserSettingChangedCounter, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
             this.DisplayInfos.Add(TlvTag.SettingsProtectionLevel, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
@@ -442,12 +442,12 @@ namespace DomainModel.ParameterModel.Definitions
             this.DisplayInfos.Add(TlvTag.EpministungsPlus, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Bargraph | Display.VolumeValue));
             // The six Unknown tags share the same 3600 and DateAndTime display entry, matching
             // their shared bounds of 0 to 359999999 in the global group.
-            this.DisplayInfos.Add(TlvTag.Unknown144_T1, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Unknown142_T3, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Unknown143_I, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Unknown140_SS1, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Unknown141_SS2, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Unknown145_T2, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterTherapy, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterTherapyService, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterTherapyFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterOperation, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterOperationFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterTurbine, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
             // The second value differs for the phone number (3) and the ventilation counters (2)
             // from the 0 used by most plain tags.
             this.DisplayInfos.Add(TlvTag.DistributorPhoneNumber, new DisplayInfo(1, 3, ValuesParameterUnit.Unit_None, Display.NoFlags));
@@ -457,7 +457,7 @@ namespace DomainModel.ParameterModel.Definitions
             this.DisplayInfos.Add(TlvTag.Setting_Pmax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             this.DisplayInfos.Add(TlvTag.TidalHighAlarmAbs, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.MinExpirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.UtcOffsetDelivery, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.TimeFormat, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 
             #endregion
 
@@ -483,7 +483,7 @@ namespace DomainModel.ParameterModel.Definitions
             };
             // Unknown144_T1 is the only Unknown tag where Patient has ReadWrite rather than
             // ReadOnly or NoAccess.
-            this.AccessRights[TlvTag.Unknown144_T1] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.CounterTherapy] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
                 { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write },
@@ -491,7 +491,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
                 { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
-            this.AccessRights[TlvTag.Unknown142_T3] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.CounterTherapyService] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
                 { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
@@ -499,7 +499,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
                 { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
-            this.AccessRights[TlvTag.Unknown143_I] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.CounterTherapyFix] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
@@ -507,7 +507,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
                 { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
-            this.AccessRights[TlvTag.Unknown140_SS1] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.CounterOperation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
                 { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
@@ -515,7 +515,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
                 { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
-            this.AccessRights[TlvTag.Unknown141_SS2] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.CounterOperationFix] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
@@ -523,7 +523,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
                 { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
-            this.AccessRights[TlvTag.Unknown145_T2] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.CounterTurbine] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, EnumParaAccessRights.Read },
                 { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
@@ -531,7 +531,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
                 { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Reset | EnumParaAccessRights.Write },
             };
-            this.AccessRights[TlvTag.DeviceType] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.DeviceID] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read },
@@ -539,7 +539,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read },
                 { ParameterUserGroup.Developer, EnumParaAccessRights.Read },
             };
-            this.AccessRights[TlvTag.DistributorName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.DistributionName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess },
@@ -614,7 +614,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceExtern, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess }, 
                 { ParameterUserGroup.ServiceIntern, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
             };
-            this.AccessRights[TlvTag.PSVPressureSupport] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.PressureSupport] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.MedicalStaff, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
@@ -646,22 +646,22 @@ namespace DomainModel.ParameterModel.Definitions
 
             // An empty array registers the tag as having a dependency entry with no rule content.
             // This is how RespRate and I2Econversion are listed.
-            this.Dependencies.Add(TlvTag.RespRate, new byte[] { });
-            this.Dependencies.Add(TlvTag.I2Econversion, new byte[] { });
+            this.Dependencies.Add(TlvTag.RespirationFrequency, new byte[] { });
+            this.Dependencies.Add(TlvTag.ExpirationRatio, new byte[] { });
             // Each rule is an opaque byte sequence read by other code. The byte order and every
             // value must be kept exactly as written; a single changed byte alters the rule.
-            this.Dependencies.Add(TlvTag.PEEP, new byte[] { 0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42, 10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });
-            this.Dependencies.Add(TlvTag.PSVPressureSupport, new byte[] { 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.LowMinuteVolume, new byte[] { 0, 1, 10, 40, 224, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.HighMinuteVolume, new byte[] { 0, 0, 10, 40, 224, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.ExpirationPressure, new byte[] { 0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42, 10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });
+            this.Dependencies.Add(TlvTag.PressureSupport, new byte[] { 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[] { 0, 1, 10, 40, 224, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[] { 0, 0, 10, 40, 224, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
             this.Dependencies.Add(TlvTag.RiseTime, new byte[] { 0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30, 4, 61, 0, 2, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.HighPressureAlarm, new byte[] { 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0, 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 10, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmPressureHigh, new byte[] { 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0, 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 10, 1, 2, 1 });
             this.Dependencies.Add(TlvTag.MinDelayTime, new byte[] { 0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1, 11, 78, 0, 36, 4, 78, 0, 0, 0, 5, 100, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.TidalHighAlarm, new byte[] { 0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1, 11, 76, 0, 36, 4, 76, 0, 0, 0, 5, 156, 255, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.TidalLowAlarm, new byte[] { 0, 1, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11, 86, 0, 33, 4, 86, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 100, 0, 1 });
+            this.Dependencies.Add(TlvTag.AlarmTidalVolumeMax, new byte[] { 0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1, 11, 76, 0, 36, 4, 76, 0, 0, 0, 5, 156, 255, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmTidalVolumeMin, new byte[] { 0, 1, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11, 86, 0, 33, 4, 86, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 100, 0, 1 });
             this.Dependencies.Add(TlvTag.MinuteLowAlarm, new byte[] { 0, 0, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11, 84, 0, 33, 4, 84, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 156, 255, 1 });
             this.Dependencies.Add(TlvTag.MaxPressure, new byte[] { 0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.VTarget, new byte[] { 0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.TidalVolume, new byte[] { 0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
             this.Dependencies.Add(TlvTag.MaxNibpInflationPressure, new byte[] { 0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1 });
             this.Dependencies.Add(TlvTag.MinNibpInflationPressure, new byte[] { 0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1 });
             this.Dependencies.Add(TlvTag.DelayTimeToSpontLow, new byte[] { 0, 0, 4, 112, 1, 0, 0, 1 });

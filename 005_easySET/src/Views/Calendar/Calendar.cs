@@ -568,8 +568,8 @@ namespace easySET.Views.Calendar
                         HSortedTreeNode monthNode = yearNode.Add(TranslationMapping.GetTranslation((EnumMonth) actualCalDate.Month),
                                                                  actualCalDate,
                                                                  actualCalDate.Month,
-                                                                 showCheckBox : true,
-                                                                 showNode : !therapyIsEmpty);
+                                                                 isChecked : true,
+                                                                 isVisible : !therapyIsEmpty);
                         _calendarMonthNodes.Add(monthNode);
                         // In the therapy calendar the label is the previous day's number and the
                         // second text is the node's own day, so a node dated the 5th shows "04"
@@ -597,14 +597,14 @@ namespace easySET.Views.Calendar
                 HSortedTreeNode yearNode = hCheckedTreeCalendar.Add(actualCalDate.Year.ToString(),
                                                                     actualCalDate,
                                                                     actualCalDate.Year,
-                                                                    showCheckBox : true,
-                                                                    showNode : !therapyIsEmpty);
+                                                                    isChecked : true,
+                                                                    isVisible : !therapyIsEmpty);
                 _calendarYearNodes.Add(yearNode);
                 HSortedTreeNode monthNode = yearNode.Add(TranslationMapping.GetTranslation((EnumMonth) actualCalDate.Month),
                                                          actualCalDate,
                                                          actualCalDate.Month,
-                                                         showCheckBox : true,
-                                                         showNode : !therapyIsEmpty);
+                                                         isChecked : true,
+                                                         isVisible : !therapyIsEmpty);
                 _calendarMonthNodes.Add(monthNode);
                 HSortedTreeNode dayNode = monthNode.Add(IsTherapyCalendar ? (actualCalDate.Date.Subtract(TimeSpan.FromDays(1))).ToString("dd") : actualCalDate.ToString("dd"),
                                                         new CalendarDay(actualCalDate,

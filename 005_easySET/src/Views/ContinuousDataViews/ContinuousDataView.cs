@@ -164,18 +164,18 @@ namespace easySET.Views.ContinuousDataViews
 
             // RenbeTor devices hide the set name, show the device-state band and use the
             // noon-to-noon therapy-day calendar. Other devices use the opposite settings.
-            curveSetModeInfoViewTop.ShowSetName = !(_deviceLogs.DeviceIdentity.GroupName == DeviceIdentity.DeviceGroupName.RenbeTor);
-            curveSetModeInfoViewRoi.ShowSetName = !(_deviceLogs.DeviceIdentity.GroupName == DeviceIdentity.DeviceGroupName.RenbeTor);
+            curveSetModeInfoViewTop.ShowSetName = !(_deviceLogs.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.RenbeTor);
+            curveSetModeInfoViewRoi.ShowSetName = !(_deviceLogs.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.RenbeTor);
 
-            pnlEventInfoDevStateTop.Visible = _deviceLogs.DeviceIdentity.GroupName == DeviceIdentity.DeviceGroupName.RenbeTor;
-            pnlEventInfoDevStateRoi.Visible = _deviceLogs.DeviceIdentity.GroupName == DeviceIdentity.DeviceGroupName.RenbeTor;
+            pnlEventInfoDevStateTop.Visible = _deviceLogs.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.RenbeTor;
+            pnlEventInfoDevStateRoi.Visible = _deviceLogs.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.RenbeTor;
 
             // The curve selection is updated before the calendar is filled, so curve views exist
             // when a day gets selected.
             UpdateUpperCurveSelection();
             UpdateRoiCurveSelection();
 
-            _isTherapyDayView = (_deviceLogs.DeviceIdentity.GroupName == DeviceIdentity.DeviceGroupName.RenbeTor);
+            _isTherapyDayView = (_deviceLogs.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.RenbeTor);
             CalendarDayView.IsTherapyCalendar = _isTherapyDayView;
 
             CalendarDayView.UpdateContent(_deviceLogs.Continuous.GetLogs());

@@ -137,14 +137,29 @@ namespace easySET.Views.ContinuousDataViews
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public MinMaxValues<decimal> MinMaxYscaleDefaults
         {
-            set { _yAxis.MinMaxDefaultRawDataValue = value; }
+            set
+            {
+                if (value != null)
+                {
+                    _yAxis.MinMaxDefaultRawDataValue = value;
+                }
+            }
         }
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        /// <summary>
+        /// Without a known range the Y scale is taken from the samples, as with AutoFitYscale.
+        /// </summary>
         public MinMaxValues<decimal> MinMaxRawDataRange
         {
-            set { _yAxis.MinMaxYrawDataValue = value; }
+            set
+            {
+                if (value != null)
+                {
+                    _yAxis.MinMaxYrawDataValue = value;
+                }
+            }
         }
 
         [Browsable(false)]
@@ -335,11 +350,12 @@ namespace easySET.Views.ContinuousDataViews
         }
 
         /// <summary>
-        /// With AutoFitYscale the scale takes the smallest and largest sample of the window.
+        /// With AutoFitYscale, or while no range is known, the scale takes the smallest and
+        /// largest sample of the window.
         /// </summary>
         private void FitYscaleToData()
         {
-            if (!AutoFitYscale || _curveData == null)
+            if (!(AutoFitYscale || _yAxis.MinMaxYrawDataValue == null) || _curveData == null)
             {
                 return;
             }

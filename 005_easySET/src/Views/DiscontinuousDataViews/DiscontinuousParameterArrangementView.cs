@@ -16,6 +16,7 @@ using ExchangeData.Enums;
 using ExchangeData.Objects;
 
 using DorneMex.LayoutControls;
+using DorneMex.LayoutControls.Wrapper;
 
 using log4net;
 using System.Reflection;

@@ -247,7 +247,7 @@ namespace easySET.Views.DiscontinuousDataViews
         }
 
         /// <summary>
-        /// The entry's name, followed by its value or duration where it has one.
+        /// The entry's name, followed by its value where it has one.
         /// </summary>
         private static string GetEntryText(LogEntry entry)
         {
@@ -258,8 +258,6 @@ namespace easySET.Views.DiscontinuousDataViews
                     return text + ": " + ParameterValueTransformation.GetCustomStringOf(entry.Name, dataLogEntry.Payload, false);
                 case EnumLogEntry enumLogEntry:
                     return text + ": " + GetEnumText(enumLogEntry);
-                case TimeLogEntry timeLogEntry:
-                    return text + " (" + timeLogEntry.Duration.ToString(@"hh\:mm\:ss") + ")";
                 default:
                     return text;
             }

@@ -247,7 +247,7 @@ namespace easySET.Views.ParameterChangedView
 
             foreach (DataName name in allParameterNames)
             {
-                if (!ParameterPermissions.IsParaWithUserTypeValid(name, BaseSingleton<UserManagement.UserManagement>.Instance.ActualUser, deviceModel)) allModellParameters.Remove(name);
+                if (!ParameterPermissions.IsParaWithUserTypeValid(name, BaseSingleton<easySET.UserManagement.UserManagement>.Instance.ActualUser, deviceModel)) allModellParameters.Remove(name);
                 else if (paraToIgnore.Contains(name)) allModellParameters.Remove(name);
             }
 

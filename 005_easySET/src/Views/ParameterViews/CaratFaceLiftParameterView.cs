@@ -4,6 +4,7 @@ using ExchangeData;
 using ExchangeData.Enums;
 using DorneMex.LayoutControls;
 using DorneMex.LayoutControls.QuatenoCaptionContainer;
+using DorneMex.LayoutControls.Wrapper;
 using DorneMex.LayoutControls.QuatenoScrollBar;
 using TaldaLix.Translation;
 using easySET.LookupTablesXml;

@@ -41,7 +41,7 @@ namespace easySET.Views.ParameterViews
             string unit = string.Empty;
             if (tag.HasValue)
             {
-                var unitOption = ExchangeData.TLV.TlvDictionaryClass.Definitions[tag.Value].Unit;
+                var unitOption = ExchangeData.TLV.TlvDictionaryClass.Definitions[(ExchangeData.TLV.TlvTag)tag.Value].Unit;
                 if (unitOption.HasValue) 
                     unit  = " " + unitOption.Value; 
             }

@@ -175,7 +175,7 @@ namespace easySET.Views.StatisticsViews
                      // until the right edge is passed.
                      for (var x = startXPosition; x < Width; x += 20)
                      {
-                        var       weekString = TranslationMapping.GetTranslation(date.DayOfWeek);
+                        var       weekString = TranslationMapping.GetTranslation((ShortDay)date.DayOfWeek);
                         var       dayString = date.Day.ToString("00");
 
                         var       weekLocation = new PointF(x, 22);

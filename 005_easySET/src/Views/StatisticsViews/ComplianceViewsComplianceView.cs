@@ -221,12 +221,12 @@ namespace easySET.Views.StatisticsViews
             comboDaysRange.SelectedValueChanged -= On_ComboDaysRange_SelectedValueChanged;
 
             int lastSelection = GetCurComboSelection();
-            List<RenbelioCombo.ComboBoxItem> comboValues = new List<RenbelioCombo.ComboBoxItem>
+            List<DorneMex.LayoutControls.RenbelioCombo.ComboBoxItem> comboValues = new List<DorneMex.LayoutControls.RenbelioCombo.ComboBoxItem>
             {
-                new RenbelioCombo.ComboBoxItem($"1 {_dayString}", 1),
-                new RenbelioCombo.ComboBoxItem($"7 {_daysString}", 7),
-                new RenbelioCombo.ComboBoxItem($"14 {_daysString}", 14),
-                new RenbelioCombo.ComboBoxItem($"30 {_daysString}", 30)
+                new DorneMex.LayoutControls.RenbelioCombo.ComboBoxItem($"1 {_dayString}", 1),
+                new DorneMex.LayoutControls.RenbelioCombo.ComboBoxItem($"7 {_daysString}", 7),
+                new DorneMex.LayoutControls.RenbelioCombo.ComboBoxItem($"14 {_daysString}", 14),
+                new DorneMex.LayoutControls.RenbelioCombo.ComboBoxItem($"30 {_daysString}", 30)
             };
 
             comboDaysRange.SetItems(comboValues);

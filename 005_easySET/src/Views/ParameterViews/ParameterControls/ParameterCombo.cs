@@ -592,7 +592,7 @@ namespace easySET.Views.ParameterViews.ParameterControls
                                 // This condition must match the one in UpdateTranslations. There
                                 // it clears the unit label, and here every entry gets the same
                                 // text from the bool overload.
-                                if (_curDeviceModel.DeviceIdentity.DeviceName == DeviceIdentity.DeviceName.Cool4Pi &&
+                                if (_curDeviceModel.DeviceIdentity.DeviceName == ExchangeData.DeviceIdentity.DeviceName.Cool4Pi &&
                                     (bool)_curDeviceModel.GetParameterData(DataName.ModEco).Value == false &&
                                     (_dataName == DataName.MinRotSpeed || _dataName == DataName.MinRotSpeedLin || _dataName == DataName.MinRotSpeedNight))
                                 {
@@ -735,7 +735,7 @@ namespace easySET.Views.ParameterViews.ParameterControls
 
             // The Cool4Pi speed parameters show no unit while ModEco is false. The model's ModEco
             // value is cast directly to bool.
-            if (_curDeviceModel.DeviceIdentity.DeviceName == DeviceIdentity.DeviceName.Cool4Pi &&
+            if (_curDeviceModel.DeviceIdentity.DeviceName == ExchangeData.DeviceIdentity.DeviceName.Cool4Pi &&
                 (bool)_curDeviceModel.GetParameterData(DataName.ModEco).Value == false &&
                 (_dataName == DataName.MinRotSpeed || _dataName == DataName.MinRotSpeedLin || _dataName == DataName.MinRotSpeedNight))
             {

@@ -9,6 +9,7 @@ using ExchangeData.Objects;
 using DorneMex.LayoutControls;
 using TaldaLix.AbstractDataTypes;
 using TaldaLix.Translation;
+using easySET.LookupTablesXml;
 
 namespace easySET.Views.ParameterViews.ParameterControls
 {

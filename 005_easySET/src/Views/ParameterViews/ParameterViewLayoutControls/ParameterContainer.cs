@@ -309,20 +309,20 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
 
     private void AddDateTimePicker(DataName curParameterId, IDomainModel deviceModel, ParameterStyle styleName, bool showUnit = true)
     {
-      QuatenoDateTimePicker.DateTimePickerStyle curStyle = QuatenoDateTimePicker.DateTimePickerStyle.DefaultBuildIn;
+      DorneMex.LayoutControls.QuatenoDateTimePicker.DateTimePickerStyle curStyle = DorneMex.LayoutControls.QuatenoDateTimePicker.DateTimePickerStyle.DefaultBuildIn;
       switch (styleName)
       {
         case ParameterStyle.Date:
-          curStyle = QuatenoDateTimePicker.DateTimePickerStyle.Date;
+          curStyle = DorneMex.LayoutControls.QuatenoDateTimePicker.DateTimePickerStyle.Date;
           break;
         case ParameterStyle.Time:
-          curStyle = QuatenoDateTimePicker.DateTimePickerStyle.Time;
+          curStyle = DorneMex.LayoutControls.QuatenoDateTimePicker.DateTimePickerStyle.Time;
           break;
         case ParameterStyle.TimeWithoutSecond:
-          curStyle = QuatenoDateTimePicker.DateTimePickerStyle.TimeWithoutSecond;
+          curStyle = DorneMex.LayoutControls.QuatenoDateTimePicker.DateTimePickerStyle.TimeWithoutSecond;
           break;
         default:
-          curStyle = QuatenoDateTimePicker.DateTimePickerStyle.DefaultBuildIn;
+          curStyle = DorneMex.LayoutControls.QuatenoDateTimePicker.DateTimePickerStyle.DefaultBuildIn;
           break;
       }
       ParameterDateTime curControl = new ParameterDateTime(curParameterId, deviceModel, curStyle, showUnit);

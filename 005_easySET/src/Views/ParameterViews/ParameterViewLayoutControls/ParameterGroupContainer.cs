@@ -139,7 +139,7 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
             {
                 foreach (var parameter in parameterGroupDefinition.Parameters)
                 {
-                    var curParameterContainer = new ParameterContainer(parameter: new List<Parameter> {parameter}, _deviceModel);
+                    var curParameterContainer = new ParameterContainer(parameters: new List<Parameter> {parameter}, _deviceModel);
                     _parameterContainers.Add(curParameterContainer);
                 }
                 AddTableLayoutPanel(_parameterContainers);
@@ -150,7 +150,7 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
                 {
                     AddParameterGroupLabel(curParameterGroupName: parameterGroupDefinition.Id, stringOfParameterGroupName: null);
                 }
-                var curParameterContainer = new ParameterContainer(parameter: parameterGroupDefinition.Parameters, _deviceModel);
+                var curParameterContainer = new ParameterContainer(parameters: parameterGroupDefinition.Parameters, _deviceModel);
                 _parameterContainers.Add(curParameterContainer);
                 AddParameterContainer(curParameterContainer);
             }
