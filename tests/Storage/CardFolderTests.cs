@@ -156,7 +156,7 @@ namespace Tests.Storage
 
         #region card folder
 
-        private static void WriteCardFolder(string folder)
+        internal static void WriteCardFolder(string folder)
         {
             Directory.CreateDirectory(folder);
             Write(Path.Combine(folder, "DEVICE._ID"),
