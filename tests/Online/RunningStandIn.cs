@@ -25,8 +25,7 @@ namespace Tests.Online
             Folder = Path.Combine(Path.GetTempPath(), "easySET-online-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable(StandInDevice.RegistryVariable, Path.Combine(Folder, "zeroconf.txt"));
-            log4net.Config.BasicConfigurator.Configure(); // DEBUG
-            Device = new StandInDevice { LogFolder = logFolder, Verbose = true };
+            Device = new StandInDevice { LogFolder = logFolder };
             Device.Start(0, usb ? 0 : -1);
             Environment.SetEnvironmentVariable(UsbDeviceVariable, usb ? "127.0.0.1:" + Device.UsbPort : null);
         }

@@ -25,8 +25,8 @@ namespace Tests.Storage
     public sealed class CardFolderTests : IDisposable
     {
         private const string SerialNumber = "DDA1234567";
-        private static readonly DateTime Day = new DateTime(2020, 3, 10);
-        private static readonly DateTime TherapyStart = Day.AddHours(22);
+        internal static readonly DateTime Day = new DateTime(2020, 3, 10);
+        internal static readonly DateTime TherapyStart = Day.AddHours(22);
         private static readonly DateTime TherapyEnd = Day.AddDays(1).AddHours(6);
 
         private readonly string _root;

@@ -71,9 +71,9 @@ namespace CommunicationLayer.DeviceIdentity
         /// </summary>
         private static readonly Dictionary<string, DeviceDefinition> DeviceDefinitions = new Dictionary<string, DeviceDefinition>()
         {
-            { "PRUEFENPOINT2", new DeviceDefinition("PRUEFENPOINT2", ProtocolType.Rci, DeviceGroupName.Point, false, 0, new List<int> { 5202 }) },
-            { "POINT2S20", new DeviceDefinition("POINT2S20", ProtocolType.Rci, DeviceGroupName.Point, false, 0, new List<int> { 5260 }) },
-            { "POINT2ST20", new DeviceDefinition("POINT2ST20", ProtocolType.Rci, DeviceGroupName.Point, false, 0, new List<int> { 5260 }) },
+            { "PRUEFENPOINT2", new DeviceDefinition("PRUEFENPOINT2", ProtocolType.Rci, DeviceGroupName.Point2, false, 0, new List<int> { 5202 }) },
+            { "POINT2S20", new DeviceDefinition("POINT2S20", ProtocolType.Rci, DeviceGroupName.Point2, false, 0, new List<int> { 5260 }) },
+            { "POINT2ST20", new DeviceDefinition("POINT2ST20", ProtocolType.Rci, DeviceGroupName.Point2, false, 0, new List<int> { 5260 }) },
             { "CARATpro", new DeviceDefinition("CARATpro", ProtocolType.Tlv, DeviceGroupName.Carat, false, 256, new List<int> { 2603, 3005 }) },
             { "LAVI", new DeviceDefinition("LAVI", ProtocolType.Tlv, DeviceGroupName.Lavi, false, 256, new List<int> { 1009 }) },
             { "TREND3", new DeviceDefinition("TREND3", ProtocolType.Tlv, DeviceGroupName.Trend3, false, 256, new List<int> { 200 }) },

@@ -28,19 +28,19 @@ namespace CommunicationLayer.TaskRunner
 
     internal override BaseAsyncTask GetReadParameterTask(List<DataName> list)
     {
-      if (CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARAT) return new RciCaratParameterReadTask(CreatorBaseTaskRunner, list);
+      if (CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARATFACELIFT) return new RciCaratParameterReadTask(CreatorBaseTaskRunner, list);
       else return new RciParameterReadTask(CreatorBaseTaskRunner, list);
     }
 
     internal override BaseAsyncTask GetSendParameterTask(Dictionary<DataName, Data> dictionary, TlvTag? commandTag = null)
     {
-      if (CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARAT) return new RciCaratParameterWriteTask(CreatorBaseTaskRunner, dictionary);
+      if (CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARATFACELIFT) return new RciCaratParameterWriteTask(CreatorBaseTaskRunner, dictionary);
       else return new RciParameterWriteTask(CreatorBaseTaskRunner, dictionary);
     }
 
     internal override BaseAsyncTask GetReadLogTask(BaseLog log)
     {
-      if(CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARAT) return new RciCaratLogReadTask(CreatorBaseTaskRunner, log, CreatorCommunicationEvents);
+      if(CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARATFACELIFT) return new RciCaratLogReadTask(CreatorBaseTaskRunner, log, CreatorCommunicationEvents);
       else return new RciLogReadTask(CreatorBaseTaskRunner, log, CreatorCommunicationEvents);
     }
 
@@ -54,7 +54,7 @@ namespace CommunicationLayer.TaskRunner
     /// </summary>
     internal override BaseAsyncTask GetStartRtmTask()
     {
-      if (CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARAT) return new RciCaratRtmStartTask(CreatorBaseTaskRunner);
+      if (CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARATFACELIFT) return new RciCaratRtmStartTask(CreatorBaseTaskRunner);
       else return null;
     }
 
@@ -63,7 +63,7 @@ namespace CommunicationLayer.TaskRunner
     /// </summary>
     internal override BaseAsyncTask GetStopRtmTask()
     {
-      if (CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARAT) return new RciCaratRtmStopTask(CreatorBaseTaskRunner);
+      if (CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARATFACELIFT) return new RciCaratRtmStopTask(CreatorBaseTaskRunner);
       else return null;
     }
 
@@ -73,7 +73,7 @@ namespace CommunicationLayer.TaskRunner
       // task.
       if (CreatorBaseTaskRunner.DeviceIdentity.ProtocolType == ExchangeData.DeviceIdentity.ProtocolType.RCI)
       {
-        if (CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARAT) return new RciCaratDeviceUpdateTask(CreatorBaseTaskRunner, deviceUpdatePack, CreatorCommunicationEvents);
+        if (CreatorBaseTaskRunner.DeviceIdentity.GroupName == ExchangeData.DeviceIdentity.DeviceGroupName.CARATFACELIFT) return new RciCaratDeviceUpdateTask(CreatorBaseTaskRunner, deviceUpdatePack, CreatorCommunicationEvents);
         else return new RciTherapyDeviceUpdateTask(CreatorBaseTaskRunner, deviceUpdatePack, CreatorCommunicationEvents);
       }
       else return null;

@@ -383,9 +383,9 @@ namespace easySET.LookupTablesXml
             _dictDeviceGroupToTranslation = new Dictionary<DeviceGroupName, TranslationEntryId>
             {
                 { DeviceGroupName.CarAry, TranslationEntryId.CarAry},
-                { DeviceGroupName.CARAT, TranslationEntryId.CarOne},
+                { DeviceGroupName.CARATFACELIFT, TranslationEntryId.CarOne},
                 { DeviceGroupName.CARATDuo, TranslationEntryId.CarDuo },
-                { DeviceGroupName.Undefined, TranslationEntryId.UnknownDevice }
+                { DeviceGroupName.Unknown, TranslationEntryId.UnknownDevice }
             };
             // Captions for the sections that can be chosen for printing, one per selectable print
             // option.

@@ -60,12 +60,6 @@ namespace ExchangeData.DeviceIdentity
         VENTILATOR,
         Vent,
         Xeti_CPAP,
-        easyHome,
-        // Other names of the members above
-        CARAT = CARATFACELIFT,
-        Cpap = CPAP,
-        GroupPoint2 = Point2,
-        Point = Point2,
-        Undefined = Unknown
+        easyHome
     }
 }

@@ -49,7 +49,7 @@ namespace CommunicationLayer.TaskRunner.RciTasks
 	            _pause = 200;
 	            ReadCaratRtm();
 	        }
-            else if (_baseTaskRunner.DeviceIdentity.GroupName == DeviceGroupName.Cpap)
+            else if (_baseTaskRunner.DeviceIdentity.GroupName == DeviceGroupName.CPAP)
 	        {
 	            _pause = 400;
 	            OnTaskFinished(ReadCpapRtm());

@@ -506,7 +506,7 @@ namespace easySET.Views.StartMenuViews.DevSearchView
             {
                 // Only GroupPoint2 devices get the clickable manual link. Other outdated devices
                 // show the message alone.
-                if (this.DeviceIdentity.GroupName == DeviceGroupName.GroupPoint2) // only usable for POINT devices here:
+                if (this.DeviceIdentity.GroupName == DeviceGroupName.Point2) // only usable for POINT devices here:
                 {
                     this._suggestFirmwareUpdate = true;
                 }
@@ -613,7 +613,7 @@ namespace easySET.Views.StartMenuViews.DevSearchView
                 }
             }
 
-            if (this.DeviceIdentity.GroupName == DeviceGroupName.GroupPoint2)
+            if (this.DeviceIdentity.GroupName == DeviceGroupName.Point2)
             {
                 // The German manual is used only for German. Every other language gets the English
                 // one. If the chosen file is missing, nothing opens and there is no fallback to
