@@ -56,7 +56,7 @@ namespace Tests.Storage
             Assert.Equal(210, identity.FirmwareVersion);
 
             var parameters = processor.GetFileParameters();
-            Assert.Equal(100, ((IntData)parameters[DataName.Set1InspirationPressure]).Value);
+            Assert.Equal(1200, ((IntData)parameters[DataName.Set1InspirationPressure]).Value);
             Assert.Equal(1234, ((IntData)parameters[DataName.CounterOperation]).Value);
 
             var deviceLog = ReadLogs(processor, identity);
@@ -94,7 +94,7 @@ namespace Tests.Storage
             var identity = processor.GetFileIdentity();
             Assert.Equal(SerialNumber, identity.SerialNumber);
             var parameters = processor.GetFileParameters();
-            Assert.Equal(100, ((IntData)parameters[DataName.Set1InspirationPressure]).Value);
+            Assert.Equal(1200, ((IntData)parameters[DataName.Set1InspirationPressure]).Value);
             Assert.Equal(1234, ((IntData)parameters[DataName.CounterOperation]).Value);
 
             var deviceLog = ReadLogs(processor, identity);
@@ -163,7 +163,7 @@ namespace Tests.Storage
                 P(TlvTag.DeviceID, Str("TREND3")), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DistributionName, Str("CPAP")),
                 P(TlvTag.DistributionVersion, Str("1.0")), P(TlvTag.FirmwareVersion, Int(210)), P(TlvTag.ParameterVersion, Int(2002)), P(TlvTag.ParameterSetupFlags, Int(0)));
             Write(Path.Combine(folder, "PARAM.CFG"),
-                C(TlvTag.ParameterSet, P(TlvTag.SetName, Int((int)ValuesSetName.TherapySet_1)), P(TlvTag.InspirationPressure, Int(100))));
+                C(TlvTag.ParameterSet, P(TlvTag.SetName, Int((int)ValuesSetName.TherapySet_1)), P(TlvTag.InspirationPressure, Int(1200))));
             Write(Path.Combine(folder, "COUNT.CFG"), P(TlvTag.CounterOperation, Int(1234)));
 
             Write(Path.Combine(folder, "EVENT", "EVENT001.LOG"),

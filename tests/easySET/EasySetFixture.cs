@@ -99,7 +99,8 @@ namespace Tests.easySET
 
         public void Dispose()
         {
-            Settings.Default.Reset();
+            // The settings are left as they are: the views still listen to them. The next run
+            // starts again from the defaults.
             Environment.CurrentDirectory = _oldDirectory;
             try
             {

@@ -312,7 +312,9 @@ namespace easySET.Views
                     TlvDirectoryProcessor tlvProcessor = _curDeviceModel.DeviceIdentity.DirectoryProcessor as TlvDirectoryProcessor;
                     if (tlvProcessor != null)
                     {
-                        var parameters = tlvProcessor.GetFileParameters();
+                        // The file's counters, identity data and send time are no model parameters.
+                        var modelParameters = _curDeviceModel.GetAllParameters();
+                        var parameters = tlvProcessor.GetFileParameters().Where(p => modelParameters.ContainsKey(p.Key)).ToDictionary(p => p.Key, p => p.Value);
                         // An empty parameter set leaves the model's parameters untouched.
                         if (parameters.Count > 0)
                         {

@@ -222,8 +222,13 @@ namespace easySET.Views
             // Control.Visible would report false for every button here, because SetMinSize runs
             // before the form is shown, so the control's own state is read through the non-public
             // GetState instead.
-            return (bool)(typeof(Control).GetMethod("GetState", System.Reflection.BindingFlags.NonPublic
-            | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { 2 }));
+            var getState = typeof(Control).GetMethod("GetState", System.Reflection.BindingFlags.NonPublic
+            | System.Reflection.BindingFlags.Instance);
+            if (getState != null)
+                return (bool)getState.Invoke(control, new object[] { 2 });
+            // Mono's Control has no GetState; it keeps the control's own state in is_visible.
+            return (bool)typeof(Control).GetField("is_visible", System.Reflection.BindingFlags.NonPublic
+            | System.Reflection.BindingFlags.Instance).GetValue(control);
         }
         private void InitMessageType(Kind kindOfMessage)
         {

@@ -31,8 +31,6 @@ namespace easySET.Views.ParameterViews
         private IDomainModel _deviceModel;
         private IDomainModel _patientModel;
         private readonly HRibbonPage _ribbonPage;
-        private ParameterCategoryName _leftCategory;
-        private ParameterCategoryName _rightCategory;
 
         #endregion
 
@@ -143,10 +141,9 @@ namespace easySET.Views.ParameterViews
                     case ParameterCategoryName.ParameterSets:
                     case ParameterCategoryName.ActiveTherapyParameterSet:
                     case ParameterCategoryName.AllTherapyParameterSets:
-                        _leftCategory = parameterCategory.Id;
                         _verticalSplitter1.LeftContent = new ParameterCaptionContainer(parameterCategory, _deviceModel)
                         {
-                            CaptionName = TranslationMapping.GetTranslation(parameterCategory.Id),
+                            CaptionName = TranslationProvider.GetTranslation(TranslationEntryId.PatientModes),
                             CaptionImage = Properties.Resources.Modus,
                             CanCollapse = false
                         };
@@ -154,10 +151,9 @@ namespace easySET.Views.ParameterViews
                     case ParameterCategoryName.ParameterComfort:
                     case ParameterCategoryName.ParameterService:
                     case ParameterCategoryName.OtherParameter:
-                        _rightCategory = parameterCategory.Id;
                         _verticalSplitter1.RightContent = new ParameterCaptionContainer(parameterCategory, _deviceModel)
                         {
-                            CaptionName = TranslationMapping.GetTranslation(parameterCategory.Id),
+                            CaptionName = TranslationProvider.GetTranslation(TranslationEntryId.PatientMisc),
                             CaptionImage = Properties.Resources.Andere_Einstellungen,
                             CanCollapse = false
                         };
@@ -220,11 +216,11 @@ namespace easySET.Views.ParameterViews
             {
                 if (_verticalSplitter1.LeftContent is ParameterCaptionContainer left)
                 {
-                    left.CaptionName = TranslationMapping.GetTranslation(_leftCategory);
+                    left.CaptionName = TranslationProvider.GetTranslation(TranslationEntryId.PatientModes);
                 }
                 if (_verticalSplitter1.RightContent is ParameterCaptionContainer right)
                 {
-                    right.CaptionName = TranslationMapping.GetTranslation(_rightCategory);
+                    right.CaptionName = TranslationProvider.GetTranslation(TranslationEntryId.PatientMisc);
                 }
                 if (_pnlPatient.Controls.Count > 0 && _pnlPatient.Controls[0] is ParameterCaptionContainer patient)
                 {

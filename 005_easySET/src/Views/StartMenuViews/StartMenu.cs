@@ -611,7 +611,7 @@ namespace easySET.Views.StartMenuViews
             {
                 extension = "ash";
             }
-            else if (_deviceModelOfCurSession.DeviceIdentity.ConnectionType == ConnectionType.TlvFile)
+            else if (_deviceModelOfCurSession.DeviceIdentity.ConnectionType == ConnectionType.File)
             {
                 if (_deviceModelOfCurSession.DeviceIdentity.DirectoryProcessor?.TlvFileInfo != null)
                 {
@@ -682,7 +682,7 @@ namespace easySET.Views.StartMenuViews
                         tlvIdentity.DirectoryProcessor.SaveSdCardDeviceData(savingPath, encrypt);
                     }
                 }
-                else if (tlvIdentity.ConnectionType == ConnectionType.TlvFile)
+                else if (tlvIdentity.ConnectionType == ConnectionType.File)
                 {
                     if (tlvIdentity.DirectoryProcessor != null)
                     {
@@ -992,7 +992,7 @@ namespace easySET.Views.StartMenuViews
         }
 
         /// <summary>
-        /// Saving is offered only for the Vent, Analyzer and DualGas groups. For any other group
+        /// Saving is offered only for the Carat, Lavi and Trend3 groups. For any other group
         /// the button is highlighted and released without saving.
         /// </summary>
         private void OnSaveButtonClicked(object sender, MouseEventArgs e)
@@ -1012,9 +1012,9 @@ namespace easySET.Views.StartMenuViews
             Logger.Info("User action:  SaveFile clicked!");
 
             // Check if the current selected device has the 'Save' function active.
-            if (_deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.Vent ||
-                _deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.Analyzer ||
-                _deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.DualGas)
+            if (_deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.Carat ||
+                _deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.Lavi ||
+                _deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.Trend3)
             {
                 // Has a last file been saved? If not let the user decide how to save the file.
                 if (_lastSavingPath != String.Empty)
@@ -1052,9 +1052,9 @@ namespace easySET.Views.StartMenuViews
             Logger.Info("User action:  SaveAs clicked!");
 
             // Check if the current selected device has the 'Save' function active.
-            if (_deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.Vent ||
-                _deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.Analyzer ||
-                _deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.DualGas)
+            if (_deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.Carat ||
+                _deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.Lavi ||
+                _deviceModelOfCurSession.DeviceIdentity.GroupName == DeviceGroupName.Trend3)
             {
                 StartSaveAsDialogAndSave();
             }

@@ -1,0 +1,426 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DeviceLogs;
+using DeviceLogs.Discontinuous;
+using DomainModel;
+using easySET.Properties;
+using easySET.Views;
+using easySET.Views.Calendar;
+using easySET.Views.ContinuousDataViews;
+using easySET.Views.DiscontinuousDataViews;
+using easySET.Views.ParameterViews;
+using easySET.Views.StartMenuViews;
+using easySET.Views.StartMenuViews.DevSearchView;
+using easySET.Views.StatisticsViews;
+using ExchangeData;
+using ExchangeData.DeviceIdentity;
+using ExchangeData.Enums;
+using ExchangeData.Objects;
+using Storage;
+using Storage.FileData.TlvFileDescriptions;
+using TaldaLix.Translation;
+using TLV;
+using ExchangeData.TLV;
+using Tests.Storage;
+using Xunit;
+
+namespace Tests.Files
+{
+    /// <summary>
+    /// J7, J8, J13, J14, J15, J17: a memory-card folder and files written by the test, opened the way a
+    /// user opens them (a card folder found by the device search and loaded, a file chosen in the start
+    /// menu's Open dialog), and what MainView's views are given to show.
+    /// The program reads its data files from its working directory: the tests run in the program's folder.
+    /// </summary>
+    public sealed class FileJobsTests : IDisposable
+    {
+        private const string SerialNumber = "DDA1234567";
+
+        private readonly string _oldDirectory;
+        private readonly string _root;
+        private readonly string _card;
+
+        public FileJobsTests()
+        {
+            _oldDirectory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            _root = Path.Combine(Path.GetTempPath(), "easySET-files-" + Guid.NewGuid().ToString("N"));
+            _card = Path.Combine(_root, "CARD");
+            CardFolderTests.WriteCardFolder(_card);
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = _oldDirectory;
+            Settings.Default.RecentlyUsedFiles = null;
+            Settings.Default.Save();
+            Directory.Delete(_root, true);
+        }
+
+        [Fact]
+        public void CardFolderOnAChangeableDriveIsListedAndLoadsItsParametersCurvesEventsAndStatistics()
+        {
+            RunProgram(mainView =>
+            {
+                OpenCardFolder(mainView);
+
+                Assert.Equal(ConnectionType.TlvSdCard, SessionModel(mainView).DeviceIdentity.ConnectionType);
+                AssertSessionShowsTheCard(mainView, true);
+            });
+        }
+
+        [Fact]
+        public void ArchiveFileChosenInTheOpenDialogShowsParametersCurvesEventsAndStatistics()
+        {
+            var archive = Path.Combine(_root, "card.ash");
+            new TlvDirectoryProcessor(_card, ConnectionType.UsbStorage).SaveSdCardDeviceData(archive, false);
+
+            RunProgram(mainView =>
+            {
+                ChooseInDialog(archive, () => ClickStartMenu(mainView, "OnOpenButtonClicked"));
+                WaitForLogs(mainView);
+
+                var identity = SessionModel(mainView).DeviceIdentity;
+                Assert.Equal(ConnectionType.File, identity.ConnectionType);
+                Assert.Equal(EnumFileSourceType.TlvArchive, identity.DirectoryProcessor.FileType);
+                AssertSessionShowsTheCard(mainView, true);
+                Assert.Contains(archive, Settings.Default.RecentlyUsedFiles.Cast<string>());
+            });
+        }
+
+        [Fact]
+        public void ParameterFileShowsParametersAndStatisticsOnly()
+        {
+            var file = Path.Combine(_root, "parameters.esh");
+            FileSaving.SaveTlvFileData(file, new List<BaseTlvFileData>
+            {
+                new TlvDeviceIdFileData(File.ReadAllBytes(Path.Combine(_card, "DEVICE._ID"))),
+                new TlvParameterFileData(File.ReadAllBytes(Path.Combine(_card, "PARAM.CFG")))
+            }, 0, false);
+
+            RunProgram(mainView =>
+            {
+                ChooseInDialog(file, () => ClickStartMenu(mainView, "OnOpenButtonClicked"));
+                WaitForLogs(mainView);
+
+                Assert.Equal(EnumFileSourceType.TlvFile, SessionModel(mainView).DeviceIdentity.DirectoryProcessor.FileType);
+                Assert.Equal(1200, ((IntData)SessionModel(mainView).GetParameterData(DataName.Set1InspirationPressure)).Value);
+                Assert.NotNull(Field<BaseParameterView>(mainView, "_parameterView"));
+                Assert.False(Page(mainView, "_continuousRibbonPage").Button.Visible);
+                Assert.True(Page(mainView, "_statisticRibbonPage").Button.Visible);
+            });
+        }
+
+        [Fact]
+        public void FileThatIsNoDeviceFileIsRefusedWithTheProgramsMessage()
+        {
+            var letter = Path.Combine(_root, "letter.esh");
+            File.WriteAllText(letter, "Dear Sir or Madam");
+            // A saved file of a device the program does not know: the card's identity with another device name.
+            var unknown = Path.Combine(_root, "toaster.esh");
+            var identity = File.ReadAllBytes(Path.Combine(_card, "DEVICE._ID"));
+            var name = System.Text.Encoding.ASCII.GetBytes("TREND3");
+            int at = Enumerable.Range(0, identity.Length - name.Length).First(i => identity.Skip(i).Take(name.Length).SequenceEqual(name));
+            System.Text.Encoding.ASCII.GetBytes("TOASTR").CopyTo(identity, at);
+            FileSaving.SaveTlvFileData(unknown, new List<BaseTlvFileData> { new TlvDeviceIdFileData(identity) }, 0, false);
+
+            RunProgram(mainView =>
+            {
+                // Not a saved device file: nothing is opened.
+                ChooseInDialog(letter, () => ClickStartMenu(mainView, "OnOpenButtonClicked"));
+                Assert.Null(SessionModel(mainView));
+
+                var error = Assert.Throws<TargetInvocationException>(() =>
+                    ChooseInDialog(unknown, () => ClickStartMenu(mainView, "OnOpenButtonClicked")));
+                Assert.IsType<ApplicationException>(error.InnerException);
+                Assert.StartsWith(TranslationProvider.GetTranslation(TranslationEntryId.EasySetMessageCancel), error.InnerException.Message);
+                Assert.Null(SessionModel(mainView));
+            });
+        }
+
+        [Fact]
+        public void ContinuousViewDrawsTheCurvesOfTheChosenDayWithRegionOfInterestAndAutoFit()
+        {
+            RunProgram(mainView =>
+            {
+                OpenCardFolder(mainView);
+                var view = Field<ContinuousDataView>(mainView, "_continuousDataView");
+                var calendar = Field<Calendar>(view, "CalendarDayView");
+
+                Assert.Equal(CardFolderTests.Day, calendar.FirstCalendarDay.Date);
+                Assert.True(calendar.SetSelectedDay(CardFolderTests.Day));
+                Pump(200);
+
+                var upper = view.UpperCurveViewList[DataName.Pressure];
+                var roi = view.RoiCurveViewList[DataName.Pressure];
+                Assert.Equal(new short[] { 50, 60, 70 }, upper.CurveData[CardFolderTests.TherapyStart]);
+                Assert.Equal(1000, upper.Interval);
+                Assert.Equal(new short[] { 50, 60, 70 }, roi.CurveData[CardFolderTests.TherapyStart]);
+
+                // Auto-fit shares the height of the upper panel among its visible curves.
+                Invoke(view, "On_RibbonButton_AutoAdjustLeftClicked", view, EventArgs.Empty);
+                var panel = Field<Control>(view, "hCurveScrollPanelTop");
+                Assert.Equal(panel.Height, view.UpperCurveViewList.Values.Where(curve => curve.Visible).Sum(curve => curve.Height));
+            });
+        }
+
+        [Fact]
+        public void EventViewFiltersByGroupAndDateAndShowsTheParameterSnapshotOfTheSelectedEntry()
+        {
+            RunProgram(mainView =>
+            {
+                OpenCardFolder(mainView);
+                var view = Field<DiscontinuousDataView>(mainView, "_discontinuousDataView");
+                var logs = Field<BaseDeviceLog>(mainView, "_curDeviceLogs");
+                var lev = Field<LogEntriesView>(view, "_logEntriesView");
+                File.WriteAllText("/tmp/dbg.txt", "active=" + string.Join(",", logs.Discontinuous.ActiveEventGroups) + "\nboxes=" + string.Join(",", Field<List<DorneMex.LayoutControls.HCheckBox>>(mainView, "_ribbonEventsCheckBoxes").Select(b => b.Value + ":" + b.Enabled + ":" + b.Checked))
+                  + "\nsel=" + string.Join(",", lev.SelectedEventGroups) + "\nrange=" + lev.DateTimeStart + ".." + lev.DateTimeEnd + "\ndays=" + string.Join(",", lev.DaysWithLogEntries)
+                  + "\nall=" + string.Join(",", logs.Discontinuous.GetDiscontinuousLogEntries(logs.Discontinuous.ActiveEventGroups, new HashSet<DataName>(), new DateTimeRoi(CardFolderTests.Day, CardFolderTests.Day.AddDays(2))).SelectMany(x => x.Value).Select(x => x.Name)));
+
+                Assert.Equal(new[] { DataName.SuperVac }, view.LogEntries.Select(entry => entry.Name).ToArray());
+                var boxes = Field<List<DorneMex.LayoutControls.HCheckBox>>(mainView, "_ribbonEventsCheckBoxes");
+                foreach (var box in boxes.Where(box => box.Checked))
+                {
+                    box.Checked = false;
+                }
+                Invoke(mainView, "On_RibbonCheckBoxChecked", null, EventArgs.Empty);
+                Assert.Empty(view.LogEntries);
+            });
+        }
+
+        [Fact]
+        public void StatisticsViewShowsTheBoxPlotsAndHistogramOfTheLoggedDays()
+        {
+            RunProgram(mainView =>
+            {
+                OpenCardFolder(mainView);
+                var view = Field<StatisticsView>(mainView, "_statisticView");
+
+                Assert.True(Page(mainView, "_statisticRibbonPage").Button.Visible);
+                var boxPlot = view.GetBoxPlot(DataName.MinuteVolume);
+                Assert.NotNull(boxPlot);
+                Assert.True(boxPlot.NiceAxisLabeling.Start <= 50 && boxPlot.NiceAxisLabeling.End >= 250);
+            });
+        }
+
+        [Fact]
+        public void CardFolderSavedAsArchiveOpensAgainWithTheSameData()
+        {
+            var archive = Path.Combine(_root, "saved.ash");
+            RunProgram(mainView =>
+            {
+                OpenCardFolder(mainView);
+                ChooseInDialog(archive, () => ClickStartMenu(mainView, "OnSaveAsButtonClicked"));
+                Assert.True(File.Exists(archive));
+
+                ClickStartMenu(mainView, "OnCloseButtonClicked");
+                Assert.Null(SessionModel(mainView));
+
+                ChooseInDialog(archive, () => ClickStartMenu(mainView, "OnOpenButtonClicked"));
+                WaitForLogs(mainView);
+                AssertSessionShowsTheCard(mainView, true);
+            });
+        }
+
+        #region program
+
+        /// <summary>
+        /// A main window as Program.Main makes it, shown, on a UI thread of its own.
+        /// </summary>
+        private static void RunProgram(Action<MainView> action)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                MainView mainView = null;
+                try
+                {
+                    mainView = (MainView)Activator.CreateInstance(typeof(MainView), true);
+                    mainView.Show();
+                    Pump(3000);
+                    foreach (var splash in Application.OpenForms.OfType<MainSplashView>().ToList())
+                    {
+                        splash.Close();
+                    }
+                    action(mainView);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                finally
+                {
+                    mainView?.Dispose();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+            {
+                throw new TargetInvocationException(error);
+            }
+        }
+
+        /// <summary>
+        /// The card folder as the device search finds it on a changeable drive, listed and loaded.
+        /// </summary>
+        private void OpenCardFolder(MainView mainView)
+        {
+            var searchView = Field<DeviceSearchingView>(Field<StartMenu>(mainView, "_startMenuView"), "_curDevSearchView");
+            var searcher = DirectoryDeviceSearcher.GetInstance();
+            ForgetClosedWindows(searcher);
+            // The folder stands for a memory card in a changeable drive: the search walks it as it walks a
+            // drive's folders, and pauses so that it does not take it for a card pulled out.
+            searcher.Pause();
+            Invoke(searcher, "TraverseWorkspace", _card, ConnectionType.UsbStorage);
+            Pump(300);
+
+            var listed = Field<Panel>(searchView, "_changeableDevices").Controls.OfType<FoundDevicePanel>()
+                .Single(panel => panel.DeviceIdentity.SerialNumber == SerialNumber);
+            Assert.True(listed.IsSelected);
+
+            Invoke(searchView, "On_btnLoadDevice_MouseClick", searchView, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            WaitForLogs(mainView);
+        }
+
+        /// <summary>
+        /// The program has one main window; the windows of the tests before are gone and stop listening to
+        /// the device search they shared.
+        /// </summary>
+        private static void ForgetClosedWindows(DirectoryDeviceSearcher searcher)
+        {
+            var field = typeof(DirectoryDeviceSearcher).GetField("DevicesChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+            var handlers = (Delegate)field.GetValue(searcher);
+            var open = handlers?.GetInvocationList().Where(handler => !(handler.Target is Control control && control.IsDisposed)).ToArray();
+            field.SetValue(searcher, open == null || open.Length == 0 ? null : Delegate.Combine(open));
+        }
+
+        private static void AssertSessionShowsTheCard(MainView mainView, bool withLogs)
+        {
+            var model = SessionModel(mainView);
+            Assert.Equal(SerialNumber, model.DeviceIdentity.SerialNumber);
+            Assert.Equal(1200, ((IntData)model.GetParameterData(DataName.Set1InspirationPressure)).Value);
+            Assert.NotNull(Field<BaseParameterView>(mainView, "_parameterView"));
+
+            Assert.Equal(withLogs, Page(mainView, "_continuousRibbonPage").Button.Visible);
+            Assert.Equal(withLogs, Page(mainView, "_discontinuousRibbonPage").Button.Visible);
+            Assert.True(Page(mainView, "_statisticRibbonPage").Button.Visible);
+
+            var continuous = Field<ContinuousDataView>(mainView, "_continuousDataView");
+            Assert.Contains(DataName.Pressure, continuous.UpperCurveViewList.Keys);
+            var events = Field<DiscontinuousDataView>(mainView, "_discontinuousDataView");
+            Assert.Equal(new[] { DataName.SuperVac }, events.LogEntries.Select(entry => entry.Name).ToArray());
+            var statistics = Field<StatisticsView>(mainView, "_statisticView");
+            Assert.NotNull(statistics.GetBoxPlot(DataName.MinuteVolume));
+        }
+
+        private static IDomainModel SessionModel(MainView mainView)
+        {
+            return Field<IDomainModel>(mainView, "_curDeviceModel");
+        }
+
+        private static DorneMex.LayoutControls.QuatenoRibbon.HRibbonPage Page(MainView mainView, string name)
+        {
+            return Field<DorneMex.LayoutControls.QuatenoRibbon.HRibbonPage>(mainView, name);
+        }
+
+        /// <summary>
+        /// The logs of a file are read in a task; the loading bar counts them until all are interpreted.
+        /// </summary>
+        private static void WaitForLogs(MainView mainView)
+        {
+            Pump(500);
+            for (int i = 0; i < 100 && Field<int>(mainView, "_countOfActualRawDataInterpretations") > 0; i++)
+            {
+                Pump(100);
+            }
+            Pump(300);
+        }
+
+        private static void ClickStartMenu(MainView mainView, string handler)
+        {
+            var startMenu = Field<StartMenu>(mainView, "_startMenuView");
+            var button = Field<Control>(startMenu, handler == "OnOpenButtonClicked" ? "_buttonOpen"
+                : handler == "OnSaveAsButtonClicked" ? "_buttonSaveAs"
+                : handler == "OnSaveButtonClicked" ? "_buttonSave" : "_buttonClose");
+            Invoke(startMenu, handler, button, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        }
+
+        /// <summary>
+        /// Types the path into the file dialog that the action opens and accepts it.
+        /// </summary>
+        private static void ChooseInDialog(string path, Action action)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().FullName.Contains("DialogForm"));
+                if (dialog == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                All(dialog).OfType<ComboBox>().First(combo => combo.GetType() == typeof(ComboBox) && combo.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                All(dialog).OfType<Button>().First(button => button.Text == "Open" || button.Text == "Save").PerformClick();
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
+        private static IEnumerable<Control> All(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (var grandChild in All(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+
+        private static void Pump(int milliseconds)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        private static object Invoke(object owner, string method, params object[] arguments)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DorneMex.LayoutControls;
+using easySET.Properties;
+using easySET.UserManagement;
+using easySET.Views;
+using easySET.Views.StartMenuViews;
+using easySET.Views.StartMenuViews.LoginView;
+using TaldaLix.Translation;
+using Xunit;
+using Users = easySET.UserManagement.UserManagement;
+
+namespace Tests.easySET
+{
+    /// <summary>
+    /// Service login and logout. The program holds no built-in customer id, so every login is
+    /// refused; a test that needs a user puts one in place itself, in the private table of ids
+    /// that may log in, and takes it out again.
+    /// </summary>
+    [Collection("easySET program")]
+    public class LoginTests
+    {
+        private const string TestId = "T-4711";
+        private const string TestPassword = "Start-123";
+        private const string NewPassword = "Changed#456";
+
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
+        }
+
+        private static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, Private).Invoke(owner, args);
+        }
+
+        private static Dictionary<string, string> BuiltInIds(Users users)
+        {
+            return Field<Dictionary<string, string>>(users, "_customerIdHashs");
+        }
+
+        private static void EnterLogin(LoginDialog dialog, string id, string password)
+        {
+            Field<HTextBox>(dialog, "hTextBoxCustomerId").Text = id;
+            Field<HTextBox>(dialog, "hTextBoxPassword").Text = password;
+            Call(dialog, "quatenoButtonLogin_Click", dialog, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void WithoutABuiltInIdEveryLoginIsRefused()
+        {
+            EasySetFixture.RunOnUiThread(() =>
+            {
+                Users users = Users.Instance;
+                Assert.Empty(BuiltInIds(users));
+
+                using (var dialog = new LoginDialog())
+                {
+                    dialog.Show();
+                    // An id of the program's internal service list: not an id that may log in.
+                    EnterLogin(dialog, "66020", TestPassword);
+
+                    Assert.True(dialog.Visible);
+                    Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+                    Label error = Field<Label>(dialog, "labelError");
+                    Assert.True(error.Visible);
+                    Assert.Equal(TranslationProvider.GetTranslation(TranslationEntryId.LvWrongNameOrPw), error.Text);
+                    Assert.True(Field<HTextBox>(dialog, "hTextBoxCustomerId").Error);
+                    Assert.Equal(UserType.Normal, users.ActualUser);
+                }
+            });
+        }
+
+        [Fact]
+        public void LoginChangesTheUserTypeAPasswordChangeIsKeptAndLogoutReturnsToNormal()
+        {
+            EasySetFixture.RunOnUiThread(() =>
+            {
+                Users users = Users.Instance;
+                BuiltInIds(users)[TestId] = PasswordHash.CreateHash(TestPassword);
+                // A main window of its own (not the program's single instance, which other tests
+                // close): its start menu and status bar follow the user.
+                var mainView = (MainView)Activator.CreateInstance(typeof(MainView), true);
+                try
+                {
+                    Console.Error.WriteLine("DBG created");
+                    mainView.Show();
+                    EasySetFixture.Pump(500);
+                    var startMenu = Field<StartMenu>(mainView, "_startMenuView");
+                    var loginButton = Field<Control>(startMenu, "_buttonLogin");
+                    var debugLogsButton = Field<Control>(startMenu, "_buttonDebugLogs");
+                    var buttonTexts = Field<System.Collections.IDictionary>(startMenu, "_menuButtonList");
+                    var feedLine = Field<ViewFeedLine>(mainView, "feedLine");
+                    Assert.False(debugLogsButton.Visible);
+                    Console.Error.WriteLine("DBG shown");
+
+                    // The start menu's Login opens the login dialog; the user tries a wrong
+                    // password first, then changes the password from the dialog and logs in with
+                    // the new one.
+                    var steps = new Queue<Tuple<Func<Form, bool>, Action<Form>>>();
+                    Step<LoginDialog>(steps, d => EnterLogin(d, TestId, "wrong-pw"));
+                    Step<LoginDialog>(steps, d =>
+                    {
+                        Assert.True(Field<Label>(d, "labelError").Visible);
+                        Assert.Equal(UserType.Normal, users.ActualUser);
+                        Call(d, "linkLabelChangePassword_LinkClicked", d, null);
+                    });
+                    Step<LoginChangeForgetDialog>(steps, d =>
+                    {
+                        Assert.Equal(TestId, Field<HTextBox>(d, "hTextBoxCustomerId").Text);
+                        Field<HTextBox>(d, "hTextBoxOldPassword").Text = TestPassword;
+                        Field<HTextBox>(d, "hTextBoxNewPassword").Text = NewPassword;
+                        Field<HTextBox>(d, "hTextBoxNewPasswordAgain").Text = NewPassword;
+                        Call(d, "quatenoButtonChange_Click", d, EventArgs.Empty);
+                    });
+                    // The success message; the change dialog then closes itself.
+                    steps.Enqueue(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f.GetType().Name.Contains("MessageBox"), f => f.Close()));
+                    Step<LoginDialog>(steps, d => EnterLogin(d, TestId, NewPassword));
+
+                    Exception stepError = null;
+                    var timer = new Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                        Console.Error.WriteLine("DBG tick " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)) + " steps " + steps.Count + " err " + stepError);
+                        if (stepError != null && top != null && top != mainView)
+                        {
+                            // A failed step: the dialogs are closed one by one.
+                            top.Close();
+                            return;
+                        }
+                        if (steps.Count == 0 || top == null || !steps.Peek().Item1(top))
+                        {
+                            return;
+                        }
+                        // A step that opens a modal dialog returns only when it closes: the next
+                        // steps run meanwhile from the dialog's message loop.
+                        var step = steps.Dequeue();
+                        try
+                        {
+                            step.Item2(top);
+                        }
+                        catch (Exception ex)
+                        {
+                            stepError = ex;
+                        }
+                    };
+                    timer.Start();
+                    Call(startMenu, "OnLoginLogoutButtonClicked", loginButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    timer.Stop();
+                    EasySetFixture.Pump(200);
+
+                    Assert.Null(stepError);
+                    Assert.Empty(steps);
+                    Assert.Equal(UserType.Service, users.ActualUser);
+                    Assert.Equal(TestId, users.ActualCustomerId);
+                    Assert.Equal(UserType.Service, Field<UserType>(feedLine, "_userType"));
+                    Assert.Contains(TestId, feedLine.ServiceTextToolTip);
+                    Assert.True(debugLogsButton.Visible);
+                    Assert.Equal(TranslationEntryId.EasySetMenuButtonText_Logout, buttonTexts[loginButton]);
+
+                    // The new password is kept in the user settings: a program started afresh
+                    // (a new user management reading the saved settings) takes it.
+                    Settings.Default.Reload();
+                    Assert.False(string.IsNullOrEmpty(Settings.Default.Auths));
+                    var restarted = (Users)Activator.CreateInstance(typeof(Users), true);
+                    BuiltInIds(restarted)[TestId] = BuiltInIds(users)[TestId];
+                    Assert.True(restarted.CheckLogin(TestId, NewPassword, true));
+                    Assert.False(restarted.CheckLogin(TestId, "wrong-pw", true));
+
+                    // Logout from the same button: back to the Normal user.
+                    Call(startMenu, "OnLoginLogoutButtonClicked", loginButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    EasySetFixture.Pump(200);
+
+                    Assert.Equal(UserType.Normal, users.ActualUser);
+                    Assert.Equal(string.Empty, users.ActualCustomerId);
+                    Assert.Equal(UserType.Normal, Field<UserType>(feedLine, "_userType"));
+                    Assert.False(debugLogsButton.Visible);
+                    Assert.Equal(TranslationEntryId.EasySetMenuButtonText_Login, buttonTexts[loginButton]);
+                    Settings.Default.Reload();
+                    Assert.Equal(string.Empty, Settings.Default.LastUser);
+                }
+                finally
+                {
+                    BuiltInIds(users).Remove(TestId);
+                    Field<StringDictionary>(users, "_passwordHashs").Remove(TestId);
+                    if (users.ActualUser != UserType.Normal)
+                    {
+                        users.Logout();
+                    }
+                    Settings.Default.Auths = string.Empty;
+                    Settings.Default.Save();
+                    mainView.Dispose();
+                }
+            });
+        }
+
+        private static void Step<T>(Queue<Tuple<Func<Form, bool>, Action<Form>>> steps, Action<T> action) where T : Form
+        {
+            steps.Enqueue(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f is T, f => action((T)f)));
+        }
+    }
+}

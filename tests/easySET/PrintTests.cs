@@ -1,0 +1,248 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using DomainModel;
+using DorneMex.LayoutControls.QuatenoTreeView;
+using easySET.LookupTablesXml;
+using easySET.Printings;
+using easySET.Properties;
+using easySET.Views.StartMenuViews.PrintingView;
+using ExchangeData;
+using ExchangeData.DeviceIdentity;
+using ExchangeData.Enums;
+using ExchangeData.TLV;
+using Storage;
+using TaldaLix.AbstractDataTypes;
+using TLV;
+using Xunit;
+
+namespace Tests.easySET
+{
+    /// <summary>
+    /// The print screen over a session from a memory-card folder the test writes: the chosen
+    /// parameter sets show in the preview, and printing puts the pages into a PDF printer queue of
+    /// this machine's CUPS (CUPS-PDF writes them to its output folder).
+    /// </summary>
+    [Collection("easySET program")]
+    public sealed class PrintTests : IDisposable
+    {
+        private const string SerialNumber = "DDA7654321";
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        private readonly string _folder;
+
+        public PrintTests()
+        {
+            _folder = Path.Combine(Path.GetTempPath(), "easySET-print-" + Guid.NewGuid().ToString("N"));
+            Write(Path.Combine(_folder, "DEVICE._ID"),
+                P(TlvTag.DeviceID, Str("TREND3")), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DistributionName, Str("CPAP")),
+                P(TlvTag.DistributionVersion, Str("1.0")), P(TlvTag.FirmwareVersion, Int(210)), P(TlvTag.ParameterVersion, Int(2002)), P(TlvTag.ParameterSetupFlags, Int(0)));
+            Write(Path.Combine(_folder, "PARAM.CFG"),
+                C(TlvTag.ParameterSet, P(TlvTag.SetName, Int((int)ValuesSetName.TherapySet_1)), P(TlvTag.InspirationPressure, Int(100))));
+
+            // The program reads its data files from its working directory.
+            string programFolder = Path.GetDirectoryName(typeof(Printer).Assembly.Location);
+            foreach (string file in Directory.GetFiles(programFolder, "*.xxml"))
+            {
+                string target = Path.Combine(Environment.CurrentDirectory, Path.GetFileName(file));
+                if (!File.Exists(target))
+                {
+                    File.Copy(file, target);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
+        }
+
+        [Fact]
+        public void PreviewShowsTheChosenSetsAndPrintingWritesThePagesToThePrinterQueue()
+        {
+            string outputFolder = CupsPdfQueue.Start();
+            Settings.Default.Printer = CupsPdfQueue.Name;
+            Settings.Default.Save();
+
+            DateTime printed = DateTime.MinValue;
+            int pages = 0;
+            List<string> chosenSets = null;
+            EasySetFixture.RunOnUiThread(() =>
+            {
+                IDeviceIdentity identity = new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage).GetFileIdentity();
+                IDomainModel model = DomainFactory.CreateDeviceModel(identity, true);
+                IDomainModel patientModel = BaseSingleton<PatientDataProvider>.Instance.GetDeviceSpecificPatientModel(identity);
+
+                using (var form = new Form { ClientSize = new Size(1200, 900) })
+                {
+                    var view = new PrintingMainView { Dock = DockStyle.Fill };
+                    form.Controls.Add(view);
+                    form.Show();
+                    // The session as MainView and the start menu hand it on.
+                    Printer.Instance.DeviceModel = model;
+                    Printer.Instance.PatientModell = patientModel;
+                    view.DeviceModel = model;
+                    view.PatientModel = patientModel;
+                    EasySetFixture.Pump(300);
+
+                    var page = Field<OverviewPage>(Field<PrintOverview>(view, "_printOverview"), "_overviewPage");
+                    int inkWithoutContent = Ink(page);
+
+                    // The user ticks the parameter sets in the content selection.
+                    var setNodes = Field<List<HTreeNode>>(Field<PrintContentSelection>(view, "_printContentSelection"), "_parameterTreeNodes")
+                        .Where(node => !node.IsFolder).ToList();
+                    Assert.NotEmpty(setNodes);
+                    foreach (HTreeNode node in setNodes)
+                    {
+                        node.Checked = true;
+                    }
+                    EasySetFixture.Pump(300);
+                    chosenSets = setNodes.Select(node => node.Text).ToList();
+
+                    Assert.True(Ink(page) > inkWithoutContent);
+                    pages = Printer.Instance.MaxPageNumber;
+                    Assert.True(pages >= 1);
+                    // The choice is kept in the user settings.
+                    Settings.Default.Reload();
+                    Assert.Contains(setNodes[0].Value.ToString(), Settings.Default.SelectedPrintContent.Cast<string>());
+
+                    printed = DateTime.Now;
+                    view.GetType().GetMethod("On_btnPrint_MouseClick", Private)
+                        .Invoke(view, new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                }
+            });
+
+            string pdf = CupsPdfQueue.WaitForOutput(outputFolder, printed);
+            Assert.Equal(pages.ToString(), Regex.Match(Tool("pdfinfo", pdf), @"Pages:\s+(\d+)").Groups[1].Value);
+            string text = Tool("pdftotext", "\"" + pdf + "\" -");
+            Assert.Contains(SerialNumber, text);
+            foreach (string set in chosenSets)
+            {
+                Assert.Contains(set, text);
+            }
+        }
+
+        /// <summary>
+        /// The number of dark pixels of the preview page as it paints itself.
+        /// </summary>
+        private static int Ink(Control page)
+        {
+            page.Refresh();
+            using (var bitmap = new Bitmap(page.Width, page.Height))
+            {
+                page.DrawToBitmap(bitmap, new Rectangle(0, 0, page.Width, page.Height));
+                int ink = 0;
+                for (int x = 0; x < bitmap.Width; x++)
+                {
+                    for (int y = 0; y < bitmap.Height; y++)
+                    {
+                        if (bitmap.GetPixel(x, y).GetBrightness() < 0.5f)
+                        {
+                            ink++;
+                        }
+                    }
+                }
+                return ink;
+            }
+        }
+
+        private static string Tool(string fileName, string arguments)
+        {
+            var start = new ProcessStartInfo(fileName, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        /// <summary>
+        /// A CUPS-PDF printer queue on this machine's CUPS (Debian packages cups, cups-bsd,
+        /// printer-driver-cups-pdf). The scheduler is started as root when it does not run.
+        /// </summary>
+        private static class CupsPdfQueue
+        {
+            public const string Name = "easySET-PDF";
+
+            public static string Start()
+            {
+                if (!Tool("lpstat", "-r").Contains("is running"))
+                {
+                    // cupsd goes into the background at once.
+                    using (Process cupsd = Process.Start(new ProcessStartInfo("/usr/sbin/cupsd") { UseShellExecute = false }))
+                    {
+                        cupsd.WaitForExit();
+                    }
+                    for (int i = 0; i < 50 && !Tool("lpstat", "-r").Contains("is running"); i++)
+                    {
+                        Thread.Sleep(200);
+                    }
+                }
+                if (!Tool("lpstat", "-v " + Name).Contains(Name))
+                {
+                    Tool("lpadmin", "-p " + Name + " -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd");
+                }
+                Assert.Contains(Name, Tool("lpstat", "-v " + Name));
+
+                // CUPS-PDF's output folder for the user who prints (cups-pdf.conf, "Out").
+                string folder = "/var/spool/cups-pdf/${USER}";
+                Match setting = Regex.Match(File.ReadAllText("/etc/cups/cups-pdf.conf"), @"^Out\s+(.+)$", RegexOptions.Multiline);
+                if (setting.Success)
+                {
+                    folder = setting.Groups[1].Value.Trim();
+                }
+                return folder.Replace("${HOME}", Environment.GetFolderPath(Environment.SpecialFolder.UserProfile))
+                             .Replace("${USER}", Environment.UserName);
+            }
+
+            public static string WaitForOutput(string folder, DateTime since)
+            {
+                for (int i = 0; i < 150; i++)
+                {
+                    if (Directory.Exists(folder))
+                    {
+                        string pdf = new DirectoryInfo(folder).GetFiles("*.pdf")
+                            .Where(file => file.LastWriteTime >= since.AddSeconds(-1))
+                            .OrderByDescending(file => file.LastWriteTime)
+                            .Select(file => file.FullName).FirstOrDefault();
+                        // CUPS-PDF writes the file, then closes it: its size stays once done.
+                        if (pdf != null && Tool("pdfinfo", "\"" + pdf + "\"").Contains("Pages:"))
+                        {
+                            return pdf;
+                        }
+                    }
+                    Thread.Sleep(200);
+                }
+                throw new TimeoutException("No PDF from the printer queue " + Name + " in " + folder);
+            }
+        }
+
+        #region card folder
+
+        private static void Write(string path, params ITlvObject[] tlvObjects)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, tlvObjects.SelectMany(o => o.ToByteStream()).ToArray());
+        }
+
+        private static TlvPrimitive P(TlvTag tag, byte[] value) => new TlvPrimitive((ushort)tag, value);
+        private static TlvComplex C(TlvTag tag, params ITlvObject[] children) => new TlvComplex((ushort)tag, children);
+        private static byte[] Int(int value) => TlvDataSerializer.SerializeIntValue(value);
+        private static byte[] Str(string value) => TlvDataSerializer.SerializeStringValue(value);
+
+        #endregion
+    }
+}
