@@ -48,6 +48,7 @@ namespace Tests.Files
         public FileJobsTests()
         {
             _oldDirectory = Environment.CurrentDirectory;
+            log4net.Config.XmlConfigurator.Configure(new FileInfo("/tmp/filetests/App.config")); // DEBUG-REMOVE
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             _root = Path.Combine(Path.GetTempPath(), "easySET-files-" + Guid.NewGuid().ToString("N"));
             _card = Path.Combine(_root, "CARD");
@@ -109,7 +110,7 @@ namespace Tests.Files
                 WaitForLogs(mainView);
 
                 Assert.Equal(EnumFileSourceType.TlvFile, SessionModel(mainView).DeviceIdentity.DirectoryProcessor.FileType);
-                Assert.Equal(1200, ((IntData)SessionModel(mainView).GetParameterData(DataName.Set1InspirationPressure)).Value);
+                Assert.Equal(1200, ((IntDataParameter)SessionModel(mainView).GetParameterData(DataName.Set1InspirationPressure)).CurrentUserValue);
                 Assert.NotNull(Field<BaseParameterView>(mainView, "_parameterView"));
                 Assert.False(Page(mainView, "_continuousRibbonPage").Button.Visible);
                 Assert.True(Page(mainView, "_statisticRibbonPage").Button.Visible);
@@ -153,8 +154,9 @@ namespace Tests.Files
                 var calendar = Field<Calendar>(view, "CalendarDayView");
 
                 Assert.Equal(CardFolderTests.Day, calendar.FirstCalendarDay.Date);
-                Assert.True(calendar.SetSelectedDay(CardFolderTests.Day));
+                calendar.SetSelectedDay(CardFolderTests.Day);
                 Pump(200);
+                Assert.Equal(CardFolderTests.Day, calendar.SelectedCalendarDay.Date);
 
                 var upper = view.UpperCurveViewList[DataName.Pressure];
                 var roi = view.RoiCurveViewList[DataName.Pressure];
@@ -305,7 +307,7 @@ namespace Tests.Files
         {
             var model = SessionModel(mainView);
             Assert.Equal(SerialNumber, model.DeviceIdentity.SerialNumber);
-            Assert.Equal(1200, ((IntData)model.GetParameterData(DataName.Set1InspirationPressure)).Value);
+            Assert.Equal(1200, ((IntDataParameter)model.GetParameterData(DataName.Set1InspirationPressure)).CurrentUserValue);
             Assert.NotNull(Field<BaseParameterView>(mainView, "_parameterView"));
 
             Assert.Equal(withLogs, Page(mainView, "_continuousRibbonPage").Button.Visible);

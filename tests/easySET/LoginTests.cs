@@ -89,7 +89,6 @@ namespace Tests.easySET
                 var mainView = (MainView)Activator.CreateInstance(typeof(MainView), true);
                 try
                 {
-                    Console.Error.WriteLine("DBG created");
                     mainView.Show();
                     EasySetFixture.Pump(500);
                     var startMenu = Field<StartMenu>(mainView, "_startMenuView");
@@ -98,7 +97,6 @@ namespace Tests.easySET
                     var buttonTexts = Field<System.Collections.IDictionary>(startMenu, "_menuButtonList");
                     var feedLine = Field<ViewFeedLine>(mainView, "feedLine");
                     Assert.False(debugLogsButton.Visible);
-                    Console.Error.WriteLine("DBG shown");
 
                     // The start menu's Login opens the login dialog; the user tries a wrong
                     // password first, then changes the password from the dialog and logs in with
@@ -128,7 +126,6 @@ namespace Tests.easySET
                     timer.Tick += (s, e) =>
                     {
                         Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                        Console.Error.WriteLine("DBG tick " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)) + " steps " + steps.Count + " err " + stepError);
                         if (stepError != null && top != null && top != mainView)
                         {
                             // A failed step: the dialogs are closed one by one.
@@ -139,17 +136,20 @@ namespace Tests.easySET
                         {
                             return;
                         }
-                        // A step that opens a modal dialog returns only when it closes: the next
-                        // steps run meanwhile from the dialog's message loop.
+                        // A step that opens a modal dialog returns only when it closes: it runs
+                        // after the tick, so that the next ticks come from the dialog's loop.
                         var step = steps.Dequeue();
-                        try
+                        mainView.BeginInvoke((Action)(() =>
                         {
-                            step.Item2(top);
-                        }
-                        catch (Exception ex)
-                        {
-                            stepError = ex;
-                        }
+                            try
+                            {
+                                step.Item2(top);
+                            }
+                            catch (Exception ex)
+                            {
+                                stepError = ex;
+                            }
+                        }));
                     };
                     timer.Start();
                     Call(startMenu, "OnLoginLogoutButtonClicked", loginButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -74,6 +75,8 @@ namespace Tests.easySET
         {
             string outputFolder = CupsPdfQueue.Start();
             Settings.Default.Printer = CupsPdfQueue.Name;
+            // Nothing chosen yet.
+            Settings.Default.SelectedPrintContent = new StringCollection();
             Settings.Default.Save();
 
             DateTime printed = DateTime.MinValue;
@@ -111,6 +114,7 @@ namespace Tests.easySET
                     EasySetFixture.Pump(300);
                     chosenSets = setNodes.Select(node => node.Text).ToList();
 
+                    Console.Error.WriteLine("DBG ink " + inkWithoutContent + " -> " + Ink(page) + " pages " + Printer.Instance.MaxPageNumber + " size " + page.Size + " sets " + string.Join(",", chosenSets));
                     Assert.True(Ink(page) > inkWithoutContent);
                     pages = Printer.Instance.MaxPageNumber;
                     Assert.True(pages >= 1);
@@ -143,6 +147,7 @@ namespace Tests.easySET
             using (var bitmap = new Bitmap(page.Width, page.Height))
             {
                 page.DrawToBitmap(bitmap, new Rectangle(0, 0, page.Width, page.Height));
+                bitmap.Save("/tmp/j4j16/ink" + DateTime.Now.Ticks + ".png");
                 int ink = 0;
                 for (int x = 0; x < bitmap.Width; x++)
                 {

@@ -76,10 +76,14 @@ namespace Tests.easySET
                 File.Copy(translation, Path.Combine(work, Path.GetFileName(translation)));
             }
             _server.WriteClientKey(work);
+            // The program runs in the work folder, with its user settings and log there (Mono's folders follow XDG).
+            string[] variables = { "EASYSET_UPDATE_SERVER", "XDG_DATA_HOME", "XDG_CONFIG_HOME" };
+            string[] oldValues = variables.Select(Environment.GetEnvironmentVariable).ToArray();
             string oldDirectory = Environment.CurrentDirectory;
-            string oldServer = Environment.GetEnvironmentVariable("EASYSET_UPDATE_SERVER");
             Environment.CurrentDirectory = work;
-            Environment.SetEnvironmentVariable("EASYSET_UPDATE_SERVER", _server.ServerAddress);
+            Environment.SetEnvironmentVariable(variables[0], _server.ServerAddress);
+            Environment.SetEnvironmentVariable(variables[1], work);
+            Environment.SetEnvironmentVariable(variables[2], work);
 
             AppDomain program = AppDomain.CreateDomain("easySET", null, new AppDomainSetup
             {
@@ -130,7 +134,10 @@ namespace Tests.easySET
             finally
             {
                 Environment.CurrentDirectory = oldDirectory;
-                Environment.SetEnvironmentVariable("EASYSET_UPDATE_SERVER", oldServer);
+                for (int index = 0; index < variables.Length; index++)
+                {
+                    Environment.SetEnvironmentVariable(variables[index], oldValues[index]);
+                }
                 Directory.Delete(work, true);
             }
         }

@@ -361,6 +361,9 @@ namespace easySET.Printings
         /// </summary>
         public Margins GetPrintOutMargins()
         {
+            // Mono reports no printable area (the whole page): the soft margins apply as they are.
+            if (PrintDoc.PrinterSettings.DefaultPageSettings.PrintableArea.IsEmpty) { return PageMargins; }
+
             float hardMarginLeft = PrintDoc.PrinterSettings.DefaultPageSettings.PrintableArea.Left;
             float marginLeft     = SoftMarginLeft > hardMarginLeft ? SoftMarginLeft - hardMarginLeft : 0.0f;
             

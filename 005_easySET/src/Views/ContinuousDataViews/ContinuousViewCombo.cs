@@ -59,8 +59,11 @@ namespace easySET.Views.ContinuousDataViews
             UpdateTranslation();
         }
 
+        /// <summary>
+        /// The items hold the range in whole minutes, a value type the combo can compare.
+        /// </summary>
         public TimeSpan SelectedTimeRange =>
-            _combo.SelectedItem != null ? (TimeSpan)_combo.SelectedItem.Value : TimeRanges[TimeRanges.Length - 1];
+            _combo.SelectedItem != null ? TimeSpan.FromMinutes((int)_combo.SelectedItem.Value) : TimeRanges[TimeRanges.Length - 1];
 
         public int PreferredWidth => _combo.PreferredWidth + 2 * ComboSideDistance;
 
@@ -75,9 +78,9 @@ namespace easySET.Views.ContinuousDataViews
             string minutes = TranslationProvider.GetTranslation(TranslationEntryId.UnitMinute);
             string hours = TranslationProvider.GetTranslation(TranslationEntryId.UnitHour);
             _combo.SetItems(TimeRanges.Select(range => new ComboBoxItem(
-                range.TotalHours < 1 ? $"{range.TotalMinutes} {minutes}" : $"{range.TotalHours} {hours}", range)).ToList());
+                range.TotalHours < 1 ? $"{range.TotalMinutes} {minutes}" : $"{range.TotalHours} {hours}", (int)range.TotalMinutes)).ToList());
 
-            _combo.SelectedIndex = _combo.IndexOf(selected);
+            _combo.SelectedIndex = _combo.IndexOf((int)selected.TotalMinutes);
             _combo.SelectedValueChanged += On_Combo_SelectedValueChanged;
         }
 

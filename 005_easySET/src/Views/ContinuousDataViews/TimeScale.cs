@@ -45,8 +45,8 @@ namespace easySET.Views.ContinuousDataViews
         }
 
         /// <summary>
-        /// Keeps the labels half a label width away from both ends, so no label is cut at the
-        /// edges.
+        /// Sets the time labels right of their tick instead of centred on it, so the first label
+        /// is not cut at the left edge. The ticks stay where the curves have that time.
         /// </summary>
         public bool IndentTimeScale { get; set; }
 
@@ -124,9 +124,8 @@ namespace easySET.Views.ContinuousDataViews
             Graphics g = e.Graphics;
 
             float labelWidth = TextRenderer.MeasureText("00:00:00", Font).Width;
-            float indent = IndentTimeScale ? labelWidth / 2 : 0;
-            float axisLeft = indent;
-            float axisWidth = Width - 2 * indent;
+            float axisLeft = 0;
+            float axisWidth = Width;
             int rowHeight = Height / 2;
             bool withSeconds = _visibleTimeSpan.TotalMinutes <= 10;
 
@@ -139,7 +138,8 @@ namespace easySET.Views.ContinuousDataViews
                     g.DrawLine(tickPen, tick.Key, Height - 6, tick.Key, Height);
                     string label = tick.Value.ToString(withSeconds ? "HH:mm:ss" : "HH:mm");
                     var labelSize = TextRenderer.MeasureText(label, Font);
-                    TextRenderer.DrawText(g, label, Font, new Point((int)(tick.Key - labelSize.Width / 2f), rowHeight), Color.White);
+                    float labelLeft = IndentTimeScale ? tick.Key + 2 : tick.Key - labelSize.Width / 2f;
+                    TextRenderer.DrawText(g, label, Font, new Point((int)labelLeft, rowHeight), Color.White);
 
                     if (tick.Value.Date != lastDate)
                     {

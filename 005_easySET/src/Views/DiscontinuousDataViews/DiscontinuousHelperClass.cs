@@ -25,20 +25,20 @@ namespace easySET.Views.DiscontinuousDataViews {
                     EventGroupName.SplitterEnd, EventGroupName.ThresholdCrossing,
                     EventGroupName.Events});
             }
-            else if (deviceIdentity.GroupName == DeviceGroupName.FocusLog ||
-                deviceIdentity.GroupName == DeviceGroupName.FocusPocket ||
-                deviceIdentity.GroupName == DeviceGroupName.AF300) {
-                // FocusLog, FocusPocket and AF300 share this shorter list, which adds FiberCut and
-                // TransientErrorEnd.
+            else if (deviceIdentity.GroupName == DeviceGroupName.Carat ||
+                deviceIdentity.GroupName == DeviceGroupName.Lavi ||
+                deviceIdentity.GroupName == DeviceGroupName.Trend3) {
+                // The TLV devices share this shorter list: the groups their event logs are sorted
+                // into.
                 eventFilterGroups.AddRange(new List<EventGroupName>{
-                    EventGroupName.OpticalError,                                                        
-                    EventGroupName.HighReflectEnd, 
-                    EventGroupName.FiberCut,                                         
-                    EventGroupName.TransientErrorEnd,
-                    EventGroupName.LossEnd,
-                    EventGroupName.EventLoss,                     
-                    EventGroupName.EventReflect,
-                    EventGroupName.LineEnd});                
+                    EventGroupName.TechnicalAlarm,                                                        
+                    EventGroupName.TherapyAlarm, 
+                    EventGroupName.DeviceError,                                         
+                    EventGroupName.ManualOperations,
+                    EventGroupName.ParameterValue,
+                    EventGroupName.AccuInformation,                     
+                    EventGroupName.Humidifier,
+                    EventGroupName.Service});                
             }
             
             // Any other device family gets an empty list, never null, meaning no filter

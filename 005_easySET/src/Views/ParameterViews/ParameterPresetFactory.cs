@@ -17,9 +17,9 @@ namespace easySET.Views.ParameterViews
             {
                 switch (deviceModel.DeviceIdentity.GroupName)
                 {
-                    case DeviceGroupName.Trend2:
+                    case DeviceGroupName.Carat:
                     case DeviceGroupName.Trend3:
-                    case DeviceGroupName.Trend4:
+                    case DeviceGroupName.Lavi:
                         {
                             return new TlvParameterPresets(deviceModel);
                         }

@@ -13,8 +13,8 @@ namespace easySET.Views.ParameterViews
             {
                 switch (curDeviceModel.DeviceIdentity.GroupName)
                 {
-                    case DeviceGroupName.Trend2:
-                    case DeviceGroupName.Trend4:
+                    case DeviceGroupName.Carat:
+                    case DeviceGroupName.Lavi:
                         {
                             return new CaratProParameterView(curDeviceModel, ribbonPage);
                         }
@@ -24,7 +24,7 @@ namespace easySET.Views.ParameterViews
                             return new Trend3ParameterView(curDeviceModel, curPatientModel, ribbonPage);
                         }
 
-                    case DeviceGroupName.User1:
+                    case DeviceGroupName.CARATFACELIFT:
                         {
                             return new CaratFaceLiftParameterView(curDeviceModel, ribbonPage);
                         }

@@ -104,7 +104,10 @@ namespace easySET.Views.StatisticsViews
             }
         }
 
-        private DataName? SelectedDataName => _comboDataName.SelectedItem?.Value as DataName?;
+        /// <summary>
+        /// The items hold the data name as int, a value type the combo can compare.
+        /// </summary>
+        private DataName? SelectedDataName => _comboDataName.SelectedItem != null ? (DataName?)(int)_comboDataName.SelectedItem.Value : null;
 
         public void UpdateTranslations()
         {
@@ -120,8 +123,8 @@ namespace easySET.Views.StatisticsViews
             _comboDataName.SelectedValueChanged -= On_ComboDataName_SelectedValueChanged;
 
             List<DataName> dataNames = _statistic?.GetAllDataNames() ?? new List<DataName>();
-            _comboDataName.SetItems(dataNames.Select(dataName => new ComboBoxItem(TranslationMapping.GetTranslation(dataName), dataName)).ToList());
-            int index = selected != null ? _comboDataName.IndexOf(selected.Value) : -1;
+            _comboDataName.SetItems(dataNames.Select(dataName => new ComboBoxItem(TranslationMapping.GetTranslation(dataName), (int)dataName)).ToList());
+            int index = selected != null ? _comboDataName.IndexOf((int)selected.Value) : -1;
             _comboDataName.SelectedIndex = index >= 0 ? index : (dataNames.Count > 0 ? 0 : -1);
 
             _comboDataName.SelectedValueChanged += On_ComboDataName_SelectedValueChanged;
@@ -141,9 +144,9 @@ namespace easySET.Views.StatisticsViews
         private void On_StatisticView_SelectedDayChanged(object sender, SelectedDayEventArgs e)
         {
             _date = e.SelectedDay.Date;
-            if (e.SelectedDataName != null && _comboDataName.IndexOf(e.SelectedDataName.Value) >= 0)
+            if (e.SelectedDataName != null && _comboDataName.IndexOf((int)e.SelectedDataName.Value) >= 0)
             {
-                _comboDataName.SelectedIndex = _comboDataName.IndexOf(e.SelectedDataName.Value);
+                _comboDataName.SelectedIndex = _comboDataName.IndexOf((int)e.SelectedDataName.Value);
             }
             Invalidate();
         }
