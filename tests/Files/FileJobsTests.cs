@@ -110,7 +110,7 @@ namespace Tests.Files
                 WaitForLogs(mainView);
 
                 Assert.Equal(EnumFileSourceType.TlvFile, SessionModel(mainView).DeviceIdentity.DirectoryProcessor.FileType);
-                Assert.Equal(1200, ((IntDataParameter)SessionModel(mainView).GetParameterData(DataName.Set1InspirationPressure)).CurrentUserValue);
+                Assert.Equal(1200, ((ExtendedIntDataParameter)SessionModel(mainView).GetParameterData(DataName.Set1InspirationPressure)).CurrentUserValue);
                 Assert.NotNull(Field<BaseParameterView>(mainView, "_parameterView"));
                 Assert.False(Page(mainView, "_continuousRibbonPage").Button.Visible);
                 Assert.True(Page(mainView, "_statisticRibbonPage").Button.Visible);
@@ -164,7 +164,8 @@ namespace Tests.Files
                 Assert.Equal(1000, upper.Interval);
                 Assert.Equal(new short[] { 50, 60, 70 }, roi.CurveData[CardFolderTests.TherapyStart]);
 
-                // Auto-fit shares the height of the upper panel among its visible curves.
+                // Auto-fit, on the shown page, shares the height of the upper panel among its visible curves.
+                ShowPage(mainView, "_continuousRibbonPage");
                 Invoke(view, "On_RibbonButton_AutoAdjustLeftClicked", view, EventArgs.Empty);
                 var panel = Field<Control>(view, "hCurveScrollPanelTop");
                 Assert.Equal(panel.Height, view.UpperCurveViewList.Values.Where(curve => curve.Visible).Sum(curve => curve.Height));
@@ -178,11 +179,6 @@ namespace Tests.Files
             {
                 OpenCardFolder(mainView);
                 var view = Field<DiscontinuousDataView>(mainView, "_discontinuousDataView");
-                var logs = Field<BaseDeviceLog>(mainView, "_curDeviceLogs");
-                var lev = Field<LogEntriesView>(view, "_logEntriesView");
-                File.WriteAllText("/tmp/dbg.txt", "active=" + string.Join(",", logs.Discontinuous.ActiveEventGroups) + "\nboxes=" + string.Join(",", Field<List<DorneMex.LayoutControls.HCheckBox>>(mainView, "_ribbonEventsCheckBoxes").Select(b => b.Value + ":" + b.Enabled + ":" + b.Checked))
-                  + "\nsel=" + string.Join(",", lev.SelectedEventGroups) + "\nrange=" + lev.DateTimeStart + ".." + lev.DateTimeEnd + "\ndays=" + string.Join(",", lev.DaysWithLogEntries)
-                  + "\nall=" + string.Join(",", logs.Discontinuous.GetDiscontinuousLogEntries(logs.Discontinuous.ActiveEventGroups, new HashSet<DataName>(), new DateTimeRoi(CardFolderTests.Day, CardFolderTests.Day.AddDays(2))).SelectMany(x => x.Value).Select(x => x.Name)));
 
                 Assert.Equal(new[] { DataName.SuperVac }, view.LogEntries.Select(entry => entry.Name).ToArray());
                 var boxes = Field<List<DorneMex.LayoutControls.HCheckBox>>(mainView, "_ribbonEventsCheckBoxes");
@@ -307,7 +303,7 @@ namespace Tests.Files
         {
             var model = SessionModel(mainView);
             Assert.Equal(SerialNumber, model.DeviceIdentity.SerialNumber);
-            Assert.Equal(1200, ((IntDataParameter)model.GetParameterData(DataName.Set1InspirationPressure)).CurrentUserValue);
+            Assert.Equal(1200, ((ExtendedIntDataParameter)model.GetParameterData(DataName.Set1InspirationPressure)).CurrentUserValue);
             Assert.NotNull(Field<BaseParameterView>(mainView, "_parameterView"));
 
             Assert.Equal(withLogs, Page(mainView, "_continuousRibbonPage").Button.Visible);
@@ -320,6 +316,13 @@ namespace Tests.Files
             Assert.Equal(new[] { DataName.SuperVac }, events.LogEntries.Select(entry => entry.Name).ToArray());
             var statistics = Field<StatisticsView>(mainView, "_statisticView");
             Assert.NotNull(statistics.GetBoxPlot(DataName.MinuteVolume));
+        }
+
+        private static void ShowPage(MainView mainView, string name)
+        {
+            var ribbon = Field<object>(mainView, "_ribbon");
+            ribbon.GetType().GetProperty("SelectedPage").SetValue(ribbon, Page(mainView, name));
+            Pump(300);
         }
 
         private static IDomainModel SessionModel(MainView mainView)

@@ -5,11 +5,13 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DorneMex.LayoutControls;
+using easySET.Printings;
 using easySET.Properties;
 using easySET.UserManagement;
 using easySET.Views;
 using easySET.Views.StartMenuViews;
 using easySET.Views.StartMenuViews.LoginView;
+using easySET.Views.Updater;
 using TaldaLix.Translation;
 using Xunit;
 using Users = easySET.UserManagement.UserManagement;
@@ -78,10 +80,52 @@ namespace Tests.easySET
         }
 
         [Fact]
+        public void PasswordChangeIsRefusedForAWrongOldPasswordOrABadNewOne()
+        {
+            EasySetFixture.RunOnUiThread(() =>
+            {
+                Users users = Users.Instance;
+                BuiltInIds(users)[TestId] = PasswordHash.CreateHash(TestPassword);
+                try
+                {
+                    using (var dialog = new LoginChangeForgetDialog(false, TestId))
+                    {
+                        dialog.Show();
+                        Label error = Field<Label>(dialog, "labelError");
+                        Action<string, string, string> change = (oldPassword, newPassword, again) =>
+                        {
+                            Field<HTextBox>(dialog, "hTextBoxOldPassword").Text = oldPassword;
+                            Field<HTextBox>(dialog, "hTextBoxNewPassword").Text = newPassword;
+                            Field<HTextBox>(dialog, "hTextBoxNewPasswordAgain").Text = again;
+                            Call(dialog, "quatenoButtonChange_Click", dialog, EventArgs.Empty);
+                        };
+
+                        change("wrong-pw", NewPassword, NewPassword);
+                        Assert.Contains(TranslationProvider.GetTranslation(TranslationEntryId.changePasswordValidationError), error.Text);
+                        change(TestPassword, NewPassword, NewPassword + "x");
+                        Assert.Contains(TranslationProvider.GetTranslation(TranslationEntryId.changePasswordWrongNewPasswordAgain), error.Text);
+                        // 6 to 16 characters of the allowed set.
+                        change(TestPassword, "abc12", "abc12");
+                        Assert.Contains(TranslationProvider.GetTranslation(TranslationEntryId.changePasswordWrongNewPassword), error.Text);
+
+                        Assert.True(dialog.Visible);
+                        Assert.True(string.IsNullOrEmpty(Settings.Default.Auths));
+                        Assert.False(users.CheckLogin(TestId, NewPassword, true));
+                    }
+                }
+                finally
+                {
+                    BuiltInIds(users).Remove(TestId);
+                }
+            });
+        }
+
+        [Fact]
         public void LoginChangesTheUserTypeAPasswordChangeIsKeptAndLogoutReturnsToNormal()
         {
             EasySetFixture.RunOnUiThread(() =>
             {
+                ClosedWindows.Detach();
                 Users users = Users.Instance;
                 BuiltInIds(users)[TestId] = PasswordHash.CreateHash(TestPassword);
                 // A main window of its own (not the program's single instance, which other tests
@@ -165,10 +209,10 @@ namespace Tests.easySET
                     Assert.True(debugLogsButton.Visible);
                     Assert.Equal(TranslationEntryId.EasySetMenuButtonText_Logout, buttonTexts[loginButton]);
 
-                    // The new password is kept in the user settings: a program started afresh
-                    // (a new user management reading the saved settings) takes it.
-                    Settings.Default.Reload();
+                    // The new password is kept in the user settings file, and a program started
+                    // afresh (a new user management reading the settings) takes it.
                     Assert.False(string.IsNullOrEmpty(Settings.Default.Auths));
+                    Assert.Equal(Settings.Default.Auths, new Settings().Auths);
                     var restarted = (Users)Activator.CreateInstance(typeof(Users), true);
                     BuiltInIds(restarted)[TestId] = BuiltInIds(users)[TestId];
                     Assert.True(restarted.CheckLogin(TestId, NewPassword, true));
@@ -183,8 +227,7 @@ namespace Tests.easySET
                     Assert.Equal(UserType.Normal, Field<UserType>(feedLine, "_userType"));
                     Assert.False(debugLogsButton.Visible);
                     Assert.Equal(TranslationEntryId.EasySetMenuButtonText_Login, buttonTexts[loginButton]);
-                    Settings.Default.Reload();
-                    Assert.Equal(string.Empty, Settings.Default.LastUser);
+                    Assert.Equal(string.Empty, new Settings().LastUser);
                 }
                 finally
                 {
@@ -197,6 +240,7 @@ namespace Tests.easySET
                     Settings.Default.Auths = string.Empty;
                     Settings.Default.Save();
                     mainView.Dispose();
+                    ClosedWindows.Detach();
                 }
             });
         }
@@ -204,6 +248,40 @@ namespace Tests.easySET
         private static void Step<T>(Queue<Tuple<Func<Form, bool>, Action<Form>>> steps, Action<T> action) where T : Form
         {
             steps.Enqueue(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f is T, f => action((T)f)));
+        }
+    }
+
+    /// <summary>
+    /// The program's windows listen to its settings, user management, printer and updater for the
+    /// whole run of the program. A test that closes a window of its own takes the handlers of its
+    /// closed controls off them again, so that no later change reaches a disposed control.
+    /// </summary>
+    internal static class ClosedWindows
+    {
+        public static void Detach()
+        {
+            foreach (object publisher in new object[] { Settings.Default, Users.Instance, Printer.Instance, AutoUpdater.Instance })
+            {
+                for (Type type = publisher.GetType(); type != null; type = type.BaseType)
+                {
+                    foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        var handlers = field.GetValue(publisher) as Delegate;
+                        if (handlers == null)
+                        {
+                            continue;
+                        }
+                        foreach (Delegate handler in handlers.GetInvocationList())
+                        {
+                            if ((handler.Target as Control)?.IsDisposed == true)
+                            {
+                                handlers = Delegate.Remove(handlers, handler);
+                            }
+                        }
+                        field.SetValue(publisher, handlers);
+                    }
+                }
+            }
         }
     }
 }

@@ -9,11 +9,14 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using DeviceLogs;
 using DomainModel;
+using DorneMex.LayoutControls.QuatenoRibbon;
 using DorneMex.LayoutControls.QuatenoTreeView;
 using easySET.LookupTablesXml;
 using easySET.Printings;
 using easySET.Properties;
+using easySET.Views.ContinuousDataViews;
 using easySET.Views.StartMenuViews.PrintingView;
 using ExchangeData;
 using ExchangeData.DeviceIdentity;
@@ -21,20 +24,22 @@ using ExchangeData.Enums;
 using ExchangeData.TLV;
 using Storage;
 using TaldaLix.AbstractDataTypes;
+using TaldaLix.Translation;
 using TLV;
 using Xunit;
 
 namespace Tests.easySET
 {
     /// <summary>
-    /// The print screen over a session from a memory-card folder the test writes: the chosen
-    /// parameter sets show in the preview, and printing puts the pages into a PDF printer queue of
-    /// this machine's CUPS (CUPS-PDF writes them to its output folder).
+    /// The print screen over a session from a memory-card folder the test writes (one therapy with
+    /// three pressure samples): the chosen curves show in the preview, and printing puts the pages
+    /// into a PDF printer queue of this machine's CUPS (CUPS-PDF writes them to its output folder).
     /// </summary>
     [Collection("easySET program")]
     public sealed class PrintTests : IDisposable
     {
         private const string SerialNumber = "DDA7654321";
+        private static readonly DateTime TherapyStart = new DateTime(2020, 3, 10, 22, 0, 0);
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
         private readonly string _folder;
@@ -47,6 +52,13 @@ namespace Tests.easySET
                 P(TlvTag.DistributionVersion, Str("1.0")), P(TlvTag.FirmwareVersion, Int(210)), P(TlvTag.ParameterVersion, Int(2002)), P(TlvTag.ParameterSetupFlags, Int(0)));
             Write(Path.Combine(_folder, "PARAM.CFG"),
                 C(TlvTag.ParameterSet, P(TlvTag.SetName, Int((int)ValuesSetName.TherapySet_1)), P(TlvTag.InspirationPressure, Int(100))));
+            var ident = P(TlvTag.TherapieIdentTimestamp, Time(TherapyStart));
+            Write(Path.Combine(_folder, "CONTI", "CONTI001.LOG"),
+                C(TlvTag.FileHeaderContiLog, P(TlvTag.UnixTimeStamp, Time(TherapyStart.Date)), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DeviceID, Str("TREND3"))),
+                C(TlvTag.RecordStart, P(TlvTag.UnixTimeStamp, Time(TherapyStart)), P(TlvTag.MilliSeconds, Int(0)),
+                    P(TlvTag.RecordingIntervallTime, Int(1000)), P(TlvTag.SyncIntervall, Int(60000)), ident),
+                Sample(50), Sample(60), Sample(70),
+                C(TlvTag.RecordEnd, P(TlvTag.UnixTimeStamp, Time(TherapyStart.AddSeconds(3))), ident));
 
             // The program reads its data files from its working directory.
             string programFolder = Path.GetDirectoryName(typeof(Printer).Assembly.Location);
@@ -71,7 +83,7 @@ namespace Tests.easySET
         }
 
         [Fact]
-        public void PreviewShowsTheChosenSetsAndPrintingWritesThePagesToThePrinterQueue()
+        public void PreviewShowsTheChosenCurvesAndPrintingWritesThePagesToThePrinterQueue()
         {
             string outputFolder = CupsPdfQueue.Start();
             Settings.Default.Printer = CupsPdfQueue.Name;
@@ -81,14 +93,19 @@ namespace Tests.easySET
 
             DateTime printed = DateTime.MinValue;
             int pages = 0;
-            List<string> chosenSets = null;
+            List<string> chosenCurves = null;
             EasySetFixture.RunOnUiThread(() =>
             {
-                IDeviceIdentity identity = new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage).GetFileIdentity();
+                ClosedWindows.Detach();
+                var processor = new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage);
+                IDeviceIdentity identity = processor.GetFileIdentity();
                 IDomainModel model = DomainFactory.CreateDeviceModel(identity, true);
                 IDomainModel patientModel = BaseSingleton<PatientDataProvider>.Instance.GetDeviceSpecificPatientModel(identity);
+                BaseDeviceLog logs = LogFactory.CreateInterpreter(model);
+                processor.ReadDeviceLogs(logs);
 
                 using (var form = new Form { ClientSize = new Size(1200, 900) })
+                using (var continuousView = new ContinuousDataView(new HRibbonPage()))
                 {
                     var view = new PrintingMainView { Dock = DockStyle.Fill };
                     form.Controls.Add(view);
@@ -96,45 +113,48 @@ namespace Tests.easySET
                     // The session as MainView and the start menu hand it on.
                     Printer.Instance.DeviceModel = model;
                     Printer.Instance.PatientModell = patientModel;
+                    Printer.Instance.DeviceLogs = logs;
+                    continuousView.DeviceLogs = logs;
                     view.DeviceModel = model;
                     view.PatientModel = patientModel;
+                    view.DeviceLogs = logs;
                     EasySetFixture.Pump(300);
 
                     var page = Field<OverviewPage>(Field<PrintOverview>(view, "_printOverview"), "_overviewPage");
                     int inkWithoutContent = Ink(page);
 
-                    // The user ticks the parameter sets in the content selection.
-                    var setNodes = Field<List<HTreeNode>>(Field<PrintContentSelection>(view, "_printContentSelection"), "_parameterTreeNodes")
-                        .Where(node => !node.IsFolder).ToList();
-                    Assert.NotEmpty(setNodes);
-                    foreach (HTreeNode node in setNodes)
+                    // The user ticks the curves in the content selection.
+                    var curveNodes = Field<List<HTreeNode>>(Field<PrintContentSelection>(view, "_printContentSelection"), "_detailCurveNodes");
+                    Assert.Contains(DataName.Pressure, curveNodes.Select(node => (DataName)node.Value));
+                    foreach (HTreeNode node in curveNodes)
                     {
                         node.Checked = true;
                     }
                     EasySetFixture.Pump(300);
-                    chosenSets = setNodes.Select(node => node.Text).ToList();
+                    chosenCurves = curveNodes.Select(node => TranslationMapping.GetTranslation((DataName)node.Value)).ToList();
 
-                    Console.Error.WriteLine("DBG ink " + inkWithoutContent + " -> " + Ink(page) + " pages " + Printer.Instance.MaxPageNumber + " size " + page.Size + " sets " + string.Join(",", chosenSets));
                     Assert.True(Ink(page) > inkWithoutContent);
                     pages = Printer.Instance.MaxPageNumber;
                     Assert.True(pages >= 1);
-                    // The choice is kept in the user settings.
-                    Settings.Default.Reload();
-                    Assert.Contains(setNodes[0].Value.ToString(), Settings.Default.SelectedPrintContent.Cast<string>());
+                    // The choice is kept in the user settings file.
+                    Assert.Contains(DataName.Pressure.ToString(), new Settings().SelectedPrintContent.Cast<string>());
 
                     printed = DateTime.Now;
                     view.GetType().GetMethod("On_btnPrint_MouseClick", Private)
                         .Invoke(view, new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
                 }
+                ClosedWindows.Detach();
             });
 
             string pdf = CupsPdfQueue.WaitForOutput(outputFolder, printed);
-            Assert.Equal(pages.ToString(), Regex.Match(Tool("pdfinfo", pdf), @"Pages:\s+(\d+)").Groups[1].Value);
+            Assert.Equal(pages.ToString(), Regex.Match(Tool("pdfinfo", "\"" + pdf + "\""), @"Pages:\s+(\d+)").Groups[1].Value);
             string text = Tool("pdftotext", "\"" + pdf + "\" -");
+            // The header and the footer of the page as well as the chosen curves.
             Assert.Contains(SerialNumber, text);
-            foreach (string set in chosenSets)
+            Assert.Contains(TranslationProvider.GetTranslation(TranslationEntryId.page_text), text);
+            foreach (string curve in chosenCurves)
             {
-                Assert.Contains(set, text);
+                Assert.Contains(curve, text);
             }
         }
 
@@ -147,7 +167,6 @@ namespace Tests.easySET
             using (var bitmap = new Bitmap(page.Width, page.Height))
             {
                 page.DrawToBitmap(bitmap, new Rectangle(0, 0, page.Width, page.Height));
-                bitmap.Save("/tmp/j4j16/ink" + DateTime.Now.Ticks + ".png");
                 int ink = 0;
                 for (int x = 0; x < bitmap.Width; x++)
                 {
@@ -247,6 +266,15 @@ namespace Tests.easySET
         private static TlvComplex C(TlvTag tag, params ITlvObject[] children) => new TlvComplex((ushort)tag, children);
         private static byte[] Int(int value) => TlvDataSerializer.SerializeIntValue(value);
         private static byte[] Str(string value) => TlvDataSerializer.SerializeStringValue(value);
+        private static byte[] Time(DateTime value) => TlvDataSerializer.SerializeDateTimeValue(value);
+
+        /// <summary>CARAT container: i16 pressure, i16 flow, u8 breath, i16 volume, u8 FiO2.</summary>
+        private static ITlvObject Sample(short pressure)
+        {
+            var value = BitConverter.GetBytes(pressure).Concat(BitConverter.GetBytes((short)0)).Concat(new byte[] { 1 })
+                .Concat(BitConverter.GetBytes((short)500)).Concat(new byte[] { 21 }).ToArray();
+            return P(TlvTag.ContinuesDataContainerCaratFu, value);
+        }
 
         #endregion
     }

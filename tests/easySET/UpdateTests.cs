@@ -126,10 +126,12 @@ namespace Tests.easySET
                 driver.ClickUpdateAction();
                 Assert.Equal(startQuestion, driver.WaitForMessage());
                 driver.AnswerMessage(true);
-                Assert.True(run.Join(30000));
                 Assert.True(WaitFor(() => File.Exists(installed)));
+                Assert.True(WaitFor(() => driver.OpenFormCount == 0));
                 File.Delete(driver.DownloadedFile);
-                AppDomain.Unload(program);
+                // Mono's Application.Exit, called from a dialog, ends the dialogs' loops but not the program's.
+                driver.EndProgramLoop();
+                Assert.True(run.Join(30000));
             }
             finally
             {
@@ -150,12 +152,15 @@ namespace Tests.easySET
     public class ProgramDriver : MarshalByRefObject
     {
         private MainView _mainView;
+        private Control _waker;
 
         public Version OfferedVersion => AutoUpdater.Instance.AvailableUpdateVersion;
 
         public string ReleaseNotes => AutoUpdater.Instance.ReleaseUpdateNotes;
 
         public string DownloadedFile => AutoUpdater.Instance.TempFilePath;
+
+        public int OpenFormCount => Application.OpenForms.Count;
 
         public string Translation(TranslationEntryId id)
         {
@@ -185,7 +190,16 @@ namespace Tests.easySET
         {
             for (int attempt = 0; attempt < 300; attempt++)
             {
-                _mainView = _mainView ?? Application.OpenForms.OfType<MainView>().FirstOrDefault(view => view.IsHandleCreated);
+                if (_mainView == null)
+                {
+                    _mainView = Application.OpenForms.OfType<MainView>().FirstOrDefault(view => view.IsHandleCreated);
+                    _waker = _mainView == null ? null : OnUi(() =>
+                    {
+                        var waker = new Control();
+                        waker.CreateControl();
+                        return waker;
+                    });
+                }
                 Form form = _mainView == null ? null : OnUi(() =>
                     Application.OpenForms.OfType<MainSplashView>().Any() ? null :
                     Application.OpenForms.Cast<Form>().LastOrDefault(open => open.GetType().Name == typeName && open.Visible));
@@ -227,6 +241,14 @@ namespace Tests.easySET
         {
             Form message = WaitForForm(nameof(MessageView));
             return OnUi(() => ((Label)Field(message, "lblMessageContent")).Text);
+        }
+
+        /// <summary>
+        /// Ends the program's message loop from its UI thread, through a control that outlives its windows.
+        /// </summary>
+        public void EndProgramLoop()
+        {
+            _waker.BeginInvoke(new MethodInvoker(Application.ExitThread));
         }
 
         public void AnswerMessage(bool agree)

@@ -397,6 +397,14 @@ namespace easySET.Printings
         /// </summary>
         private void On_PrintPage(object sender, PrintPageEventArgs e)
         {
+            // Mono's printing graphics (one for all pages) draw text in points and shapes in the
+            // page unit: both are put in points, and hundredths of an inch scaled onto them.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.Transform = new Matrix(0.72f, 0, 0, 0.72f, 0, 0);
+            }
+
             if (PrintDoc.PrinterSettings.PrintRange == PrintRange.CurrentPage ||
                 PrintDoc.PrinterSettings.PrintRange == PrintRange.Selection)
             {

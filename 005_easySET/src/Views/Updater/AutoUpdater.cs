@@ -179,7 +179,9 @@ namespace easySET.Views.Updater
                 };
                 proc.Start();
 
-                if (Application.MessageLoop)
+                // Mono clears MessageLoop when a nested modal dialog (the question above) closes, although the
+                // program's loop still runs; its open forms tell it is a WinForms app.
+                if (Application.MessageLoop || Application.OpenForms.Count > 0)
                 {
                     // WinForms app
                     Application.Exit();

@@ -548,7 +548,19 @@ namespace easySET.Views.StartMenuViews.PrintingView
       DialogResult result = DialogResult.Cancel;
       // GetHdevmode hands back a new global handle that the caller owns. It is locked here and
       // then unlocked and freed below, on both the OK and the cancel path.
-      var hDevmode = printerSettings.GetHdevmode(printerSettings.DefaultPageSettings);
+      IntPtr hDevmode;
+      try
+      {
+        hDevmode = printerSettings.GetHdevmode(printerSettings.DefaultPageSettings);
+      }
+      catch (NotImplementedException)
+      {
+        // Mono has no device mode (nor winspool): its managed print dialog edits the settings.
+        using (var printDialog = new PrintDialog { PrinterSettings = printerSettings })
+        {
+          return printDialog.ShowDialog(this);
+        }
+      }
       var pDevmode = GlobalLock(hDevmode);
       // Calling DocumentProperties with a mode of 0 and no output buffer only returns the byte
       // size the driver needs for its settings block, so this first call sizes the output buffer
