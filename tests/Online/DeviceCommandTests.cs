@@ -74,13 +74,14 @@ namespace Tests.Online
             using (var standIn = new RunningStandIn())
             {
                 var communication = RunningStandIn.SearchOnNetwork().Communication;
-                var answered = new LogWatch("LiveMonitoring wurde erfolgreich gestartet.", "LiveMonitoring wurde erfolgreich gestoppt.");
+                using (var answered = new LogWatch("LiveMonitoring wurde erfolgreich gestartet.", "LiveMonitoring wurde erfolgreich gestoppt."))
+                {
+                    communication.StartRealtimeMonitoring();
+                    Assert.True(answered.Seen(0, 5000));
 
-                communication.StartRealtimeMonitoring();
-                Assert.True(answered.Seen(0, 5000));
-
-                communication.StopRealtimeMonitoring();
-                Assert.True(answered.Seen(1, 5000));
+                    communication.StopRealtimeMonitoring();
+                    Assert.True(answered.Seen(1, 5000));
+                }
             }
         }
 

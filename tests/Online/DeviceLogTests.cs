@@ -37,7 +37,7 @@ namespace Tests.Online
         }
 
         /// <summary>Loads the device and starts the log read on it as MainView does for a new session.</summary>
-        private static BaseDeviceLog Synchronize(RunningStandIn standIn, params LogType[] logTypes)
+        private static BaseDeviceLog Synchronize(params LogType[] logTypes)
         {
             var identity = RunningStandIn.SearchOnNetwork();
             var model = RunningStandIn.Load(identity);
@@ -48,11 +48,6 @@ namespace Tests.Online
             return deviceLogs;
         }
 
-        private static string CardFolder(RunningStandIn standIn)
-        {
-            return Path.Combine(standIn.Folder, "CARD");
-        }
-
         [Fact]
         public void EventsAndComplianceOfTheNetworkDeviceAreReadAsMainViewReadsThem()
         {
@@ -60,10 +55,10 @@ namespace Tests.Online
             CardFolderTests.WriteCardFolder(folder);
             try
             {
-                using (var standIn = new RunningStandIn(logFolder: folder))
+                using (new RunningStandIn(logFolder: folder))
                 {
                     // A network device of the Trend3 group: MainView reads compliance and events.
-                    var deviceLogs = Synchronize(standIn, LogType.compliance, LogType.discontinuous);
+                    var deviceLogs = Synchronize(LogType.compliance, LogType.discontinuous);
 
                     var days = new DateTimeRoi(CardFolderTests.Day, CardFolderTests.Day.AddDays(2));
                     Assert.True(WaitFor(() => deviceLogs.Discontinuous
@@ -91,9 +86,9 @@ namespace Tests.Online
             CardFolderTests.WriteCardFolder(folder);
             try
             {
-                using (var standIn = new RunningStandIn(logFolder: folder))
+                using (new RunningStandIn(logFolder: folder))
                 {
-                    var deviceLogs = Synchronize(standIn, LogType.statistic, LogType.continuous);
+                    var deviceLogs = Synchronize(LogType.statistic, LogType.continuous);
 
                     // 10 % of the minute volumes lie in [0, 100), 80 % in [100, 200), 10 % in [200, 300).
                     Assert.True(WaitFor(() => deviceLogs.Statistic.GetAllDates().Contains(CardFolderTests.Day)));

@@ -8,6 +8,7 @@ using CommunicationLayer.DeviceSearch;
 using DeviceStandIn;
 using DomainModel;
 using ExchangeData.DeviceIdentity;
+using USBIOCOMLib;
 
 namespace Tests.Online
 {
@@ -18,8 +19,6 @@ namespace Tests.Online
     /// </summary>
     internal sealed class RunningStandIn : IDisposable
     {
-        internal const string UsbDeviceVariable = "EASYSET_USB_DEVICE";
-
         internal RunningStandIn(bool usb = false, string logFolder = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "easySET-online-tests-" + Guid.NewGuid().ToString("N"));
@@ -27,7 +26,7 @@ namespace Tests.Online
             Environment.SetEnvironmentVariable(StandInDevice.RegistryVariable, Path.Combine(Folder, "zeroconf.txt"));
             Device = new StandInDevice { LogFolder = logFolder };
             Device.Start(0, usb ? 0 : -1);
-            Environment.SetEnvironmentVariable(UsbDeviceVariable, usb ? "127.0.0.1:" + Device.UsbPort : null);
+            Environment.SetEnvironmentVariable(USBIOInterface3Class.DeviceVariable, usb ? "127.0.0.1:" + Device.UsbPort : null);
         }
 
         internal StandInDevice Device { get; }
@@ -114,7 +113,7 @@ namespace Tests.Online
             }
             searcher.UsedDevices = new List<IDeviceIdentityOnline>();
             Device.Stop();
-            Environment.SetEnvironmentVariable(UsbDeviceVariable, null);
+            Environment.SetEnvironmentVariable(USBIOInterface3Class.DeviceVariable, null);
             Environment.SetEnvironmentVariable(StandInDevice.RegistryVariable, null);
             Directory.Delete(Folder, true);
         }

@@ -97,6 +97,30 @@ namespace Tests.easySET
             }
         }
 
+        /// <summary>
+        /// The program's views listen to the settings for its whole run and never let go, since
+        /// the program has one main window. The tests close windows; their views would still be
+        /// called on a settings change, so they are taken off the settings event here.
+        /// </summary>
+        public static void ForgetDisposedViews()
+        {
+            var field = typeof(System.Configuration.ApplicationSettingsBase).GetField("PropertyChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                        ?? typeof(System.Configuration.ApplicationSettingsBase).GetField("_onPropertyChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+            var handlers = field?.GetValue(Settings.Default) as System.ComponentModel.PropertyChangedEventHandler;
+            if (handlers == null)
+            {
+                return;
+            }
+            foreach (System.ComponentModel.PropertyChangedEventHandler handler in handlers.GetInvocationList())
+            {
+                var control = handler.Target as Control;
+                if (control != null && (control.IsDisposed || control.FindForm()?.IsDisposed == true))
+                {
+                    Settings.Default.PropertyChanged -= handler;
+                }
+            }
+        }
+
         public void Dispose()
         {
             // The settings are left as they are: the views still listen to them. The next run

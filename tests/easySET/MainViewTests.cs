@@ -47,10 +47,23 @@ namespace Tests.easySET
         }
 
         [Fact]
+        public void SettingsStillAtTheirDefaultAreKeptBySaving()
+        {
+            Settings.Default.Save();
+
+            // A second instance reads the user settings file afresh.
+            var saved = new Settings();
+            Assert.True(saved.ShowTooltips);
+            Assert.Equal(0u, saved.EventCountBeforeAfter);
+            Assert.Equal(Settings.Default.Language, saved.Language);
+        }
+
+        [Fact]
         public void LanguageChangeIsKeptInTheUserSettingsAndFollowedByTheSettingsView()
         {
             EasySetFixture.RunOnUiThread(() =>
             {
+                EasySetFixture.ForgetDisposedViews();
                 using (var form = new Form())
                 {
                     var settingsView = new SettingsMainView { Dock = DockStyle.Fill };

@@ -44,7 +44,7 @@ namespace Tests.easySET
         [Fact]
         public void UpdateIsOfferedDownloadedCheckedAndInstalledOnlyWhenTheUserAgrees()
         {
-            string binDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            string binDirectory = Path.GetDirectoryName(typeof(UpdateTests).Assembly.Location);
             string work = Path.Combine(Path.GetTempPath(), "easySET-update-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(work);
             string installed = Path.Combine(work, "installed");
@@ -122,16 +122,15 @@ namespace Tests.easySET
                 Thread.Sleep(1000);
                 Assert.False(File.Exists(installed));
 
-                // Asked again (the file is already there), the user agrees: the installer runs and the program ends.
-                driver.ClickUpdateAction();
+                // Asked again, the user agrees: the installer runs and the program ends. (Mono's Application.Exit ends
+                // only the innermost loop, so the dialogs are closed first and the question comes from the main window.)
+                driver.CloseDialogs();
+                driver.RunDownloadedUpdate();
                 Assert.Equal(startQuestion, driver.WaitForMessage());
                 driver.AnswerMessage(true);
-                Assert.True(WaitFor(() => File.Exists(installed)));
-                Assert.True(WaitFor(() => driver.OpenFormCount == 0));
-                File.Delete(driver.DownloadedFile);
-                // Mono's Application.Exit, called from a dialog, ends the dialogs' loops but not the program's.
-                driver.EndProgramLoop();
                 Assert.True(run.Join(30000));
+                Assert.True(WaitFor(() => File.Exists(installed)));
+                File.Delete(driver.DownloadedFile);
             }
             finally
             {
@@ -152,15 +151,12 @@ namespace Tests.easySET
     public class ProgramDriver : MarshalByRefObject
     {
         private MainView _mainView;
-        private Control _waker;
 
         public Version OfferedVersion => AutoUpdater.Instance.AvailableUpdateVersion;
 
         public string ReleaseNotes => AutoUpdater.Instance.ReleaseUpdateNotes;
 
         public string DownloadedFile => AutoUpdater.Instance.TempFilePath;
-
-        public int OpenFormCount => Application.OpenForms.Count;
 
         public string Translation(TranslationEntryId id)
         {
@@ -190,16 +186,7 @@ namespace Tests.easySET
         {
             for (int attempt = 0; attempt < 300; attempt++)
             {
-                if (_mainView == null)
-                {
-                    _mainView = Application.OpenForms.OfType<MainView>().FirstOrDefault(view => view.IsHandleCreated);
-                    _waker = _mainView == null ? null : OnUi(() =>
-                    {
-                        var waker = new Control();
-                        waker.CreateControl();
-                        return waker;
-                    });
-                }
+                _mainView = _mainView ?? Application.OpenForms.OfType<MainView>().FirstOrDefault(view => view.IsHandleCreated);
                 Form form = _mainView == null ? null : OnUi(() =>
                     Application.OpenForms.OfType<MainSplashView>().Any() ? null :
                     Application.OpenForms.Cast<Form>().LastOrDefault(open => open.GetType().Name == typeName && open.Visible));
@@ -243,12 +230,25 @@ namespace Tests.easySET
             return OnUi(() => ((Label)Field(message, "lblMessageContent")).Text);
         }
 
-        /// <summary>
-        /// Ends the program's message loop from its UI thread, through a control that outlives its windows.
-        /// </summary>
-        public void EndProgramLoop()
+        public void CloseDialogs()
         {
-            _waker.BeginInvoke(new MethodInvoker(Application.ExitThread));
+            OnUi(() =>
+            {
+                WaitForForm("UpdateForm").Close();
+                WaitForForm("AboutBoxView").Close();
+                return true;
+            });
+            for (int attempt = 0; attempt < 100 && OnUi(() => Application.OpenForms.Count) > 1; attempt++)
+            {
+                Thread.Sleep(100);
+            }
+            // Lets the dialogs' loops end.
+            Thread.Sleep(500);
+        }
+
+        public void RunDownloadedUpdate()
+        {
+            _mainView.BeginInvoke(new MethodInvoker(() => AutoUpdater.RunUpdateFile(AutoUpdater.Instance.TempFilePath)));
         }
 
         public void AnswerMessage(bool agree)
