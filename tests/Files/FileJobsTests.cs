@@ -48,7 +48,6 @@ namespace Tests.Files
         public FileJobsTests()
         {
             _oldDirectory = Environment.CurrentDirectory;
-            log4net.Config.XmlConfigurator.Configure(new FileInfo("/tmp/filetests/App.config")); // DEBUG-REMOVE
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             _root = Path.Combine(Path.GetTempPath(), "easySET-files-" + Guid.NewGuid().ToString("N"));
             _card = Path.Combine(_root, "CARD");
@@ -166,6 +165,8 @@ namespace Tests.Files
 
                 // Auto-fit, on the shown page, shares the height of the upper panel among its visible curves.
                 ShowPage(mainView, "_continuousRibbonPage");
+                Assert.True(view.Visible);
+                Assert.True(upper.Visible);
                 Invoke(view, "On_RibbonButton_AutoAdjustLeftClicked", view, EventArgs.Empty);
                 var panel = Field<Control>(view, "hCurveScrollPanelTop");
                 Assert.Equal(panel.Height, view.UpperCurveViewList.Values.Where(curve => curve.Visible).Sum(curve => curve.Height));
@@ -216,12 +217,19 @@ namespace Tests.Files
                 ChooseInDialog(archive, () => ClickStartMenu(mainView, "OnSaveAsButtonClicked"));
                 Assert.True(File.Exists(archive));
 
-                ClickStartMenu(mainView, "OnCloseButtonClicked");
+                // The file's values count as changes not sent to a device: the question is answered with No.
+                WhileOpen<MessageView>(message => Invoke(message, "hButtonNo_Click", message, EventArgs.Empty),
+                    () => ClickStartMenu(mainView, "OnCloseButtonClicked"));
                 Assert.Null(SessionModel(mainView));
 
                 ChooseInDialog(archive, () => ClickStartMenu(mainView, "OnOpenButtonClicked"));
                 WaitForLogs(mainView);
                 AssertSessionShowsTheCard(mainView, true);
+
+                // A session from a file is saved as a copy of its file.
+                var copy = Path.Combine(_root, "copy.ash");
+                ChooseInDialog(copy, () => ClickStartMenu(mainView, "OnSaveAsButtonClicked"));
+                Assert.Equal(File.ReadAllBytes(archive), File.ReadAllBytes(copy));
             });
         }
 
@@ -322,6 +330,8 @@ namespace Tests.Files
         {
             var ribbon = Field<object>(mainView, "_ribbon");
             ribbon.GetType().GetProperty("SelectedPage").SetValue(ribbon, Page(mainView, name));
+            // as a click on the page's button raises it
+            Invoke(mainView, "On_RibbonSelectedPageChanged", ribbon, EventArgs.Empty);
             Pump(300);
         }
 
@@ -373,6 +383,33 @@ namespace Tests.Files
                 timer.Stop();
                 All(dialog).OfType<ComboBox>().First(combo => combo.GetType() == typeof(ComboBox) && combo.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 All(dialog).OfType<Button>().First(button => button.Text == "Open" || button.Text == "Save").PerformClick();
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Answers the dialog of the given kind that the action opens.
+        /// </summary>
+        private static void WhileOpen<TForm>(Action<TForm> answer, Action action) where TForm : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<TForm>().FirstOrDefault(form => form.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    answer(dialog);
+                }
             };
             timer.Start();
             try

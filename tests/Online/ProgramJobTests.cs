@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using DomainModel;
 using easySET.LookupTablesXml;
+using easySET.UserManagement;
 using easySET.Properties;
 using easySET.Views.ParameterViews;
 using ExchangeData.Enums;
@@ -41,6 +42,7 @@ namespace Tests.Online
             {
                 var model = LoadDevice();
                 var preset = Path.Combine(standIn.Folder, "TREND3-DDA1234567.xpsh");
+                UserManagement.Instance.Logout();
                 model.SetParameter(DataName.Set1InspirationPressure, new IntData(1200, null), 1);
 
                 ParameterPresetResult saved = null;

@@ -6,6 +6,8 @@ using System.Threading;
 using System.Windows.Forms;
 using easySET.Properties;
 using TaldaLix;
+using TaldaLix.AbstractDataTypes;
+using TaldaLix.Translation;
 using Xunit;
 
 namespace Tests.easySET
@@ -36,6 +38,9 @@ namespace Tests.easySET
                 "  </Usage>\n");
 
             Environment.CurrentDirectory = WorkDirectory;
+            // The translations are read anew from this folder, whatever an earlier test of this process read.
+            typeof(BaseSingleton<TranslationProvider>).GetField("UniqueInstance", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, new Lazy<TranslationProvider>(() => (TranslationProvider)Activator.CreateInstance(typeof(TranslationProvider), true)));
             // No update server is reached from the tests.
             Environment.SetEnvironmentVariable("EASYSET_UPDATE_SERVER", "127.0.0.1:1");
 

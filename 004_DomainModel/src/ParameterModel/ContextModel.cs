@@ -449,7 +449,7 @@ namespace DomainModel.ParameterModel
 		/// <param name="allowedLanguages">Liste der erlaubten Sprachen.</param>
 		internal void SetAllowedLanguages(int[] allowedLanguages)
 		{
-			_lookup.GetParameter(DataName.LanguageActiveID).SetAllowedValues(allowedLanguages);
+			_lookup.GetParameter(DataName.ActiveLanguageID).SetAllowedValues(allowedLanguages);
 		}
 
 		#region Private methods

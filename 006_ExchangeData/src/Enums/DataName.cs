@@ -2071,7 +2071,6 @@ namespace ExchangeData.Enums
         KeyCodeLevel4,
         KeyCodeLevel5,
         KeyCodeLevel6,
-        LanguageActiveID,
         Leckage,
         LoadDefective,
         LoadEmpty,
