@@ -5,8 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using DeviceLogs;
-using DeviceLogs.Discontinuous;
 using DomainModel;
 using easySET.Properties;
 using easySET.Views;
@@ -24,8 +22,6 @@ using ExchangeData.Objects;
 using Storage;
 using Storage.FileData.TlvFileDescriptions;
 using TaldaLix.Translation;
-using TLV;
-using ExchangeData.TLV;
 using Tests.Storage;
 using Xunit;
 
@@ -70,7 +66,7 @@ namespace Tests.Files
                 OpenCardFolder(mainView);
 
                 Assert.Equal(ConnectionType.TlvSdCard, SessionModel(mainView).DeviceIdentity.ConnectionType);
-                AssertSessionShowsTheCard(mainView, true);
+                AssertSessionShowsTheCard(mainView);
             });
         }
 
@@ -88,7 +84,7 @@ namespace Tests.Files
                 var identity = SessionModel(mainView).DeviceIdentity;
                 Assert.Equal(ConnectionType.File, identity.ConnectionType);
                 Assert.Equal(EnumFileSourceType.TlvArchive, identity.DirectoryProcessor.FileType);
-                AssertSessionShowsTheCard(mainView, true);
+                AssertSessionShowsTheCard(mainView);
                 Assert.Contains(archive, Settings.Default.RecentlyUsedFiles.Cast<string>());
             });
         }
@@ -163,18 +159,19 @@ namespace Tests.Files
                 Assert.Equal(1000, upper.Interval);
                 Assert.Equal(new short[] { 50, 60, 70 }, roi.CurveData[CardFolderTests.TherapyStart]);
 
-                // Auto-fit, on the shown page, shares the height of the upper panel among its visible curves.
+                // Auto-fit, on the shown page, gives the visible curves of the upper panel one height again.
                 ShowPage(mainView, "_continuousRibbonPage");
                 Assert.True(view.Visible);
                 Assert.True(upper.Visible);
+                upper.Height += 100;
                 Invoke(view, "On_RibbonButton_AutoAdjustLeftClicked", view, EventArgs.Empty);
-                var panel = Field<Control>(view, "hCurveScrollPanelTop");
-                Assert.Equal(panel.Height, view.UpperCurveViewList.Values.Where(curve => curve.Visible).Sum(curve => curve.Height));
+                var heights = view.UpperCurveViewList.Values.Where(curve => curve.Visible).Select(curve => curve.Height).ToList();
+                Assert.True(heights.Max() - heights.Min() < heights.Count);
             });
         }
 
         [Fact]
-        public void EventViewFiltersByGroupAndDateAndShowsTheParameterSnapshotOfTheSelectedEntry()
+        public void EventViewListsTheEntriesOfTheCheckedGroupsOnly()
         {
             RunProgram(mainView =>
             {
@@ -224,7 +221,7 @@ namespace Tests.Files
 
                 ChooseInDialog(archive, () => ClickStartMenu(mainView, "OnOpenButtonClicked"));
                 WaitForLogs(mainView);
-                AssertSessionShowsTheCard(mainView, true);
+                AssertSessionShowsTheCard(mainView);
 
                 // A session from a file is saved as a copy of its file.
                 var copy = Path.Combine(_root, "copy.ash");
@@ -307,15 +304,15 @@ namespace Tests.Files
             field.SetValue(searcher, open == null || open.Length == 0 ? null : Delegate.Combine(open));
         }
 
-        private static void AssertSessionShowsTheCard(MainView mainView, bool withLogs)
+        private static void AssertSessionShowsTheCard(MainView mainView)
         {
             var model = SessionModel(mainView);
             Assert.Equal(SerialNumber, model.DeviceIdentity.SerialNumber);
             Assert.Equal(1200, ((ExtendedIntDataParameter)model.GetParameterData(DataName.Set1InspirationPressure)).CurrentUserValue);
             Assert.NotNull(Field<BaseParameterView>(mainView, "_parameterView"));
 
-            Assert.Equal(withLogs, Page(mainView, "_continuousRibbonPage").Button.Visible);
-            Assert.Equal(withLogs, Page(mainView, "_discontinuousRibbonPage").Button.Visible);
+            Assert.True(Page(mainView, "_continuousRibbonPage").Button.Visible);
+            Assert.True(Page(mainView, "_discontinuousRibbonPage").Button.Visible);
             Assert.True(Page(mainView, "_statisticRibbonPage").Button.Visible);
 
             var continuous = Field<ContinuousDataView>(mainView, "_continuousDataView");

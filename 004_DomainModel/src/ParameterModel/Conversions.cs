@@ -312,9 +312,9 @@ namespace DomainModel.ParameterModel {
         {
             switch (unit)
             {
-                case ValuesPressureUnit.mmHg: return ValuesParameterUnit.mmHg;
-                case ValuesPressureUnit.cmH2O: return ValuesParameterUnit.cmH2O;
-                case ValuesPressureUnit.mbar: return ValuesParameterUnit.mbar;
+                case ValuesPressureUnit.PressureUnit_mmHg: return ValuesParameterUnit.mmHg;
+                case ValuesPressureUnit.PressureUnit_cmH2O: return ValuesParameterUnit.cmH2O;
+                case ValuesPressureUnit.PressureUnit_mBar: return ValuesParameterUnit.mbar;
                 // Pressure units not listed fall back to NotSpecified.
                 default: return ValuesParameterUnit.NotSpecified;
             }
@@ -327,8 +327,8 @@ namespace DomainModel.ParameterModel {
         {
             switch (unit)
             {
-                case ValuesVolumeUnit.mlPerMin: return ValuesParameterUnit.mlPerMin;
-                case ValuesVolumeUnit.lPerMin: return ValuesParameterUnit.lPerMin;
+                case ValuesVolumeUnit.VolumeUnit_ml: return ValuesParameterUnit.mlPerMin;
+                case ValuesVolumeUnit.VolumeUnit_l: return ValuesParameterUnit.lPerMin;
                 default: return ValuesParameterUnit.NotSpecified;
             }
         }

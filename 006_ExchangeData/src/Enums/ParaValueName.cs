@@ -353,16 +353,9 @@ namespace ExchangeData.Enums
         VolumeSoft,
         VolumeVerySoft,
         Warming,
-        // Other names of the members above: the TLV value enums carry these names too, and a value's
-        // string may come under either of them.
-        TM_CPAP = TherapyMode_CPAP,
-        TM_PCV = TherapyMode_PCV,
-        TM_PSV = TherapyMode_PSV,
-        TM_VCV = TherapyMode_VCV,
-        TM_MPV = TherapyMode_MPVP,
-        START_STOP__START = StartStopAutomaticStart,
-        FL_OFF = FlexLevelOff,
-        lPerMin = VolumeUnit_l,
-        mlPerMin = VolumeUnit_ml
+        TherapyMode_AUTO_BILEVEL,
+        StartStopAutomaticStop,
+        MeasureBoxPressureMin,
+        MeasureBoxPressureMAP,
     }
 }

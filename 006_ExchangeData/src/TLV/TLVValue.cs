@@ -457,8 +457,6 @@ namespace ExchangeData.TLV
 		FlexLevelNormal = 2,
 		FlexLevelHigh = 3,
 		FlexLevelCustom = 15,
-		// Other names of the members above
-		FL_OFF = FlexLevelOff
 	}
 	/// <summary>
 	/// No member is 0, so a zero-initialised field holds no valid pattern.
@@ -860,10 +858,6 @@ namespace ExchangeData.TLV
 		PressureUnit_mBar = 2,
 		PressureUnit_cmH2O = 3,
 		PressureUnit_mmHg = 4,
-		// Spellings of the domain model (004)
-		mbar = PressureUnit_mBar,
-		cmH2O = PressureUnit_cmH2O,
-		mmHg = PressureUnit_mmHg,
 	}
 	/// <summary>
 	/// Part identifiers run 13 to 20 in groups of four (RootFS, Kernel, UBoot, Application), one
@@ -1057,9 +1051,6 @@ namespace ExchangeData.TLV
 		StartStopAutomaticStart = 1,
 		StartStopAutomaticStop = 2,
 		StartStopAutomaticStartStop = 3,
-		// Other names of the members above
-		START_STOP__START = StartStopAutomaticStart,
-		START_STOP__STOP = StartStopAutomaticStop,
 		// Spellings of the 004 parameter tables with no counterpart above
 	}
 	/// <summary>
@@ -1143,12 +1134,6 @@ namespace ExchangeData.TLV
 		VPSIMV = 125,
 		VSIMVT = 126,
 		VSIMVVT = 127,
-		// Other names of the members above
-		TM_CPAP = TherapyMode_CPAP,
-		TM_MPV = TherapyMode_MPVP,
-		TM_PCV = TherapyMode_PCV,
-		TM_PSV = TherapyMode_PSV,
-		TM_VCV = TherapyMode_VCV,
 		// Spellings of the 004 parameter tables with no counterpart above
 		CMVPRVCduo = 141,
 		NIV_McPS_PCPS = 149,
@@ -1229,9 +1214,6 @@ namespace ExchangeData.TLV
 	{
 		VolumeUnit_l = 0,
 		VolumeUnit_ml = 1,
-		// Spellings of the domain model (004)
-		lPerMin = VolumeUnit_l,
-		mlPerMin = VolumeUnit_ml,
 		// Spellings of the 004 parameter tables with no counterpart above
 		Ul = 4,
 	}

@@ -2572,6 +2572,15 @@ namespace TaldaLix.Translation
         statistiken,
         tabContentSelection,
         tabPrinter,
-        username
+        username,
+        Low,
+        Mid,
+        High,
+        PressureEdgeFlatest,
+        PressureEdgeFlattened,
+        PressureEdgeNormal,
+        PressureEdgeSteepened,
+        PressureEdgeSteepest,
+        StartStopAutomaticStop
     }
 }

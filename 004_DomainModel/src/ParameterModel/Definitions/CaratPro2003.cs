@@ -45,7 +45,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.ActivLanguageID, typeof(ValuesLanguageId));
             AllowedValues.Add(TlvTag.ActivLanguageID, new[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese, (int)ValuesLanguageId.French, (int)ValuesLanguageId.Vietnamese });
             AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
-            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.mbar, (int)ValuesPressureUnit.cmH2O, (int)ValuesPressureUnit.PressureUnit_hPa });
+            AllowedValues.Add(TlvTag.PressureUnit, new[] { (int)ValuesPressureUnit.PressureUnit_mBar, (int)ValuesPressureUnit.PressureUnit_cmH2O, (int)ValuesPressureUnit.PressureUnit_hPa });
             AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
             AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.VolumeUnit_ml, (int)ValuesVolumeUnit.VolumeUnit_l });
             AllowedValueTypes.Add(TlvTag.TimePlot1YAxisCategory, typeof(ValuesTimePlotYAxisCategory));
@@ -253,7 +253,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.MainBarBrightnessPercentage, group, 20, 100, 0, 5, false);
             AddParameter(TlvTag.MainBarBrightnessAmbientLightPercentage, group, 20, 100, 5, 5, false);
             AddParameter(TlvTag.ActivLanguageID, group, ValuesLanguageId.English, false);
-            AddParameter(TlvTag.PressureUnit, group, ValuesPressureUnit.mbar, false);
+            AddParameter(TlvTag.PressureUnit, group, ValuesPressureUnit.PressureUnit_mBar, false);
             AddParameter(TlvTag.VolumeUnit, group, ValuesVolumeUnit.VolumeUnit_ml, false);
             AddParameter(TlvTag.ShowAlarmOnOxyAssessment, group, false, false);
             // SettingIndex uses the same numbers as SetNameLiterals in the Machine group.

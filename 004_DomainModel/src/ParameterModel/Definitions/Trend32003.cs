@@ -157,7 +157,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.UserMode, new int[] { (int)ValuesUserMode.User_Patient, (int)ValuesUserMode.User_Service });
 
             AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
-            AllowedValues.Add(TlvTag.PressureUnit, new int[] { (int)ValuesPressureUnit.mbar, (int)ValuesPressureUnit.cmH2O, (int)ValuesPressureUnit.PressureUnit_hPa });
+            AllowedValues.Add(TlvTag.PressureUnit, new int[] { (int)ValuesPressureUnit.PressureUnit_mBar, (int)ValuesPressureUnit.PressureUnit_cmH2O, (int)ValuesPressureUnit.PressureUnit_hPa });
 
             AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
             AllowedValues.Add(TlvTag.VolumeUnit, new int[] { (int)ValuesVolumeUnit.VolumeUnit_ml, (int)ValuesVolumeUnit.VolumeUnit_l });
@@ -297,7 +297,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.StandbyTime, setname, 120, 1200, 5, 5, 60, 60, 0, 60, ValuesParameterUnit.Unit_Minute, SwitchType.OffSwitch, false);
             AddParameter(TlvTag.FEATURE_LEVEL, setname, 3, 3, 1, 1, false);
             AddParameter(TlvTag.ActivLanguageID, setname, ValuesLanguageId.English, false);
-            AddParameter(TlvTag.PressureUnit, setname, ValuesPressureUnit.mbar, false);
+            AddParameter(TlvTag.PressureUnit, setname, ValuesPressureUnit.PressureUnit_mBar, false);
             AddParameter(TlvTag.VolumeUnit, setname, ValuesVolumeUnit.VolumeUnit_ml, false);
             AddParameter(TlvTag.KeyLockOn, setname, false, false);
             AddParameter(TlvTag.SOUND_ENABLE, setname, true, false);

@@ -694,19 +694,19 @@ namespace easySET.Views.ParameterViews
             {
                 {
                     DataName.INSPIRATION_TIME_MAX,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.FREQUENCY_RESP_RATE,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.FREQUENCY_BACKUP,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.INSPIRATION_TIME,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.MINUTE_VOLUME,
@@ -714,23 +714,23 @@ namespace easySET.Views.ParameterViews
                 },
                 {
                     DataName.IE_RATIO,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.RISE_TIME,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_MPV, ValuesTherapyMode.TM_VCV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TherapyMode_MPVP, ValuesTherapyMode.TherapyMode_VCV}
                 },
                 {
                     DataName.FALL_TIME,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_MPV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TherapyMode_MPVP}
                 },
                 {
                     DataName.P_SUPP,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP}
                 },
                 {
                     DataName.PEEP,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_MPV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TherapyMode_MPVP}
                 },
                 {
                     DataName.EXP_TIDAL_VOL,
@@ -738,63 +738,63 @@ namespace easySET.Views.ParameterViews
                 },
                 {
                     DataName.INSP_TIDAL_VOLUME,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_MPV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_MPVP}
                 },
                 {
                     DataName.PINSP_HIGH,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_MPV, ValuesTherapyMode.TM_VCV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_MPVP, ValuesTherapyMode.TherapyMode_VCV}
                 },
                 {
                     DataName.CPAP_PRESSURE,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_VCV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TherapyMode_VCV}
                 },
                 {
                     DataName.FLOW_TRIGGER,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.FLOW_TRIGGER_LEVEL,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.TRIGGER_LOCKOUT,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.FLOW_TRIGGER_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_MPV, ValuesTherapyMode.TM_VCV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TherapyMode_MPVP, ValuesTherapyMode.TherapyMode_VCV}
                 },
                 {
                     DataName.P_MAX,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_CPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TherapyMode_CPAP}
                 },
                 {
                     DataName.P_MIN,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_CPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TherapyMode_CPAP}
                 },
                 {
                     DataName.MAX_P_INSP,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.INSPIRATION_PAUSE,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP}
                 },
                 {
                     DataName.SAFETY_VOLUME,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.SAFETY_VOLUME_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.SAFETY_VOLUME_INTERVAL,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.SOFT_PAP,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_VCV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TherapyMode_VCV}
                 },
                 {
                     DataName.NIV_PEEP,
@@ -802,123 +802,123 @@ namespace easySET.Views.ParameterViews
                 },
                 {
                     DataName.FLOW_PATTERN,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV}
                 },
                 {
                     DataName.TARGET_VOLUME,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_VCV_BIPAP, ValuesTherapyMode.TM_HIGH_FLOW}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_VCV_BIPAP, ValuesTherapyMode.TM_HIGH_FLOW}
                 },
                 {
                     DataName.TARGET_VOLUME_SPEED,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_P_HIGH,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_P_HIGH_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_P_LOW,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_P_LOW_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_FREQUENCY_HIGH,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_FREQUENCY_HIGH_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_FREQUENCY_LOW,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP, ValuesTherapyMode.TM_HIGH_FLOW}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP, ValuesTherapyMode.TM_HIGH_FLOW}
                 },
                 {
                     DataName.ALARM_FREQUENCY_LOW_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_MINUTE_VOLUME_HIGH,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP, ValuesTherapyMode.TM_HIGH_FLOW}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP, ValuesTherapyMode.TM_HIGH_FLOW}
                 },
                 {
                     DataName.ALARM_MINUTE_VOLUME_HIGH_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_MINUTE_VOLUME_LOW,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_LEAKAGE,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.FLOW_TRIGGER_OFF,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP, ValuesTherapyMode.TM_HIGH_FLOW, ValuesTherapyMode.TM_MPV, ValuesTherapyMode.TM_VCV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP, ValuesTherapyMode.TM_HIGH_FLOW, ValuesTherapyMode.TherapyMode_MPVP, ValuesTherapyMode.TherapyMode_VCV}
                 },
                 {
                     DataName.ALARM_APNOE_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_TIDAL_VOL_HIGH,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_VCV_BIPAP, ValuesTherapyMode.TM_HIGH_FLOW, ValuesTherapyMode.TM_MPV, ValuesTherapyMode.TM_VCV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_VCV_BIPAP, ValuesTherapyMode.TM_HIGH_FLOW, ValuesTherapyMode.TherapyMode_MPVP, ValuesTherapyMode.TherapyMode_VCV}
                 },
                 {
                     DataName.ALARM_TIDAL_VOL_HIGH_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_TIDAL_VOL_LOW,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_TIDAL_VOL_LOW_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_MAN_SPONT, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TherapyMode_CPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_SPO2_LOW,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_SPO2_LOW_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_PULSE_HIGH,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_PULSE_HIGH_ON,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.INSPIRATION_TIME_MIN,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TM_CPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_PCV_IMV_SIMV, ValuesTherapyMode.TherapyMode_CPAP}
                 },
                 {
                     DataName.ALARM_PULSE_LOW,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_DISCONNECT,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_DISCONNECT_TIME,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.ALARM_REBREATHING,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TM_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_APRV, ValuesTherapyMode.TM_BILEVEL_PRVC, ValuesTherapyMode.TherapyMode_PCV, ValuesTherapyMode.TM_PCV_BIPAP, ValuesTherapyMode.TM_NAEA_PC_PSV, ValuesTherapyMode.TM_VCV_BIPAP}
                 },
                 {
                     DataName.INCREASE_INSPIRATION_TIME_MIN,
@@ -950,7 +950,7 @@ namespace easySET.Views.ParameterViews
                 },
                 {
                     DataName.INCREASE_PHIGH_MAX_P,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_MPV}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TherapyMode_MPVP}
                 }
             };
 
@@ -1544,7 +1544,7 @@ namespace easySET.Views.ParameterViews
                     switch (curDevModeValue)
                     {
                         // Stop: Der 'Pinsp' soll für die manuelle Inspiration ausgebletdet werden
-                        case ValuesStartStopAutomatic.START_STOP__STOP:
+                        case ValuesStartStopAutomatic.StartStopAutomaticStop:
                         {
                             if (curParaName == DataName.STARTUP_P_MAN_INSP_SETTING)
                             {
@@ -1560,7 +1560,7 @@ namespace easySET.Views.ParameterViews
                         }
                         // START hides only the soft-start setting and keeps manual inspiration
                         // pressure. All other option values hide neither parameter.
-                        case ValuesStartStopAutomatic.START_STOP__START:
+                        case ValuesStartStopAutomatic.StartStopAutomaticStart:
                         {
                             if (curParaName == DataName.STARTUP_INSP_SOFTSTART_SETTING)
                             {
@@ -1617,7 +1617,7 @@ namespace easySET.Views.ParameterViews
 
                         // The level depends on I-FLEX only in VCV_BIPAP and PSV. In every other
                         // known mode it stays visible.
-                        if (curDevModeValue == ValuesTherapyMode.TM_VCV_BIPAP || curDevModeValue == ValuesTherapyMode.TM_PSV)
+                        if (curDevModeValue == ValuesTherapyMode.TM_VCV_BIPAP || curDevModeValue == ValuesTherapyMode.TherapyMode_PSV)
                         {
                             const DataName flexLevelDependency = DataName.STARTUP_IFLEX;
 
@@ -1634,9 +1634,9 @@ namespace easySET.Views.ParameterViews
 
                                 if (Enum.IsDefined(typeof(ValuesFlexLevel), curFlexLevelSetValue))
                                 {
-                                    // The level is hidden only while I-FLEX is FL_OFF for the
+                                    // The level is hidden only while I-FLEX is FlexLevelOff for the
                                     // chosen side.
-                                    return (ValuesFlexLevel)Enum.Parse(typeof(ValuesFlexLevel), curFlexLevelSetValue) != ValuesFlexLevel.FL_OFF;
+                                    return (ValuesFlexLevel)Enum.Parse(typeof(ValuesFlexLevel), curFlexLevelSetValue) != ValuesFlexLevel.FlexLevelOff;
                                 }
                                 else
                                 {
@@ -1698,7 +1698,7 @@ namespace easySET.Views.ParameterViews
 
                         // E-FLEX controls the level only in VCV_BIPAP and PSV. In every other
                         // known mode it stays visible.
-                        if (curDevModeValue == ValuesTherapyMode.TM_VCV_BIPAP || curDevModeValue == ValuesTherapyMode.TM_PSV)
+                        if (curDevModeValue == ValuesTherapyMode.TM_VCV_BIPAP || curDevModeValue == ValuesTherapyMode.TherapyMode_PSV)
                         {
                             const DataName flexLevelDependency = DataName.STARTUP_EFLEX;
 
@@ -1715,9 +1715,9 @@ namespace easySET.Views.ParameterViews
 
                                 if (Enum.IsDefined(typeof(ValuesFlexLevel), curFlexLevelSetValue))
                                 {
-                                    // The level is hidden only while E-FLEX is FL_OFF for the
+                                    // The level is hidden only while E-FLEX is FlexLevelOff for the
                                     // chosen side.
-                                    return (ValuesFlexLevel)Enum.Parse(typeof(ValuesFlexLevel), curFlexLevelSetValue) != ValuesFlexLevel.FL_OFF;
+                                    return (ValuesFlexLevel)Enum.Parse(typeof(ValuesFlexLevel), curFlexLevelSetValue) != ValuesFlexLevel.FlexLevelOff;
                                 }
                                 else
                                 {
