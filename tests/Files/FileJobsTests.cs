@@ -44,7 +44,7 @@ namespace Tests.Files
         public FileJobsTests()
         {
             _oldDirectory = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(typeof(FileJobsTests).Assembly.Location);
             _root = Path.Combine(Path.GetTempPath(), "easySET-files-" + Guid.NewGuid().ToString("N"));
             _card = Path.Combine(_root, "CARD");
             CardFolderTests.WriteCardFolder(_card);
@@ -179,7 +179,7 @@ namespace Tests.Files
                 var view = Field<DiscontinuousDataView>(mainView, "_discontinuousDataView");
 
                 Assert.Equal(new[] { DataName.SuperVac }, view.LogEntries.Select(entry => entry.Name).ToArray());
-                var boxes = Field<List<DorneMex.LayoutControls.HCheckBox>>(mainView, "_ribbonEventsCheckBoxes");
+                var boxes = Field<List<global::DorneMex.LayoutControls.HCheckBox>>(mainView, "_ribbonEventsCheckBoxes");
                 foreach (var box in boxes.Where(box => box.Checked))
                 {
                     box.Checked = false;
@@ -337,9 +337,9 @@ namespace Tests.Files
             return Field<IDomainModel>(mainView, "_curDeviceModel");
         }
 
-        private static DorneMex.LayoutControls.QuatenoRibbon.HRibbonPage Page(MainView mainView, string name)
+        private static global::DorneMex.LayoutControls.QuatenoRibbon.HRibbonPage Page(MainView mainView, string name)
         {
-            return Field<DorneMex.LayoutControls.QuatenoRibbon.HRibbonPage>(mainView, name);
+            return Field<global::DorneMex.LayoutControls.QuatenoRibbon.HRibbonPage>(mainView, name);
         }
 
         /// <summary>
