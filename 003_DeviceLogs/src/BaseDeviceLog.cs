@@ -68,7 +68,8 @@ namespace DeviceLogs
             get { return _communicationInterface; }
             set
             {
-                if (_communicationInterface != null)
+                // A closed communication has no events any more.
+                if (_communicationInterface?.CommunicationEvents != null)
                 {
                     _communicationInterface.CommunicationEvents.LogRead -= On_LogRead;
                 }

@@ -92,6 +92,20 @@ namespace Tests.DomainModel
             model.SetParameter(DataName.Set1InspirationPressure, new IntData(3000, null), 1);
             Assert.Equal(1200, ((ExtendedIntDataParameter)model.GetParameterData(DataName.Set1InspirationPressure)).UserValue);
         }
+
+        [Fact]
+        public void LaviTableGivesAVariantWithoutItsOwnBranchTheDefaultModes()
+        {
+            // The LAVI tables know LAVI 30, 40 and 45; a LAVI 50 gets the modes of the default, LAVI 45.
+            var identity = new TlvDeviceIdentity("LAVI", null, "CDA1234567", 1009, 2003, "test", ProtocolType.Tlv, ConnectionType.CommTcpIp);
+            identity.IdentityData = new Dictionary<DataName, Data> { { DataName.CHANNELCOUNT, new IntData((int)SetupFlagsLavi.Lavi50, null) } };
+
+            var model = DomainFactory.CreateDeviceModel(identity, true);
+
+            Assert.IsType<ModelController>(model);
+            Assert.Equal(new[] { "TherapyMode_PCV", "TherapyMode_APCV", "TherapyMode_PSV", "TherapyMode_PSVS", "TherapyMode_CPAP" },
+                ((EnumerationData)model.GetParameterData(DataName.Set1TherapyMode)).AllowedValues);
+        }
     }
 
     /// <summary>

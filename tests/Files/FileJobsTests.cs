@@ -24,6 +24,7 @@ using Storage.FileData.TlvFileDescriptions;
 using TaldaLix.Translation;
 using Tests.Storage;
 using Xunit;
+using static Tests.easySET.EasySetFixture;
 
 namespace Tests.Files
 {
@@ -157,6 +158,7 @@ namespace Tests.Files
                 var roi = view.RoiCurveViewList[DataName.Pressure];
                 Assert.Equal(new short[] { 50, 60, 70 }, upper.CurveData[CardFolderTests.TherapyStart]);
                 Assert.Equal(1000, upper.Interval);
+                Assert.Equal("100", Field<CurveViewYaxis>(upper, "_yAxis").ScaleValues.First().XyAxisText);
                 Assert.Equal(new short[] { 50, 60, 70 }, roi.CurveData[CardFolderTests.TherapyStart]);
 
                 // Auto-fit, on the shown page, gives the visible curves of the upper panel one height again.
@@ -233,44 +235,6 @@ namespace Tests.Files
         #region program
 
         /// <summary>
-        /// A main window as Program.Main makes it, shown, on a UI thread of its own.
-        /// </summary>
-        private static void RunProgram(Action<MainView> action)
-        {
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                MainView mainView = null;
-                try
-                {
-                    mainView = (MainView)Activator.CreateInstance(typeof(MainView), true);
-                    mainView.Show();
-                    Pump(3000);
-                    foreach (var splash in Application.OpenForms.OfType<MainSplashView>().ToList())
-                    {
-                        splash.Close();
-                    }
-                    action(mainView);
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-                finally
-                {
-                    mainView?.Dispose();
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null)
-            {
-                throw new TargetInvocationException(error);
-            }
-        }
-
-        /// <summary>
         /// The card folder as the device search finds it on a changeable drive, listed and loaded.
         /// </summary>
         private void OpenCardFolder(MainView mainView)
@@ -290,18 +254,6 @@ namespace Tests.Files
 
             Invoke(searchView, "On_btnLoadDevice_MouseClick", searchView, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             WaitForLogs(mainView);
-        }
-
-        /// <summary>
-        /// The program has one main window; the windows of the tests before are gone and stop listening to
-        /// the device search they shared.
-        /// </summary>
-        private static void ForgetClosedWindows(DirectoryDeviceSearcher searcher)
-        {
-            var field = typeof(DirectoryDeviceSearcher).GetField("DevicesChanged", BindingFlags.Instance | BindingFlags.NonPublic);
-            var handlers = (Delegate)field.GetValue(searcher);
-            var open = handlers?.GetInvocationList().Where(handler => !(handler.Target is Control control && control.IsDisposed)).ToArray();
-            field.SetValue(searcher, open == null || open.Length == 0 ? null : Delegate.Combine(open));
         }
 
         private static void AssertSessionShowsTheCard(MainView mainView)
@@ -418,46 +370,6 @@ namespace Tests.Files
                 timer.Stop();
                 timer.Dispose();
             }
-        }
-
-        private static IEnumerable<Control> All(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (var grandChild in All(child))
-                {
-                    yield return grandChild;
-                }
-            }
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                {
-                    return (T)field.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        private static object Invoke(object owner, string method, params object[] arguments)
-        {
-            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
         }
 
         #endregion

@@ -2,10 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using DomainModel;
 using easySET.LookupTablesXml;
 using easySET.UserManagement;
 using easySET.Properties;
+using easySET.Views;
+using easySET.Views.StartMenuViews;
+using easySET.Views.StartMenuViews.DevSearchView;
+using ExchangeData.DeviceIdentity;
 using easySET.Views.ParameterViews;
 using ExchangeData.Enums;
 using ExchangeData.Objects;
@@ -15,11 +21,13 @@ using Storage.FileData.TlvFileDescriptions;
 using TaldaLix.AbstractDataTypes;
 using Tests.easySET;
 using Xunit;
+using static Tests.easySET.EasySetFixture;
 
 namespace Tests.Online
 {
     /// <summary>
-    /// J11, J12 and J25 with the program's classes on a device loaded from the stand-in.
+    /// J11, J12 and J25 with the program's classes on a device loaded from the stand-in; J12 and J25 in
+    /// the main window's session.
     /// </summary>
     public class ProgramJobTests
     {
@@ -71,36 +79,65 @@ namespace Tests.Online
             }
         }
 
-        [Fact]
-        public void ParameterChangeIsUndoneAndRedone()
+        /// <summary>
+        /// The stand-in as the main window's device search lists it, loaded with the search view's
+        /// Load button; the session's device and patient model.
+        /// </summary>
+        private static Tuple<IDomainModel, PatientDataModel> LoadInProgram(MainView mainView, string serialNumber)
         {
-            using (new RunningStandIn())
+            var searchView = Field<DeviceSearchingView>(Field<StartMenu>(mainView, "_startMenuView"), "_curDevSearchView");
+            ForgetClosedWindows(global::CommunicationLayer.DeviceSearch.DeviceSearcher.GetInstance());
+            FoundDevicePanel listed = null;
+            for (int i = 0; i < 150 && listed == null; i++)
             {
-                var model = LoadDevice();
-                var history = BaseSingleton<ParameterChangeHistory>.Instance;
-                history.Reset();
-                var before = model.GetParameterData(DataName.Set1InspirationPressure);
-                var after = new IntData(1200, null);
-                model.SetParameter(DataName.Set1InspirationPressure, after, 1);
-                history.ExecuteCommand(new ChangeParametersHistoryCommand(model, new Dictionary<DataName, ParameterMemo>
+                Pump(200);
+                listed = All(searchView).OfType<FoundDevicePanel>().FirstOrDefault(panel => panel.DeviceIdentity.SerialNumber == serialNumber);
+            }
+            Assert.NotNull(listed);
+            Invoke(searchView, "On_FoundDevPanel_Clicked", listed, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Invoke(searchView, "On_btnLoadDevice_MouseClick", searchView, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            for (int i = 0; i < 100 && Field<BaseParameterView>(mainView, "_parameterView") == null; i++)
+            {
+                Pump(200);
+            }
+            Assert.NotNull(Field<BaseParameterView>(mainView, "_parameterView"));
+            return Tuple.Create(Field<IDomainModel>(mainView, "_curDeviceModel"), Field<IDomainModel>(mainView, "_curPatientModel") as PatientDataModel);
+        }
+
+        private static void PressKeys(MainView mainView, Keys keys)
+        {
+            var message = new Message();
+            Assert.True((bool)typeof(MainView).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(mainView, new object[] { message, keys }));
+            Pump(300);
+        }
+
+        [Fact]
+        public void ParameterChangeInTheSessionIsUndoneAndRedone()
+        {
+            using (var standIn = new RunningStandIn())
+            {
+                RunProgram(mainView =>
                 {
-                    { DataName.Set1InspirationPressure, new ParameterMemo(DataName.Set1InspirationPressure, new IntData(((IntData)before).Value, null), after) },
-                }));
-                Assert.Equal(1, history.MaxUndo);
+                    var model = LoadInProgram(mainView, standIn.Device.SerialNumber).Item1;
+                    model.SetParameter(DataName.Set1InspirationPressure, new IntData(1200, null), 1);
+                    Pump(300);
+                    Assert.Equal(1, BaseSingleton<ParameterChangeHistory>.Instance.MaxUndo);
 
-                history.Undo();
-                Assert.Equal(1000, ((IntData)model.GetParameterData(DataName.Set1InspirationPressure)).Value);
-                Assert.Null(UserValue(model, DataName.Set1InspirationPressure));
-                Assert.Equal(1, history.MaxRedo);
+                    PressKeys(mainView, Keys.Control | Keys.Z);
+                    Assert.Null(UserValue(model, DataName.Set1InspirationPressure));
+                    Assert.Equal(1000, ((IntData)model.GetParameterData(DataName.Set1InspirationPressure)).Value);
 
-                history.Redo();
-                Assert.Equal(1200, UserValue(model, DataName.Set1InspirationPressure));
-                Assert.Equal(0, history.MaxRedo);
+                    PressKeys(mainView, Keys.Control | Keys.Y);
+                    Assert.Equal(1200, UserValue(model, DataName.Set1InspirationPressure));
+                    // Undo and redo are no new changes of their own.
+                    Assert.Equal(1, BaseSingleton<ParameterChangeHistory>.Instance.MaxUndo);
+                });
             }
         }
 
         [Fact]
-        public void PatientDataOfTheDeviceAreSavedAndLoadedAgain()
+        public void PatientDataEditedInTheSessionAreSavedWhenItEndsAndLoadedAgain()
         {
             using (var standIn = new RunningStandIn())
             {
@@ -108,16 +145,21 @@ namespace Tests.Online
                 Settings.Default.StandardSavingPath = standIn.Folder;
                 try
                 {
-                    var identity = RunningStandIn.SearchOnNetwork();
-                    var provider = BaseSingleton<PatientDataProvider>.Instance;
-                    provider.LoadData();
-                    var patient = provider.GetDeviceSpecificPatientModel(identity);
-                    Assert.Null(patient.PatientGuid);
-
-                    patient.SetParameter(DataName.Patient_FirstName, new StringData("Erika"), 1);
-                    Assert.True(provider.SaveOnePatientData(patient.PatientGuid, patient.GetParameters(new List<DataName> { DataName.Patient_FirstName }), identity.SerialNumber));
+                    IDeviceIdentity identity = null;
+                    RunProgram(mainView =>
+                    {
+                        var patient = LoadInProgram(mainView, standIn.Device.SerialNumber).Item2;
+                        identity = patient.DeviceIdentity;
+                        Assert.Null(patient.PatientGuid);
+                        patient.SetParameter(DataName.Patient_FirstName, new StringData("Erika"), 1);
+                        Pump(300);
+                        // The start menu's Close ends the session.
+                        var startMenu = Field<StartMenu>(mainView, "_startMenuView");
+                        Invoke(startMenu, "OnCloseButtonClicked", Field<object>(startMenu, "_buttonClose"), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    });
                     Assert.True(File.Exists(Path.Combine(standIn.Folder, "PatientData.xxml")));
 
+                    var provider = BaseSingleton<PatientDataProvider>.Instance;
                     provider.LoadData();
                     var reloaded = provider.GetDeviceSpecificPatientModel(identity);
                     Assert.NotNull(reloaded.PatientGuid);

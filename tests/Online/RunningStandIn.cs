@@ -40,6 +40,7 @@ namespace Tests.Online
         internal static List<IDeviceIdentityOnline> Search(params ConnectionType[] connectionTypes)
         {
             var searcher = DeviceSearcher.GetInstance();
+            Tests.easySET.EasySetFixture.ForgetClosedWindows(searcher);
             var found = new ManualResetEvent(false);
             List<IDeviceIdentityOnline> devices = null;
             EventHandler<DeviceIdentitiesArgs> onDevicesChanged = (sender, e) =>

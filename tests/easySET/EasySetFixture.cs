@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using easySET.Properties;
+using easySET.Views;
 using TaldaLix;
 using TaldaLix.AbstractDataTypes;
 using TaldaLix.Translation;
@@ -88,6 +91,75 @@ namespace Tests.easySET
                 throw new TargetInvocationException(error);
             }
         }
+
+        /// <summary>
+        /// A main window as Program.Main makes it, shown, on a UI thread of its own.
+        /// </summary>
+        public static void RunProgram(Action<MainView> action)
+        {
+            RunOnUiThread(() =>
+            {
+                var mainView = (MainView)Activator.CreateInstance(typeof(MainView), true);
+                try
+                {
+                    mainView.Show();
+                    Pump(3000);
+                    foreach (var splash in Application.OpenForms.OfType<MainSplashView>().ToList())
+                    {
+                        splash.Close();
+                    }
+                    action(mainView);
+                }
+                finally
+                {
+                    mainView.Dispose();
+                }
+            });
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static object Invoke(object owner, string method, params object[] arguments)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
+        }
+
+        public static IEnumerable<Control> All(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (var grandChild in All(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// The program has one main window; the windows of the tests before are gone and stop listening to
+        /// the device search they shared.
+        /// </summary>
+        public static void ForgetClosedWindows(object searcher)
+        {
+            var field = searcher.GetType().GetField("DevicesChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+            var handlers = (Delegate)field.GetValue(searcher);
+            var open = handlers?.GetInvocationList().Where(handler => !(handler.Target is Control control && control.IsDisposed)).ToArray();
+            field.SetValue(searcher, open == null || open.Length == 0 ? null : Delegate.Combine(open));
+        }
+
 
         /// <summary>
         /// Lets the message loop run for the given time.

@@ -33,7 +33,7 @@ namespace DeviceLogs.Continuous
 
         /// <summary>
         /// The getter removes entries from the shared set itself, so the removed names are gone for
-        /// every later reader. The two base pressure curves are always hidden because
+        /// every later reader. The two status curves (breath detection, Trend3 status bits) are always hidden because
         /// GetStatusBitEventHistory reads their values as status bits, not as curves. On the RS18
         /// group the minute volume curve is hidden as well.
         /// </summary>
@@ -45,13 +45,13 @@ namespace DeviceLogs.Continuous
                 {
                     _availableCurveNames.Remove(DataName.Atemminutenvolumen);
                 }
-                if (_availableCurveNames.Contains(DataName.Grundinspirationsdruck))
+                if (_availableCurveNames.Contains(DataName.BreathDetection))
                 {
-                    _availableCurveNames.Remove(DataName.Grundinspirationsdruck);
+                    _availableCurveNames.Remove(DataName.BreathDetection);
                 }
-                if (_availableCurveNames.Contains(DataName.Grundexspirationsdruck))
+                if (_availableCurveNames.Contains(DataName.GeneratorDetailsLawsysCompressorStatus))
                 {
-                    _availableCurveNames.Remove(DataName.Grundexspirationsdruck);
+                    _availableCurveNames.Remove(DataName.GeneratorDetailsLawsysCompressorStatus);
                 }
                 return _availableCurveNames;
 
@@ -242,26 +242,26 @@ namespace DeviceLogs.Continuous
         /// </summary>
         public Unit? GetRawDataUnitOfContiCurve(DataName dataName)
         {
-            if ((int)DataName.FlussService == (int)dataName) return Unit.l_Minute;
-            if ((int)DataName.FlussDirty == (int)dataName) return Unit.l_Minute_min_one;
-            if ((int)DataName.O2Konz51Min == (int)dataName) return Unit.per_thousand;
-            if ((int)DataName.Atemminutenvolumen == (int)dataName) return Unit.mbar;
+            if ((int)DataName.PatientVolume == (int)dataName) return Unit.l_Minute;
+            if ((int)DataName.PatientFlow == (int)dataName) return Unit.l_Minute_min_one;
+            if ((int)DataName.OxygenPercentageInPercent == (int)dataName) return Unit.per_thousand;
+            if ((int)DataName.Pressure == (int)dataName) return Unit.mbar;
             return null;
         }
         /// <summary>
-        /// Raw step size per curve, for example 0.1 for O2Konz51Min. Curves not listed get 1.
+        /// Raw step size per curve, for example 0.1 for OxygenPercentageInPercent. Curves not listed get 1.
         /// </summary>
         public decimal GetStepValueOfContiCurve(DataName dataName)
         {
             switch (dataName)
             {
-                case DataName.FlussService:
+                case DataName.PatientVolume:
                     return 1m;
-                case DataName.FlussDirty:
+                case DataName.PatientFlow:
                     return 10m;
-                case DataName.O2Konz51Min:
+                case DataName.OxygenPercentageInPercent:
                     return 0.1m;
-                case DataName.Atemminutenvolumen:
+                case DataName.Pressure:
                     return 10m;
                 default:
                     return 1m;
@@ -270,24 +270,24 @@ namespace DeviceLogs.Continuous
 
         /// <summary>
         /// Fixed Y-axis range used for display. It is separate from the raw value range below, for
-        /// example FlussDirty is shown over ±3333.3333 while raw values go up to ±3630. Returns
+        /// example PatientFlow is shown over ±3333.3333 while raw values go up to ±3630. Returns
         /// null for unlisted curves.
         /// </summary>
         public MinMaxValues<decimal> GetMinMaxYscaleValuesOfCurves(DataName dataName)
         {
-            if ((int)DataName.FlussService == (int)dataName)
+            if ((int)DataName.PatientVolume == (int)dataName)
             {
                 return new MinMaxValues<decimal>(0m, 6000m);
             }
-            if ((int)DataName.FlussDirty == (int)dataName)
+            if ((int)DataName.PatientFlow == (int)dataName)
             {
                 return new MinMaxValues<decimal>(-3333.3333m, 3333.3333m);
             }
-            if ((int)DataName.O2Konz51Min == (int)dataName)
+            if ((int)DataName.OxygenPercentageInPercent == (int)dataName)
             {
                 return new MinMaxValues<decimal>(0m, 3000m);
             }
-            if ((int)DataName.Atemminutenvolumen == (int)dataName)
+            if ((int)DataName.Pressure == (int)dataName)
             {
                 return new MinMaxValues<decimal>(0m, 100m);
             }
@@ -299,19 +299,19 @@ namespace DeviceLogs.Continuous
         /// </summary>
         public MinMaxValues<decimal> GetMinMaxRawDataValuesOfLogs(DataName dataName)
         {
-            if ((int)DataName.FlussService == (int)dataName)
+            if ((int)DataName.PatientVolume == (int)dataName)
             {
                 return new MinMaxValues<decimal>(0m, 10000m);
             }
-            if ((int)DataName.FlussDirty == (int)dataName)
+            if ((int)DataName.PatientFlow == (int)dataName)
             {
                 return new MinMaxValues<decimal>(-3630m, 3630m);
             }
-            if ((int)DataName.O2Konz51Min == (int)dataName)
+            if ((int)DataName.OxygenPercentageInPercent == (int)dataName)
             {
                 return new MinMaxValues<decimal>(0m, 2540m);
             }
-            if ((int)DataName.Atemminutenvolumen == (int)dataName)
+            if ((int)DataName.Pressure == (int)dataName)
             {
                 return new MinMaxValues<decimal>(0m, 100m);
             }
@@ -764,7 +764,7 @@ namespace DeviceLogs.Continuous
         }
 
         /// <summary>
-        /// Same run tracking as above, limited to bits 2 to 6 of the inspiration base pressure
+        /// Same run tracking as above, limited to bits 2 to 6 of the breath detection
         /// values.
         /// </summary>
         private void CalcBreathingStatusEventsHistory(List<short> curValues, Dictionary<DataName, IList<DateTimeRoi>> outputEventList, int curIntervalInMs, DateTime therapyStartTime)
@@ -884,14 +884,14 @@ namespace DeviceLogs.Continuous
                 var curIntervalInMs = logs[curLogStart].IntervalInMs;
                 List<short> curValues;
 
-                if (logs[curLogStart].OfferedKindsOfKurves.Contains(DataName.Grundinspirationsdruck))
+                if (logs[curLogStart].OfferedKindsOfKurves.Contains(DataName.BreathDetection))
                 {
-                    curValues = logs[curLogStart].GetValues(DataName.Grundinspirationsdruck);
+                    curValues = logs[curLogStart].GetValues(DataName.BreathDetection);
                     CalcBreathingStatusEventsHistory(curValues, outputDictionary, curIntervalInMs, curLogStart);
                 }
-                else if (logs[curLogStart].OfferedKindsOfKurves.Contains(DataName.Grundexspirationsdruck))
+                else if (logs[curLogStart].OfferedKindsOfKurves.Contains(DataName.GeneratorDetailsLawsysCompressorStatus))
                 {
-                    curValues = logs[curLogStart].GetValues(DataName.Grundexspirationsdruck);
+                    curValues = logs[curLogStart].GetValues(DataName.GeneratorDetailsLawsysCompressorStatus);
                     CalcStatusBitsTrend3EventsHistory(curValues, outputDictionary, curIntervalInMs, curLogStart);
                 }
             }

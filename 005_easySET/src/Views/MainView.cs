@@ -168,6 +168,7 @@ namespace easySET.Views
             // This must run before _curDeviceModel is overwritten, because it unsubscribes from
             // the model and communication it reads from that field.
             UnRegisterDeviceModelListener();
+            SavePatientData();
 
             _curDeviceModel = newDeviceModel;
             _curPatientModel = newPatientModel;
@@ -398,6 +399,7 @@ namespace easySET.Views
             if (_curDeviceModel != null)
             {
                 _curDeviceModel.InitialisationFailed += On_model_InitFailed;
+                _curDeviceModel.ParameterChangedByUser += On_model_ParameterChangedByUser;
             }
            
         }
@@ -407,6 +409,7 @@ namespace easySET.Views
             if (_curDeviceModel != null)
             {
                 _curDeviceModel.InitialisationFailed -= On_model_InitFailed;
+                _curDeviceModel.ParameterChangedByUser -= On_model_ParameterChangedByUser;
 
                 TlvDirectoryProcessor tlvProcessor =
                     _curDeviceModel.DeviceIdentity.DirectoryProcessor as TlvDirectoryProcessor;
@@ -1167,6 +1170,58 @@ namespace easySET.Views
                 MessageView.Kind.Error, MessageView.MessageButtons.Ok);
         }
 
+        /// <summary>
+        /// A change made in the views (sender 1) goes into the change history; undo and redo send theirs as 2.
+        /// </summary>
+        private void On_model_ParameterChangedByUser(object sender, ParameterChangedEventArgs e)
+        {
+            if (e is ParameterChangedFullInfoEventArgs info && info.SenderId == 1u)
+            {
+                var changedParas = info.NewParameterValues
+                    .Where(p => p.Value is IParameterExchangeData && info.OldParameterValues.ContainsKey(p.Key))
+                    .ToDictionary(p => p.Key, p => new ParameterMemo(p.Key,
+                        ((IParameterExchangeData)info.OldParameterValues[p.Key]).CurrentUserValueAsExchangeData,
+                        ((IParameterExchangeData)p.Value).CurrentUserValueAsExchangeData));
+                if (changedParas.Count > 0)
+                {
+                    BaseSingleton<ParameterChangeHistory>.Instance.ExecuteCommand(new ChangeParametersHistoryCommand(_curDeviceModel, changedParas));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Ctrl+Z undoes and Ctrl+Y redoes the last parameter change of the session.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (_parameterView != null && (keyData == (Keys.Control | Keys.Z) || keyData == (Keys.Control | Keys.Y)))
+            {
+                if (keyData == (Keys.Control | Keys.Z))
+                    BaseSingleton<ParameterChangeHistory>.Instance.Undo();
+                else
+                    BaseSingleton<ParameterChangeHistory>.Instance.Redo();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
+        /// The patient values the user changed in the parameter view are stored for the device when its session ends.
+        /// </summary>
+        private void SavePatientData()
+        {
+            if (_curPatientModel is PatientDataModel patientModel)
+            {
+                var changedValues = patientModel.GetAllParameters()
+                    .Where(p => p.Value is IParameterExchangeData data && data.UserChange && data.CurrentUserValueAsExchangeData.Value != null)
+                    .ToDictionary(p => p.Key, p => p.Value);
+                if (changedValues.Count > 0)
+                {
+                    BaseSingleton<PatientDataProvider>.Instance.SaveOnePatientData(patientModel.PatientGuid, changedValues, patientModel.DeviceIdentity.SerialNumber);
+                }
+            }
+        }
+
         private void On_ExitButtonClicked(object sender, EventArgs e)
         {
             Close();
@@ -1198,6 +1253,7 @@ namespace easySET.Views
             }
 
             _curDeviceModel?.DeviceIdentity?.DirectoryProcessor?.Close();
+            SavePatientData();
         }
 
         private void On_SavingIsRunning(object sender, FileSavingEventArgs e)

@@ -468,8 +468,6 @@ namespace ExchangeData.TLV
 		FlowPattern_3 = 3,
 		FlowPattern_4 = 4,
 		FlowPattern_5 = 5,
-		// Spellings of the 004 parameter tables with no counterpart above
-		Dropwise = 7,
 	}
 	/// <summary>
 	/// The codes other than 0 and 0xFF are single bits (1 to 32), but the type has no Flags
@@ -821,18 +819,6 @@ namespace ExchangeData.TLV
 		PressureEdgeNormal = 3,
 		PressureEdgeSteepened = 4,
 		PressureEdgeSteepest = 5,
-		// Spellings of the 004 parameter tables with no counterpart above
-		Edge01 = 11,
-		Edge02 = 12,
-		Edge03 = 13,
-		Edge04 = 14,
-		NoEdge = 15,
-		Pe10 = 21,
-		Pe15 = 22,
-		Pe20 = 23,
-		Pe25 = 24,
-		Pe30 = 25,
-		Third = 26,
 	}
 	public enum ValuesPressureSlopePattern
 	{
@@ -940,13 +926,6 @@ namespace ExchangeData.TLV
 		NoSetSpecified = 255,
 		SetNotSet = NoSetSpecified,
 		ExternalDevice = ExternalSet,
-		// Spellings of the parameter tables (004 CaratPro2002)
-		Set1 = TherapySet_1,
-		Set2 = TherapySet_2,
-		Set3 = TherapySet_3,
-		Group2 = DeviceSet_1,
-		Group3 = UserSet_1,
-		Group4 = ExternalSet,
 	}
 	public enum ValuesSighMode
 	{

@@ -37,20 +37,20 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));//sighMode
             AllowedValues.Add(TlvTag.SighMode, new int[] { 0, 1 });
             //Parameter Set Name
-            AllowedValueTypes.Add(TlvTag.ParameterSetDesignation, typeof(ValuesSetName)); //parameterSetname
-            AllowedValues.Add(TlvTag.ParameterSetDesignation, new int[] { 1, 2, 3 });
+            AllowedValueTypes.Add(TlvTag.SetName, typeof(ValuesSetName)); //parameterSetname
+            AllowedValues.Add(TlvTag.SetName, new int[] { 1, 2, 3 });
             //User Mode
-            AllowedValueTypes.Add(TlvTag.UserModeMode, typeof(ValuesUserMode));
-            AllowedValues.Add(TlvTag.UserModeMode, new int[] { (int)ValuesUserMode.Beginner, (int)ValuesUserMode.User_Patient});
+            AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
+            AllowedValues.Add(TlvTag.UserMode, new int[] { (int)ValuesUserMode.Beginner, (int)ValuesUserMode.User_Patient});
             //FiO2 Monitoring
-            AllowedValueTypes.Add(TlvTag.FIO2MonitoringEnabled, typeof(ValuesFiO2Monitoring));
-            AllowedValues.Add(TlvTag.FIO2MonitoringEnabled, new int[] { (int)ValuesFiO2Monitoring.Off, (int)ValuesFiO2Monitoring.FiO2Var });
+            AllowedValueTypes.Add(TlvTag.FiO2Monitoring, typeof(ValuesFiO2Monitoring));
+            AllowedValues.Add(TlvTag.FiO2Monitoring, new int[] { (int)ValuesFiO2Monitoring.Off, (int)ValuesFiO2Monitoring.FiO2Var });
             //Special Screen Mode
             AllowedValueTypes.Add(TlvTag.SpecialScreenMode, typeof(ValuesSpecialScreenMode));
             AllowedValues.Add(TlvTag.SpecialScreenMode, new int[] { (int)ValuesSpecialScreenMode.SimVent, (int)ValuesSpecialScreenMode.MainSetup, (int)ValuesSpecialScreenMode.SetupDefinition });
             //Language Id
-            AllowedValueTypes.Add(TlvTag.LanguageId, typeof(ValuesLanguageId));
-            AllowedValues.Add(TlvTag.LanguageId, new int[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese });
+            AllowedValueTypes.Add(TlvTag.ActivLanguageID, typeof(ValuesLanguageId));
+            AllowedValues.Add(TlvTag.ActivLanguageID, new int[] { (int)ValuesLanguageId.German, (int)ValuesLanguageId.Greek, (int)ValuesLanguageId.English, (int)ValuesLanguageId.Italian, (int)ValuesLanguageId.Polish, (int)ValuesLanguageId.Spanish, (int)ValuesLanguageId.Turkish, (int)ValuesLanguageId.Chinese });
             //Pressure Unit
             AllowedValueTypes.Add(TlvTag.PressureUnit, typeof(ValuesPressureUnit));
             AllowedValues.Add(TlvTag.PressureUnit, new int[] { (int)ValuesPressureUnit.PressureUnit_cmH2O, (int)ValuesPressureUnit.PressureUnit_hPa, (int)ValuesPressureUnit.PressureUnit_mBar});
@@ -58,65 +58,65 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
             AllowedValues.Add(TlvTag.VolumeUnit, new int[] { (int)ValuesVolumeUnit.VolumeUnit_ml, (int)ValuesVolumeUnit.VolumeUnit_l});
             //Time Plot Y-Axis
-            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory1, typeof(ValuesTimePlotYAxisCategory));
-            AllowedValues.Add(TlvTag.TimePlotYAxisCategory1, new int[] { (int)ValuesTimePlotYAxisCategory.TimePlotNoData, (int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, (int)ValuesTimePlotYAxisCategory.TimePlotActualFlow, (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume, (int)ValuesTimePlotYAxisCategory.Co2 });
-            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory2, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValueTypes.Add(TlvTag.TimePlot1YAxisCategory, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlot1YAxisCategory, new int[] { (int)ValuesTimePlotYAxisCategory.TimePlotNoData, (int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, (int)ValuesTimePlotYAxisCategory.TimePlotActualFlow, (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume, (int)ValuesTimePlotYAxisCategory.Co2 });
+            AllowedValueTypes.Add(TlvTag.TimePlot2YAxisCategory, typeof(ValuesTimePlotYAxisCategory));
             // This stores the same int[] instance as TimePlotYAxisCategory1, not a copy. Changing
             // an element of one array changes all three Y-axis lists.
-            AllowedValues.Add(TlvTag.TimePlotYAxisCategory2, AllowedValues[TlvTag.TimePlotYAxisCategory1]);
-            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory3, typeof(ValuesTimePlotYAxisCategory));
-            AllowedValues.Add(TlvTag.TimePlotYAxisCategory3, AllowedValues[TlvTag.TimePlotYAxisCategory1]);
+            AllowedValues.Add(TlvTag.TimePlot2YAxisCategory, AllowedValues[TlvTag.TimePlot1YAxisCategory]);
+            AllowedValueTypes.Add(TlvTag.TimePlot3YAxisCategory, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlot3YAxisCategory, AllowedValues[TlvTag.TimePlot1YAxisCategory]);
             //XY-Plot Type
-            AllowedValueTypes.Add(TlvTag.XYPlotType, typeof(ValuesXYPlotType));
-            AllowedValues.Add(TlvTag.XYPlotType, new int[] { (int)ValuesXYPlotType.PVLoop_PlotType, (int)ValuesXYPlotType.VVLoop_PlotType });
+            AllowedValueTypes.Add(TlvTag.XYPlot1Type, typeof(ValuesXYPlotType));
+            AllowedValues.Add(TlvTag.XYPlot1Type, new int[] { (int)ValuesXYPlotType.PVLoop_PlotType, (int)ValuesXYPlotType.VVLoop_PlotType });
             //Pecentile Plot Type 1-2
             if ((((SetupFlagsCaratPro)setupFlags).HasFlag(SetupFlagsCaratPro.SingleTube)))
             {
-                AllowedValueTypes.Add(TlvTag.PercentilePlot1Type, typeof(ValuesPecentilePlotType));
+                AllowedValueTypes.Add(TlvTag.PecentilePlot1Type, typeof(ValuesPecentilePlotType));
                 // The leading 0 is a raw value with no enum name, listed next to the named plot
                 // types. The SIMV variant is the only one that allows PlateauPressure.
-                AllowedValues.Add(TlvTag.PercentilePlot1Type, new int[] { 0, (int)ValuesPecentilePlotType.Pmean, (int)ValuesPecentilePlotType.PPeak, (int)ValuesPecentilePlotType.PInsp, (int)ValuesPecentilePlotType.PEEP, (int)ValuesPecentilePlotType.MV, (int)ValuesPecentilePlotType.PlateauPressure});
-                AllowedValueTypes.Add(TlvTag.PercentilePlot2Type, typeof(ValuesPecentilePlotType));
+                AllowedValues.Add(TlvTag.PecentilePlot1Type, new int[] { 0, (int)ValuesPecentilePlotType.Pmean, (int)ValuesPecentilePlotType.PPeak, (int)ValuesPecentilePlotType.PInsp, (int)ValuesPecentilePlotType.PEEP, (int)ValuesPecentilePlotType.MV, (int)ValuesPecentilePlotType.PlateauPressure});
+                AllowedValueTypes.Add(TlvTag.PecentilePlot2Type, typeof(ValuesPecentilePlotType));
                 // This shares the Plot1 array instance, so both percentile plots always offer the
                 // same choices.
-                AllowedValues.Add(TlvTag.PercentilePlot2Type, AllowedValues[TlvTag.PercentilePlot1Type]);
+                AllowedValues.Add(TlvTag.PecentilePlot2Type, AllowedValues[TlvTag.PecentilePlot1Type]);
             }
-            if (((SetupFlagsCaratPro)setupFlags).HasFlag((SetupFlagsCaratPro.DualTube)))
+            else
             {
-                AllowedValueTypes.Add(TlvTag.PercentilePlot1Type, typeof(ValuesPecentilePlotType));
+                AllowedValueTypes.Add(TlvTag.PecentilePlot1Type, typeof(ValuesPecentilePlotType));
                 // This is the same list as the SIMV variant without PlateauPressure.
-                AllowedValues.Add(TlvTag.PercentilePlot1Type, new int[] { 0, (int)ValuesPecentilePlotType.Pmean, (int)ValuesPecentilePlotType.PPeak, (int)ValuesPecentilePlotType.PInsp, (int)ValuesPecentilePlotType.PEEP, (int)ValuesPecentilePlotType.MV});//do not allow (int)ValuesPecentilePlotType.PlateauPressure
-                AllowedValueTypes.Add(TlvTag.PercentilePlot2Type, typeof(ValuesPecentilePlotType));
-                AllowedValues.Add(TlvTag.PercentilePlot2Type, AllowedValues[TlvTag.PercentilePlot1Type]);
+                AllowedValues.Add(TlvTag.PecentilePlot1Type, new int[] { 0, (int)ValuesPecentilePlotType.Pmean, (int)ValuesPecentilePlotType.PPeak, (int)ValuesPecentilePlotType.PInsp, (int)ValuesPecentilePlotType.PEEP, (int)ValuesPecentilePlotType.MV});//do not allow (int)ValuesPecentilePlotType.PlateauPressure
+                AllowedValueTypes.Add(TlvTag.PecentilePlot2Type, typeof(ValuesPecentilePlotType));
+                AllowedValues.Add(TlvTag.PecentilePlot2Type, AllowedValues[TlvTag.PecentilePlot1Type]);
             }
             //MeasureBox1-12
-            AllowedValueTypes.Add(TlvTag.MSSetting1, typeof(ValuesMeasureBox));
+            AllowedValueTypes.Add(TlvTag.Measurebox1, typeof(ValuesMeasureBox));
             // The leading 0 is a raw value listed next to the named boxes. MSSetting2 to
             // MSSetting12 below all reference this one array instance, so an edit here applies to
             // all twelve boxes.
-            AllowedValues.Add(TlvTag.MSSetting1, new int[] { 0, (int)ValuesMeasureBox.PPeak, (int)ValuesMeasureBox.PPeakAndPlateau, (int)ValuesMeasureBox.CompliancesStatic, (int)ValuesMeasureBox.CompliancesDynamic, (int)ValuesMeasureBox.MeasureBoxItoE, (int)ValuesMeasureBox.Resistance, (int)ValuesMeasureBox.MeasureBoxPressureMin, (int)ValuesMeasureBox.MeasureBoxMinuteVolume, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.MVFrac });
-            AllowedValueTypes.Add(TlvTag.MSSetting2, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting2, AllowedValues[TlvTag.MSSetting1]);
-            AllowedValueTypes.Add(TlvTag.MSSetting3, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting3, AllowedValues[TlvTag.MSSetting1]);
-            AllowedValueTypes.Add(TlvTag.MSSetting4, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting4, AllowedValues[TlvTag.MSSetting1]);
-            AllowedValueTypes.Add(TlvTag.MSSetting5, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting5, AllowedValues[TlvTag.MSSetting1]);
-            AllowedValueTypes.Add(TlvTag.MSSetting6, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting6, AllowedValues[TlvTag.MSSetting1]);
-            AllowedValueTypes.Add(TlvTag.MSSetting7, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting7, AllowedValues[TlvTag.MSSetting1]);
-            AllowedValueTypes.Add(TlvTag.MSSetting8, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting8, AllowedValues[TlvTag.MSSetting1]);
-            AllowedValueTypes.Add(TlvTag.MSSetting9, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting9, AllowedValues[TlvTag.MSSetting1]);
-            AllowedValueTypes.Add(TlvTag.MSSetting10, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting10, AllowedValues[TlvTag.MSSetting1]);
-            AllowedValueTypes.Add(TlvTag.MSSetting11, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting11, AllowedValues[TlvTag.MSSetting1]);
-            AllowedValueTypes.Add(TlvTag.MSSetting12, typeof(ValuesMeasureBox));
-            AllowedValues.Add(TlvTag.MSSetting12, AllowedValues[TlvTag.MSSetting1]);
+            AllowedValues.Add(TlvTag.Measurebox1, new int[] { 0, (int)ValuesMeasureBox.PPeak, (int)ValuesMeasureBox.PPeakAndPlateau, (int)ValuesMeasureBox.CompliancesStatic, (int)ValuesMeasureBox.CompliancesDynamic, (int)ValuesMeasureBox.MeasureBoxItoE, (int)ValuesMeasureBox.Resistance, (int)ValuesMeasureBox.MeasureBoxPressureMin, (int)ValuesMeasureBox.MeasureBoxMinuteVolume, (int)ValuesMeasureBox.MeasureBoxInspVolume, (int)ValuesMeasureBox.MVFrac });
+            AllowedValueTypes.Add(TlvTag.Measurebox2, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox2, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox3, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox3, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox4, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox4, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox5, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox5, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox6, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox6, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox7, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox7, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox8, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox8, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox9, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox9, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox10, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox10, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox11, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox11, AllowedValues[TlvTag.Measurebox1]);
+            AllowedValueTypes.Add(TlvTag.Measurebox12, typeof(ValuesMeasureBox));
+            AllowedValues.Add(TlvTag.Measurebox12, AllowedValues[TlvTag.Measurebox1]);
             //Actual Status AccuData
             AllowedValueTypes.Add(TlvTag.ActualStatusAccuData, typeof(ValuesActualStatusAccuData));
             AllowedValues.Add(TlvTag.ActualStatusAccuData, new int[] { 0, 1, 2 });
@@ -126,7 +126,7 @@ namespace DomainModel.ParameterModel.Definitions
             // This loops over the allowed set designations (1, 2, 3) in array order. Each pass
             // registers one group and its group 1 parameters. Adding a value to
             // ParameterSetDesignation's allowed list adds another pass.
-            foreach (int setNameInt in AllowedValues[TlvTag.ParameterSetDesignation])
+            foreach (int setNameInt in AllowedValues[TlvTag.SetName])
             {
                 ValuesSetName setName = (ValuesSetName)setNameInt;
                 ValuesTherapyMode correspondingVentMode;
@@ -134,13 +134,13 @@ namespace DomainModel.ParameterModel.Definitions
                 // set.
                 switch (setName)
                 {
-                    case (ValuesSetName.Set1):
+                    case (ValuesSetName.TherapySet_1):
                         correspondingVentMode = ValuesTherapyMode.TherapyMode_CPAP;
                         break;
-                    case (ValuesSetName.Set2):
+                    case (ValuesSetName.TherapySet_2):
                         correspondingVentMode = ValuesTherapyMode.TherapyMode_PCV;
                         break;
-                    case (ValuesSetName.Set3):
+                    case (ValuesSetName.TherapySet_3):
                         correspondingVentMode = ValuesTherapyMode.TherapyMode_VCV;
                         break;
                     // Any designation other than Set1 to Set3 falls back to CPAP, the same default
@@ -236,120 +236,119 @@ namespace DomainModel.ParameterModel.Definitions
                 }
             }
             //Create dependency for group 2 parameter.
-            Groups.Add(ValuesSetName.Group2);
+            Groups.Add(ValuesSetName.DeviceSet_1);
             // The default designation must be one of the values iterated above.
-            AddParameter(TlvTag.ParameterSetDesignation, ValuesSetName.Group2, ValuesSetName.Set1);                 //Parameter set designation
-            AddParameter(TlvTag.UserComment, ValuesSetName.Group2, 0, 9999, 0, 1);                                  //User comment
+            AddParameter(TlvTag.SetName, ValuesSetName.DeviceSet_1, ValuesSetName.TherapySet_1);                 //Parameter set designation
+            AddParameter(TlvTag.UserComment, ValuesSetName.DeviceSet_1, 0, 9999, 0, 1);                                  //User comment
             // The minimum and maximum are both 3, which pins the count to the three sets built in
             // the loop.
-            AddParameter(TlvTag.NumberOfParameterSets, ValuesSetName.Group2, 3, 3, 1, 1);                           //Number of parameter sets
-            AddParameter(TlvTag.UserModeMode, ValuesSetName.Group2, ValuesUserMode.Beginner);                       //User mode
-            AddParameter(TlvTag.FIO2MonitoringEnabled, ValuesSetName.Group2, ValuesFiO2Monitoring.Off);             //FiO2 Monitoring
-            AddParameter(TlvTag.SpecialScreenMode, ValuesSetName.Group2, ValuesSpecialScreenMode.SimVent); //Special screen mode
+            AddParameter(TlvTag.NumberOfTherapySet, ValuesSetName.DeviceSet_1, 3, 3, 1, 1);                           //Number of parameter sets
+            AddParameter(TlvTag.UserMode, ValuesSetName.DeviceSet_1, ValuesUserMode.Beginner);                       //User mode
+            AddParameter(TlvTag.FiO2Monitoring, ValuesSetName.DeviceSet_1, ValuesFiO2Monitoring.Off);             //FiO2 Monitoring
+            AddParameter(TlvTag.SpecialScreenMode, ValuesSetName.DeviceSet_1, ValuesSpecialScreenMode.SimVent); //Special screen mode
             // This is the only call that passes the longer argument list with an explicit unit
             // (Second).
-            AddParameter(TlvTag.ShadowTrigger, ValuesSetName.Group2, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch); //Shadow trigger
+            AddParameter(TlvTag.ShadowTrigger, ValuesSetName.DeviceSet_1, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch); //Shadow trigger
             // int.MaxValue is used as the upper bound, so any non-negative timer value above the
             // first argument passes the range check.
-            AddParameter(TlvTag.PowerFailureTimer, ValuesSetName.Group2, 31, int.MaxValue, 0, 1, true);      //Power failure timer
+            AddParameter(TlvTag.PowerFailureTimer, ValuesSetName.DeviceSet_1, 31, int.MaxValue, 0, 1, true);      //Power failure timer
 
             //Create dependency for group 3 parameter.
-            Groups.Add(ValuesSetName.Group3);
-            AddParameter(TlvTag.TriggerNoiseSupressionLevel, ValuesSetName.Group3, 20, 100, 5, 5);                  //Trigger noise suppres. LEVEL
-            AddParameter(TlvTag.TriggerNoiseSupressionSlope, ValuesSetName.Group3, 20, 100, 5, 5);                  //Trigger noise suppres. SLOPE
-            AddParameter(TlvTag.InhalationTimeNoiseSuppressionLevel, ValuesSetName.Group3, 20, 100, 0, 5);          //I-time noise suppres. LEVEL   
-            AddParameter(TlvTag.InhalationTimeNoiseSuppressionSlope, ValuesSetName.Group3, 20, 100, 5, 5);          //I-time noise suppres. SLOPE
-            AddParameter(TlvTag.LanguageId, ValuesSetName.Group3, ValuesLanguageId.English);                        //Language Id
-            AddParameter(TlvTag.PressureUnit, ValuesSetName.Group3, ValuesPressureUnit.PressureUnit_cmH2O);                      //Pressure Unit
-            AddParameter(TlvTag.VolumeUnit, ValuesSetName.Group3, ValuesVolumeUnit.VolumeUnit_ml);                             //Volume Unit
-            AddParameter(TlvTag.WaveformsEnabled, ValuesSetName.Group3, false);                                     //Waveforms enabled
+            Groups.Add(ValuesSetName.UserSet_1);
+            AddParameter(TlvTag.TriggerNoiseSupressionLevel, ValuesSetName.UserSet_1, 20, 100, 5, 5);                  //Trigger noise suppres. LEVEL
+            AddParameter(TlvTag.TriggerNoiseSupressionSlope, ValuesSetName.UserSet_1, 20, 100, 5, 5);                  //Trigger noise suppres. SLOPE
+            AddParameter(TlvTag.InhalationTimeNoiseSuppressionLevel, ValuesSetName.UserSet_1, 20, 100, 0, 5);          //I-time noise suppres. LEVEL   
+            AddParameter(TlvTag.InhalationTimeNoiseSuppressionSlope, ValuesSetName.UserSet_1, 20, 100, 5, 5);          //I-time noise suppres. SLOPE
+            AddParameter(TlvTag.ActivLanguageID, ValuesSetName.UserSet_1, ValuesLanguageId.English);                        //Language Id
+            AddParameter(TlvTag.PressureUnit, ValuesSetName.UserSet_1, ValuesPressureUnit.PressureUnit_cmH2O);                      //Pressure Unit
+            AddParameter(TlvTag.VolumeUnit, ValuesSetName.UserSet_1, ValuesVolumeUnit.VolumeUnit_ml);                             //Volume Unit
+            AddParameter(TlvTag.WaveformsEnabled, ValuesSetName.UserSet_1, false);                                     //Waveforms enabled
             // The minimum and maximum are both 3, so this value cannot be changed.
-            AddParameter(TlvTag.DisplayCalibrationPressureLevel, ValuesSetName.Group3, 3, 3, 1, 1);                 //Display Calibration Pressure Level
+            AddParameter(TlvTag.DisplayCalibrationPressureLevel, ValuesSetName.UserSet_1, 3, 3, 1, 1);                 //Display Calibration Pressure Level
             // The values are in milliseconds: the range 60000 to 60000 pins it to 60000 ms. The
             // step is 5000 ms.
-            AddParameter(TlvTag.SilentOperationTime, ValuesSetName.Group3, 60000, 60000, 20000, 5000);              //Silent Operation time. It is in msec.
+            AddParameter(TlvTag.SilentOperationTime, ValuesSetName.UserSet_1, 60000, 60000, 20000, 5000);              //Silent Operation time. It is in msec.
             //Startup Page
-            AddParameter(TlvTag.UseOnStartup, ValuesSetName.Group3, true);                                          //Use On Startup
-            AddParameter(TlvTag.UseLoop, ValuesSetName.Group3, true);                                               //Use Loop
-            AddParameter(TlvTag.ShowCommentButton, ValuesSetName.Group3, true);                                     //Show Comment Button
+            AddParameter(TlvTag.UseOnStartup, ValuesSetName.UserSet_1, true);                                          //Use On Startup
+            AddParameter(TlvTag.UseLoop, ValuesSetName.UserSet_1, true);                                               //Use Loop
+            AddParameter(TlvTag.ShowCommentButton, ValuesSetName.UserSet_1, true);                                     //Show Comment Button
             //Main Screen settings
-            AddParameter(TlvTag.TimePlotYAxisCategory1, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask); //Time plot 1 Y-axis
-            AddParameter(TlvTag.TimePlotYAxisCategory2, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.TimePlotActualFlow);     //Time plot 2 Y-axis
-            AddParameter(TlvTag.TimePlotYAxisCategory3, ValuesSetName.Group3, ValuesTimePlotYAxisCategory.TimePlotActualVolume);   //Time plot 3 Y-axis
+            AddParameter(TlvTag.TimePlot1YAxisCategory, ValuesSetName.UserSet_1, ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask); //Time plot 1 Y-axis
+            AddParameter(TlvTag.TimePlot2YAxisCategory, ValuesSetName.UserSet_1, ValuesTimePlotYAxisCategory.TimePlotActualFlow);     //Time plot 2 Y-axis
+            AddParameter(TlvTag.TimePlot3YAxisCategory, ValuesSetName.UserSet_1, ValuesTimePlotYAxisCategory.TimePlotActualVolume);   //Time plot 3 Y-axis
 
-            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMax, ValuesSetName.Group3, 6000, 6000, 1000, 1000);           //MainScreen Pressure vs Time XYPlot Vertical Scale Max
-            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMin, ValuesSetName.Group3, 0, 5000, 0, 1000);                  //MainScreen Pressure vs Time XYPlot Vertical Scale Min
+            AddParameter(TlvTag.TimePlotPressureLimitMax, ValuesSetName.UserSet_1, 6000, 6000, 1000, 1000);           //MainScreen Pressure vs Time XYPlot Vertical Scale Max
+            AddParameter(TlvTag.TimePlotPressureLimitMin, ValuesSetName.UserSet_1, 0, 5000, 0, 1000);                  //MainScreen Pressure vs Time XYPlot Vertical Scale Min
             // These horizontal scale bounds span negative and positive values (-200000 to 200000).
             // They are paired with the Min entry on the next line, and their dependency bytes
             // below keep the two apart.
-            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, ValuesSetName.Group3, 120000, 200000, -190000, 10000);  //MainScreen Pressure vs Time XYPlot Horizontal Scale Max
-            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, ValuesSetName.Group3, -120000, 190000, -200000, 10000);//MainScreen Pressure vs Time XYPlot Horizontal Scale Min
+            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, ValuesSetName.UserSet_1, 120000, 200000, -190000, 10000);  //MainScreen Pressure vs Time XYPlot Horizontal Scale Max
+            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, ValuesSetName.UserSet_1, -120000, 190000, -200000, 10000);//MainScreen Pressure vs Time XYPlot Horizontal Scale Min
 
-            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, ValuesSetName.Group3, 1000, 3000, 100, 100);                  //MainScreen Flow vs Time XYPlot Vertical Scale Max 
-            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMin, ValuesSetName.Group3, 0, 2900, 0, 100);                       //MainScreen Flow vs Time XYPlot Vertical Scale Min
-            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMax, ValuesSetName.Group3, 100, 100, 10, 10);                     //MainScreen Flow vs Time XYPlot Horizontal Scale Max
-            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMin, ValuesSetName.Group3, 0, 90, 0, 10);                         //MainScreen Flow vs Time XYPlot Horizontal Scale Min
+            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, ValuesSetName.UserSet_1, 1000, 3000, 100, 100);                  //MainScreen Flow vs Time XYPlot Vertical Scale Max 
+            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMin, ValuesSetName.UserSet_1, 0, 2900, 0, 100);                       //MainScreen Flow vs Time XYPlot Vertical Scale Min
+            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMax, ValuesSetName.UserSet_1, 100, 100, 10, 10);                     //MainScreen Flow vs Time XYPlot Horizontal Scale Max
+            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMin, ValuesSetName.UserSet_1, 0, 90, 0, 10);                         //MainScreen Flow vs Time XYPlot Horizontal Scale Min
       
-            AddParameter(TlvTag.MainScreenPresssureVsTimeXYPlotEnabled, ValuesSetName.Group3, true);                                       //MainScreen Presssure vs Time XYPlot Enabled
-            AddParameter(TlvTag.XYPlotType, ValuesSetName.Group3, ValuesXYPlotType.PVLoop_PlotType);                   //MainScreen XYPlot Type
+            AddParameter(TlvTag.MainScreenPresssureVsTimeXYPlotEnabled, ValuesSetName.UserSet_1, true);                                       //MainScreen Presssure vs Time XYPlot Enabled
+            AddParameter(TlvTag.XYPlot1Type, ValuesSetName.UserSet_1, ValuesXYPlotType.PVLoop_PlotType);                   //MainScreen XYPlot Type
             //Percentile Plot
-            AddParameter(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, ValuesSetName.Group3, 6000, 6000, 1000, 1000);           //MainScreen Percentile Plot 1 Vertical Scale Max
-            AddParameter(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, ValuesSetName.Group3, 0, 5000, 0, 1000);                  //MainScreen Percentile Plot 1 Vertical Scale Min
-            AddParameter(TlvTag.MainScreenPercentilePlot1HorizontalScaleMax, ValuesSetName.Group3, 120000, 200000, -190000, 10000);  //MainScreen Percentile Plot 1 Horizontal Scale Max
-            AddParameter(TlvTag.MainScreenPercentilePlot1HorizontalScaleMin, ValuesSetName.Group3, -120000, 190000, -200000, 10000);//MainScreen Percentile Plot 1 Horizontal Scale Min
+            AddParameter(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, ValuesSetName.UserSet_1, 6000, 6000, 1000, 1000);           //MainScreen Percentile Plot 1 Vertical Scale Max
+            AddParameter(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, ValuesSetName.UserSet_1, 0, 5000, 0, 1000);                  //MainScreen Percentile Plot 1 Vertical Scale Min
+            AddParameter(TlvTag.MainScreenPercentilePlot1HorizontalScaleMax, ValuesSetName.UserSet_1, 120000, 200000, -190000, 10000);  //MainScreen Percentile Plot 1 Horizontal Scale Max
+            AddParameter(TlvTag.MainScreenPercentilePlot1HorizontalScaleMin, ValuesSetName.UserSet_1, -120000, 190000, -200000, 10000);//MainScreen Percentile Plot 1 Horizontal Scale Min
             
-            AddParameter(TlvTag.MainScreenPercentilePlot2VerticalScaleMax, ValuesSetName.Group3, 1000, 3000, 100, 100);             //MainScreen Percentile Plot 2 Vertical Scale Max
-            AddParameter(TlvTag.MainScreenPercentilePlot2VerticalScaleMin, ValuesSetName.Group3, 0, 2900, 0, 100);                  //MainScreen Percentile Plot 2 Vertical Scale Min
-            // The Plot1 and Plot2 defaults must be in the PercentilePlot allowed values. If
-            // neither invasive flag is set, no allowed list exists for these tags.
-            AddParameter(TlvTag.PercentilePlot1Type, ValuesSetName.Group3, ValuesPecentilePlotType.Pmean);        //MainScreen Percentile Plot 1 Type           
-            AddParameter(TlvTag.PercentilePlot2Type, ValuesSetName.Group3, ValuesPecentilePlotType.PPeak);        //MainScreen Percentile Plot 2 Type
+            AddParameter(TlvTag.MainScreenPercentilePlot2VerticalScaleMax, ValuesSetName.UserSet_1, 1000, 3000, 100, 100);             //MainScreen Percentile Plot 2 Vertical Scale Max
+            AddParameter(TlvTag.MainScreenPercentilePlot2VerticalScaleMin, ValuesSetName.UserSet_1, 0, 2900, 0, 100);                  //MainScreen Percentile Plot 2 Vertical Scale Min
+            // The Plot1 and Plot2 defaults must be in the PercentilePlot allowed values.
+            AddParameter(TlvTag.PecentilePlot1Type, ValuesSetName.UserSet_1, ValuesPecentilePlotType.Pmean);        //MainScreen Percentile Plot 1 Type           
+            AddParameter(TlvTag.PecentilePlot2Type, ValuesSetName.UserSet_1, ValuesPecentilePlotType.PPeak);        //MainScreen Percentile Plot 2 Type
             //Viewer Boxes 1-12
-            AddParameter(TlvTag.MSSetting1, ValuesSetName.Group3, ValuesMeasureBox.PPeak);              //Ppeak
-            AddParameter(TlvTag.MSSetting2, ValuesSetName.Group3, ValuesMeasureBox.Resistance);         //R
-            AddParameter(TlvTag.MSSetting3, ValuesSetName.Group3, ValuesMeasureBox.PPeakAndPlateau);    //Ppeak and plateau
-            AddParameter(TlvTag.MSSetting4, ValuesSetName.Group3, ValuesMeasureBox.CompliancesDynamic); //Cdyn
-            AddParameter(TlvTag.MSSetting5, ValuesSetName.Group3, ValuesMeasureBox.CompliancesStatic);  //Cstat
-            AddParameter(TlvTag.MSSetting6, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxItoE);                //I2E
-            AddParameter(TlvTag.MSSetting7, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxInspVolume);                 //Vt
-            AddParameter(TlvTag.MSSetting8, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxMinuteVolume);                 //MV
-            AddParameter(TlvTag.MSSetting9, ValuesSetName.Group3, ValuesMeasureBox.MVFrac);             //MV frak
-            AddParameter(TlvTag.MSSetting10, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxPressureMin);              //PEEP
+            AddParameter(TlvTag.Measurebox1, ValuesSetName.UserSet_1, ValuesMeasureBox.PPeak);              //Ppeak
+            AddParameter(TlvTag.Measurebox2, ValuesSetName.UserSet_1, ValuesMeasureBox.Resistance);         //R
+            AddParameter(TlvTag.Measurebox3, ValuesSetName.UserSet_1, ValuesMeasureBox.PPeakAndPlateau);    //Ppeak and plateau
+            AddParameter(TlvTag.Measurebox4, ValuesSetName.UserSet_1, ValuesMeasureBox.CompliancesDynamic); //Cdyn
+            AddParameter(TlvTag.Measurebox5, ValuesSetName.UserSet_1, ValuesMeasureBox.CompliancesStatic);  //Cstat
+            AddParameter(TlvTag.Measurebox6, ValuesSetName.UserSet_1, ValuesMeasureBox.MeasureBoxItoE);                //I2E
+            AddParameter(TlvTag.Measurebox7, ValuesSetName.UserSet_1, ValuesMeasureBox.MeasureBoxInspVolume);                 //Vt
+            AddParameter(TlvTag.Measurebox8, ValuesSetName.UserSet_1, ValuesMeasureBox.MeasureBoxMinuteVolume);                 //MV
+            AddParameter(TlvTag.Measurebox9, ValuesSetName.UserSet_1, ValuesMeasureBox.MVFrac);             //MV frak
+            AddParameter(TlvTag.Measurebox10, ValuesSetName.UserSet_1, ValuesMeasureBox.MeasureBoxPressureMin);              //PEEP
             // Boxes 11 and 12 default to None. None must be part of the allowed box values.
-            AddParameter(TlvTag.MSSetting11, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxNoData);              //empty
-            AddParameter(TlvTag.MSSetting12, ValuesSetName.Group3, ValuesMeasureBox.MeasureBoxNoData);              //empty
-            AddParameter(TlvTag.AlarmButtonHandling, ValuesSetName.Group3, ValuesAlarmButtonHandling.ABH_Default); //Alarm Button Handling
+            AddParameter(TlvTag.Measurebox11, ValuesSetName.UserSet_1, ValuesMeasureBox.MeasureBoxNoData);              //empty
+            AddParameter(TlvTag.Measurebox12, ValuesSetName.UserSet_1, ValuesMeasureBox.MeasureBoxNoData);              //empty
+            AddParameter(TlvTag.AlarmButtonHandling, ValuesSetName.UserSet_1, ValuesAlarmButtonHandling.ABH_Default); //Alarm Button Handling
 
             //Create dependency for group 4 parameter.
-            Groups.Add(ValuesSetName.Group4);
+            Groups.Add(ValuesSetName.ExternalSet);
             // The DateTime arguments are given in the same order as the other group 4 calls: the
             // later date first, then the earlier date, then two flags.
-            AddParameter(TlvTag.StartupTime144, ValuesSetName.Group4, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true, false);       //Startup time
-            AddParameter(TlvTag.MinOnTime, ValuesSetName.Group4, 0, 359999999, false);                                                                             //Minimum on time total                                             
-            AddParameter(TlvTag.ServiceOnTime142, ValuesSetName.Group4, 0, 359999999, false);                                                                    //Service on-time 142
-            AddParameter(TlvTag.ServiceOnTime143, ValuesSetName.Group4, 0, 359999999, false);                                                                    //Service on-time 143
-            AddParameter(TlvTag.ServiceOnTime140, ValuesSetName.Group4, 0, 359999999, false);                                                                    //Service on-time 140
-            AddParameter(TlvTag.MinOnTime141, ValuesSetName.Group4, 0, 359999999, false);                                                                        //Minimum on-time    
+            AddParameter(TlvTag.StartupTime144, ValuesSetName.ExternalSet, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true, false);       //Startup time
+            AddParameter(TlvTag.CounterTherapy, ValuesSetName.ExternalSet, 0, 359999999, false);                                                                             //Minimum on time total                                             
+            AddParameter(TlvTag.CounterTherapyService, ValuesSetName.ExternalSet, 0, 359999999, false);                                                                    //Service on-time 142
+            AddParameter(TlvTag.CounterTherapyFix, ValuesSetName.ExternalSet, 0, 359999999, false);                                                                    //Service on-time 143
+            AddParameter(TlvTag.CounterOperation, ValuesSetName.ExternalSet, 0, 359999999, false);                                                                    //Service on-time 140
+            AddParameter(TlvTag.CounterOperationFix, ValuesSetName.ExternalSet, 0, 359999999, false);                                                                        //Minimum on-time    
             // Unlike the neighbouring on-time entries, this passes a large first value followed by
             // 0.
-            AddParameter(TlvTag.HoursUntilShutdown, ValuesSetName.Group4, 54000000, 0, false);                                                                    //Hours until shutdown
-            AddParameter(TlvTag.ModelDesignation, ValuesSetName.Group4, "CARATpro", false);                                                                         //Model designation
-            AddParameter(TlvTag.DistributorName, ValuesSetName.Group4, "Default_Distr_Name", false);                                                                //Distributor name
-            AddParameter(TlvTag.UniqueUserComment, ValuesSetName.Group4, string.Empty, false);                                                                     //Unique user comment
+            AddParameter(TlvTag.CounterTurbine, ValuesSetName.ExternalSet, 54000000, 0, false);                                                                    //Hours until shutdown
+            AddParameter(TlvTag.DeviceID, ValuesSetName.ExternalSet, "CARATpro", false);                                                                         //Model designation
+            AddParameter(TlvTag.DistributionName, ValuesSetName.ExternalSet, "Default_Distr_Name", false);                                                                //Distributor name
+            AddParameter(TlvTag.UniqueUserComment, ValuesSetName.ExternalSet, string.Empty, false);                                                                     //Unique user comment
             // The default 1000 is kept apart from the value used internally, so an uninitialised
             // revision can be recognised.
-            AddParameter(TlvTag.SoftwareRevisionNumber, ValuesSetName.Group4, 1000, 9999999, 1000, 1, false);                                      //Software revision number - the preinit value has to be different to the internally used
-            AddParameter(TlvTag.CalibrationsNeededAtHmi, ValuesSetName.Group4, 1000, 9999, 1000, 1, false);                                        //Calibration needed at HMI
-            AddParameter(TlvTag.DayOfUsage142, ValuesSetName.Group4, 0, 65535, 0, 1, false);               //Day of usage 142
-            AddParameter(TlvTag.DayOfUsage143, ValuesSetName.Group4, 0, 65535, 0, 1, false);               //Day of usage 143
-            AddParameter(TlvTag.DayOfUsage140, ValuesSetName.Group4, 0, 65535, 0, 1, false);               //Day of usage 140
-            AddParameter(TlvTag.SerialNoCompressor, ValuesSetName.Group4, "Default_SNR", false);                                                                 //Serial number compressor
-            AddParameter(TlvTag.UseAlarmSound, ValuesSetName.Group4, true, false);                                                                               //Use alarm sound
+            AddParameter(TlvTag.SoftwareRevisionNumber, ValuesSetName.ExternalSet, 1000, 9999999, 1000, 1, false);                                      //Software revision number - the preinit value has to be different to the internally used
+            AddParameter(TlvTag.CalibrationsNeededAtHmi, ValuesSetName.ExternalSet, 1000, 9999, 1000, 1, false);                                        //Calibration needed at HMI
+            AddParameter(TlvTag.DayOfUsage142, ValuesSetName.ExternalSet, 0, 65535, 0, 1, false);               //Day of usage 142
+            AddParameter(TlvTag.DayOfUsage143, ValuesSetName.ExternalSet, 0, 65535, 0, 1, false);               //Day of usage 143
+            AddParameter(TlvTag.DayOfUsage140, ValuesSetName.ExternalSet, 0, 65535, 0, 1, false);               //Day of usage 140
+            AddParameter(TlvTag.SerialNoCompressor, ValuesSetName.ExternalSet, "Default_SNR", false);                                                                 //Serial number compressor
+            AddParameter(TlvTag.UseAlarmSound, ValuesSetName.ExternalSet, true, false);                                                                               //Use alarm sound
             // The bounds cover the full int range, so any value is accepted.
-            AddParameter(TlvTag.PowerLossTime, ValuesSetName.Group4, 0, int.MaxValue, int.MinValue, 1, false);                        //Power loss time
-            AddParameter(TlvTag.ActualStatusAccuData, ValuesSetName.Group4, ValuesActualStatusAccuData.Idle, false);                     //Actual status accu data
-            AddParameter(TlvTag.ActualTimestampAccuData, ValuesSetName.Group4, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(1970, 1, 1), false, false); //Actual timestamp accu data       
-            AddParameter(TlvTag.AccuCharge42, ValuesSetName.Group4, 100, 254, 0, 1, false); //Accu Charge42
+            AddParameter(TlvTag.PowerLossTime, ValuesSetName.ExternalSet, 0, int.MaxValue, int.MinValue, 1, false);                        //Power loss time
+            AddParameter(TlvTag.ActualStatusAccuData, ValuesSetName.ExternalSet, ValuesActualStatusAccuData.Idle, false);                     //Actual status accu data
+            AddParameter(TlvTag.ActualBatteryTimeStamp, ValuesSetName.ExternalSet, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(1970, 1, 1), false, false); //Actual timestamp accu data       
+            AddParameter(TlvTag.AccuCharge42, ValuesSetName.ExternalSet, 100, 254, 0, 1, false); //Accu Charge42
 
             //create default lookup hash table for each group1 parameter
             MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_NONE, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.DisparatorOpeningPressure, TlvTag.BiasFlow, TlvTag.ExpirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PressureSlopePattern, TlvTag.FlowPattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.EndExpiratoryPauseTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
@@ -422,7 +421,7 @@ namespace DomainModel.ParameterModel.Definitions
             // The unit is given as Litre, as written, even though the tag is an SpO2 alarm.
             DisplayInfos.Add(TlvTag.SpO2SaturationSetAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph));//SpO2 Saturation Set Alarm
             DisplayInfos.Add(TlvTag.UserComment, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//User comment
-            DisplayInfos.Add(TlvTag.NumberOfParameterSets, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//Number of parameter sets
+            DisplayInfos.Add(TlvTag.NumberOfTherapySet, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//Number of parameter sets
             DisplayInfos.Add(TlvTag.ShadowTrigger, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.NoFlags));//Shadow trigger
             DisplayInfos.Add(TlvTag.TriggerNoiseSupressionLevel, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));//Trigger suppress level
             DisplayInfos.Add(TlvTag.TriggerNoiseSupressionSlope, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));//Trigger noise suppres
@@ -431,8 +430,8 @@ namespace DomainModel.ParameterModel.Definitions
             // The factor 1000 sits next to a value stored in milliseconds. The stored 60000
             // corresponds to a thousandfold smaller displayed number.
             DisplayInfos.Add(TlvTag.SilentOperationTime, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSec, Display.NoFlags));//Silent operation time
-            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.TimePlotPressureLimitMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.TimePlotPressureLimitMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
             DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
             DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
             DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
@@ -448,12 +447,12 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.DisplayCalibrationPressureLevel, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//Display calibration pressure level
             // The factor 3600 is used for every on-time counter shown in hours. For example, a
             // stored 7200 goes with 2 hours.
-            DisplayInfos.Add(TlvTag.MinOnTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ServiceOnTime142, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ServiceOnTime143, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ServiceOnTime140, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MinOnTime141, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.HoursUntilShutdown, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTherapy, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTherapyService, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTherapyFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterOperation, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterOperationFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTurbine, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
             // This is the only entry with 3 in the second position. The DayOfUsage entries use 2.
             DisplayInfos.Add(TlvTag.SoftwareRevisionNumber, new DisplayInfo(1, 3, ValuesParameterUnit.None, Display.NoFlags));//Software revision number
             DisplayInfos.Add(TlvTag.DayOfUsage142, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.NoFlags));
@@ -466,14 +465,14 @@ namespace DomainModel.ParameterModel.Definitions
             // PowerFailureTimer is visible only to the Gerneric group and hidden from all others.
             AccessRights[TlvTag.PowerFailureTimer] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
             AccessRights[TlvTag.AlarmButtonHandling] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible } };
-            AccessRights[TlvTag.MinOnTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Reset }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
-            AccessRights[TlvTag.ServiceOnTime142] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
-            AccessRights[TlvTag.ServiceOnTime143] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
-            AccessRights[TlvTag.ServiceOnTime140] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
-            AccessRights[TlvTag.MinOnTime141] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
-            AccessRights[TlvTag.HoursUntilShutdown] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
-            AccessRights[TlvTag.ModelDesignation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
-            AccessRights[TlvTag.DistributorName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.CounterTherapy] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Reset }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.CounterTherapyService] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.CounterTherapyFix] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.CounterOperation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.CounterOperationFix] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.CounterTurbine] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read | EnumParaAccessRights.Write } };
+            AccessRights[TlvTag.DeviceID] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.DistributionName] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
             AccessRights[TlvTag.UniqueUserComment] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
             AccessRights[TlvTag.SoftwareRevisionNumber] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
             AccessRights[TlvTag.CalibrationsNeededAtHmi] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Invisible }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Invisible }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
@@ -486,7 +485,7 @@ namespace DomainModel.ParameterModel.Definitions
             AccessRights[TlvTag.ActualStatusAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read }, { ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read }, { ParameterUserGroup.Developer, EnumParaAccessRights.Read } };
             // Only NoGroup and None are given rights here. Service, Prisavan and Gerneric are not
             // listed.
-            AccessRights[TlvTag.ActualTimestampAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read } };
+            AccessRights[TlvTag.ActualBatteryTimeStamp] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read } };
             AccessRights[TlvTag.AccuCharge42] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>() { { ParameterUserGroup.Patient, EnumParaAccessRights.Read }, { ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read } };
 
             //Create a list with all operations the length of their response messages
@@ -534,18 +533,18 @@ namespace DomainModel.ParameterModel.Definitions
             Dependencies.Add(TlvTag.AlarmSpO2Min, new byte[] { 0, 0, 11, 1, 1, 15, 4, 1, 1, 0, 0, 5, 255, 255, 1, 2, 1 });
             Dependencies.Add(TlvTag.AlarmHeartRateMax, new byte[] { 0, 1, 11, 5, 1, 15, 4, 5, 1, 0, 0, 5, 10, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.AlarmHeartRateMin, new byte[] { 0, 0, 11, 3, 1, 15, 4, 3, 1, 0, 0, 5, 246, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.NumberOfParameterSets, new byte[] { 0, 1, 4, 97, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.NumberOfTherapySet, new byte[] { 0, 1, 4, 97, 0, 0, 0, 1 });
             // The three Y-axis rules each reference the other two axes. Changing one means
             // checking the other two.
-            Dependencies.Add(TlvTag.TimePlotYAxisCategory1, new byte[] { 0, 1, 4, 161, 0, 0, 2, 4, 162, 0, 0, 0, 9, 9, 19, 5, 109, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.TimePlotYAxisCategory2, new byte[] { 0, 1, 4, 160, 0, 0, 2, 4, 162, 0, 0, 0, 9, 9, 19, 5, 109, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.TimePlotYAxisCategory3, new byte[] { 0, 1, 4, 160, 0, 0, 2, 4, 161, 0, 0, 0, 9, 9, 19, 5, 109, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.PercentilePlot1Type, new byte[] { 0, 1, 4, 31, 0, 0, 0, 9, 9, 17, 5, 255, 127, 5, 13, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.PercentilePlot2Type, new byte[] { 0, 1, 4, 30, 0, 0, 0, 9, 9, 17, 5, 255, 127, 5, 13, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.TimePlot1YAxisCategory, new byte[] { 0, 1, 4, 161, 0, 0, 2, 4, 162, 0, 0, 0, 9, 9, 19, 5, 109, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.TimePlot2YAxisCategory, new byte[] { 0, 1, 4, 160, 0, 0, 2, 4, 162, 0, 0, 0, 9, 9, 19, 5, 109, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.TimePlot3YAxisCategory, new byte[] { 0, 1, 4, 160, 0, 0, 2, 4, 161, 0, 0, 0, 9, 9, 19, 5, 109, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PecentilePlot1Type, new byte[] { 0, 1, 4, 31, 0, 0, 0, 9, 9, 17, 5, 255, 127, 5, 13, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.PecentilePlot2Type, new byte[] { 0, 1, 4, 30, 0, 0, 0, 9, 9, 17, 5, 255, 127, 5, 13, 0, 1, 2, 1 });
             // The scale rules come in Max and Min pairs. The second byte differs between the two
             // entries of each pair (2 for Max, 3 for Min).
-            Dependencies.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMax, new byte[] { 0, 2, 4, 171, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenPressureVsTimeXYPlotVerticalScaleMin, new byte[] { 0, 3, 4, 172, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.TimePlotPressureLimitMax, new byte[] { 0, 2, 4, 171, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.TimePlotPressureLimitMin, new byte[] { 0, 3, 4, 172, 0, 0, 0, 1 });
             Dependencies.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, new byte[] { 0, 2, 4, 173, 0, 0, 0, 1 });
             Dependencies.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, new byte[] { 0, 3, 4, 174, 0, 0, 0, 1 });
             Dependencies.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, new byte[] { 0, 2, 4, 175, 0, 0, 0, 1 });

@@ -64,25 +64,25 @@ namespace DomainModel.ParameterModel.Definitions
             // list.
             if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.SingleTube))
             {
-                AllowedValueTypes.Add(TlvTag.PercentilePlot1Type, typeof(ValuesPecentilePlotType));
+                AllowedValueTypes.Add(TlvTag.PecentilePlot1Type, typeof(ValuesPecentilePlotType));
                 // The 0 at the start is accepted as a raw value alongside the enum members.
-                AllowedValues.Add(TlvTag.PercentilePlot1Type, new[] { 0, (int)ValuesPecentilePlotType.PercentilePlotHistogramInspVol, (int)ValuesPecentilePlotType.PercentilePlotHistogramAMV, (int)ValuesPecentilePlotType.PercentilePlotHistogramFrequency, (int)ValuesPecentilePlotType.FFAll, (int)ValuesPecentilePlotType.PeakAll, (int)ValuesPecentilePlotType.MmpAll });
+                AllowedValues.Add(TlvTag.PecentilePlot1Type, new[] { 0, (int)ValuesPecentilePlotType.PercentilePlotHistogramInspVol, (int)ValuesPecentilePlotType.PercentilePlotHistogramAMV, (int)ValuesPecentilePlotType.PercentilePlotHistogramFrequency, (int)ValuesPecentilePlotType.FFAll, (int)ValuesPecentilePlotType.PeakAll, (int)ValuesPecentilePlotType.MmpAll });
 
-                AllowedValueTypes.Add(TlvTag.PercentilePlot2Type, typeof(ValuesPecentilePlotType));
+                AllowedValueTypes.Add(TlvTag.PecentilePlot2Type, typeof(ValuesPecentilePlotType));
                 // Shares the array of PecentilePlotType1 by reference.
-                AllowedValues.Add(TlvTag.PercentilePlot2Type, AllowedValues[TlvTag.PercentilePlot1Type]);
+                AllowedValues.Add(TlvTag.PecentilePlot2Type, AllowedValues[TlvTag.PecentilePlot1Type]);
             }
             // either care pro OR professional
-            if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.DualTube))
+            else
             {
-                // Same keys as the IsHospitalPro branch above. Only one of the two branches may
-                // run, or Dictionary.Add throws on the duplicate key.
-                AllowedValueTypes.Add(TlvTag.PercentilePlot1Type, typeof(ValuesPecentilePlotType)); 
-                AllowedValues.Add(TlvTag.PercentilePlot1Type, new[] { 0, (int)ValuesPecentilePlotType.PercentilePlotHistogramInspVol, (int)ValuesPecentilePlotType.PercentilePlotHistogramAMV, (int)ValuesPecentilePlotType.PercentilePlotHistogramFrequency, (int)ValuesPecentilePlotType.FFAll, (int)ValuesPecentilePlotType.PeakAll });
+                // Same keys as the IsHospitalPro branch above, for every device without the
+                // SingleTube bit.
+                AllowedValueTypes.Add(TlvTag.PecentilePlot1Type, typeof(ValuesPecentilePlotType)); 
+                AllowedValues.Add(TlvTag.PecentilePlot1Type, new[] { 0, (int)ValuesPecentilePlotType.PercentilePlotHistogramInspVol, (int)ValuesPecentilePlotType.PercentilePlotHistogramAMV, (int)ValuesPecentilePlotType.PercentilePlotHistogramFrequency, (int)ValuesPecentilePlotType.FFAll, (int)ValuesPecentilePlotType.PeakAll });
 
-                AllowedValueTypes.Add(TlvTag.PercentilePlot2Type, typeof(ValuesPecentilePlotType));
+                AllowedValueTypes.Add(TlvTag.PecentilePlot2Type, typeof(ValuesPecentilePlotType));
                 // Shares the array of PecentilePlotType1 by reference.
-                AllowedValues.Add(TlvTag.PercentilePlot2Type, AllowedValues[TlvTag.PercentilePlot1Type]);
+                AllowedValues.Add(TlvTag.PecentilePlot2Type, AllowedValues[TlvTag.PecentilePlot1Type]);
             }
 
             AllowedValueTypes.Add(TlvTag.Measurebox1, typeof(ValuesMeasureBox)); 
@@ -287,8 +287,8 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.PressureYAxisDivision4, group, -120000, 190000, -200000, 10000, false);
             AddParameter(TlvTag.VolumeYAxisCaption2, group, 1000, 3000, 100, 100, false);
             AddParameter(TlvTag.VolumeYAxisOffset2, group, 0, 2900, 0, 100, false);
-            AddParameter(TlvTag.PercentilePlot1Type, group, ValuesPecentilePlotType.PercentilePlotHistogramInspVol, false);
-            AddParameter(TlvTag.PercentilePlot2Type, group, ValuesPecentilePlotType.PercentilePlotHistogramAMV, false);
+            AddParameter(TlvTag.PecentilePlot1Type, group, ValuesPecentilePlotType.PercentilePlotHistogramInspVol, false);
+            AddParameter(TlvTag.PecentilePlot2Type, group, ValuesPecentilePlotType.PercentilePlotHistogramAMV, false);
             AddParameter(TlvTag.Measurebox1, group, ValuesMeasureBox.MeasureBoxInspVolume, false);
             AddParameter(TlvTag.Measurebox2, group, ValuesMeasureBox.MeasureBoxMinuteVolume, false);
             AddParameter(TlvTag.Measurebox3, group, ValuesMeasureBox.FFAll, false);
@@ -313,14 +313,14 @@ namespace DomainModel.ParameterModel.Definitions
             // The counter parameters all take the same two numeric bounds. DisplayInfos shows them
             // with a divisor of 3600 in hours. For example, 359999999 divided by 3600 is about
             // 99999.99.
-            AddParameter(TlvTag.Volume, group, 0, 359999999, false);
-            AddParameter(TlvTag.UsageTime, group, 0, 359999999, false);
-            AddParameter(TlvTag.ForceCount, group, 0, 359999999, false);
-            AddParameter(TlvTag.OpenTime, group, 0, 359999999, false);
-            AddParameter(TlvTag.AirTime, group, 0, 359999999, false);
+            AddParameter(TlvTag.CounterTherapy, group, 0, 359999999, false);
+            AddParameter(TlvTag.CounterTherapyService, group, 0, 359999999, false);
+            AddParameter(TlvTag.CounterTherapyFix, group, 0, 359999999, false);
+            AddParameter(TlvTag.CounterOperation, group, 0, 359999999, false);
+            AddParameter(TlvTag.CounterOperationFix, group, 0, 359999999, false);
             // The first number here is not 0, unlike the counters above, which take 0 and
             // 359999999.
-            AddParameter(TlvTag.O2Time, group, 54000000, 0, false);
+            AddParameter(TlvTag.CounterTurbine, group, 54000000, 0, false);
             // These string parameters take a literal default value.
             AddParameter(TlvTag.DeviceID, group, "CARATpro", false);
             AddParameter(TlvTag.SoftwareNameOld, group, "Default_Distr_Name", false);
@@ -339,7 +339,7 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.RemainingTime, group, 0, int.MaxValue, int.MinValue, 1, false);
             AddParameter(TlvTag.ActualStatusAccuData, group, ValuesActualStatusAccuData.Load, false);
             // The accu time uses 1970-01-01 as one of its bounds, while Timestamp uses 2000-01-01.
-            AddParameter(TlvTag.ActualTimeAccuData, group, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(1970, 1, 1), false, false); // only read
+            AddParameter(TlvTag.ActualBatteryTimeStamp, group, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(1970, 1, 1), false, false); // only read
             AddParameter(TlvTag.SoftwareK3, group, 100, 254, 0, 1, false);
             
 
@@ -739,12 +739,12 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.VolumeYAxisOffset2, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
             DisplayInfos.Add(TlvTag.SettingIndex, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
             // Divisor 3600: a raw value of 7200 is shown as 2 hours.
-            DisplayInfos.Add(TlvTag.Volume, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.UsageTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ForceCount, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.OpenTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.AirTime, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.O2Time, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTherapy, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTherapyService, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTherapyFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterOperation, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterOperationFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTurbine, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
             // The article number is shown with 3 decimals and a divisor of 1.
             DisplayInfos.Add(TlvTag.ArticleNumber, new DisplayInfo(1, 3, ValuesParameterUnit.None, Display.NoFlags));
             DisplayInfos.Add(TlvTag.SoftwareIdCpu2, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.NoFlags));
@@ -779,7 +779,7 @@ namespace DomainModel.ParameterModel.Definitions
             };
             // For Volume, maintenance has read-write access, while the other privileged groups
             // have write only.
-            AccessRights[TlvTag.Volume] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            AccessRights[TlvTag.CounterTherapy] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
                 {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read | EnumParaAccessRights.Write},
@@ -788,7 +788,7 @@ namespace DomainModel.ParameterModel.Definitions
                 {ParameterUserGroup.Developer, EnumParaAccessRights.Write}
             };
 
-            AccessRights[TlvTag.UsageTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            AccessRights[TlvTag.CounterTherapyService] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
                 {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
@@ -797,7 +797,7 @@ namespace DomainModel.ParameterModel.Definitions
                 {ParameterUserGroup.Developer, EnumParaAccessRights.Write},
             };
 
-            AccessRights[TlvTag.ForceCount] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            AccessRights[TlvTag.CounterTherapyFix] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
                 {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
@@ -806,7 +806,7 @@ namespace DomainModel.ParameterModel.Definitions
                 {ParameterUserGroup.Developer, EnumParaAccessRights.Write},
             };
 
-            AccessRights[TlvTag.OpenTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            AccessRights[TlvTag.CounterOperation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
                 {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
@@ -815,7 +815,7 @@ namespace DomainModel.ParameterModel.Definitions
                 {ParameterUserGroup.Developer, EnumParaAccessRights.Write},
             };
 
-            AccessRights[TlvTag.AirTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            AccessRights[TlvTag.CounterOperationFix] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 {ParameterUserGroup.Patient, EnumParaAccessRights.Invisible},
                 {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Invisible},
@@ -824,7 +824,7 @@ namespace DomainModel.ParameterModel.Definitions
                 {ParameterUserGroup.Developer, EnumParaAccessRights.Write},
             };
 
-            AccessRights[TlvTag.O2Time] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            AccessRights[TlvTag.CounterTurbine] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
                 {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
@@ -928,7 +928,7 @@ namespace DomainModel.ParameterModel.Definitions
                 {ParameterUserGroup.Developer, EnumParaAccessRights.Read},
             };
 
-            AccessRights[TlvTag.ActualTimeAccuData] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            AccessRights[TlvTag.ActualBatteryTimeStamp] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 {ParameterUserGroup.Patient, EnumParaAccessRights.Read},
                 {ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read},
@@ -1041,10 +1041,10 @@ namespace DomainModel.ParameterModel.Definitions
             }); 
             // The two percentile-plot tables differ only in the byte that refers to the other plot
             // type.
-            Dependencies.Add(TlvTag.PercentilePlot1Type, new byte[] {
+            Dependencies.Add(TlvTag.PecentilePlot1Type, new byte[] {
                 0,1,4,31,0,0,0,9,9,17,5,255,127,5,13,0,1,2,1
             }); 
-            Dependencies.Add(TlvTag.PercentilePlot2Type, new byte[] {
+            Dependencies.Add(TlvTag.PecentilePlot2Type, new byte[] {
                 0,1,4,30,0,0,0,9,9,17,5,255,127,5,13,0,1,2,1
             }); 
 

@@ -19,29 +19,27 @@ namespace DomainModel.ParameterModel.Definitions
         {
             // therapy modes
             var therapyModesFlags = (SetupFlagsLavi)setupFlags;
-            // The Ext and Std flags are tested separately, and each one registers the
-            // TherapyMainMode option list. The only difference between the lists is that
-            // SIMV_VCPSV appears only in the Ext list.
+            // The Ext flag registers the TherapyMainMode option list; any other device gets the
+            // Std list. The only difference between the lists is that SIMV_VCPSV appears only in
+            // the Ext list.
             if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30))
             {
                 AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
                 AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.TherapyMode_VCV, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
-            // When neither flag is set, TherapyMainMode gets no type or option list here. Every
-            // set name group still sets a TherapyMainMode default in the loop below.
-            if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45))
+            else
             {
                 AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
                 AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.TherapyMode_VCV, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
 
             // Pressure edge
-            AllowedValueTypes.Add(TlvTag.PressureEdgeActual, typeof(ValuesPressureEdge));
-            AllowedValues.Add(TlvTag.PressureEdgeActual, new[] { (int)ValuesPressureEdge.NoEdge, (int)ValuesPressureEdge.Edge01, (int)ValuesPressureEdge.Edge02, (int)ValuesPressureEdge.Edge03, (int)ValuesPressureEdge.Edge04 });
-            AllowedValueTypes.Add(TlvTag.PressureEdge, typeof(ValuesPressureEdge));
+            AllowedValueTypes.Add(TlvTag.PressureEdgeInspiration, typeof(ValuesPressureEdge));
+            AllowedValues.Add(TlvTag.PressureEdgeInspiration, new[] { (int)ValuesPressureEdge.PressureEdgeFlatest, (int)ValuesPressureEdge.PressureEdgeFlattened, (int)ValuesPressureEdge.PressureEdgeNormal, (int)ValuesPressureEdge.PressureEdgeSteepened, (int)ValuesPressureEdge.PressureEdgeSteepest });
+            AllowedValueTypes.Add(TlvTag.PressureEdgeExpiration, typeof(ValuesPressureEdge));
             // PressureEdge reuses the same array instance as PressureEdgeActual. Any change to
             // that array's contents shows up in both option lists.
-            AllowedValues.Add(TlvTag.PressureEdge, AllowedValues[TlvTag.PressureEdgeActual]);
+            AllowedValues.Add(TlvTag.PressureEdgeExpiration, AllowedValues[TlvTag.PressureEdgeInspiration]);
 
             // Sigh mode
             AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));
@@ -64,8 +62,8 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.VolumeUnit_ml, (int)ValuesVolumeUnit.Ul });
 
             // Time Plot Y Axis Scaling
-            AllowedValueTypes.Add(TlvTag.TimePlotYAxisCategory, typeof(ValuesTimePlotYAxisCategory));
-            AllowedValues.Add(TlvTag.TimePlotYAxisCategory, new[] { (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume, (int)ValuesTimePlotYAxisCategory.TimePlotActualFlow, (int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
+            AllowedValueTypes.Add(TlvTag.TimePlot1YAxisCategory, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlot1YAxisCategory, new[] { (int)ValuesTimePlotYAxisCategory.TimePlotActualVolume, (int)ValuesTimePlotYAxisCategory.TimePlotActualFlow, (int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, (int)ValuesTimePlotYAxisCategory.MinuteVolume });
 
             // Measurement Box A-F
             AllowedValueTypes.Add(TlvTag.Measurebox1, typeof(ValuesMeasureBox));
@@ -96,8 +94,8 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.HeadRowMeasurement4, AllowedValues[TlvTag.HeadRowMeasurement1]);
 
             // Time Plot Select
-            AllowedValueTypes.Add(TlvTag.TimePlotSelect, typeof(ValuesPecentilePlotType));
-            AllowedValues.Add(TlvTag.TimePlotSelect, new[] { (int)ValuesPecentilePlotType.GuaranteeTidalVolume, (int)ValuesPecentilePlotType.GuaranteeFlow, (int)ValuesPecentilePlotType.Off, (int)ValuesPecentilePlotType.Pressure, (int)ValuesPecentilePlotType.TidalVolume });
+            AllowedValueTypes.Add(TlvTag.PecentilePlot1Type, typeof(ValuesPecentilePlotType));
+            AllowedValues.Add(TlvTag.PecentilePlot1Type, new[] { (int)ValuesPecentilePlotType.GuaranteeTidalVolume, (int)ValuesPecentilePlotType.GuaranteeFlow, (int)ValuesPecentilePlotType.Off, (int)ValuesPecentilePlotType.Pressure, (int)ValuesPecentilePlotType.TidalVolume });
 
             // Language ID
             AllowedValueTypes.Add(TlvTag.ActivLanguageID, typeof(ValuesLanguageId));
@@ -128,14 +126,14 @@ namespace DomainModel.ParameterModel.Definitions
                 Groups.Add(setName);
                 AddParameter(TlvTag.TherapyMode, setName, therapyMode, false);
                 // The PIP and PHigh ranges are the only ones here that depend on the model
-                // variant. Ext uses the 2000 and 4000 pair, and Std uses the 2000 and 3000 pair.
-                // If neither flag is set, the group gets no PIP or PHigh entry at all.
+                // variant. Ext uses the 2000 and 4000 pair, and every other device the Std pair,
+                // 2000 and 3000.
                 if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30))
                 {
                     AddParameter(TlvTag.InspirationPressure, setName, 2000, 4000, 700, 50, false);
                     AddParameter(TlvTag.MaxPressureVolume, setName, 2000, 4000, 700, 50, false);
                 }
-                if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45))
+                else
                 {
                     AddParameter(TlvTag.InspirationPressure, setName, 2000, 3000, 700, 50, false);
                     AddParameter(TlvTag.MaxPressureVolume, setName, 2000, 3000, 700, 50, false);
@@ -168,8 +166,8 @@ namespace DomainModel.ParameterModel.Definitions
                 AddParameter(TlvTag.CPAPPressure, setName, 300, 1000, 100, 50, false);
                 // PressureEdgeActual and PressureEdge both default to Edge02. That value must stay
                 // in their shared option list.
-                AddParameter(TlvTag.PressureEdgeActual, setName, ValuesPressureEdge.Edge02, false);
-                AddParameter(TlvTag.PressureEdge, setName, ValuesPressureEdge.Edge02, false);
+                AddParameter(TlvTag.PressureEdgeInspiration, setName, ValuesPressureEdge.PressureEdgeNormal, false);
+                AddParameter(TlvTag.PressureEdgeExpiration, setName, ValuesPressureEdge.PressureEdgeNormal, false);
                 AddParameter(TlvTag.SighMode, setName, ValuesSighMode.TidalVolumeMultiplication, false);
                 AddParameter(TlvTag.SighRate, setName, 3, 10, 1, 1, Parameter.SwitchType.AutoSwitch, false);
                 AddParameter(TlvTag.HandInflationVolumeAlarm, setName, 10, 60, 1, 1, Parameter.SwitchType.OffSwitch, false);
@@ -204,13 +202,13 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.Time, set, 3, 3, 1, 1, false);
             AddParameter(TlvTag.PressureUnit, set, ValuesPressureUnit.PressureUnit_cmH2O, false);
             AddParameter(TlvTag.VolumeUnit, set, ValuesVolumeUnit.VolumeUnit_ml, false);
-            AddParameter(TlvTag.TimePlotYAxisCategory, set, ValuesTimePlotYAxisCategory.TimePlotActualVolume, false);
+            AddParameter(TlvTag.TimePlot1YAxisCategory, set, ValuesTimePlotYAxisCategory.TimePlotActualVolume, false);
             // TimePlotDuration is displayed with a divisor of 1000 and the Second unit. Under that
             // divisor, a stored 30000 shows as 30 and 60000 shows as 60.
             AddParameter(TlvTag.TimePlot1TimeRange, set, 30000, 60000, 10000, 10000, false);
             AddParameter(TlvTag.TrendTable, set, false, false);
             AddParameter(TlvTag.EventLog, set, false, false);
-            AddParameter(TlvTag.TimePlotSelect, set, ValuesPecentilePlotType.GuaranteeTidalVolume, false);
+            AddParameter(TlvTag.PecentilePlot1Type, set, ValuesPecentilePlotType.GuaranteeTidalVolume, false);
             // The defaults for BoxA to BoxF and for the four graphics slots must each stay in the
             // option list that slot shares.
             AddParameter(TlvTag.Measurebox1, set, ValuesMeasureBox.PIP, false);
@@ -231,14 +229,14 @@ namespace DomainModel.ParameterModel.Definitions
             // The serial number entry is defined by two DateTime values: the latest possible
             // instant first, then the earliest.
             AddParameter(TlvTag.PPUUnitSerialNumber, set, new DateTime(2099, 12, 31, 23, 59, 59, 999), new DateTime(2000, 1, 1), true, false);
-            AddParameter(TlvTag.LoggingObject, set, 0, 359999999, false);
-            AddParameter(TlvTag.SwitchUP, set, 0, 359999999, false);
-            AddParameter(TlvTag.FlowLimitation, set, 0, 359999999, false);
-            AddParameter(TlvTag.PatientTubingAdd, set, 0, 359999999, false);
-            AddParameter(TlvTag.FlowSensor, set, 0, 359999999, false);
+            AddParameter(TlvTag.CounterTherapy, set, 0, 359999999, false);
+            AddParameter(TlvTag.CounterTherapyService, set, 0, 359999999, false);
+            AddParameter(TlvTag.CounterTherapyFix, set, 0, 359999999, false);
+            AddParameter(TlvTag.CounterOperation, set, 0, 359999999, false);
+            AddParameter(TlvTag.CounterOperationFix, set, 0, 359999999, false);
             // The ServiceInterval display below divides by 3600 to show hours. A stored 54000000
             // divided by 3600 gives 15000.
-            AddParameter(TlvTag.ServiceInterval, set, 54000000, 0, false);
+            AddParameter(TlvTag.CounterTurbine, set, 54000000, 0, false);
             AddParameter(TlvTag.DeviceID, set, "Lavi", false);
             AddParameter(TlvTag.DistributionName, set, "Default_Distr_Name", false);
             AddParameter(TlvTag.SerialNumberMode, set, "Separate", false);
@@ -252,16 +250,16 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.Uptime, set, 0, int.MaxValue, int.MinValue, 1, false);
 
             // Allowed parameter of each mode
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_NONE, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.FlowRise, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspirationTime, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_NONE, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.FlowRise, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspirationTime, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
             // Each list names the settings that apply while that mode is active. STANDBY has a
             // list even though it is not in the TherapyMainMode option list. SIMV_VCPSV has a list
             // even though only the Ext flag offers it.
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
-            MapModeToParameter.Add(ValuesTherapyMode.NIV_McPS_PCPS, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspirationTime, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.NIV_McPS_PCPS, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspirationTime, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
             // SIMV_VCPSV is the only mode, apart from STANDBY, whose list includes PHigh.
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeActual, TlvTag.PressureEdge, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
             // The CPAP mode list leaves out PIP, PEEP, RespirationRate and the breath timing
             // settings. It keeps FlowRise and the alarm limits.
             MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_CPAP, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.FlowRise, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
@@ -310,12 +308,12 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.Autostart, new DisplayInfo(60, 0, ValuesParameterUnit.Unit_Minute, Display.NoFlags));
             // The service counters are displayed in hours using a divisor of 3600. A stored
             // 359999999 shows as about 99999 hours.
-            DisplayInfos.Add(TlvTag.LoggingObject, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.SwitchUP, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.FlowLimitation, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.PatientTubingAdd, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.FlowSensor, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.ServiceInterval, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTherapy, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTherapyService, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTherapyFix, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterOperation, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterOperationFix, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.CounterTurbine, new DisplayInfo(3600, 0, ValuesParameterUnit.h, Display.NoFlags));
             // UserSNR shows three decimals, and the reset counters show two, even though all of
             // them are plain integers.
             DisplayInfos.Add(TlvTag.UserSNR, new DisplayInfo(1, 3, ValuesParameterUnit.Unit_None, Display.NoFlags));
@@ -341,7 +339,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Invisible },
                 { ParameterUserGroup.Developer,               EnumParaAccessRights.Read }
             };
-            AccessRights[TlvTag.LoggingObject] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.CounterTherapy] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
                 { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read | EnumParaAccessRights.Write },
@@ -349,7 +347,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read | EnumParaAccessRights.Write },
                 { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
-            AccessRights[TlvTag.SwitchUP] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.CounterTherapyService] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
                 { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },
@@ -357,7 +355,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read | EnumParaAccessRights.Write },
                 { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
-            AccessRights[TlvTag.FlowLimitation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.CounterTherapyFix] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
                 { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
@@ -365,7 +363,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read },
                 { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
-            AccessRights[TlvTag.PatientTubingAdd] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.CounterOperation] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
                 { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },
@@ -373,7 +371,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read | EnumParaAccessRights.Write },
                 { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
-            AccessRights[TlvTag.FlowSensor] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.CounterOperationFix] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               EnumParaAccessRights.Invisible },
                 { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Invisible },
@@ -381,7 +379,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern,               EnumParaAccessRights.Read },
                 { ParameterUserGroup.Developer,               EnumParaAccessRights.Read | EnumParaAccessRights.Write }
             };
-            AccessRights[TlvTag.ServiceInterval] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.CounterTurbine] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               EnumParaAccessRights.Read },
                 { ParameterUserGroup.MedicalStaff,                  EnumParaAccessRights.Read },

@@ -28,8 +28,7 @@ namespace DomainModel.ParameterModel.Definitions
 			// 129 = Therapy-Mode
 			this.AllowedValueTypes.Add(TlvTag.TherapyMode, typeof (ValuesTherapyMode));
 			// The order of checks sets the precedence: Turbo wins over Follow, and Follow wins
-			// over Lavi, when several bits are set. If none of the three bits is set, no
-			// TherapyMode list is added at all.
+			// over Lavi, when several bits are set. Any other device gets the Lavi list.
 			if (f.HasFlag(SetupFlagsLavi.Lavi30))
 			{
 				// The Turbo list is the Follow list plus 17. The Follow list is the Lavi list plus
@@ -43,22 +42,22 @@ namespace DomainModel.ParameterModel.Definitions
 				// Same as the Turbo list but without 17.
 				this.AllowedValues.Add(TlvTag.TherapyMode, new int[] {3, 9, 4, 10, 5, 1});
 			}
-			else if (f.HasFlag(SetupFlagsLavi.Lavi45))
+			else
 			{
 				// Same as the Follow list but without 5.
 				this.AllowedValues.Add(TlvTag.TherapyMode, new int[] {3, 9, 4, 10, 1});
 			}
 
 			// 286 = Inspiratory trigger
-			this.AllowedValueTypes.Add(TlvTag.TriggerSens, typeof (ValuesPressureEdge));
+			this.AllowedValueTypes.Add(TlvTag.PressureEdgeInspiration, typeof (ValuesPressureEdge));
 			// Range 1 to 5. The expiratory trigger below reuses this exact array.
-			this.AllowedValues.Add(TlvTag.TriggerSens, new[] {1, 2, 3, 4, 5});
+			this.AllowedValues.Add(TlvTag.PressureEdgeInspiration, new[] {1, 2, 3, 4, 5});
 
 			// 283 = Expiratory trigger
-			this.AllowedValueTypes.Add(TlvTag.TriggerSensoRelative, typeof (ValuesPressureEdge));
+			this.AllowedValueTypes.Add(TlvTag.PressureEdgeExpiration, typeof (ValuesPressureEdge));
 			// This stores the same array instance, not a copy. Writing an element through either
 			// tag changes both.
-			this.AllowedValues.Add(TlvTag.TriggerSensoRelative, this.AllowedValues[TlvTag.TriggerSens]);
+			this.AllowedValues.Add(TlvTag.PressureEdgeExpiration, this.AllowedValues[TlvTag.PressureEdgeInspiration]);
 
 			// 94 = Sigh mode
 			this.AllowedValueTypes.Add(TlvTag.SighMode, typeof (ValuesSighMode));
@@ -66,8 +65,8 @@ namespace DomainModel.ParameterModel.Definitions
 			this.AllowedValues.Add(TlvTag.SighMode, new[] {0, 1});
 
 			// 65 = Rise time
-			this.AllowedValueTypes.Add(TlvTag.RisePattern, typeof (ValuesFlowPattern));
-			this.AllowedValues.Add(TlvTag.RisePattern, new[] {1, 2, 3, 4, 5});
+			this.AllowedValueTypes.Add(TlvTag.FlowPattern, typeof (ValuesFlowPattern));
+			this.AllowedValues.Add(TlvTag.FlowPattern, new[] {1, 2, 3, 4, 5});
 
 			// 97 = Param_Set
 			this.AllowedValueTypes.Add(TlvTag.ActivTherapyParameterSet, typeof (ValuesSetName));
@@ -90,10 +89,10 @@ namespace DomainModel.ParameterModel.Definitions
 			this.AllowedValues.Add(TlvTag.VolumeUnit, new[] { 0, 1 });
 
 			// 160 = Plot Y-Axis 1
-			this.AllowedValueTypes.Add(TlvTag.CurvePlotType, typeof (ValuesTimePlotYAxisCategory));
+			this.AllowedValueTypes.Add(TlvTag.TimePlot1YAxisCategory, typeof (ValuesTimePlotYAxisCategory));
 			// Cast from the enum, so renumbering ValuesTimePlotYAxisCategory changes what is
 			// stored without touching this list.
-			this.AllowedValues.Add(TlvTag.CurvePlotType, new[]
+			this.AllowedValues.Add(TlvTag.TimePlot1YAxisCategory, new[]
 			{
 				(int)ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask,
 				(int)ValuesTimePlotYAxisCategory.TimePlotActualFlow,
@@ -172,10 +171,10 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 30 = Nm_Plot_Type
 			this.AllowedValueTypes.Add(
-				TlvTag.PlotDisplaySelection,
+				TlvTag.PecentilePlot1Type,
 				typeof (ValuesPecentilePlotType));
 			// Only five of the plot types are offered for this model.
-			this.AllowedValues.Add(TlvTag.PlotDisplaySelection, new[]
+			this.AllowedValues.Add(TlvTag.PecentilePlot1Type, new[]
 			{
 				(int) ValuesPecentilePlotType.PeakPressure,
 				(int) ValuesPecentilePlotType.MeanPressure,
@@ -224,9 +223,8 @@ namespace DomainModel.ParameterModel.Definitions
 				// list.
 				this.AddParameter(TlvTag.TherapyMode, l, therapyMode, false);
 
-				// Same precedence as the allowed-mode check: Turbo, then Follow, then Lavi. With
-				// none of these bits set, InspPressureStart and InspPressureEnd are never added,
-				// although several modes below list them.
+				// Same precedence as the allowed-mode check: Turbo, then Follow, then Lavi for
+				// any other device.
 				if (f.HasFlag(SetupFlagsLavi.Lavi30))
 				{
 					// Turbo allows the highest ceiling, 4500. Follow allows 4000 and Lavi 3000.
@@ -268,7 +266,7 @@ namespace DomainModel.ParameterModel.Definitions
 						50,
 						false);
 				}
-				else if (f.HasFlag(SetupFlagsLavi.Lavi45))
+				else
 				{
 					// Lavi variant: the same as Turbo except the upper value is 3000.
 					this.AddParameter(
@@ -362,7 +360,7 @@ namespace DomainModel.ParameterModel.Definitions
 				this.AddParameter(TlvTag.CPAPPressure, l, 400, 2000, 400, 50, false);
 				this.AddParameter(TlvTag.MaxInspPressure, l, 2000, 4500, 400, 50, false);
 				this.AddParameter(TlvTag.InspirationTimeMax, l, 10, 60, 0, 1, false);
-				this.AddParameter(TlvTag.ExspVolumeMin, l, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmVolumeExpirationMin, l, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.AlarmTidalVolumeMax, l, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.AlarmTidalVolumeMin, l, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.ExspVolumeMinValExp, l, 0, 20000, 100, 100, SwitchType.OffSwitch, false);
@@ -371,11 +369,11 @@ namespace DomainModel.ParameterModel.Definitions
 				this.AddParameter(TlvTag.CycleAdaptationPercentagePressure, l, 29, 100, 30, 1, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.CycleAdaptationTime, l, 17, 90, 18, 1, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.HighPressureAlarmSpontan, l, 300, 1000, 100, 50, false);
-				this.AddParameter(TlvTag.LowPressureAlarmSpontan, l, 300, 1000, 100, 50, false);
+				this.AddParameter(TlvTag.AlarmPressureLow, l, 300, 1000, 100, 50, false);
 				// The enum defaults used here must stay inside the allowed list for that tag (1 to
 				// 5 for both triggers).
-				this.AddParameter(TlvTag.TriggerSens, l, ValuesPressureEdge.Third, false);
-				this.AddParameter(TlvTag.TriggerSensoRelative, l, ValuesPressureEdge.Third, false);
+				this.AddParameter(TlvTag.PressureEdgeInspiration, l, ValuesPressureEdge.PressureEdgeNormal, false);
+				this.AddParameter(TlvTag.PressureEdgeExpiration, l, ValuesPressureEdge.PressureEdgeNormal, false);
 				this.AddParameter(TlvTag.SighMode, l, ValuesSighMode.Sigh_Off, false);
 				this.AddParameter(TlvTag.IPeepIncreaseReciprocalProportion, l, 3, 10, 1, 1, SwitchType.AutoSwitch, false);
 				this.AddParameter(TlvTag.OxygenFlushExpiratoryPause, l, 10, 60, 1, 1, SwitchType.OffSwitch, false);
@@ -389,7 +387,7 @@ namespace DomainModel.ParameterModel.Definitions
 				// The same overload is used for SbtTimeToMachineDependentMinValue.
 				this.AddParameter(TlvTag.VoluSupTiInitialPressure, l, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.Unit_Minute, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.ExspPressureBasic, l, 200, 2000, 200, 50, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.RisePattern, l, ValuesFlowPattern.Dropwise, false);
+				this.AddParameter(TlvTag.FlowPattern, l, ValuesFlowPattern.FlowPattern_2, false);
 				this.AddParameter(TlvTag.PSupportApnea, l, 450, 4500, 500, 50, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage, l, 0, 4200, 50, 50, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.S_Suppor_Apnoeve_ET_Time, l, 1, 10, 2, 1, SwitchType.OffSwitch, false);
@@ -408,7 +406,7 @@ namespace DomainModel.ParameterModel.Definitions
 			// The two leading values are equal, so this parameter has a single value: 3.
 			this.AddParameter(TlvTag.ApnoeLength, setNameWithoutUpdate, 3, 3, 1, 1, false);
 			this.AddParameter(
-				TlvTag.SettingAccessCode,
+				TlvTag.ServicePin,
 				setNameWithoutUpdate,
 				0,
 				9999,
@@ -458,12 +456,12 @@ namespace DomainModel.ParameterModel.Definitions
 			this.AddParameter(TlvTag.SettingAccessLevel, otherSettings, ValuesUserMode.User_Patient, false);
 			this.AddParameter(TlvTag.ActivLanguageID, otherSettings, ValuesLanguageId.English, false);
 			// The lower and upper values are equal, so this parameter has a single value.
-			this.AddParameter(TlvTag.AlarmVolume, otherSettings, 3, 3, 1, 1, false);
-			this.AddParameter(TlvTag.DisplayBrightness, otherSettings, 2, 3, 1, 1, false);
+			this.AddParameter(TlvTag.SoundVolume, otherSettings, 3, 3, 1, 1, false);
+			this.AddParameter(TlvTag.BrightnessDisplay, otherSettings, 2, 3, 1, 1, false);
 			this.AddParameter(TlvTag.DateTimeFormat, otherSettings, 3, 3, 1, 1, false);
 			this.AddParameter(TlvTag.PressureUnit, otherSettings, ValuesPressureUnit.PressureUnit_mBar, false);
 			this.AddParameter(TlvTag.VolumeUnit, otherSettings, ValuesVolumeUnit.VolumeUnit_ml, false);
-			this.AddParameter(TlvTag.CurvePlotType, otherSettings, ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, false);
+			this.AddParameter(TlvTag.TimePlot1YAxisCategory, otherSettings, ValuesTimePlotYAxisCategory.TimePlotActualPressureAtMask, false);
 			this.AddParameter(
 				TlvTag.MlUpdateTime,
 				otherSettings,
@@ -475,7 +473,7 @@ namespace DomainModel.ParameterModel.Definitions
 			this.AddParameter(TlvTag.PlotBox1Hold, otherSettings, false, false);
 			this.AddParameter(TlvTag.CapnoActive, otherSettings, false, false);
 			this.AddParameter(
-				TlvTag.PlotDisplaySelection,
+				TlvTag.PecentilePlot1Type,
 				otherSettings,
 				ValuesPecentilePlotType.PeakPressure,
 				false);
@@ -516,7 +514,7 @@ namespace DomainModel.ParameterModel.Definitions
 			this.AddParameter(TlvTag.OffsetO2F, resultsCluster, 0, 65535, 0, 1, false);
 			this.AddParameter(TlvTag.OffsetO2P, resultsCluster, 0, 65535, 0, 1, false);
 			this.AddParameter(TlvTag.SpnoxorMasterSerialNumber, resultsCluster, 0, 65535, 0, 1, false);
-			this.AddParameter(TlvTag.DistributorSerialNumber, resultsCluster, "Default_SNR", false);
+			this.AddParameter(TlvTag.SerialNumber, resultsCluster, "Default_SNR", false);
 			// Lower bound 0, upper bound int.MaxValue and a third value of int.MinValue. The third
 			// argument is outside the first two, unlike every other call.
 			this.AddParameter(TlvTag.TimeZoneOffset, resultsCluster, 0, int.MaxValue, int.MinValue, 1, false);
@@ -541,9 +539,9 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.ExspPressureStart,
 					TlvTag.TidalVolume,
 					TlvTag.InspirationTimeMax,
-					TlvTag.RisePattern,
-					TlvTag.TriggerSens,
-					TlvTag.TriggerSensoRelative,
+					TlvTag.FlowPattern,
+					TlvTag.PressureEdgeInspiration,
+					TlvTag.PressureEdgeExpiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
 					TlvTag.ApnoeWaitTime,
 					TlvTag.AlarmPressureHigh,
@@ -561,7 +559,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.S_Suppor_Apnoeve_PT_Time,
 					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmMinuteVolumeMax,
-					TlvTag.ExspVolumeMin,
+					TlvTag.AlarmVolumeExpirationMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
@@ -569,7 +567,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.LowPressureAlarmSpontan
+					TlvTag.AlarmPressureLow
 				});
 			// Each list names the parameters that a therapy mode uses. MapModeToParameter.Add
 			// throws if a mode is added twice.
@@ -583,12 +581,12 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.InspirationTime,
 					TlvTag.RespirationFrequency,
 					TlvTag.ExpirationRatio,
-					TlvTag.TriggerSens,
-					TlvTag.TriggerSensoRelative,
+					TlvTag.PressureEdgeInspiration,
+					TlvTag.PressureEdgeExpiration,
 					TlvTag.ExspVolumeLimitApnoe,
 					TlvTag.PressureSupport,
 					TlvTag.SighMode,
-					TlvTag.ExspVolumeMin,
+					TlvTag.AlarmVolumeExpirationMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
@@ -596,7 +594,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.LowPressureAlarmSpontan
+					TlvTag.AlarmPressureLow
 				});
 			this.MapModeToParameter.Add(
 				ValuesTherapyMode.TherapyMode_APCV,
@@ -608,15 +606,15 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.InspirationTime,
 					TlvTag.RespirationFrequency,
 					TlvTag.ExpirationRatio,
-					TlvTag.TriggerSens,
-					TlvTag.TriggerSensoRelative,
+					TlvTag.PressureEdgeInspiration,
+					TlvTag.PressureEdgeExpiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
 					TlvTag.AlarmPressureHigh,
 					TlvTag.ExspVolumeLimitApnoe,
 					TlvTag.PressureSupport,
 					TlvTag.SighMode,
 					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.ExspVolumeMin,
+					TlvTag.AlarmVolumeExpirationMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
@@ -624,7 +622,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.LowPressureAlarmSpontan
+					TlvTag.AlarmPressureLow
 				});
 			this.MapModeToParameter.Add(
 				ValuesTherapyMode.TherapyMode_PSV,
@@ -639,8 +637,8 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.ExspPressureStart,
 					TlvTag.TidalVolume,
 					TlvTag.InspirationTimeMax,
-					TlvTag.TriggerSens,
-					TlvTag.TriggerSensoRelative,
+					TlvTag.PressureEdgeInspiration,
+					TlvTag.PressureEdgeExpiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
 					TlvTag.ApnoeWaitTime,
 					TlvTag.AlarmPressureHigh,
@@ -649,7 +647,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.SighMode,
 					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmMinuteVolumeMax,
-					TlvTag.ExspVolumeMin,
+					TlvTag.AlarmVolumeExpirationMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
@@ -657,7 +655,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.LowPressureAlarmSpontan
+					TlvTag.AlarmPressureLow
 				});
 			this.MapModeToParameter.Add(
 				ValuesTherapyMode.TherapyMode_PSVS,
@@ -668,8 +666,8 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.ExpirationPressure,
 					TlvTag.ExspPressureStart,
 					TlvTag.TidalVolume,
-					TlvTag.TriggerSens,
-					TlvTag.TriggerSensoRelative,
+					TlvTag.PressureEdgeInspiration,
+					TlvTag.PressureEdgeExpiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
 					TlvTag.ApnoeWaitTime,
 					TlvTag.AlarmPressureHigh,
@@ -679,7 +677,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.OxygenFlushExpiratoryPause,
 					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmMinuteVolumeMax,
-					TlvTag.ExspVolumeMin,
+					TlvTag.AlarmVolumeExpirationMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
@@ -687,7 +685,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.LowPressureAlarmSpontan
+					TlvTag.AlarmPressureLow
 				});
 			this.MapModeToParameter.Add(
 				ValuesTherapyMode.TherapyMode_PSIMV,
@@ -702,14 +700,14 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.ExpirationRatio,
 					TlvTag.ExspPressureStart,
 					TlvTag.TidalVolume,
-					TlvTag.TriggerSens,
-					TlvTag.TriggerSensoRelative,
+					TlvTag.PressureEdgeInspiration,
+					TlvTag.PressureEdgeExpiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
 					TlvTag.ApnoeWaitTime,
 					TlvTag.AlarmPressureHigh,
 					TlvTag.SighMode,
 					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.ExspVolumeMin,
+					TlvTag.AlarmVolumeExpirationMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
@@ -717,7 +715,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.LowPressureAlarmSpontan
+					TlvTag.AlarmPressureLow
 				});
 			// Follow uses no inspiratory-pressure settings and no triggers.
 			this.MapModeToParameter.Add(
@@ -729,7 +727,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.OxygenFlushExpiratoryPause,
 					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmMinuteVolumeMax,
-					TlvTag.ExspVolumeMin,
+					TlvTag.AlarmVolumeExpirationMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
 					TlvTag.ExspVolumeMinValExp,
@@ -737,7 +735,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.CycleAdaptationPercentagePressure,
 					TlvTag.CycleAdaptationTime,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.LowPressureAlarmSpontan
+					TlvTag.AlarmPressureLow
 				});
 			// Apnoe is the only mode that lists the PSupportApnea and S_Suppor_Apnoeve_*
 			// parameters.
@@ -767,7 +765,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.TherapyMode,
 					TlvTag.MaxInspPressure,
 					TlvTag.LimitAlarmVti,
-					TlvTag.TriggerSens,
+					TlvTag.PressureEdgeInspiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
 					TlvTag.AlarmPressureHigh,
 					TlvTag.VoluSupTiInitialPressure,
@@ -782,7 +780,7 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.PresSuppTiDecreaseThreshold,
 					TlvTag.PSupport,
 					TlvTag.LimitAlarmVti,
-					TlvTag.RisePattern,
+					TlvTag.FlowPattern,
 					TlvTag.IPeepIncreaseReciprocalProportion,
 					TlvTag.AlarmPressureHigh,
 					TlvTag.VoluSupTiInitialPressure,
@@ -806,7 +804,7 @@ namespace DomainModel.ParameterModel.Definitions
 			this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.ExspVolumeLimitApnoe, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
 			this.DisplayInfos.Add(TlvTag.AlarmPressureHigh, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.ExspVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.AlarmVolumeExpirationMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
 			this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
 			this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
 			this.DisplayInfos.Add(TlvTag.ExspVolumeMinValExp, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
@@ -818,14 +816,14 @@ namespace DomainModel.ParameterModel.Definitions
 			this.DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.ApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.HighPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.LowPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.AlarmPressureLow, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.OxygenFlushExpiratoryPause, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.AlarmApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.SettingAccessCode, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.ServicePin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.ApnoeLength, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.SbtTimeToMachineDependentMinValue, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.AlarmVolume, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.DisplayBrightness, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.SoundVolume, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.BrightnessDisplay, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.SettingsRestoreUserDefaultParameter, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.MlUpdateTime, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.DateTimeFormat, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
@@ -858,7 +856,7 @@ namespace DomainModel.ParameterModel.Definitions
 			// Access Rights
 			Dictionary<ParameterUserGroup, EnumParaAccessRights> d;
 
-			// TlvTag.SettingAccessCode
+			// TlvTag.ServicePin
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.NoAccess);
@@ -866,7 +864,7 @@ namespace DomainModel.ParameterModel.Definitions
 			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read | EnumParaAccessRights.Write);
 			// The indexer assignment replaces any earlier entry for the tag instead of throwing,
 			// unlike the Add calls used elsewhere.
-			this.AccessRights[TlvTag.SettingAccessCode] = d;
+			this.AccessRights[TlvTag.ServicePin] = d;
 
 			// TlvTag.SbtSbooveTimer
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
@@ -1005,13 +1003,13 @@ namespace DomainModel.ParameterModel.Definitions
 			d.Add(ParameterUserGroup.ServiceIntern, EnumParaAccessRights.Read);
 			this.AccessRights[TlvTag.SpnoxorMasterSerialNumber] = d;
 
-			// TlvTag.DistributorSerialNumber
+			// TlvTag.SerialNumber
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			d.Add(ParameterUserGroup.Patient, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.MedicalStaff, EnumParaAccessRights.Read);
 			d.Add(ParameterUserGroup.ServiceExtern, EnumParaAccessRights.Read);
 			// This entry lists Patient, Bediener and System only.
-			this.AccessRights[TlvTag.DistributorSerialNumber] = d;
+			this.AccessRights[TlvTag.SerialNumber] = d;
 
 			// TlvTag.ExspVolumeLimitApnoe
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
@@ -1110,7 +1108,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 76
 			this.Dependencies.Add(
-				TlvTag.ExspVolumeMin,
+				TlvTag.AlarmVolumeExpirationMin,
 				new byte[]
 				{
 					0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1,

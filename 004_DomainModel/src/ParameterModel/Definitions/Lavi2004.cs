@@ -25,8 +25,8 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
 
             // The variants are checked in a fixed order: InvMod first, then NoInvMod, then
-            // NoInvModNoSimv. If several bits are set, the first match wins. If none is set,
-            // TherapyMode gets a value type but no allowed list.
+            // NoInvModNoSimv, which any other device gets too. If several bits are set, the first
+            // match wins.
             if (setFlags.HasFlag(SetupFlagsLavi.Lavi30))
             {
                 // Only this variant offers UserDefined, which is the only mode whose map below
@@ -37,7 +37,7 @@ namespace DomainModel.ParameterModel.Definitions
             {
                 AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_BILEVEL_S, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
-            else if (setFlags.HasFlag(SetupFlagsLavi.Lavi45))
+            else
             {
                 // This variant drops Simv from the allowed modes.
                 AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_BILEVEL_S, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.TherapyMode_CPAP });
@@ -45,13 +45,13 @@ namespace DomainModel.ParameterModel.Definitions
 
             // Dictionary.Add throws on a duplicate key, so each tag may be registered only once
             // per table in this constructor.
-            AllowedValueTypes.Add(TlvTag.TriggerInspiratory, typeof(ValuesPressureEdge));
-            AllowedValues.Add(TlvTag.TriggerInspiratory, new[] { (int)ValuesPressureEdge.Pe10, (int)ValuesPressureEdge.Pe15, (int)ValuesPressureEdge.Pe20, (int)ValuesPressureEdge.Pe25, (int)ValuesPressureEdge.Pe30 });
+            AllowedValueTypes.Add(TlvTag.PressureEdgeInspiration, typeof(ValuesPressureEdge));
+            AllowedValues.Add(TlvTag.PressureEdgeInspiration, new[] { (int)ValuesPressureEdge.PressureEdgeFlatest, (int)ValuesPressureEdge.PressureEdgeFlattened, (int)ValuesPressureEdge.PressureEdgeNormal, (int)ValuesPressureEdge.PressureEdgeSteepened, (int)ValuesPressureEdge.PressureEdgeSteepest });
 
-            AllowedValueTypes.Add(TlvTag.TriggerExpiratory, typeof(ValuesPressureEdge));
+            AllowedValueTypes.Add(TlvTag.PressureEdgeExpiration, typeof(ValuesPressureEdge));
             // TriggerExpiratory reuses the same array instance as TriggerInspiratory rather than a
             // copy. Changing an element of one list changes the other.
-            AllowedValues.Add(TlvTag.TriggerExpiratory, AllowedValues[TlvTag.TriggerInspiratory]);
+            AllowedValues.Add(TlvTag.PressureEdgeExpiration, AllowedValues[TlvTag.PressureEdgeInspiration]);
 
             AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));
             AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.Sigh_Off, (int)ValuesSighMode.Sigh_Inspiration });
@@ -76,8 +76,8 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.VolumeUnit, typeof(ValuesVolumeUnit));
             AllowedValues.Add(TlvTag.VolumeUnit, new[] { (int)ValuesVolumeUnit.VolumeUnit_ml, (int)ValuesVolumeUnit.VolumeUnit_l });
 
-            AllowedValueTypes.Add(TlvTag.YAchsenZweig, typeof(ValuesTimePlotYAxisCategory));
-            AllowedValues.Add(TlvTag.YAchsenZweig, new[]
+            AllowedValueTypes.Add(TlvTag.TimePlot1YAxisCategory, typeof(ValuesTimePlotYAxisCategory));
+            AllowedValues.Add(TlvTag.TimePlot1YAxisCategory, new[]
             {
                 (int)ValuesTimePlotYAxisCategory.MandPressure,
                 (int)ValuesTimePlotYAxisCategory.SpontPressure,
@@ -143,8 +143,8 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.HeadRowMeasurement4, typeof(ValuesMeasureBox));
             AllowedValues.Add(TlvTag.HeadRowMeasurement4, allowedValueMeasureBoxSecond);
             
-            AllowedValueTypes.Add(TlvTag.PercentilePlotType, typeof(ValuesPecentilePlotType));
-            AllowedValues.Add(TlvTag.PercentilePlotType, new[]
+            AllowedValueTypes.Add(TlvTag.PecentilePlot1Type, typeof(ValuesPecentilePlotType));
+            AllowedValues.Add(TlvTag.PecentilePlot1Type, new[]
             {
                 (int)ValuesPecentilePlotType.P1S,
                 (int)ValuesPecentilePlotType.P2S,
@@ -190,8 +190,7 @@ namespace DomainModel.ParameterModel.Definitions
                 this.AddParameter(TlvTag.TherapyMode, sn, therapyMode);
                 
                 // This branch uses the same flag order as the TherapyMode list above. Only the
-                // second number of Pinsp and Pmax changes between variants: 4500, 4000 or 3000. If
-                // no variant flag is set, neither tag is added for the set.
+                // second number of Pinsp and Pmax changes between variants: 4500, 4000 or 3000.
                 if (setFlags.HasFlag(SetupFlagsLavi.Lavi30))
                 {
                     this.AddParameter(TlvTag.InspirationPressure, sn, 2000, 4500, 700, 50);
@@ -202,7 +201,7 @@ namespace DomainModel.ParameterModel.Definitions
                     this.AddParameter(TlvTag.InspirationPressure, sn, 2000, 4000, 700, 50);
                     this.AddParameter(TlvTag.MaxPressureVolume, sn, 2000, 4000, 700, 50);
                 }
-                else if (setFlags.HasFlag(SetupFlagsLavi.Lavi45))
+                else
                 {
                     this.AddParameter(TlvTag.InspirationPressure, sn, 2000, 3000, 700, 50);
                     this.AddParameter(TlvTag.MaxPressureVolume, sn, 2000, 3000, 700, 50);
@@ -237,8 +236,8 @@ namespace DomainModel.ParameterModel.Definitions
                 this.AddParameter(TlvTag.AlarmLeakage, sn, 300, 1000, 100, 50);
                 // Enum-typed parameters take only a default here. That default must appear in the
                 // AllowedValues list registered for the tag above.
-                this.AddParameter(TlvTag.TriggerInspiratory, sn, ValuesPressureEdge.Pe20);
-                this.AddParameter(TlvTag.TriggerExpiratory, sn, ValuesPressureEdge.Pe20);
+                this.AddParameter(TlvTag.PressureEdgeInspiration, sn, ValuesPressureEdge.PressureEdgeNormal);
+                this.AddParameter(TlvTag.PressureEdgeExpiration, sn, ValuesPressureEdge.PressureEdgeNormal);
                 this.AddParameter(TlvTag.SighMode, sn, ValuesSighMode.Sigh_Off);
                 this.AddParameter(TlvTag.SighSkip, sn, 3, 10, 1, 1, Parameter.SwitchType.AutoSwitch);
                 this.AddParameter(TlvTag.Pinspatt, sn, 10, 60, 1, 1, Parameter.SwitchType.OffSwitch);
@@ -285,12 +284,12 @@ namespace DomainModel.ParameterModel.Definitions
             this.AddParameter(TlvTag.HumidifierType, allUIGroups, 3, 3, 1, 1);
             this.AddParameter(TlvTag.PressureUnit, allUIGroups, ValuesPressureUnit.PressureUnit_mBar);
             this.AddParameter(TlvTag.VolumeUnit, allUIGroups, ValuesVolumeUnit.VolumeUnit_ml);
-            this.AddParameter(TlvTag.YAchsenZweig, allUIGroups, ValuesTimePlotYAxisCategory.MandPressure);
+            this.AddParameter(TlvTag.TimePlot1YAxisCategory, allUIGroups, ValuesTimePlotYAxisCategory.MandPressure);
             this.AddParameter(TlvTag.DateTime, allUIGroups, 30000, 60000, 10000, 10000);
             // The two false arguments register a boolean setting; no other choice is offered here.
             this.AddParameter(TlvTag.DepiSettingsDecBit, allUIGroups, false, false);
             this.AddParameter(TlvTag.DisableBacklight, allUIGroups, false, false);
-            this.AddParameter(TlvTag.PercentilePlotType, allUIGroups, ValuesPecentilePlotType.P1S);
+            this.AddParameter(TlvTag.PecentilePlot1Type, allUIGroups, ValuesPecentilePlotType.P1S);
             // The default for every measure box must be a member of that box's shared list. For
             // example, MeasureBox12 defaults to MandTidVol, which is in the second-row list even
             // though Off is not.
@@ -344,29 +343,29 @@ namespace DomainModel.ParameterModel.Definitions
             // When a parameter is added to or removed from the loop, it must be updated here too.
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_NONE,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.Pinspreat, TlvTag.CPAPPressure, TlvTag.EpministungsPlus, TlvTag.Setting_Pmax, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.TidalHighAlarmAbs, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.InspirationTimeMax, TlvTag.FlowPattern, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.NIV_Pmax, TlvTag.NIV_mand_drive, TlvTag.PlateauTime, TlvTag.Pinspatt, TlvTag.MinExpirationTime, TlvTag.FlowDetectNIV, TlvTag.StartupInspDelay, TlvTag.DelayTimeToSpontHigh, TlvTag.DelayTimeToSpontLow, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.Pinspreat, TlvTag.CPAPPressure, TlvTag.EpministungsPlus, TlvTag.Setting_Pmax, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.TidalHighAlarmAbs, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.InspirationTimeMax, TlvTag.FlowPattern, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.NIV_Pmax, TlvTag.NIV_mand_drive, TlvTag.PlateauTime, TlvTag.Pinspatt, TlvTag.MinExpirationTime, TlvTag.FlowDetectNIV, TlvTag.StartupInspDelay, TlvTag.DelayTimeToSpontHigh, TlvTag.DelayTimeToSpontLow, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             // Each mode entry lists which per-set tags that mode uses. A tag can exist in every
             // set yet appear only in the maps of the modes that need it.
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_PCV,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_BILEVEL_S,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_PSIMV,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.InspirationTimeMax, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.InspirationTimeMax, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.Ststimv,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.Pinspatt, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.Pinspatt, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_VSIMV,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.TriggerInspiratory, TlvTag.TriggerExpiratory, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             // Cpap uses TargetPressure in place of Pinsp, PEEP and the timing tags.
             this.MapModeToParameter.Add(
@@ -381,7 +380,7 @@ namespace DomainModel.ParameterModel.Definitions
             // above.
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_PSV,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinspreat, TlvTag.TidalHighAlarmAbs, TlvTag.TriggerInspiratory, TlvTag.SighSkip, TlvTag.AlarmPressureHigh, TlvTag.MinExpirationTime, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinspreat, TlvTag.TidalHighAlarmAbs, TlvTag.PressureEdgeInspiration, TlvTag.SighSkip, TlvTag.AlarmPressureHigh, TlvTag.MinExpirationTime, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_VCV,

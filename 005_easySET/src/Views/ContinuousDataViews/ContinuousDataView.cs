@@ -249,7 +249,8 @@ namespace easySET.Views.ContinuousDataViews
             {
                 return Unit.BPM;
             }
-            return null;
+            // The TLV curves (pressure, flow, volume, FiO2) are shown in the unit of their raw values.
+            return _deviceLogs.Continuous.GetRawDataUnitOfContiCurve(dataName);
         }
 
         /// <summary>
