@@ -12,6 +12,22 @@ namespace easySET
     {
         static readonly ILog Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
+        /// <summary>
+        /// Opens the help file as the Windows shell does. Mono's shell start cannot open a document,
+        /// so there the desktop's opener (xdg-open) is asked to.
+        /// </summary>
+        private static void OpenHelpFile(string helpPath)
+        {
+            if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", "\"" + helpPath + "\"");
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(helpPath);
+            }
+        }
+
         internal static void OpenManual()
         {
             // Starts empty so the length check below still works when the directory is missing.
@@ -68,7 +84,7 @@ namespace easySET
             {
                 if (helpPathDEU != string.Empty)
                 {
-                    System.Diagnostics.Process.Start(helpPathDEU);
+                    OpenHelpFile(helpPathDEU);
                 }
 
                 return;
@@ -78,7 +94,7 @@ namespace easySET
             {
                 if (helpPathFRA != string.Empty)
                 {
-                    System.Diagnostics.Process.Start(helpPathFRA);
+                    OpenHelpFile(helpPathFRA);
                 }
 
                 return;
@@ -88,7 +104,7 @@ namespace easySET
             {
                 if (helpPathIT != string.Empty)
                 {
-                    System.Diagnostics.Process.Start(helpPathIT);
+                    OpenHelpFile(helpPathIT);
                 }
 
                 return;
@@ -98,7 +114,7 @@ namespace easySET
             {
                 if (helpPathTUR != string.Empty)
                 {
-                    System.Diagnostics.Process.Start(helpPathTUR);
+                    OpenHelpFile(helpPathTUR);
                 }                
             }
             else
@@ -106,7 +122,7 @@ namespace easySET
                 // Every language not handled above gets the English manual.
                 if (helpPathENG != string.Empty)
                 {
-                    System.Diagnostics.Process.Start(helpPathENG);
+                    OpenHelpFile(helpPathENG);
                 }
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,17 +10,13 @@ using easySET.Views.StartMenuViews;
 using easySET.Views.StartMenuViews.SettingsView;
 using TaldaLix.Translation;
 using Xunit;
+using static Tests.easySET.EasySetFixture;
 
 namespace Tests.easySET
 {
     [Collection("easySET program")]
     public class MainViewTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         [Fact]
         public void MainWindowShowsItsStartMenuAndExitClosesIt()
         {
@@ -44,6 +41,31 @@ namespace Tests.easySET
 
                 Assert.True(mainView.IsDisposed);
             });
+        }
+
+        [Fact]
+        public void TutorialOpensTheHelpFileOfTheLanguage()
+        {
+            // The help files lie beside the program, which starts from its own folder.
+            string oldDirectory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(typeof(MainView).Assembly.Location);
+            try
+            {
+                RunOnUiThread(() => typeof(StartMenu).GetMethod("OnManualsButtonClicked", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { new ButtonStartMenu(ButtonStartMenu.KindOfStartButton.Normal), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }));
+                System.Threading.Thread.Sleep(3000);
+
+                // The viewer the desktop opens it with shows the English file, the fixture's language.
+                var viewers = Directory.GetDirectories("/proc").Where(d => File.Exists(Path.Combine(d, "cmdline")))
+                    .Where(d => { try { return File.ReadAllText(Path.Combine(d, "cmdline")).Contains("easySET_help_ENG.chm"); } catch (IOException) { return false; } })
+                    .Select(d => System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(d)))).ToList();
+                Assert.NotEmpty(viewers);
+                viewers.ForEach(viewer => viewer.Kill());
+            }
+            finally
+            {
+                Environment.CurrentDirectory = oldDirectory;
+            }
         }
 
         [Fact]
