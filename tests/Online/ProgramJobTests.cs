@@ -13,6 +13,7 @@ using easySET.Views.StartMenuViews;
 using easySET.Views.StartMenuViews.DevSearchView;
 using ExchangeData.DeviceIdentity;
 using easySET.Views.ParameterViews;
+using easySET.Views.ParameterViews.ParameterControls;
 using ExchangeData.Enums;
 using ExchangeData.Objects;
 using ExchangeData.TLV;
@@ -151,7 +152,10 @@ namespace Tests.Online
                         var patient = LoadInProgram(mainView, standIn.Device.SerialNumber).Item2;
                         identity = patient.DeviceIdentity;
                         Assert.Null(patient.PatientGuid);
-                        patient.SetParameter(DataName.Patient_FirstName, new StringData("Erika"), 1);
+                        // The user types the first name into its text box in the patient panel.
+                        var firstName = All(Field<BaseParameterView>(mainView, "_parameterView")).OfType<ParameterTextBox>()
+                            .Single(box => Field<DataName>(box, "_dataName") == DataName.FirstName);
+                        Field<Control>(firstName, "_hTextBox").Text = "Erika";
                         Pump(300);
                         // The start menu's Close ends the session.
                         var startMenu = Field<StartMenu>(mainView, "_startMenuView");
@@ -163,7 +167,7 @@ namespace Tests.Online
                     provider.LoadData();
                     var reloaded = provider.GetDeviceSpecificPatientModel(identity);
                     Assert.NotNull(reloaded.PatientGuid);
-                    Assert.Equal("Erika", ((StringData)reloaded.GetParameterData(DataName.Patient_FirstName)).Value);
+                    Assert.Equal("Erika", ((StringData)reloaded.GetParameterData(DataName.FirstName)).Value);
                 }
                 finally
                 {

@@ -75,11 +75,13 @@ namespace Tests.easySET
         {
             EasySetFixture.RunOnUiThread(() =>
             {
-                var view = new ContinuousDataView(new HRibbonPage());
-                view.DeviceLogs = ReadLogs();
+                using (var view = new ContinuousDataView(new HRibbonPage()))
+                {
+                    view.DeviceLogs = ReadLogs();
 
-                Assert.Contains(DataName.Pressure, view.UpperCurveViewList.Keys);
-                Assert.Contains(DataName.Pressure, view.RoiCurveViewList.Keys);
+                    Assert.Contains(DataName.Pressure, view.UpperCurveViewList.Keys);
+                    Assert.Contains(DataName.Pressure, view.RoiCurveViewList.Keys);
+                }
             });
         }
 

@@ -59,6 +59,12 @@ namespace easySET.Views.ContinuousDataViews
         {
             set
             {
+                // Under Mono InvokeRequired needs the view's own handle; without it the log events of the
+                // reading thread build the curve views (and their Y axes' handles) on that thread.
+                if (!IsHandleCreated)
+                {
+                    CreateHandle();
+                }
                 DeRegisterDeviceLogsListener();
                 _deviceLogs = value;
                 UpdateForNewDevice();

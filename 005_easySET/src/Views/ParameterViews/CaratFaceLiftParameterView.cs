@@ -4,8 +4,8 @@ using ExchangeData;
 using ExchangeData.Enums;
 using DorneMex.LayoutControls;
 using DorneMex.LayoutControls.QuatenoCaptionContainer;
-using DorneMex.LayoutControls.Wrapper;
 using DorneMex.LayoutControls.QuatenoScrollBar;
+using DorneMex.LayoutControls.Wrapper;
 using TaldaLix.Translation;
 using easySET.LookupTablesXml;
 
@@ -201,11 +201,13 @@ namespace easySET.Views.ParameterViews
             {
                 var container = _verticalSplitter1.LeftContent as ParameterViewLayoutControls.ParameterCaptionContainer;
                 container?.RefreshAllContent();
+                container?.RefreshLayout();
             }
             if (_verticalSplitter1.RightContent != null)
             {
                 var container = _verticalSplitter1.RightContent as ParameterViewLayoutControls.ParameterCaptionContainer;
                 container?.RefreshAllContent();
+                container?.RefreshLayout();
             }
             // Runs after both sides are refreshed so the minimum sizes follow the new content.
             _verticalSplitter1.ResetMinSizes();
@@ -216,6 +218,7 @@ namespace easySET.Views.ParameterViews
                 if (container != null)
                 {
                     container.RefreshAllContent();
+                    container.RefreshLayout();
                     // The height minimum is only the container's top padding, so folding can
                     // shrink the panel below the container's minimum height.
                     _pnlPatient.MinimumSize = new System.Drawing.Size(container.MinimumSize.Width,

@@ -4,7 +4,7 @@ using DorneMex.LayoutControls.QuatenoRibbon;
 namespace easySET.Views.ParameterViews
 {
     /// <summary>
-    /// Parameter view of the Trend2 and Trend4 device groups: sets, comfort and patient settings
+    /// Parameter view of the Carat and Lavi device groups: sets, comfort and patient settings
     /// of the device model, laid out as in SplitParameterView.
     /// </summary>
     public sealed class CaratProParameterView : SplitParameterView

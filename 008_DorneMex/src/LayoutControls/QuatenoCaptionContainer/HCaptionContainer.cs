@@ -103,7 +103,7 @@ namespace DorneMex.LayoutControls.QuatenoCaptionContainer
         }
 
         /// <summary>
-        /// Offset of the middle text from the centre.
+        /// Place of the middle text from where the left text starts.
         /// </summary>
         public int MiddleTextXpos
         {
@@ -116,7 +116,7 @@ namespace DorneMex.LayoutControls.QuatenoCaptionContainer
         }
 
         /// <summary>
-        /// Offset of the right text, leftwards from its place before the fold button.
+        /// Place of the right text from where the left text starts.
         /// </summary>
         public int RightTextXpos
         {
@@ -244,17 +244,11 @@ namespace DorneMex.LayoutControls.QuatenoCaptionContainer
                 var textTop = (Padding.Top - Font.Height) / 2f;
                 if (!string.IsNullOrEmpty(_leftCaptionText))
                     graphics.DrawString(_leftCaptionText, Font, textBrush, textLeft + _leftTextXpos, textTop);
+                // The x positions are columns counted from the text start, as the left text's is.
                 if (!string.IsNullOrEmpty(_middleCaptionText))
-                {
-                    var middleWidth = graphics.MeasureString(_middleCaptionText, Font).Width;
-                    graphics.DrawString(_middleCaptionText, Font, textBrush, (Width - middleWidth) / 2 + _middleTextXpos, textTop);
-                }
+                    graphics.DrawString(_middleCaptionText, Font, textBrush, textLeft + _middleTextXpos, textTop);
                 if (!string.IsNullOrEmpty(_rightCaptionText))
-                {
-                    var rightWidth = graphics.MeasureString(_rightCaptionText, Font).Width;
-                    var rightEnd = _btnCollapse.Visible ? _btnCollapse.Left - ButtonSpace : Width - ImageLeft;
-                    graphics.DrawString(_rightCaptionText, Font, textBrush, rightEnd - rightWidth - _rightTextXpos, textTop);
-                }
+                    graphics.DrawString(_rightCaptionText, Font, textBrush, textLeft + _rightTextXpos, textTop);
             }
         }
 

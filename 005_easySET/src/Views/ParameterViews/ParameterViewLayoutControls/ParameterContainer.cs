@@ -104,6 +104,9 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
           case DataName.ParameterSetName3:
           case DataName.ParameterSetName4:
           case DataName.RowFilterName1:
+          case DataName.PatientId:
+          case DataName.FirstName:
+          case DataName.LastName:
             this.AddTextBoxControl(curParameter.Id, this._deviceModel, Position.Left);
             break;
           #endregion
@@ -120,6 +123,7 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
 
           #region Case von Date
           case DataName.DateTime:
+          case DataName.Birthday:
             this.AddDateTimePicker(curParameter.Id, this._deviceModel, ParameterStyle.Date, showUnit: false);
             break;
           #endregion
