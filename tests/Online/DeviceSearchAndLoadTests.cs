@@ -52,5 +52,24 @@ namespace Tests.Online
                 Assert.Equal(1000, ((IntData)model.GetParameterData(DataName.Set1InspirationPressure)).Value);
             }
         }
+
+        [Fact]
+        public void LaviLoadsWithTheRulesOfItsTable()
+        {
+            using (new RunningStandIn(identity: device =>
+            {
+                device.Model = "LAVI";
+                device.SerialNumber = "CDA1234567";
+                device.FirmwareVersion = 1009;
+                device.SetupFlags = 1;
+            }))
+            {
+                var model = RunningStandIn.Load(RunningStandIn.SearchOnNetwork());
+
+                // The table's dependency rules find every parameter they name, and the first read initialises the model.
+                Assert.NotNull(model);
+                Assert.Equal(DeviceGroupName.Lavi, model.DeviceIdentity.GroupName);
+            }
+        }
     }
 }

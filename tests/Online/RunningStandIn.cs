@@ -19,12 +19,13 @@ namespace Tests.Online
     /// </summary>
     internal sealed class RunningStandIn : IDisposable
     {
-        internal RunningStandIn(bool usb = false, string logFolder = null)
+        internal RunningStandIn(bool usb = false, string logFolder = null, Action<StandInDevice> identity = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "easySET-online-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable(StandInDevice.RegistryVariable, Path.Combine(Folder, "zeroconf.txt"));
             Device = new StandInDevice { LogFolder = logFolder };
+            identity?.Invoke(Device);
             Device.Start(0, usb ? 0 : -1);
             Environment.SetEnvironmentVariable(USBIOInterface3Class.DeviceVariable, usb ? "127.0.0.1:" + Device.UsbPort : null);
         }

@@ -1215,9 +1215,13 @@ namespace easySET.Views
                 var changedValues = patientModel.GetAllParameters()
                     .Where(p => p.Value is IParameterExchangeData data && data.UserChange && data.CurrentUserValueAsExchangeData.Value != null)
                     .ToDictionary(p => p.Key, p => p.Value);
-                if (changedValues.Count > 0)
+                // A new patient gets its Guid here, so that the model, which the device's entry in the search keeps,
+                // saves into the same patient next time.
+                var patientGuid = patientModel.PatientGuid ?? Guid.NewGuid();
+                if (changedValues.Count > 0
+                    && BaseSingleton<PatientDataProvider>.Instance.SaveOnePatientData(patientGuid, changedValues, patientModel.DeviceIdentity.SerialNumber))
                 {
-                    BaseSingleton<PatientDataProvider>.Instance.SaveOnePatientData(patientModel.PatientGuid, changedValues, patientModel.DeviceIdentity.SerialNumber);
+                    patientModel.Init(patientGuid, changedValues.ToDictionary(p => p.Key, p => ((IParameterExchangeData)p.Value).CurrentUserValueAsExchangeData));
                 }
             }
         }

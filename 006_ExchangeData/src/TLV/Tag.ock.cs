@@ -898,6 +898,7 @@ namespace ExchangeData.TLV
         VtControllerMax = 0x727D,
         VtControllerMin = 0x727E,
         WaveformsEnabled = 0x727F,
+        LowPressureAlarmSpontan = 0x7281,
         // Names the transport, log and task code use for the tags above
         A_TLV_TAG_RETURN_CODE = ReturnCode,
         DIRECT_CALL_RETURN_CODE = ReturnCode,

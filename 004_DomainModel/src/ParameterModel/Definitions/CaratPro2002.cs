@@ -37,8 +37,8 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));//sighMode
             AllowedValues.Add(TlvTag.SighMode, new int[] { 0, 1 });
             //Parameter Set Name
-            AllowedValueTypes.Add(TlvTag.SetName, typeof(ValuesSetName)); //parameterSetname
-            AllowedValues.Add(TlvTag.SetName, new int[] { 1, 2, 3 });
+            AllowedValueTypes.Add(TlvTag.ActivTherapyParameterSet, typeof(ValuesSetName)); //parameterSetname
+            AllowedValues.Add(TlvTag.ActivTherapyParameterSet, new int[] { 1, 2, 3 });
             //User Mode
             AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
             AllowedValues.Add(TlvTag.UserMode, new int[] { (int)ValuesUserMode.Beginner, (int)ValuesUserMode.User_Patient});
@@ -126,7 +126,7 @@ namespace DomainModel.ParameterModel.Definitions
             // This loops over the allowed set designations (1, 2, 3) in array order. Each pass
             // registers one group and its group 1 parameters. Adding a value to
             // ParameterSetDesignation's allowed list adds another pass.
-            foreach (int setNameInt in AllowedValues[TlvTag.SetName])
+            foreach (int setNameInt in AllowedValues[TlvTag.ActivTherapyParameterSet])
             {
                 ValuesSetName setName = (ValuesSetName)setNameInt;
                 ValuesTherapyMode correspondingVentMode;
@@ -155,23 +155,23 @@ namespace DomainModel.ParameterModel.Definitions
                 AddParameter(TlvTag.TherapyMode, setName, correspondingVentMode);    //Ventilation
                 // IPAP and EPAP share the same limits. Their display entries below match as well.
                 AddParameter(TlvTag.InspirationPressure, setName, 2000, 5000, 400, 50);                                            //IPAP
-                AddParameter(TlvTag.ExpirationPressure, setName, 2000, 5000, 400, 50);                                            //EPAP
+                AddParameter(TlvTag.PressureSupport, setName, 2000, 5000, 400, 50);                                            //EPAP
                 AddParameter(TlvTag.RespirationFrequency, setName, 12, 50, 4, 1);                                     //Breath Frequency
-                AddParameter(TlvTag.PositiveStartrampTime, setName, 500, 2000, 0, 50);                    //PStartramp Time
-                AddParameter(TlvTag.IPAPSwitchTrigger, setName, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch); //IPAP Switch Trigger
+                AddParameter(TlvTag.ExpirationPressure, setName, 500, 2000, 0, 50);                    //PStartramp Time
+                AddParameter(TlvTag.InspirationTime, setName, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch); //IPAP Switch Trigger
                 // This is the only group 1 entry whose range reaches below zero (down to -300).
                 // Its display uses the I2E conversion, not a plain unit.
                 AddParameter(TlvTag.ExpirationRatio, setName, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch);//IPAP Switch Exhalation Trigger
-                AddParameter(TlvTag.StartPressureIHF, setName, 300, 1000, 300, 50);                                //Start pressure IHF
+                AddParameter(TlvTag.SafetyVolumeAddPressure, setName, 300, 1000, 300, 50);                                //Start pressure IHF
                 AddParameter(TlvTag.AlarmRespirationFrequencyMax, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch); //Breath frequency alarm max
                 AddParameter(TlvTag.AlarmRespirationFrequencyMin, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);    //Breath frequency alarm min
-                AddParameter(TlvTag.BiasFlow, setName, 500, 2000, 50, 10);                                         //Bias flow
-                AddParameter(TlvTag.InspiratoryFlow, setName, 40, 2000, 50, 10, Parameter.SwitchType.OffSwitch);   //Inspiratory flow
-                AddParameter(TlvTag.InspiratoryFlowModifierTime, setName, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch); //iFlow mod time
+                AddParameter(TlvTag.TidalVolume, setName, 500, 2000, 50, 10);                                         //Bias flow
+                AddParameter(TlvTag.SafetyVolume, setName, 40, 2000, 50, 10, Parameter.SwitchType.OffSwitch);   //Inspiratory flow
+                AddParameter(TlvTag.InspirationTriggerIgnoreTime, setName, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch); //iFlow mod time
                 AddParameter(TlvTag.MaxPressureVolume, setName, 3000, 5000, 1100, 50);                              //Pressure limit max
                 AddParameter(TlvTag.MinPressureVolume, setName, 1000, 4000, 100, 50);                               //Pressure limit min
-                AddParameter(TlvTag.TriggerLevelInspiration, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);    //Flow trigger
-                AddParameter(TlvTag.ExpiratoryFlowTrigger, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch); //Expiratory flow trigger
+                AddParameter(TlvTag.AlarmVolumeInspirationMax, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);    //Flow trigger
+                AddParameter(TlvTag.AlarmVolumeInspirationMin, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch); //Expiratory flow trigger
                 AddParameter(TlvTag.AlarmMinuteVolumeMax, setName, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch); //Minute volume alarm max
                 AddParameter(TlvTag.AlarmMinuteVolumeMin, setName, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch);   //Minute volume alarm min
                 AddParameter(TlvTag.InspirationTimeMax, setName, 4000, 10000, 1000, 100);                          //Inspiration time max
@@ -231,14 +231,14 @@ namespace DomainModel.ParameterModel.Definitions
                     AddParameter(TlvTag.SpO2SaturationSetAlarm, setName, 19, 200, 20, 1, Parameter.SwitchType.OffSwitch);      //SpO2 Saturation Set Alarm
                     // The shadow triggers use the same ranges as FlowTrigger and
                     // ExpiratoryFlowTrigger above. Keep them in step.
-                    AddParameter(TlvTag.ShadowFlowTrigger, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);      //Shadow flow trigger
-                    AddParameter(TlvTag.ShadowExpiratoryFlowTrigger, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch); //Shadow expiratory flow trigger
+                    AddParameter(TlvTag.AlarmVolumeExpirationMax, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);      //Shadow flow trigger
+                    AddParameter(TlvTag.AlarmVolumeExpirationMin, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch); //Shadow expiratory flow trigger
                 }
             }
             //Create dependency for group 2 parameter.
             Groups.Add(ValuesSetName.DeviceSet_1);
             // The default designation must be one of the values iterated above.
-            AddParameter(TlvTag.SetName, ValuesSetName.DeviceSet_1, ValuesSetName.TherapySet_1);                 //Parameter set designation
+            AddParameter(TlvTag.ActivTherapyParameterSet, ValuesSetName.DeviceSet_1, ValuesSetName.TherapySet_1);                 //Parameter set designation
             AddParameter(TlvTag.UserComment, ValuesSetName.DeviceSet_1, 0, 9999, 0, 1);                                  //User comment
             // The minimum and maximum are both 3, which pins the count to the three sets built in
             // the loop.
@@ -282,24 +282,24 @@ namespace DomainModel.ParameterModel.Definitions
             // These horizontal scale bounds span negative and positive values (-200000 to 200000).
             // They are paired with the Min entry on the next line, and their dependency bytes
             // below keep the two apart.
-            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, ValuesSetName.UserSet_1, 120000, 200000, -190000, 10000);  //MainScreen Pressure vs Time XYPlot Horizontal Scale Max
-            AddParameter(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, ValuesSetName.UserSet_1, -120000, 190000, -200000, 10000);//MainScreen Pressure vs Time XYPlot Horizontal Scale Min
+            AddParameter(TlvTag.TimePlotFlowLimitMax, ValuesSetName.UserSet_1, 120000, 200000, -190000, 10000);  //MainScreen Pressure vs Time XYPlot Horizontal Scale Max
+            AddParameter(TlvTag.TimePlotFlowLimitMin, ValuesSetName.UserSet_1, -120000, 190000, -200000, 10000);//MainScreen Pressure vs Time XYPlot Horizontal Scale Min
 
-            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, ValuesSetName.UserSet_1, 1000, 3000, 100, 100);                  //MainScreen Flow vs Time XYPlot Vertical Scale Max 
-            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMin, ValuesSetName.UserSet_1, 0, 2900, 0, 100);                       //MainScreen Flow vs Time XYPlot Vertical Scale Min
-            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMax, ValuesSetName.UserSet_1, 100, 100, 10, 10);                     //MainScreen Flow vs Time XYPlot Horizontal Scale Max
-            AddParameter(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMin, ValuesSetName.UserSet_1, 0, 90, 0, 10);                         //MainScreen Flow vs Time XYPlot Horizontal Scale Min
+            AddParameter(TlvTag.TimePlotVolumeLimitMax, ValuesSetName.UserSet_1, 1000, 3000, 100, 100);                  //MainScreen Flow vs Time XYPlot Vertical Scale Max 
+            AddParameter(TlvTag.TimePlotVolumeLimitMin, ValuesSetName.UserSet_1, 0, 2900, 0, 100);                       //MainScreen Flow vs Time XYPlot Vertical Scale Min
+            AddParameter(TlvTag.TimePlotFiO2LimitMax, ValuesSetName.UserSet_1, 100, 100, 10, 10);                     //MainScreen Flow vs Time XYPlot Horizontal Scale Max
+            AddParameter(TlvTag.TimePlotFiO2LimitMin, ValuesSetName.UserSet_1, 0, 90, 0, 10);                         //MainScreen Flow vs Time XYPlot Horizontal Scale Min
       
             AddParameter(TlvTag.MainScreenPresssureVsTimeXYPlotEnabled, ValuesSetName.UserSet_1, true);                                       //MainScreen Presssure vs Time XYPlot Enabled
             AddParameter(TlvTag.XYPlot1Type, ValuesSetName.UserSet_1, ValuesXYPlotType.PVLoop_PlotType);                   //MainScreen XYPlot Type
             //Percentile Plot
-            AddParameter(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, ValuesSetName.UserSet_1, 6000, 6000, 1000, 1000);           //MainScreen Percentile Plot 1 Vertical Scale Max
-            AddParameter(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, ValuesSetName.UserSet_1, 0, 5000, 0, 1000);                  //MainScreen Percentile Plot 1 Vertical Scale Min
-            AddParameter(TlvTag.MainScreenPercentilePlot1HorizontalScaleMax, ValuesSetName.UserSet_1, 120000, 200000, -190000, 10000);  //MainScreen Percentile Plot 1 Horizontal Scale Max
-            AddParameter(TlvTag.MainScreenPercentilePlot1HorizontalScaleMin, ValuesSetName.UserSet_1, -120000, 190000, -200000, 10000);//MainScreen Percentile Plot 1 Horizontal Scale Min
+            AddParameter(TlvTag.XYPlotPressureLimitMax, ValuesSetName.UserSet_1, 6000, 6000, 1000, 1000);           //MainScreen Percentile Plot 1 Vertical Scale Max
+            AddParameter(TlvTag.XYPlotPressureLimitMin, ValuesSetName.UserSet_1, 0, 5000, 0, 1000);                  //MainScreen Percentile Plot 1 Vertical Scale Min
+            AddParameter(TlvTag.XYPlotFlowLimitMax, ValuesSetName.UserSet_1, 120000, 200000, -190000, 10000);  //MainScreen Percentile Plot 1 Horizontal Scale Max
+            AddParameter(TlvTag.XYPlotFlowLimitMin, ValuesSetName.UserSet_1, -120000, 190000, -200000, 10000);//MainScreen Percentile Plot 1 Horizontal Scale Min
             
-            AddParameter(TlvTag.MainScreenPercentilePlot2VerticalScaleMax, ValuesSetName.UserSet_1, 1000, 3000, 100, 100);             //MainScreen Percentile Plot 2 Vertical Scale Max
-            AddParameter(TlvTag.MainScreenPercentilePlot2VerticalScaleMin, ValuesSetName.UserSet_1, 0, 2900, 0, 100);                  //MainScreen Percentile Plot 2 Vertical Scale Min
+            AddParameter(TlvTag.XYPlotVolumeLimitMax, ValuesSetName.UserSet_1, 1000, 3000, 100, 100);             //MainScreen Percentile Plot 2 Vertical Scale Max
+            AddParameter(TlvTag.XYPlotVolumeLimitMin, ValuesSetName.UserSet_1, 0, 2900, 0, 100);                  //MainScreen Percentile Plot 2 Vertical Scale Min
             // The Plot1 and Plot2 defaults must be in the PercentilePlot allowed values.
             AddParameter(TlvTag.PecentilePlot1Type, ValuesSetName.UserSet_1, ValuesPecentilePlotType.Pmean);        //MainScreen Percentile Plot 1 Type           
             AddParameter(TlvTag.PecentilePlot2Type, ValuesSetName.UserSet_1, ValuesPecentilePlotType.PPeak);        //MainScreen Percentile Plot 2 Type
@@ -351,22 +351,22 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.AccuCharge42, ValuesSetName.ExternalSet, 100, 254, 0, 1, false); //Accu Charge42
 
             //create default lookup hash table for each group1 parameter
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_NONE, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.DisparatorOpeningPressure, TlvTag.BiasFlow, TlvTag.ExpirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PressureSlopePattern, TlvTag.FlowPattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.EndExpiratoryPauseTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_NONE, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.DisparatorOpeningPressure, TlvTag.TidalVolume, TlvTag.PressureSupport, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PressureSlopePattern, TlvTag.FlowPattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspirationTriggerIgnoreTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.EndExpiratoryPauseTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmVolumeInspirationMax, TlvTag.AlarmVolumeInspirationMin, TlvTag.AlarmVolumeExpirationMax, TlvTag.AlarmVolumeExpirationMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
             // Every mode list keeps VentilationTherapy and the shared alarm tags (FiO2, SpO2,
             // pulse, sigh amplitude). New alarm parameters usually need to be added to every list.
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_CPAP, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.PressureSlopePattern, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.PCVSIMVPRVCduo, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PositiveStartrampTime, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.InspiratoryFlow, TlvTag.StartPressureIHF, TlvTag.SighMode, TlvTag.EndExpiratoryPauseTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_CPAP, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.PressureSlopePattern, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmVolumeInspirationMax, TlvTag.AlarmVolumeInspirationMin, TlvTag.AlarmVolumeExpirationMax, TlvTag.AlarmVolumeExpirationMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.InspirationTriggerIgnoreTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmVolumeInspirationMax, TlvTag.AlarmVolumeInspirationMin, TlvTag.AlarmVolumeExpirationMax, TlvTag.AlarmVolumeExpirationMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.InspiratoryPauseTime, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspirationTriggerIgnoreTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmVolumeInspirationMax, TlvTag.AlarmVolumeInspirationMin, TlvTag.AlarmVolumeExpirationMax, TlvTag.AlarmVolumeExpirationMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.PCVSIMVPRVCduo, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspirationTriggerIgnoreTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.EndExpiratoryPauseTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmVolumeInspirationMax, TlvTag.AlarmVolumeInspirationMin, TlvTag.AlarmVolumeExpirationMax, TlvTag.AlarmVolumeExpirationMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
             // The flow-based modes (PCVAG, PCVVG, CMVPRVCduo) use BiasFlow and the flow startramp
             // pattern in place of IPAP and the pressure startramp.
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_APCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.BiasFlow, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.FlowPattern, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.PCVVG, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.BiasFlow, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.FlowPattern, TlvTag.SensitivityLevel, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
-            MapModeToParameter.Add(ValuesTherapyMode.CMVPRVCduo, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.BiasFlow, TlvTag.ExpirationPressure, TlvTag.PositiveStartrampTime, TlvTag.RespirationFrequency, TlvTag.IPAPSwitchTrigger, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureSlopePattern, TlvTag.FlowPattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspiratoryFlowModifierTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_APCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.TidalVolume, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.FlowPattern, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.PCVVG, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.TidalVolume, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.FlowPattern, TlvTag.SensitivityLevel, TlvTag.InspirationTriggerIgnoreTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PressureSupport, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureSlopePattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspirationTriggerIgnoreTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmVolumeInspirationMax, TlvTag.AlarmVolumeInspirationMin, TlvTag.AlarmVolumeExpirationMax, TlvTag.AlarmVolumeExpirationMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.CMVPRVCduo, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.TidalVolume, TlvTag.PressureSupport, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureSlopePattern, TlvTag.FlowPattern, TlvTag.SensitivityLevel, TlvTag.SighDistance, TlvTag.InspirationTriggerIgnoreTime, TlvTag.PeepTriggerCorrectionType, TlvTag.SighMode, TlvTag.MaxPressureVolume, TlvTag.MinPressureVolume, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
             // VS lists no pressure, frequency or startramp settings, only the opening pressure,
             // triggers and alarms.
-            MapModeToParameter.Add(ValuesTherapyMode.VS, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.DisparatorOpeningPressure, TlvTag.EndExpiratoryPauseTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.TriggerLevelInspiration, TlvTag.ExpiratoryFlowTrigger, TlvTag.ShadowFlowTrigger, TlvTag.ShadowExpiratoryFlowTrigger, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
+            MapModeToParameter.Add(ValuesTherapyMode.VS, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.DisparatorOpeningPressure, TlvTag.EndExpiratoryPauseTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmVolumeInspirationMax, TlvTag.AlarmVolumeInspirationMin, TlvTag.AlarmVolumeExpirationMax, TlvTag.AlarmVolumeExpirationMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.SpO2SaturationSetAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmSpO2Max, TlvTag.AlarmSpO2Min, TlvTag.AlarmHeartRateMax, TlvTag.AlarmHeartRateMin, TlvTag.SighAmplitude, TlvTag.SighAmplitudePressure });
 
             // This must run after all mode lists are built. Without the SIMV flag the shadow
             // triggers are never added as parameters, so they are also removed from every mode.
@@ -375,8 +375,8 @@ namespace DomainModel.ParameterModel.Definitions
             {
                 foreach (List<TlvTag> modeParameters in MapModeToParameter.Values)
                 {
-                    modeParameters.Remove(TlvTag.ShadowFlowTrigger);
-                    modeParameters.Remove(TlvTag.ShadowExpiratoryFlowTrigger);
+                    modeParameters.Remove(TlvTag.AlarmVolumeExpirationMax);
+                    modeParameters.Remove(TlvTag.AlarmVolumeExpirationMin);
                 }
             }
 
@@ -384,24 +384,24 @@ namespace DomainModel.ParameterModel.Definitions
             // Display flags combined with |. Max and Min pairs must use matching entries so that
             // both show on the same scale.
             DisplayInfos.Add(TlvTag.InspirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//IPAP
-            DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//EPAP
+            DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//EPAP
             DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));//BreathFrequency
-            DisplayInfos.Add(TlvTag.PositiveStartrampTime, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//PStartrampTime    
-            DisplayInfos.Add(TlvTag.IPAPSwitchTrigger, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//IPAPSwitchTrigger
+            DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//PStartrampTime    
+            DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//IPAPSwitchTrigger
             // This is the only entry with the I2Econversion flag, to match its signed range.
             DisplayInfos.Add(TlvTag.ExpirationRatio, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.Bargraph | Display.I2Econversion));//IPAPSwitchExhalationTrigger           
-            DisplayInfos.Add(TlvTag.StartPressureIHF, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//start pressure IHF * 10
+            DisplayInfos.Add(TlvTag.SafetyVolumeAddPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//start pressure IHF * 10
             DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm max
             DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));//Breath frequency alarm min
-            DisplayInfos.Add(TlvTag.BiasFlow, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph | Display.VolumeValue));//BiasFlow
-            DisplayInfos.Add(TlvTag.InspiratoryFlow, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph | Display.VolumeValue));//InspiratoryFlow
-            DisplayInfos.Add(TlvTag.InspiratoryFlowModifierTime, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//iFlow mod time
+            DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph | Display.VolumeValue));//BiasFlow
+            DisplayInfos.Add(TlvTag.SafetyVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph | Display.VolumeValue));//InspiratoryFlow
+            DisplayInfos.Add(TlvTag.InspirationTriggerIgnoreTime, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//iFlow mod time
             DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit max
             DisplayInfos.Add(TlvTag.MinPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.Bargraph | Display.PressureValue));//Pressure limit min
-            DisplayInfos.Add(TlvTag.TriggerLevelInspiration, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Flow trigger;
-            DisplayInfos.Add(TlvTag.ExpiratoryFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Expiratory trigger
-            DisplayInfos.Add(TlvTag.ShadowFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowFlowTrigger
-            DisplayInfos.Add(TlvTag.ShadowExpiratoryFlowTrigger, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowExpiratoryFlowTrigger
+            DisplayInfos.Add(TlvTag.AlarmVolumeInspirationMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Flow trigger;
+            DisplayInfos.Add(TlvTag.AlarmVolumeInspirationMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Expiratory trigger
+            DisplayInfos.Add(TlvTag.AlarmVolumeExpirationMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowFlowTrigger
+            DisplayInfos.Add(TlvTag.AlarmVolumeExpirationMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//ShadowExpiratoryFlowTrigger
             DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm max
             DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph | Display.VolumeValue));//Minute volume alarm min
             DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(100, 1, ValuesParameterUnit.MilliSec, Display.Bargraph));//Inspiration time max
@@ -432,18 +432,18 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.SilentOperationTime, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSec, Display.NoFlags));//Silent operation time
             DisplayInfos.Add(TlvTag.TimePlotPressureLimitMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
             DisplayInfos.Add(TlvTag.TimePlotPressureLimitMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TimePlotFlowLimitMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TimePlotFlowLimitMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TimePlotVolumeLimitMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TimePlotVolumeLimitMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TimePlotFiO2LimitMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TimePlotFiO2LimitMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.XYPlotPressureLimitMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.XYPlotPressureLimitMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_MilliBar, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.XYPlotFlowLimitMax, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.XYPlotFlowLimitMin, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Liter, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.XYPlotVolumeLimitMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.XYPlotVolumeLimitMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_LiterPerMinute, Display.VolumeValue));
             DisplayInfos.Add(TlvTag.DisplayCalibrationPressureLevel, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));//Display calibration pressure level
             // The factor 3600 is used for every on-time counter shown in hours. For example, a
             // stored 7200 goes with 2 hours.
@@ -504,25 +504,25 @@ namespace DomainModel.ParameterModel.Definitions
             OperationLengths.Add(Operation.IsSwitchActive, 4);
 
             //Dependencies
-            Dependencies.Add(TlvTag.IPAPSwitchTrigger, new byte[0]);//IPAPSwitchTrigger
+            Dependencies.Add(TlvTag.InspirationTime, new byte[0]);//IPAPSwitchTrigger
             Dependencies.Add(TlvTag.ExpirationRatio, new byte[0]);//IPAPSwitchExhalationTrigger
             // These byte arrays are rule data for another component. They must be kept byte for
             // byte, because changing, adding or reordering a byte changes the rule. The arrays for
             // max and min pairs and for the shadow triggers differ from each other only in a few
             // bytes, so edit them together.
-            Dependencies.Add(TlvTag.PositiveStartrampTime, new byte[] { 0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42, 10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });  //pStarter duration
-            Dependencies.Add(TlvTag.StartPressureIHF, new byte[] { 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.ExpirationPressure, new byte[] { 0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42, 10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });  //pStarter duration
+            Dependencies.Add(TlvTag.SafetyVolumeAddPressure, new byte[] { 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.AlarmRespirationFrequencyMax, new byte[] { 0, 1, 10, 40, 0, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.AlarmRespirationFrequencyMin, new byte[] { 0, 0, 10, 40, 0, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.BiasFlow, new byte[] { 0, 0, 10, 192, 1, 17, 4, 55, 0, 0, 0, 6, 220, 5, 8, 1, 1, 2, 1 });
-            Dependencies.Add(TlvTag.InspiratoryFlow, new byte[] { 0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30, 4, 61, 0, 2, 0, 1, 2, 1 }); //I-flow
+            Dependencies.Add(TlvTag.TidalVolume, new byte[] { 0, 0, 10, 192, 1, 17, 4, 55, 0, 0, 0, 6, 220, 5, 8, 1, 1, 2, 1 });
+            Dependencies.Add(TlvTag.SafetyVolume, new byte[] { 0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30, 4, 61, 0, 2, 0, 1, 2, 1 }); //I-flow
             Dependencies.Add(TlvTag.MaxPressureVolume, new byte[] { 0, 1, 10, 192, 1, 15, 4, 49, 0, 0, 0, 5, 44, 1, 1, 2, 1 });
             Dependencies.Add(TlvTag.MinPressureVolume, new byte[] { 0, 0, 10, 192, 1, 15, 4, 51, 0, 0, 0, 5, 156, 255, 1, 2, 1, 0, 1, 10, 192, 1, 32, 4, 49, 0, 0, 0, 5, 200, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.InspiratoryFlowModifierTime, new byte[] { 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0, 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 1, 1, 2, 1 });
-            Dependencies.Add(TlvTag.TriggerLevelInspiration, new byte[] { 0, 1, 10, 63, 0, 59, 4, 61, 0, 0, 4, 4, 61, 0, 3, 3, 4, 73, 1, 0, 0, 5, 156, 255, 9, 7, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 4, 4, 61, 0, 3, 0, 1, 11, 73, 1, 59, 4, 73, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.ExpiratoryFlowTrigger, new byte[] { 0, 0, 10, 63, 0, 59, 4, 61, 0, 0, 3, 4, 61, 0, 3, 3, 4, 72, 1, 0, 0, 5, 100, 0, 9, 8, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 3, 4, 61, 0, 3, 0, 1, 11, 72, 1, 59, 4, 72, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.ShadowFlowTrigger, new byte[] { 0, 1, 10, 63, 0, 59, 4, 61, 0, 0, 4, 4, 61, 0, 3, 3, 4, 75, 1, 0, 0, 5, 156, 255, 9, 7, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 4, 4, 61, 0, 3, 0, 1, 11, 75, 1, 59, 4, 75, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.ShadowExpiratoryFlowTrigger, new byte[] { 0, 0, 10, 63, 0, 59, 4, 61, 0, 0, 3, 4, 61, 0, 3, 3, 4, 74, 1, 0, 0, 5, 100, 0, 9, 8, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 3, 4, 61, 0, 3, 0, 1, 11, 74, 1, 59, 4, 74, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.InspirationTriggerIgnoreTime, new byte[] { 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0, 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 1, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmVolumeInspirationMax, new byte[] { 0, 1, 10, 63, 0, 59, 4, 61, 0, 0, 4, 4, 61, 0, 3, 3, 4, 73, 1, 0, 0, 5, 156, 255, 9, 7, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 4, 4, 61, 0, 3, 0, 1, 11, 73, 1, 59, 4, 73, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmVolumeInspirationMin, new byte[] { 0, 0, 10, 63, 0, 59, 4, 61, 0, 0, 3, 4, 61, 0, 3, 3, 4, 72, 1, 0, 0, 5, 100, 0, 9, 8, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 3, 4, 61, 0, 3, 0, 1, 11, 72, 1, 59, 4, 72, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmVolumeExpirationMax, new byte[] { 0, 1, 10, 63, 0, 59, 4, 61, 0, 0, 4, 4, 61, 0, 3, 3, 4, 75, 1, 0, 0, 5, 156, 255, 9, 7, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 4, 4, 61, 0, 3, 0, 1, 11, 75, 1, 59, 4, 75, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
+            Dependencies.Add(TlvTag.AlarmVolumeExpirationMin, new byte[] { 0, 0, 10, 63, 0, 59, 4, 61, 0, 0, 3, 4, 61, 0, 3, 3, 4, 74, 1, 0, 0, 5, 100, 0, 9, 8, 46, 10, 15, 0, 46, 11, 61, 0, 46, 4, 61, 0, 0, 3, 4, 61, 0, 3, 0, 1, 11, 74, 1, 59, 4, 74, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
             Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[] { 0, 1, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 11, 86, 0, 49, 4, 86, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 100, 0, 1 });
             Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[] { 0, 0, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51, 11, 84, 0, 49, 4, 84, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 156, 255, 1 });
             Dependencies.Add(TlvTag.InspirationTimeMax, new byte[] { 0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
@@ -545,18 +545,18 @@ namespace DomainModel.ParameterModel.Definitions
             // entries of each pair (2 for Max, 3 for Min).
             Dependencies.Add(TlvTag.TimePlotPressureLimitMax, new byte[] { 0, 2, 4, 171, 0, 0, 0, 1 });
             Dependencies.Add(TlvTag.TimePlotPressureLimitMin, new byte[] { 0, 3, 4, 172, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMax, new byte[] { 0, 2, 4, 173, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenPressureVsTimeXYPlotHorizontalScaleMin, new byte[] { 0, 3, 4, 174, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMax, new byte[] { 0, 2, 4, 175, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenFlowVsTimeXYPlotVerticalScaleMin, new byte[] { 0, 3, 4, 176, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMax, new byte[] { 0, 2, 4, 177, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenFlowVsTimeXYPlotHorizontalScaleMin, new byte[] { 0, 3, 4, 178, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMax, new byte[] { 0, 2, 4, 179, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenPercentilePlot1VerticalScaleMin, new byte[] { 0, 3, 4, 180, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMax, new byte[] { 0, 2, 4, 181, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenPercentilePlot1HorizontalScaleMin, new byte[] { 0, 3, 4, 182, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMax, new byte[] { 0, 2, 4, 183, 0, 0, 0, 1 });
-            Dependencies.Add(TlvTag.MainScreenPercentilePlot2VerticalScaleMin, new byte[] { 0, 3, 4, 184, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.TimePlotFlowLimitMax, new byte[] { 0, 2, 4, 173, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.TimePlotFlowLimitMin, new byte[] { 0, 3, 4, 174, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.TimePlotVolumeLimitMax, new byte[] { 0, 2, 4, 175, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.TimePlotVolumeLimitMin, new byte[] { 0, 3, 4, 176, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.TimePlotFiO2LimitMax, new byte[] { 0, 2, 4, 177, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.TimePlotFiO2LimitMin, new byte[] { 0, 3, 4, 178, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.XYPlotPressureLimitMax, new byte[] { 0, 2, 4, 179, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.XYPlotPressureLimitMin, new byte[] { 0, 3, 4, 180, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.XYPlotFlowLimitMax, new byte[] { 0, 2, 4, 181, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.XYPlotFlowLimitMin, new byte[] { 0, 3, 4, 182, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.XYPlotVolumeLimitMax, new byte[] { 0, 2, 4, 183, 0, 0, 0, 1 });
+            Dependencies.Add(TlvTag.XYPlotVolumeLimitMin, new byte[] { 0, 3, 4, 184, 0, 0, 0, 1 });
         }
     }
 }

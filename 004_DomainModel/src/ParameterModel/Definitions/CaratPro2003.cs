@@ -34,8 +34,8 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.FlowPattern, new[] { (int)ValuesFlowPattern.FlowPattern_1, (int)ValuesFlowPattern.FlowPattern_2, (int)ValuesFlowPattern.FlowPattern_3, (int)ValuesFlowPattern.FlowPattern_4, (int)ValuesFlowPattern.FlowPattern_5 });
             AllowedValueTypes.Add(TlvTag.SighMode, typeof(ValuesSighMode));
             AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.Sigh_Off, (int)ValuesSighMode.Sigh_Inspiration, });
-            AllowedValueTypes.Add(TlvTag.SetName, typeof(ValuesSetName));
-            AllowedValues.Add(TlvTag.SetName, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
+            AllowedValueTypes.Add(TlvTag.ActivTherapyParameterSet, typeof(ValuesSetName));
+            AllowedValues.Add(TlvTag.ActivTherapyParameterSet, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
             AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
             AllowedValues.Add(TlvTag.UserMode, new[] { (int)ValuesUserMode.Setting, (int)ValuesUserMode.Hospital, });
             AllowedValueTypes.Add(TlvTag.FiO2Monitoring, typeof(ValuesFiO2Monitoring));
@@ -126,7 +126,7 @@ namespace DomainModel.ParameterModel.Definitions
             ValuesSetName group;
             // One therapy parameter set is built for every allowed SetName value. Adding a SetName
             // value above therefore adds a complete set here.
-            foreach (int set in AllowedValues[TlvTag.SetName])
+            foreach (int set in AllowedValues[TlvTag.ActivTherapyParameterSet])
             {
                 // Each set has its own default therapy mode. NonProtectedSetting1 starts in
                 // PCV_P_SIMV_S_AC_TH, NonProtectedSetting2 starts in PCV_BIPHASE_SIGH_TH, and
@@ -143,38 +143,38 @@ namespace DomainModel.ParameterModel.Definitions
                 AddParameter(TlvTag.TherapyMode, group, therapyMode, false);
                 
                 AddParameter(TlvTag.InspirationPressure, group, 2000, 5000, 400, 50, false);
-                AddParameter(TlvTag.PeakPressure3, group, 2000, 5000, 400, 50, false);
-                AddParameter(TlvTag.InspirationTime, group, 12, 50, 4, 1, false);
+                AddParameter(TlvTag.PressureSupport, group, 2000, 5000, 400, 50, false);
+                AddParameter(TlvTag.RespirationFrequency, group, 12, 50, 4, 1, false);
                 AddParameter(TlvTag.ExpirationPressure, group, 500, 2000, 0, 50, false);
                 // SwitchType.AutoSwitch and SwitchType.OffSwitch pick the switch behaviour
                 // attached to a parameter. Parameters without one use the overload that has no
                 // switch argument.
-                AddParameter(TlvTag.RespirationFrequency, group, 2000, 8000, 300, 100, SwitchType.AutoSwitch, false);
+                AddParameter(TlvTag.InspirationTime, group, 2000, 8000, 300, 100, SwitchType.AutoSwitch, false);
                 AddParameter(TlvTag.ExpirationRatio, group, -50, 300, -300, 5, SwitchType.AutoSwitch, false);
-                AddParameter(TlvTag.PController, group, 300, 1000, 300, 50, false);
-                AddParameter(TlvTag.AlarmMinuteVolumeMax, group, 30, 120, 10, 1, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.AlarmMinuteVolumeMin, group, 0, 50, 1, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.SafetyVolumeAddPressure, group, 300, 1000, 300, 50, false);
+                AddParameter(TlvTag.AlarmRespirationFrequencyMax, group, 30, 120, 10, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmRespirationFrequencyMin, group, 0, 50, 1, 1, SwitchType.OffSwitch, false);
 
                 AddParameter(TlvTag.TidalVolume, group, 500, 2000, 50, 10, false);
                 AddParameter(TlvTag.SafetyVolume, group, 40, 2000, 50, 10, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.VInsFracOfExpMinuteVol, group, 400, 4000, 500, 100, SwitchType.OffSwitch, false);    
-                AddParameter(TlvTag.Pinsp2Behavior, group, 3000, 5000, 1100, 50, false);
-                AddParameter(TlvTag.VtController, group, 1000, 4000, 100, 50, false);
-                AddParameter(TlvTag.AlarmLeakage, group, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.PeakExtensionLimit, group, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.AlarmTidalVolumeMax, group, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.PeepS, group, 0, 20000, 100, 100, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.VtControllerMax, group, 4000, 10000, 1000, 100, false);
-                AddParameter(TlvTag.VtControllerMin, group, 400, 5000, 400, 100, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.InspirationTriggerIgnoreTime, group, 400, 4000, 500, 100, SwitchType.OffSwitch, false);    
+                AddParameter(TlvTag.MaxPressureVolume, group, 3000, 5000, 1100, 50, false);
+                AddParameter(TlvTag.MinPressureVolume, group, 1000, 4000, 100, 50, false);
+                AddParameter(TlvTag.AlarmVolumeInspirationMax, group, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmVolumeInspirationMin, group, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmMinuteVolumeMax, group, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmMinuteVolumeMin, group, 0, 20000, 100, 100, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.InspirationTimeMax, group, 4000, 10000, 1000, 100, false);
+                AddParameter(TlvTag.InspirationTimeMin, group, 400, 5000, 400, 100, SwitchType.OffSwitch, false);
 
                 AddParameter(TlvTag.AlarmFiO2Max, group, 29, 100, 30, 1, SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.AlarmFiO2Min, group, 17, 90, 18, 1, SwitchType.OffSwitch, false);
 
-                AddParameter(TlvTag.FiO2NO, group, 69, 100, 70, 1, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.FiO2NOMixedBreathAlarmLimit, group, 69, 100, 70, 1, SwitchType.OffSwitch, false);    
+                AddParameter(TlvTag.AlarmSpO2Max, group, 69, 100, 70, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmSpO2Min, group, 69, 100, 70, 1, SwitchType.OffSwitch, false);    
 
-                AddParameter(TlvTag.FiO2HE, group, 59, 200, 60, 1, SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.FiO2HEMixedBreathAlarmLimit, group, 29, 90, 30, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmHeartRateMax, group, 59, 200, 60, 1, SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmHeartRateMin, group, 29, 90, 30, 1, SwitchType.OffSwitch, false);
 
                 AddParameter(TlvTag.FreqBiphase, group, 400, 2000, 400, 50, false);
                 AddParameter(TlvTag.TInspBiphase, group, 10, 60, 0, 1, false);
@@ -214,8 +214,8 @@ namespace DomainModel.ParameterModel.Definitions
                 if (((DeviceIdentity.SetupFlagsCaratPro)setupFlags).HasFlag(DeviceIdentity.SetupFlagsCaratPro.SingleTube))
                 {
                     AddParameter(TlvTag.Pavg, group, 19, 200, 20, 1, SwitchType.OffSwitch, false); 
-                    AddParameter(TlvTag.PTargetMinThreshold, group, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
-                    AddParameter(TlvTag.PTargetMaxThreshold, group, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
+                    AddParameter(TlvTag.AlarmVolumeExpirationMax, group, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
+                    AddParameter(TlvTag.AlarmVolumeExpirationMin, group, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
                 }
             }
 
@@ -225,9 +225,9 @@ namespace DomainModel.ParameterModel.Definitions
             // stored once per device.
             Groups.Add(group);
 
-            AddParameter(TlvTag.SetName, group, ValuesSetName.TherapySet_1, false);
+            AddParameter(TlvTag.ActivTherapyParameterSet, group, ValuesSetName.TherapySet_1, false);
             AddParameter(TlvTag.VentilatedMinutes, group, 0, 9999, 0, 1, false);
-            AddParameter(TlvTag.SetNameLiterals, group, 3, 3, 1, 1, false);
+            AddParameter(TlvTag.NumberOfTherapySet, group, 3, 3, 1, 1, false);
             AddParameter(TlvTag.UserMode, group, ValuesUserMode.Setting, false);
             AddParameter(TlvTag.FiO2Monitoring, group, ValuesFiO2Monitoring.Disable, false);
             AddParameter(TlvTag.SpecialScreenMode, group, ValuesSpecialScreenMode.None, false); 
@@ -269,24 +269,24 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.TimePlot3YAxisCategory, group, ValuesTimePlotYAxisCategory.TimePlotActualVolume, false);
             // Pressure and volume axis settings come in two parallel blocks, suffixed 1 and 2.
             // Each tag is paired with a dependency entry further down.
-            AddParameter(TlvTag.PressureYAxisCaption1, group, 6000, 6000, 1000, 1000, false);
-            AddParameter(TlvTag.PressureYAxisOffset1, group, 0, 5000, 0, 1000, false);
+            AddParameter(TlvTag.TimePlotPressureLimitMax, group, 6000, 6000, 1000, 1000, false);
+            AddParameter(TlvTag.TimePlotPressureLimitMin, group, 0, 5000, 0, 1000, false);
             // Some bounds of the axis divisions are negative, so code that reads these ranges must
             // handle signed values.
-            AddParameter(TlvTag.PressureYAxisDivision1, group, 120000, 200000, -190000, 10000, false);
-            AddParameter(TlvTag.PressureYAxisDivision2, group, -120000, 190000, -200000, 10000, false);
-            AddParameter(TlvTag.VolumeYAxisCaption1, group, 1000, 3000, 100, 100, false);
-            AddParameter(TlvTag.VolumeYAxisOffset1, group, 0, 2900, 0, 100, false);
-            AddParameter(TlvTag.VolumeYAxisDivision1, group, 100, 100, 10, 10, false);
-            AddParameter(TlvTag.VolumeYAxisDivision2, group, 0, 90, 0, 10, false);
+            AddParameter(TlvTag.TimePlotFlowLimitMax, group, 120000, 200000, -190000, 10000, false);
+            AddParameter(TlvTag.TimePlotFlowLimitMin, group, -120000, 190000, -200000, 10000, false);
+            AddParameter(TlvTag.TimePlotVolumeLimitMax, group, 1000, 3000, 100, 100, false);
+            AddParameter(TlvTag.TimePlotVolumeLimitMin, group, 0, 2900, 0, 100, false);
+            AddParameter(TlvTag.TimePlotFiO2LimitMax, group, 100, 100, 10, 10, false);
+            AddParameter(TlvTag.TimePlotFiO2LimitMin, group, 0, 90, 0, 10, false);
             AddParameter(TlvTag.ShowXYPlot, group, true, false);
             AddParameter(TlvTag.XYPlot1Type, group, ValuesXYPlotType.PVLoop_PlotType, false);
-            AddParameter(TlvTag.PressureYAxisCaption2, group, 6000, 6000, 1000, 1000, false);
-            AddParameter(TlvTag.PressureYAxisOffset2, group, 0, 5000, 0, 1000, false);
-            AddParameter(TlvTag.PressureYAxisDivision3, group, 120000, 200000, -190000, 10000, false);
-            AddParameter(TlvTag.PressureYAxisDivision4, group, -120000, 190000, -200000, 10000, false);
-            AddParameter(TlvTag.VolumeYAxisCaption2, group, 1000, 3000, 100, 100, false);
-            AddParameter(TlvTag.VolumeYAxisOffset2, group, 0, 2900, 0, 100, false);
+            AddParameter(TlvTag.XYPlotPressureLimitMax, group, 6000, 6000, 1000, 1000, false);
+            AddParameter(TlvTag.XYPlotPressureLimitMin, group, 0, 5000, 0, 1000, false);
+            AddParameter(TlvTag.XYPlotFlowLimitMax, group, 120000, 200000, -190000, 10000, false);
+            AddParameter(TlvTag.XYPlotFlowLimitMin, group, -120000, 190000, -200000, 10000, false);
+            AddParameter(TlvTag.XYPlotVolumeLimitMax, group, 1000, 3000, 100, 100, false);
+            AddParameter(TlvTag.XYPlotVolumeLimitMin, group, 0, 2900, 0, 100, false);
             AddParameter(TlvTag.PecentilePlot1Type, group, ValuesPecentilePlotType.PercentilePlotHistogramInspVol, false);
             AddParameter(TlvTag.PecentilePlot2Type, group, ValuesPecentilePlotType.PercentilePlotHistogramAMV, false);
             AddParameter(TlvTag.Measurebox1, group, ValuesMeasureBox.MeasureBoxInspVolume, false);
@@ -349,41 +349,41 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.InspirationPressure, 
                 TlvTag.FreqBiphase,
                 TlvTag.TidalVolume, 
-                TlvTag.PeakPressure3,
+                TlvTag.PressureSupport,
                 TlvTag.ExpirationPressure, 
-                TlvTag.InspirationTime, 
                 TlvTag.RespirationFrequency, 
+                TlvTag.InspirationTime, 
                 TlvTag.ExpirationRatio,
-                TlvTag.VtControllerMax,
-                TlvTag.VtControllerMin,
+                TlvTag.InspirationTimeMax,
+                TlvTag.InspirationTimeMin,
                 TlvTag.TInspBiphase,
                 TlvTag.PressureSlopePattern, 
                 TlvTag.FlowPattern, 
                 TlvTag.TCease,
                 TlvTag.TPlateau,
-                TlvTag.VInsFracOfExpMinuteVol, 
+                TlvTag.InspirationTriggerIgnoreTime, 
                 TlvTag.PTarget,
                 TlvTag.SafetyVolume,
-                TlvTag.PController,
+                TlvTag.SafetyVolumeAddPressure,
                 TlvTag.SighMode,
-                TlvTag.Pinsp2Behavior,
-                TlvTag.VtController,
+                TlvTag.MaxPressureVolume,
+                TlvTag.MinPressureVolume,
                 TlvTag.PressSupport, 
+                TlvTag.AlarmRespirationFrequencyMax,
+                TlvTag.AlarmRespirationFrequencyMin,
+                TlvTag.AlarmVolumeInspirationMax,
+                TlvTag.AlarmVolumeInspirationMin,
+                TlvTag.AlarmVolumeExpirationMax,
+                TlvTag.AlarmVolumeExpirationMin,
                 TlvTag.AlarmMinuteVolumeMax,
                 TlvTag.AlarmMinuteVolumeMin,
-                TlvTag.AlarmLeakage,
-                TlvTag.PeakExtensionLimit,
-                TlvTag.PTargetMinThreshold,
-                TlvTag.PTargetMaxThreshold,
-                TlvTag.AlarmTidalVolumeMax,
-                TlvTag.PeepS,
                 TlvTag.Pavg,
                 TlvTag.AlarmFiO2Max,
                 TlvTag.AlarmFiO2Min,
-                TlvTag.FiO2NO,
-                TlvTag.FiO2NOMixedBreathAlarmLimit,
-                TlvTag.FiO2HE,
-                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.AlarmSpO2Max,
+                TlvTag.AlarmSpO2Min,
+                TlvTag.AlarmHeartRateMax,
+                TlvTag.AlarmHeartRateMin,
                 TlvTag.RateSigh,
                 TlvTag.PeakPressureSigh
             });
@@ -393,26 +393,26 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure, 
                 TlvTag.ExpirationPressure, 
-                TlvTag.InspirationTime, 
                 TlvTag.RespirationFrequency, 
+                TlvTag.InspirationTime, 
                 TlvTag.ExpirationRatio,
                 TlvTag.PressureSlopePattern, 
                 TlvTag.SafetyVolume,
-                TlvTag.PController,
+                TlvTag.SafetyVolumeAddPressure,
                 TlvTag.SighMode,
-                TlvTag.AlarmLeakage, 
-                TlvTag.PeakExtensionLimit, 
-                TlvTag.PTargetMinThreshold,
-                TlvTag.PTargetMaxThreshold,
-                TlvTag.AlarmTidalVolumeMax,
-                TlvTag.PeepS,
+                TlvTag.AlarmVolumeInspirationMax, 
+                TlvTag.AlarmVolumeInspirationMin, 
+                TlvTag.AlarmVolumeExpirationMax,
+                TlvTag.AlarmVolumeExpirationMin,
+                TlvTag.AlarmMinuteVolumeMax,
+                TlvTag.AlarmMinuteVolumeMin,
                 TlvTag.Pavg,
                 TlvTag.AlarmFiO2Max,
                 TlvTag.AlarmFiO2Min,
-                TlvTag.FiO2NO,
-                TlvTag.FiO2NOMixedBreathAlarmLimit,
-                TlvTag.FiO2HE,
-                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.AlarmSpO2Max,
+                TlvTag.AlarmSpO2Min,
+                TlvTag.AlarmHeartRateMax,
+                TlvTag.AlarmHeartRateMin,
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
@@ -420,30 +420,30 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure, 
                 TlvTag.ExpirationPressure, 
-                TlvTag.InspirationTime, 
                 TlvTag.RespirationFrequency, 
+                TlvTag.InspirationTime, 
                 TlvTag.ExpirationRatio, 
                 TlvTag.PressureSlopePattern, 
                 TlvTag.TCease, 
-                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.InspirationTriggerIgnoreTime,
                 TlvTag.PTarget,
                 TlvTag.SafetyVolume,
-                TlvTag.PController, 
+                TlvTag.SafetyVolumeAddPressure, 
                 TlvTag.SighMode,
-                TlvTag.AlarmMinuteVolumeMax, 
-                TlvTag.AlarmLeakage, 
-                TlvTag.PeakExtensionLimit, 
-                TlvTag.PTargetMinThreshold,
-                TlvTag.PTargetMaxThreshold,
-                TlvTag.AlarmTidalVolumeMax,
-                TlvTag.PeepS,
+                TlvTag.AlarmRespirationFrequencyMax, 
+                TlvTag.AlarmVolumeInspirationMax, 
+                TlvTag.AlarmVolumeInspirationMin, 
+                TlvTag.AlarmVolumeExpirationMax,
+                TlvTag.AlarmVolumeExpirationMin,
+                TlvTag.AlarmMinuteVolumeMax,
+                TlvTag.AlarmMinuteVolumeMin,
                 TlvTag.Pavg,
                 TlvTag.AlarmFiO2Max,
                 TlvTag.AlarmFiO2Min,
-                TlvTag.FiO2NO,
-                TlvTag.FiO2NOMixedBreathAlarmLimit,
-                TlvTag.FiO2HE,
-                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.AlarmSpO2Max,
+                TlvTag.AlarmSpO2Min,
+                TlvTag.AlarmHeartRateMax,
+                TlvTag.AlarmHeartRateMin,
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
@@ -451,35 +451,35 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure,  
                 TlvTag.ExpirationPressure, 
-                TlvTag.InspirationTime, 
                 TlvTag.RespirationFrequency, 
+                TlvTag.InspirationTime, 
                 TlvTag.ExpirationRatio, 
-                TlvTag.VtControllerMax,
-                TlvTag.VtControllerMin,
+                TlvTag.InspirationTimeMax,
+                TlvTag.InspirationTimeMin,
                 TlvTag.TInspBiphase,
                 TlvTag.PressureSlopePattern, 
                 TlvTag.TCease,
                 TlvTag.TPlateau,
-                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.InspirationTriggerIgnoreTime,
                 TlvTag.PTarget,
                 TlvTag.SafetyVolume,
-                TlvTag.PController,
+                TlvTag.SafetyVolumeAddPressure,
                 TlvTag.SighMode,
-                TlvTag.AlarmMinuteVolumeMax, 
+                TlvTag.AlarmRespirationFrequencyMax, 
+                TlvTag.AlarmRespirationFrequencyMin,
+                TlvTag.AlarmVolumeInspirationMax,
+                TlvTag.AlarmVolumeInspirationMin,
+                TlvTag.AlarmVolumeExpirationMax,
+                TlvTag.AlarmVolumeExpirationMin,
+                TlvTag.AlarmMinuteVolumeMax,
                 TlvTag.AlarmMinuteVolumeMin,
-                TlvTag.AlarmLeakage,
-                TlvTag.PeakExtensionLimit,
-                TlvTag.PTargetMinThreshold,
-                TlvTag.PTargetMaxThreshold,
-                TlvTag.AlarmTidalVolumeMax,
-                TlvTag.PeepS,
                 TlvTag.Pavg,
                 TlvTag.AlarmFiO2Max,
                 TlvTag.AlarmFiO2Min,
-                TlvTag.FiO2NO,
-                TlvTag.FiO2NOMixedBreathAlarmLimit,
-                TlvTag.FiO2HE,
-                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.AlarmSpO2Max,
+                TlvTag.AlarmSpO2Min,
+                TlvTag.AlarmHeartRateMax,
+                TlvTag.AlarmHeartRateMin,
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
@@ -487,32 +487,32 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure, 
                 TlvTag.ExpirationPressure, 
-                TlvTag.VtControllerMax,
-                TlvTag.VtControllerMin,
+                TlvTag.InspirationTimeMax,
+                TlvTag.InspirationTimeMin,
                 TlvTag.PressureSlopePattern, 
                 TlvTag.TCease, 
                 TlvTag.TPlateau,
-                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.InspirationTriggerIgnoreTime,
                 TlvTag.PTarget,
                 TlvTag.SafetyVolume,
-                TlvTag.PController, 
+                TlvTag.SafetyVolumeAddPressure, 
                 TlvTag.SighMode,
                 TlvTag.PressSupport, 
+                TlvTag.AlarmRespirationFrequencyMax,
+                TlvTag.AlarmRespirationFrequencyMin,
+                TlvTag.AlarmVolumeInspirationMax,
+                TlvTag.AlarmVolumeInspirationMin,
+                TlvTag.AlarmVolumeExpirationMax,
+                TlvTag.AlarmVolumeExpirationMin,
                 TlvTag.AlarmMinuteVolumeMax,
                 TlvTag.AlarmMinuteVolumeMin,
-                TlvTag.AlarmLeakage,
-                TlvTag.PeakExtensionLimit,
-                TlvTag.PTargetMinThreshold,
-                TlvTag.PTargetMaxThreshold,
-                TlvTag.AlarmTidalVolumeMax,
-                TlvTag.PeepS,
                 TlvTag.Pavg,
                 TlvTag.AlarmFiO2Max,
                 TlvTag.AlarmFiO2Min,
-                TlvTag.FiO2NO,
-                TlvTag.FiO2NOMixedBreathAlarmLimit,
-                TlvTag.FiO2HE,
-                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.AlarmSpO2Max,
+                TlvTag.AlarmSpO2Min,
+                TlvTag.AlarmHeartRateMax,
+                TlvTag.AlarmHeartRateMin,
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
@@ -520,22 +520,22 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.TherapyMode, 
                 TlvTag.TidalVolume, 
                 TlvTag.ExpirationPressure, 
-                TlvTag.InspirationTime, 
                 TlvTag.RespirationFrequency, 
+                TlvTag.InspirationTime, 
                 TlvTag.ExpirationRatio, 
                 TlvTag.FlowPattern, 
                 TlvTag.SighMode,
-                TlvTag.Pinsp2Behavior,
-                TlvTag.VtController,
-                TlvTag.AlarmTidalVolumeMax,
-                TlvTag.PeepS,
+                TlvTag.MaxPressureVolume,
+                TlvTag.MinPressureVolume,
+                TlvTag.AlarmMinuteVolumeMax,
+                TlvTag.AlarmMinuteVolumeMin,
                 TlvTag.Pavg,
                 TlvTag.AlarmFiO2Max,
                 TlvTag.AlarmFiO2Min,
-                TlvTag.FiO2NO,
-                TlvTag.FiO2NOMixedBreathAlarmLimit,
-                TlvTag.FiO2HE,
-                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.AlarmSpO2Max,
+                TlvTag.AlarmSpO2Min,
+                TlvTag.AlarmHeartRateMax,
+                TlvTag.AlarmHeartRateMin,
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
@@ -543,91 +543,91 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.TherapyMode, 
                 TlvTag.TidalVolume, 
                 TlvTag.ExpirationPressure, 
-                TlvTag.InspirationTime, 
                 TlvTag.RespirationFrequency, 
+                TlvTag.InspirationTime, 
                 TlvTag.ExpirationRatio, 
                 TlvTag.FlowPattern, 
                 TlvTag.TCease, 
-                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.InspirationTriggerIgnoreTime,
                 TlvTag.PTarget,
                 TlvTag.SighMode,
-                TlvTag.Pinsp2Behavior,
-                TlvTag.VtController,
-                TlvTag.AlarmMinuteVolumeMax, 
-                TlvTag.AlarmTidalVolumeMax,
-                TlvTag.PeepS,
+                TlvTag.MaxPressureVolume,
+                TlvTag.MinPressureVolume,
+                TlvTag.AlarmRespirationFrequencyMax, 
+                TlvTag.AlarmMinuteVolumeMax,
+                TlvTag.AlarmMinuteVolumeMin,
                 TlvTag.Pavg,
                 TlvTag.AlarmFiO2Max,
                 TlvTag.AlarmFiO2Min,
-                TlvTag.FiO2NO,
-                TlvTag.FiO2NOMixedBreathAlarmLimit,
-                TlvTag.FiO2HE,
-                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.AlarmSpO2Max,
+                TlvTag.AlarmSpO2Min,
+                TlvTag.AlarmHeartRateMax,
+                TlvTag.AlarmHeartRateMin,
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
             MapModeToParameter.Add(ValuesTherapyMode.PCV_BIPHASE_SIGH_TH, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure, 
-                TlvTag.PeakPressure3,
+                TlvTag.PressureSupport,
                 TlvTag.ExpirationPressure, 
-                TlvTag.InspirationTime, 
                 TlvTag.RespirationFrequency, 
+                TlvTag.InspirationTime, 
                 TlvTag.ExpirationRatio, 
-                TlvTag.VtControllerMax,
-                TlvTag.VtControllerMin,
+                TlvTag.InspirationTimeMax,
+                TlvTag.InspirationTimeMin,
                 TlvTag.PressureSlopePattern, 
                 TlvTag.TCease, 
                 TlvTag.TPlateau,
-                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.InspirationTriggerIgnoreTime,
                 TlvTag.PTarget,
                 TlvTag.SighMode,
+                TlvTag.AlarmRespirationFrequencyMax,
+                TlvTag.AlarmVolumeInspirationMax,
+                TlvTag.AlarmVolumeInspirationMin,
+                TlvTag.AlarmVolumeExpirationMax,
+                TlvTag.AlarmVolumeExpirationMin,
                 TlvTag.AlarmMinuteVolumeMax,
-                TlvTag.AlarmLeakage,
-                TlvTag.PeakExtensionLimit,
-                TlvTag.PTargetMinThreshold,
-                TlvTag.PTargetMaxThreshold,
-                TlvTag.AlarmTidalVolumeMax,
-                TlvTag.PeepS,
+                TlvTag.AlarmMinuteVolumeMin,
                 TlvTag.Pavg,
                 TlvTag.AlarmFiO2Max,
                 TlvTag.AlarmFiO2Min,
-                TlvTag.FiO2NO,
-                TlvTag.FiO2NOMixedBreathAlarmLimit,
-                TlvTag.FiO2HE,
-                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.AlarmSpO2Max,
+                TlvTag.AlarmSpO2Min,
+                TlvTag.AlarmHeartRateMax,
+                TlvTag.AlarmHeartRateMin,
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
             MapModeToParameter.Add(ValuesTherapyMode.VCV_SIMV_S_AC_TH, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.TidalVolume, 
-                TlvTag.PeakPressure3,
+                TlvTag.PressureSupport,
                 TlvTag.ExpirationPressure, 
-                TlvTag.InspirationTime, 
                 TlvTag.RespirationFrequency, 
+                TlvTag.InspirationTime, 
                 TlvTag.ExpirationRatio, 
-                TlvTag.VtControllerMax,
-                TlvTag.VtControllerMin,
+                TlvTag.InspirationTimeMax,
+                TlvTag.InspirationTimeMin,
                 TlvTag.PressureSlopePattern, 
                 TlvTag.FlowPattern, 
                 TlvTag.TCease, 
                 TlvTag.TPlateau,
-                TlvTag.VInsFracOfExpMinuteVol,
+                TlvTag.InspirationTriggerIgnoreTime,
                 TlvTag.PTarget,
                 TlvTag.SighMode,
-                TlvTag.Pinsp2Behavior,
-                TlvTag.VtController,
-                TlvTag.AlarmMinuteVolumeMax, 
-                TlvTag.AlarmTidalVolumeMax,
-                TlvTag.PeepS,
+                TlvTag.MaxPressureVolume,
+                TlvTag.MinPressureVolume,
+                TlvTag.AlarmRespirationFrequencyMax, 
+                TlvTag.AlarmMinuteVolumeMax,
+                TlvTag.AlarmMinuteVolumeMin,
                 TlvTag.Pavg,
                 TlvTag.AlarmFiO2Max,
                 TlvTag.AlarmFiO2Min,
-                TlvTag.FiO2NO,
-                TlvTag.FiO2NOMixedBreathAlarmLimit,
-                TlvTag.FiO2HE,
-                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.AlarmSpO2Max,
+                TlvTag.AlarmSpO2Min,
+                TlvTag.AlarmHeartRateMax,
+                TlvTag.AlarmHeartRateMin,
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
@@ -637,21 +637,21 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.TherapyMode, 
                 TlvTag.FreqBiphase,
                 TlvTag.PressSupport, 
+                TlvTag.AlarmRespirationFrequencyMax,
+                TlvTag.AlarmRespirationFrequencyMin,
+                TlvTag.AlarmVolumeInspirationMax,
+                TlvTag.AlarmVolumeInspirationMin,
+                TlvTag.AlarmVolumeExpirationMax,
+                TlvTag.AlarmVolumeExpirationMin,
                 TlvTag.AlarmMinuteVolumeMax,
                 TlvTag.AlarmMinuteVolumeMin,
-                TlvTag.AlarmLeakage,
-                TlvTag.PeakExtensionLimit,
-                TlvTag.PTargetMinThreshold,
-                TlvTag.PTargetMaxThreshold,
-                TlvTag.AlarmTidalVolumeMax,
-                TlvTag.PeepS,
                 TlvTag.Pavg,
                 TlvTag.AlarmFiO2Max,
                 TlvTag.AlarmFiO2Min,
-                TlvTag.FiO2NO,
-                TlvTag.FiO2NOMixedBreathAlarmLimit,
-                TlvTag.FiO2HE,
-                TlvTag.FiO2HEMixedBreathAlarmLimit,
+                TlvTag.AlarmSpO2Max,
+                TlvTag.AlarmSpO2Min,
+                TlvTag.AlarmHeartRateMax,
+                TlvTag.AlarmHeartRateMin,
                 TlvTag.RateSigh,
                 TlvTag.PeakPressureSigh
             });
@@ -664,8 +664,8 @@ namespace DomainModel.ParameterModel.Definitions
                 // never named the thresholds are unaffected.
                 foreach (List<TlvTag> param in MapModeToParameter.Values)
                 {
-                    param.Remove(TlvTag.PTargetMinThreshold);
-                    param.Remove(TlvTag.PTargetMaxThreshold);
+                    param.Remove(TlvTag.AlarmVolumeExpirationMax);
+                    param.Remove(TlvTag.AlarmVolumeExpirationMin);
                 }
             }
 
@@ -673,36 +673,36 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.InspirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             // A DisplayInfo holds a divisor, a number of decimals, a unit and display flags. For
             // example, 10 and 1 turn a raw value of 2000 into 200.0.
-            DisplayInfos.Add(TlvTag.PeakPressure3, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             // The I2EConversion ratio is shown with 2 decimals and no unit, using the
             // I2Econversion display flag.
             DisplayInfos.Add(TlvTag.ExpirationRatio, new DisplayInfo(1, 2, ValuesParameterUnit.None, Display.Bargraph | Display.I2Econversion));
-            DisplayInfos.Add(TlvTag.PController, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.SafetyVolumeAddPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
             // Raw values are divided by 10 and shown with 2 decimals in litres.
             DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Bargraph | Display.VolumeValue));
             DisplayInfos.Add(TlvTag.SafetyVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VInsFracOfExpMinuteVol, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.Pinsp2Behavior, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.VtController, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.AlarmLeakage, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PeakExtensionLimit, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PTargetMinThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PTargetMaxThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.PeepS, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VtControllerMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.VtControllerMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.InspirationTriggerIgnoreTime, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.MinPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.AlarmVolumeInspirationMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmVolumeInspirationMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmVolumeExpirationMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmVolumeExpirationMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_Liter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.InspirationTimeMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             DisplayInfos.Add(TlvTag.AlarmFiO2Max, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.AlarmFiO2Min, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FiO2NO, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FiO2NOMixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FiO2HE, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FiO2HEMixedBreathAlarmLimit, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmSpO2Max, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmSpO2Min, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmHeartRateMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmHeartRateMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.FreqBiphase, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             DisplayInfos.Add(TlvTag.TInspBiphase, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             DisplayInfos.Add(TlvTag.TPlateau, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));
@@ -714,7 +714,7 @@ namespace DomainModel.ParameterModel.Definitions
             // Entries with Display.NoFlags carry only a unit and scaling, with no bargraph or
             // alarm display.
             DisplayInfos.Add(TlvTag.VentilatedMinutes, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.SetNameLiterals, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.NumberOfTherapySet, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
 
             DisplayInfos.Add(TlvTag.ScreenChangeTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
             DisplayInfos.Add(TlvTag.BrightnessDisplay, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
@@ -723,20 +723,20 @@ namespace DomainModel.ParameterModel.Definitions
             DisplayInfos.Add(TlvTag.MainBarBrightnessAmbientLightPercentage, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
             // Divisor 1000: a raw value of 20000 is shown as 20 seconds.
             DisplayInfos.Add(TlvTag.PollingTimeDataExchange, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.PressureYAxisCaption1, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PressureYAxisOffset1, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PressureYAxisDivision1, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.PressureYAxisDivision2, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.VolumeYAxisCaption1, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VolumeYAxisOffset1, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VolumeYAxisDivision1, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.VolumeYAxisDivision2, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.PressureYAxisCaption2, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PressureYAxisOffset2, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
-            DisplayInfos.Add(TlvTag.PressureYAxisDivision3, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.PressureYAxisDivision4, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.VolumeYAxisCaption2, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.VolumeYAxisOffset2, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TimePlotPressureLimitMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.TimePlotPressureLimitMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.TimePlotFlowLimitMax, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TimePlotFlowLimitMin, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TimePlotVolumeLimitMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TimePlotVolumeLimitMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.TimePlotFiO2LimitMax, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.TimePlotFiO2LimitMin, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.XYPlotPressureLimitMax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.XYPlotPressureLimitMin, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.PressureValue));
+            DisplayInfos.Add(TlvTag.XYPlotFlowLimitMax, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.XYPlotFlowLimitMin, new DisplayInfo(1000, 0, ValuesParameterUnit.MilliSecond, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.XYPlotVolumeLimitMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.XYPlotVolumeLimitMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Liter, Display.VolumeValue));
             DisplayInfos.Add(TlvTag.SettingIndex, new DisplayInfo(1, 0, ValuesParameterUnit.None, Display.NoFlags));
             // Divisor 3600: a raw value of 7200 is shown as 2 hours.
             DisplayInfos.Add(TlvTag.CounterTherapy, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
@@ -958,7 +958,7 @@ namespace DomainModel.ParameterModel.Definitions
             // Each byte table is passed through as it is. These two tags are registered with empty
             // tables, and a tag may have only one entry, since Dictionary.Add throws on a
             // duplicate.
-            Dependencies.Add(TlvTag.RespirationFrequency, new byte[] { });
+            Dependencies.Add(TlvTag.InspirationTime, new byte[] { });
             Dependencies.Add(TlvTag.ExpirationRatio, new byte[] { });
             // Dependency tables are raw byte sequences linking this setting to other settings.
             // Their layout is defined by the code that reads them, so edit them only against that
@@ -966,12 +966,12 @@ namespace DomainModel.ParameterModel.Definitions
             Dependencies.Add(TlvTag.ExpirationPressure, new byte[] {
                 0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42,
                 10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });
-            Dependencies.Add(TlvTag.PController, new byte[] {
+            Dependencies.Add(TlvTag.SafetyVolumeAddPressure, new byte[] {
                 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[] {
+            Dependencies.Add(TlvTag.AlarmRespirationFrequencyMax, new byte[] {
                 0, 1, 10, 40, 0, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1,
                 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[] {
+            Dependencies.Add(TlvTag.AlarmRespirationFrequencyMin, new byte[] {
                 0, 0, 10, 40, 0, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1,
                 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
             Dependencies.Add(TlvTag.TidalVolume, new byte[] {
@@ -979,53 +979,53 @@ namespace DomainModel.ParameterModel.Definitions
             Dependencies.Add(TlvTag.SafetyVolume, new byte[] {
                 0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30,
                 4, 61, 0, 2, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.Pinsp2Behavior, new byte[] {
+            Dependencies.Add(TlvTag.MaxPressureVolume, new byte[] {
                 0, 1, 10, 192, 1, 15, 4, 49, 0, 0, 0, 5, 44, 1, 1, 2, 1 });
-            Dependencies.Add(TlvTag.VtController, new byte[] {
+            Dependencies.Add(TlvTag.MinPressureVolume, new byte[] {
                 0, 0, 10, 192, 1, 15, 4, 51, 0, 0, 0, 5, 156, 255, 1, 2, 1,
                 0, 1, 10, 192, 1, 32, 4, 49, 0, 0, 0, 5, 200, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.VInsFracOfExpMinuteVol, new byte[] {
+            Dependencies.Add(TlvTag.InspirationTriggerIgnoreTime, new byte[] {
                 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0,
                 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 1, 1, 2, 1 });
-            Dependencies.Add(TlvTag.AlarmLeakage, new byte[] {
+            Dependencies.Add(TlvTag.AlarmVolumeInspirationMax, new byte[] {
                 0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1,
                 11, 73, 1, 36, 4, 73, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.PeakExtensionLimit, new byte[] {
+            Dependencies.Add(TlvTag.AlarmVolumeInspirationMin, new byte[] {
                 0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1,
                 11, 72, 1, 36, 4, 72, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.PTargetMinThreshold, new byte[] {
+            Dependencies.Add(TlvTag.AlarmVolumeExpirationMax, new byte[] {
                 0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1,
                 11, 75, 1, 36, 4, 75, 1, 0, 0, 5, 100, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.PTargetMaxThreshold, new byte[] {
+            Dependencies.Add(TlvTag.AlarmVolumeExpirationMin, new byte[] {
                 0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1,
                 11, 74, 1, 36, 4, 74, 1, 0, 0, 5, 156, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.AlarmTidalVolumeMax, new byte[] {
+            Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[] {
                 0, 1, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51,
                 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51,
                 11, 86, 0, 49, 4, 86, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 100, 0, 1 });
-            Dependencies.Add(TlvTag.PeepS, new byte[] {
+            Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[] {
                 0, 0, 10, 7, 0, 22, 11, 61, 0, 38, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51,
                 10, 192, 1, 38, 4, 60, 0, 0, 5, 4, 53, 0, 0, 0, 3, 51,
                 11, 84, 0, 49, 4, 84, 0, 0, 0, 3, 53, 2, 1, 8, 10, 5, 156, 255, 1 });
-            Dependencies.Add(TlvTag.VtControllerMax, new byte[] {
+            Dependencies.Add(TlvTag.InspirationTimeMax, new byte[] {
                 0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.VtControllerMin, new byte[] {
+            Dependencies.Add(TlvTag.InspirationTimeMin, new byte[] {
                 0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.AlarmFiO2Max, new byte[] {
                 0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1 });
             Dependencies.Add(TlvTag.AlarmFiO2Min, new byte[] {
                 0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.FiO2NO, new byte[] {
+            Dependencies.Add(TlvTag.AlarmSpO2Max, new byte[] {
                 0, 1, 11, 92, 0, 15, 4, 92, 0, 0, 0, 5, 1, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.FiO2NOMixedBreathAlarmLimit, new byte[] {
+            Dependencies.Add(TlvTag.AlarmSpO2Min, new byte[] {
                 0, 0, 11, 1, 1, 15, 4, 1, 1, 0, 0, 5, 255, 255, 1, 2, 1 });
-            Dependencies.Add(TlvTag.FiO2HE, new byte[] {
+            Dependencies.Add(TlvTag.AlarmHeartRateMax, new byte[] {
                 0, 1, 11, 5, 1, 15, 4, 5, 1, 0, 0, 5, 10, 0, 1, 2, 1 });
-            Dependencies.Add(TlvTag.FiO2HEMixedBreathAlarmLimit, new byte[] {
+            Dependencies.Add(TlvTag.AlarmHeartRateMin, new byte[] {
                 0, 0, 11, 3, 1, 15, 4, 3, 1, 0, 0, 5, 246, 255, 1, 2, 1 });
 
             // Settings
-            Dependencies.Add(TlvTag.SetNameLiterals, new byte[]
+            Dependencies.Add(TlvTag.NumberOfTherapySet, new byte[]
             {
                 0,1,4,97,0,0,0,1
             }); 
@@ -1050,47 +1050,47 @@ namespace DomainModel.ParameterModel.Definitions
 
             // The axis entries alternate between two leading forms, one for captions and divisions
             // and the other for offsets. The third byte steps by one per tag.
-            Dependencies.Add(TlvTag.PressureYAxisCaption1, new byte[] {
+            Dependencies.Add(TlvTag.TimePlotPressureLimitMax, new byte[] {
                 0,2,4,171,0,0,0,1
             });
-            Dependencies.Add(TlvTag.PressureYAxisOffset1, new byte[] {
+            Dependencies.Add(TlvTag.TimePlotPressureLimitMin, new byte[] {
                 0,3,4,172,0,0,0,1
             });
-            Dependencies.Add(TlvTag.PressureYAxisDivision1, new byte[] {
+            Dependencies.Add(TlvTag.TimePlotFlowLimitMax, new byte[] {
                 0,2,4,173,0,0,0,1
             });
-            Dependencies.Add(TlvTag.PressureYAxisDivision2, new byte[] {
+            Dependencies.Add(TlvTag.TimePlotFlowLimitMin, new byte[] {
                 0,3,4,174,0,0,0,1
             });
-            Dependencies.Add(TlvTag.VolumeYAxisCaption1, new byte[] {
+            Dependencies.Add(TlvTag.TimePlotVolumeLimitMax, new byte[] {
                 0,2,4,175,0,0,0,1
             });
-            Dependencies.Add(TlvTag.VolumeYAxisOffset1, new byte[] {
+            Dependencies.Add(TlvTag.TimePlotVolumeLimitMin, new byte[] {
                 0,3,4,176,0,0,0,1
             });
-            Dependencies.Add(TlvTag.VolumeYAxisDivision1, new byte[] {
+            Dependencies.Add(TlvTag.TimePlotFiO2LimitMax, new byte[] {
                 0,2,4,177,0,0,0,1
             });
-            Dependencies.Add(TlvTag.VolumeYAxisDivision2, new byte[] {
+            Dependencies.Add(TlvTag.TimePlotFiO2LimitMin, new byte[] {
                 0,3,4,178,0,0,0,1
             });
 
-            Dependencies.Add(TlvTag.PressureYAxisCaption2, new byte[] {
+            Dependencies.Add(TlvTag.XYPlotPressureLimitMax, new byte[] {
                 0,2,4,179,0,0,0,1
             });
-            Dependencies.Add(TlvTag.PressureYAxisOffset2, new byte[] {
+            Dependencies.Add(TlvTag.XYPlotPressureLimitMin, new byte[] {
                 0,3,4,180,0,0,0,1
             });
-            Dependencies.Add(TlvTag.PressureYAxisDivision3, new byte[] {
+            Dependencies.Add(TlvTag.XYPlotFlowLimitMax, new byte[] {
                 0,2,4,181,0,0,0,1
             });
-            Dependencies.Add(TlvTag.PressureYAxisDivision4, new byte[] {
+            Dependencies.Add(TlvTag.XYPlotFlowLimitMin, new byte[] {
                 0,3,4,182,0,0,0,1
             });
-            Dependencies.Add(TlvTag.VolumeYAxisCaption2, new byte[] {
+            Dependencies.Add(TlvTag.XYPlotVolumeLimitMax, new byte[] {
                 0,2,4,183,0,0,0,1
             });
-            Dependencies.Add(TlvTag.VolumeYAxisOffset2, new byte[] {
+            Dependencies.Add(TlvTag.XYPlotVolumeLimitMin, new byte[] {
                 0,3,4,184,0,0,0,1
             });
         }

@@ -25,12 +25,12 @@ namespace DomainModel.ParameterModel.Definitions
             if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30))
             {
                 AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
-                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.TherapyMode_VCV, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP });
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_APCV, (int)ValuesTherapyMode.TherapyMode_PSV, (int)ValuesTherapyMode.TherapyMode_PSVS, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
             else
             {
                 AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
-                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.NIV_McPS_PCPS, (int)ValuesTherapyMode.TherapyMode_VCV, (int)ValuesTherapyMode.TherapyMode_CPAP });
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_APCV, (int)ValuesTherapyMode.TherapyMode_PSV, (int)ValuesTherapyMode.TherapyMode_PSVS, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
 
             // Pressure edge
@@ -46,8 +46,8 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValues.Add(TlvTag.SighMode, new[] { (int)ValuesSighMode.TidalVolumeMultiplication, (int)ValuesSighMode.PressureIncrease });
 
             // Set Name
-            AllowedValueTypes.Add(TlvTag.SetName, typeof(ValuesSetName));
-            AllowedValues.Add(TlvTag.SetName, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
+            AllowedValueTypes.Add(TlvTag.ActivTherapyParameterSet, typeof(ValuesSetName));
+            AllowedValues.Add(TlvTag.ActivTherapyParameterSet, new[] { (int)ValuesSetName.TherapySet_1, (int)ValuesSetName.TherapySet_2, (int)ValuesSetName.TherapySet_3 });
 
             // User Mode
             AllowedValueTypes.Add(TlvTag.UserMode, typeof(ValuesUserMode));
@@ -104,7 +104,7 @@ namespace DomainModel.ParameterModel.Definitions
             // Builds one therapy group for each entry in the SetName option list. Adding a set
             // name above adds another group with these same ranges, and its default mode is PCPS
             // unless it gets a case in the switch.
-            foreach (int setNameInt in AllowedValues[TlvTag.SetName])
+            foreach (int setNameInt in AllowedValues[TlvTag.ActivTherapyParameterSet])
             {
                 ValuesSetName setName = (ValuesSetName)setNameInt;
                 ValuesTherapyMode therapyMode;
@@ -113,7 +113,7 @@ namespace DomainModel.ParameterModel.Definitions
                 switch (setName)
                 {
                     case ValuesSetName.TherapySet_2:
-                        therapyMode = ValuesTherapyMode.NIV_McPS_PCPS;
+                        therapyMode = ValuesTherapyMode.TherapyMode_PSV;
                         break;
                     case ValuesSetName.TherapySet_3:
                         therapyMode = ValuesTherapyMode.TherapyMode_CPAP;
@@ -131,39 +131,39 @@ namespace DomainModel.ParameterModel.Definitions
                 if (therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30))
                 {
                     AddParameter(TlvTag.InspirationPressure, setName, 2000, 4000, 700, 50, false);
-                    AddParameter(TlvTag.MaxPressureVolume, setName, 2000, 4000, 700, 50, false);
+                    AddParameter(TlvTag.PressureSupport, setName, 2000, 4000, 700, 50, false);
                 }
                 else
                 {
                     AddParameter(TlvTag.InspirationPressure, setName, 2000, 3000, 700, 50, false);
-                    AddParameter(TlvTag.MaxPressureVolume, setName, 2000, 3000, 700, 50, false);
+                    AddParameter(TlvTag.PressureSupport, setName, 2000, 3000, 700, 50, false);
                 }
                 AddParameter(TlvTag.RespirationFrequency, setName, 12, 50, 4, 1, false);
                 AddParameter(TlvTag.ExpirationPressure, setName, 500, 2000, 400, 50, false);
-                AddParameter(TlvTag.MaxInspPressure, setName, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch, false);
+                AddParameter(TlvTag.InspirationTime, setName, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch, false);
                 AddParameter(TlvTag.ExpirationRatio, setName, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch, false);
                 // The last argument is true only when the Std flag is set. MandTVolumeAssured
                 // below follows the same pattern. In both cases the access rights further down
                 // depend on the Ext flag instead.
-                AddParameter(TlvTag.PressureSupport, setName, 300, 1000, 300, 50, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45));
-                AddParameter(TlvTag.AlarmMinuteVolumeMax, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.AlarmMinuteVolumeMin, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.TidalVolume, setName, 4000, 10000, 1000, 100, false);
+                AddParameter(TlvTag.SafetyVolumeAddPressure, setName, 300, 1000, 300, 50, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45));
+                AddParameter(TlvTag.AlarmRespirationFrequencyMax, setName, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmRespirationFrequencyMin, setName, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.InspirationTimeMax, setName, 4000, 10000, 1000, 100, false);
                 AddParameter(TlvTag.SafetyVolume, setName, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi45));
-                AddParameter(TlvTag.MeanFlow, setName, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.FlowRise, setName, 400, 2000, 400, 50, false);
+                AddParameter(TlvTag.InspirationTriggerIgnoreTime, setName, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.CPAPPressure, setName, 400, 2000, 400, 50, false);
                 // InspiratoryTime is the only therapy setting here whose fifth argument is 0.
-                AddParameter(TlvTag.InspirationTime, setName, 10, 60, 0, 1, false);
+                AddParameter(TlvTag.ApnoeWaitTime, setName, 10, 60, 0, 1, false);
                 AddParameter(TlvTag.AlarmTidalVolumeMax, setName, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch, false);
                 AddParameter(TlvTag.AlarmTidalVolumeMin, setName, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.AlarmPressureHigh, setName, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.AlarmPressureLow, setName, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.PIPHLAd, setName, 50, 90, 10, 1, false);
-                AddParameter(TlvTag.MandBreathETSAd, setName, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.AlarmRespirationFrequencyMax, setName, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.AlarmRespirationFrequencyMin, setName, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch, false);
-                AddParameter(TlvTag.PEP, setName, 300, 1000, 100, 50, false);
-                AddParameter(TlvTag.CPAPPressure, setName, 300, 1000, 100, 50, false);
+                AddParameter(TlvTag.AlarmMinuteVolumeMax, setName, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmMinuteVolumeMin, setName, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.PRESSURE_RISE_TIME_ADAPT, setName, 50, 90, 10, 1, false);
+                AddParameter(TlvTag.InspirationTimeMin, setName, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmFiO2Max, setName, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.AlarmFiO2Min, setName, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch, false);
+                AddParameter(TlvTag.HighPressureAlarmSpontan, setName, 300, 1000, 100, 50, false);
+                AddParameter(TlvTag.LowPressureAlarmSpontan, setName, 300, 1000, 100, 50, false);
                 // PressureEdgeActual and PressureEdge both default to Edge02. That value must stay
                 // in their shared option list.
                 AddParameter(TlvTag.PressureEdgeInspiration, setName, ValuesPressureEdge.PressureEdgeNormal, false);
@@ -179,8 +179,8 @@ namespace DomainModel.ParameterModel.Definitions
             Groups.Add(set);
             // KidsIv is the default set name. It must stay in the SetName option list and keep the
             // group that the loop above builds for it.
-            AddParameter(TlvTag.SetName, set, ValuesSetName.TherapySet_1, false);
-            AddParameter(TlvTag.GuaranteeType, set, 3, 3, 1, 1, false);
+            AddParameter(TlvTag.ActivTherapyParameterSet, set, ValuesSetName.TherapySet_1, false);
+            AddParameter(TlvTag.NumberOfTherapySet, set, 3, 3, 1, 1, false);
             AddParameter(TlvTag.CriticalLeakageVisualAlert, set, 0, 9999, 0, 1, false);
             // MinutesCountDownTimer is the only entry in this group whose last argument is true.
             // Its upper bound is int.MaxValue. Its access rights below leave it hidden from every
@@ -250,55 +250,55 @@ namespace DomainModel.ParameterModel.Definitions
             AddParameter(TlvTag.Uptime, set, 0, int.MaxValue, int.MinValue, 1, false);
 
             // Allowed parameter of each mode
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_NONE, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.FlowRise, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspirationTime, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_NONE, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.CPAPPressure, TlvTag.PressureSupport, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.ApnoeWaitTime, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.HighPressureAlarmSpontan, TlvTag.LowPressureAlarmSpontan });
             // Each list names the settings that apply while that mode is active. STANDBY has a
             // list even though it is not in the TherapyMainMode option list. SIMV_VCPSV has a list
             // even though only the Ext flag offers it.
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
-            MapModeToParameter.Add(ValuesTherapyMode.NIV_McPS_PCPS, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.InspirationTime, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SafetyVolume, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.HighPressureAlarmSpontan, TlvTag.LowPressureAlarmSpontan });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_APCV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.HighPressureAlarmSpontan, TlvTag.LowPressureAlarmSpontan });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.ApnoeWaitTime, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.HighPressureAlarmSpontan, TlvTag.LowPressureAlarmSpontan });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSVS, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.HighPressureAlarmSpontan, TlvTag.LowPressureAlarmSpontan });
             // SIMV_VCPSV is the only mode, apart from STANDBY, whose list includes PHigh.
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.MaxInspPressure, TlvTag.ExpirationRatio, TlvTag.TidalVolume, TlvTag.MandBreathETSAd, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PIPHLAd, TlvTag.MeanFlow, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PressureSupport, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighRate, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.HighPressureAlarmSpontan, TlvTag.LowPressureAlarmSpontan });
             // The CPAP mode list leaves out PIP, PEEP, RespirationRate and the breath timing
             // settings. It keeps FlowRise and the alarm limits.
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_CPAP, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.FlowRise, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.PEP, TlvTag.CPAPPressure });
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_CPAP, new List<TlvTag>() { TlvTag.TherapyMode, TlvTag.CPAPPressure, TlvTag.HandInflationVolumeAlarm, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.CPAPHighLimitAlarm, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.HighPressureAlarmSpontan, TlvTag.LowPressureAlarmSpontan });
 
             // Displayinfos
             DisplayInfos.Add(TlvTag.InspirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             // The first argument is the display divisor and the second is the number of decimals.
             // For example, a pressure stored as 2000 with divisor 10 shows as 200.0.
-            DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.MaxInspPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             // ETS is the only entry with the I2Econversion flag. It keeps its stored value with a
             // divisor of 1 and shows two decimals.
             DisplayInfos.Add(TlvTag.ExpirationRatio, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
-            DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.SafetyVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.MeanFlow, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.AlarmTidalVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.AlarmPressureHigh, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.AlarmPressureLow, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.MandBreathETSAd, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.SafetyVolumeAddPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
             DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.FlowRise, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.PIPHLAd, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
-            DisplayInfos.Add(TlvTag.PEP, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            DisplayInfos.Add(TlvTag.CPAPPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.SafetyVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.InspirationTriggerIgnoreTime, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmTidalVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.InspirationTimeMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmFiO2Max, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.AlarmFiO2Min, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.CPAPPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.ApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.PRESSURE_RISE_TIME_ADAPT, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Percent, Display.Bargraph));
+            DisplayInfos.Add(TlvTag.HighPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            DisplayInfos.Add(TlvTag.LowPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
             DisplayInfos.Add(TlvTag.HandInflationVolumeAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
-            DisplayInfos.Add(TlvTag.CPAPHighLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+            DisplayInfos.Add(TlvTag.CPAPHighLimitAlarm, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
             // The Logging, Settings and Service entries use NoFlags, so they get no bargraph or
             // alarm styling.
             DisplayInfos.Add(TlvTag.CriticalLeakageVisualAlert, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            DisplayInfos.Add(TlvTag.GuaranteeType, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            DisplayInfos.Add(TlvTag.NumberOfTherapySet, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
             DisplayInfos.Add(TlvTag.AutostartInhibition, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
             DisplayInfos.Add(TlvTag.Date, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
             DisplayInfos.Add(TlvTag.GuaranteeType2, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
@@ -467,7 +467,7 @@ namespace DomainModel.ParameterModel.Definitions
                 { ParameterUserGroup.ServiceIntern,               therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible }
             };
             // PLow follows the same Ext and Std split as MandTVolumeAssured.
-            AccessRights[TlvTag.PressureSupport] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
+            AccessRights[TlvTag.SafetyVolumeAddPressure] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>()
             {
                 { ParameterUserGroup.Patient,               therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
                 { ParameterUserGroup.MedicalStaff,                  therapyModesFlags.HasFlag(SetupFlagsLavi.Lavi30) ? EnumParaAccessRights.Read : EnumParaAccessRights.Invisible },
@@ -494,25 +494,25 @@ namespace DomainModel.ParameterModel.Definitions
             OperationLengths.Add(Operation.IsSwitchActive, 4);
 
             // dependencies
-            Dependencies.Add(TlvTag.MaxInspPressure, new byte[0]);
+            Dependencies.Add(TlvTag.InspirationTime, new byte[0]);
             Dependencies.Add(TlvTag.ExpirationRatio, new byte[0]);
             // Each byte array is a rule sequence made of the operations sized above. Editing one
             // means keeping every operation at the length given in that table.
             Dependencies.Add(TlvTag.ExpirationPressure, new byte[]{ 0,0,10,15,0,13,4,48,0,0,0,3,42,10,0,1,24,4,50,0,0,0,3,42,10,16,0,40,4,48,0,0,1,4,50,0,0,0,3,42,2,1,5,212,254,1 });
-            Dependencies.Add(TlvTag.PressureSupport, new byte[]{ 0,0,10,15,0,21,11,61,0,21,4,48,0,1,3,4,48,0,0,0,1,2,1 });
-            Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[]{ 0,1,10,40,0,21,11,82,0,34,4,82,0,0,4,4,82,0,3,0,1,10,150,1,34,4,53,0,0,0,5,5,0,1,2,1 });
-            Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[]{ 0,0,10,40,0,21,11,80,0,34,4,80,0,0,3,4,80,0,3,0,1,10,4,0,34,4,53,0,0,0,5,255,255,1,2,1 });
+            Dependencies.Add(TlvTag.SafetyVolumeAddPressure, new byte[]{ 0,0,10,15,0,21,11,61,0,21,4,48,0,1,3,4,48,0,0,0,1,2,1 });
+            Dependencies.Add(TlvTag.AlarmRespirationFrequencyMax, new byte[]{ 0,1,10,40,0,21,11,82,0,34,4,82,0,0,4,4,82,0,3,0,1,10,150,1,34,4,53,0,0,0,5,5,0,1,2,1 });
+            Dependencies.Add(TlvTag.AlarmRespirationFrequencyMin, new byte[]{ 0,0,10,40,0,21,11,80,0,34,4,80,0,0,3,4,80,0,3,0,1,10,4,0,34,4,53,0,0,0,5,255,255,1,2,1 });
             Dependencies.Add(TlvTag.SafetyVolume, new byte[]{ 0,0,10,15,0,30,4,48,0,1,3,4,63,0,2,3,4,48,0,0,0,9,8,30,4,61,0,2,0,1,2,1 });
-            Dependencies.Add(TlvTag.MeanFlow, new byte[]{ 0,0,10,150,1,47,4,53,0,0,0,10,4,0,26,12,55,0,26,7,0,125,0,0,3,44,7,96,234,0,0,4,0,0,0,3,4,55,0,0,0,6,32,3,8,10,1,2,1 });
+            Dependencies.Add(TlvTag.InspirationTriggerIgnoreTime, new byte[]{ 0,0,10,150,1,47,4,53,0,0,0,10,4,0,26,12,55,0,26,7,0,125,0,0,3,44,7,96,234,0,0,4,0,0,0,3,4,55,0,0,0,6,32,3,8,10,1,2,1 });
             Dependencies.Add(TlvTag.AlarmTidalVolumeMax, new byte[]{ 0,1,10,63,0,36,10,15,0,23,11,61,0,23,4,61,0,0,0,5,50,0,1,11,78,0,36,4,78,0,0,0,5,100,0,1,2,1 });
             Dependencies.Add(TlvTag.AlarmTidalVolumeMin, new byte[]{ 0,0,10,63,0,36,10,15,0,23,11,61,0,23,4,61,0,0,0,5,206,255,1,11,76,0,36,4,76,0,0,0,5,156,255,1,2,1 });
-            Dependencies.Add(TlvTag.AlarmPressureHigh, new byte[]{ 0,1,10,7,0,22,11,61,0,22,4,61,0,0,5,4,53,0,0,0,3,35,11,86,0,33,4,86,0,0,0,3,37,2,1,8,10,5,100,0,1 });
-            Dependencies.Add(TlvTag.AlarmPressureLow, new byte[]{ 0,0,10,7,0,22,11,61,0,22,4,61,0,0,5,4,53,0,0,0,3,35,11,84,0,33,4,84,0,0,0,3,37,2,1,8,10,5,156,255,1 });
-            Dependencies.Add(TlvTag.TidalVolume, new byte[]{ 0,1,10,28,1,21,11,58,0,21,4,58,0,0,4,4,58,0,3,0,1,2,1 });
-            Dependencies.Add(TlvTag.MandBreathETSAd, new byte[]{ 0,0,10,28,1,17,4,57,0,0,3,4,57,0,3,0,1,2,1 });
-            Dependencies.Add(TlvTag.AlarmRespirationFrequencyMax, new byte[]{ 0,1,11,90,0,15,4,90,0,0,0,5,10,0,1,2,1 });
-            Dependencies.Add(TlvTag.AlarmRespirationFrequencyMin, new byte[]{ 0,0,11,88,0,15,4,88,0,0,0,5,246,255,1,2,1 });
-            Dependencies.Add(TlvTag.GuaranteeType, new byte[]{ 0,1,4,97,0,0,0,1 });
+            Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[]{ 0,1,10,7,0,22,11,61,0,22,4,61,0,0,5,4,53,0,0,0,3,35,11,86,0,33,4,86,0,0,0,3,37,2,1,8,10,5,100,0,1 });
+            Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[]{ 0,0,10,7,0,22,11,61,0,22,4,61,0,0,5,4,53,0,0,0,3,35,11,84,0,33,4,84,0,0,0,3,37,2,1,8,10,5,156,255,1 });
+            Dependencies.Add(TlvTag.InspirationTimeMax, new byte[]{ 0,1,10,28,1,21,11,58,0,21,4,58,0,0,4,4,58,0,3,0,1,2,1 });
+            Dependencies.Add(TlvTag.InspirationTimeMin, new byte[]{ 0,0,10,28,1,17,4,57,0,0,3,4,57,0,3,0,1,2,1 });
+            Dependencies.Add(TlvTag.AlarmFiO2Max, new byte[]{ 0,1,11,90,0,15,4,90,0,0,0,5,10,0,1,2,1 });
+            Dependencies.Add(TlvTag.AlarmFiO2Min, new byte[]{ 0,0,11,88,0,15,4,88,0,0,0,5,246,255,1,2,1 });
+            Dependencies.Add(TlvTag.NumberOfTherapySet, new byte[]{ 0,1,4,97,0,0,0,1 });
         }
     }
 }

@@ -238,7 +238,7 @@ namespace DomainModel.ParameterModel.Definitions
 						50,
 						false);
 					this.AddParameter(
-						TlvTag.MaxPressureVolume,
+						TlvTag.PressureSupport,
 						l,
 						2000,
 						4500,
@@ -258,7 +258,7 @@ namespace DomainModel.ParameterModel.Definitions
 						50,
 						false);
 					this.AddParameter(
-						TlvTag.MaxPressureVolume,
+						TlvTag.PressureSupport,
 						l,
 						2000,
 						4000,
@@ -278,7 +278,7 @@ namespace DomainModel.ParameterModel.Definitions
 						50,
 						false);
 					this.AddParameter(
-						TlvTag.MaxPressureVolume,
+						TlvTag.PressureSupport,
 						l,
 						2000,
 						3000,
@@ -288,10 +288,10 @@ namespace DomainModel.ParameterModel.Definitions
 				}
 				// These parameters and the ones below are added for every variant, with no flag
 				// check.
-				this.AddParameter(TlvTag.InspirationTime, l, 12, 50, 4, 1, false);
+				this.AddParameter(TlvTag.RespirationFrequency, l, 12, 50, 4, 1, false);
 				this.AddParameter(TlvTag.ExpirationPressure, l, 500, 2000, 400, 50, false);
 				this.AddParameter(
-					TlvTag.RespirationFrequency,
+					TlvTag.InspirationTime,
 					l,
 					2000,
 					8000,
@@ -313,7 +313,7 @@ namespace DomainModel.ParameterModel.Definitions
 				// The last argument follows the Lavi flag, so it is true only on Lavi-flagged
 				// devices. ExspVolumeLimitApnoe below uses the same rule.
 				this.AddParameter(
-					TlvTag.PressureSupport,
+					TlvTag.SafetyVolumeAddPressure,
 					l,
 					300,
 					1000,
@@ -321,7 +321,7 @@ namespace DomainModel.ParameterModel.Definitions
 					50,
 					f.HasFlag(SetupFlagsLavi.Lavi45));
 				this.AddParameter(
-					TlvTag.AlarmMinuteVolumeMin,
+					TlvTag.AlarmRespirationFrequencyMax,
 					l,
 					30,
 					120,
@@ -329,9 +329,9 @@ namespace DomainModel.ParameterModel.Definitions
 					1,
 					SwitchType.OffSwitch,
 					false);
-				this.AddParameter(TlvTag.AlarmMinuteVolumeMax, l, 0, 50, 1, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmRespirationFrequencyMin, l, 0, 50, 1, 1, SwitchType.OffSwitch, false);
 				this.AddParameter(
-					TlvTag.ExspPressureStart,
+					TlvTag.InspirationTimeMax,
 					l,
 					4000,
 					10000,
@@ -340,7 +340,7 @@ namespace DomainModel.ParameterModel.Definitions
 					false);
 				// The last argument is again tied to the Lavi flag, the same as FlowAssistLimit.
 				this.AddParameter(
-					TlvTag.ExspVolumeLimitApnoe,
+					TlvTag.SafetyVolume,
 					l,
 					90,
 					2000,
@@ -349,7 +349,7 @@ namespace DomainModel.ParameterModel.Definitions
 					SwitchType.OffSwitch,
 					f.HasFlag(SetupFlagsLavi.Lavi45));
 				this.AddParameter(
-					TlvTag.AlarmPressureHigh,
+					TlvTag.InspirationTriggerIgnoreTime,
 					l,
 					400,
 					4000,
@@ -359,17 +359,17 @@ namespace DomainModel.ParameterModel.Definitions
 					false);
 				this.AddParameter(TlvTag.CPAPPressure, l, 400, 2000, 400, 50, false);
 				this.AddParameter(TlvTag.MaxInspPressure, l, 2000, 4500, 400, 50, false);
-				this.AddParameter(TlvTag.InspirationTimeMax, l, 10, 60, 0, 1, false);
-				this.AddParameter(TlvTag.AlarmVolumeExpirationMin, l, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.AlarmTidalVolumeMax, l, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.AlarmTidalVolumeMin, l, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.ExspVolumeMinValExp, l, 0, 20000, 100, 100, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.ApnoeWaitTime, l, 50, 90, 10, 1, false);
-				this.AddParameter(TlvTag.TidalVolume, l, 400, 5000, 400, 100, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.CycleAdaptationPercentagePressure, l, 29, 100, 30, 1, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.CycleAdaptationTime, l, 17, 90, 18, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.ApnoeWaitTime, l, 10, 60, 0, 1, false);
+				this.AddParameter(TlvTag.AlarmTidalVolumeMax, l, 1000, 2500, 200, 10, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmTidalVolumeMin, l, 200, 2000, 10, 10, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmMinuteVolumeMax, l, 700, 25000, 800, 100, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmMinuteVolumeMin, l, 0, 20000, 100, 100, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.PRESSURE_RISE_TIME_ADAPT, l, 50, 90, 10, 1, false);
+				this.AddParameter(TlvTag.InspirationTimeMin, l, 400, 5000, 400, 100, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmFiO2Max, l, 29, 100, 30, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmFiO2Min, l, 17, 90, 18, 1, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.HighPressureAlarmSpontan, l, 300, 1000, 100, 50, false);
-				this.AddParameter(TlvTag.AlarmPressureLow, l, 300, 1000, 100, 50, false);
+				this.AddParameter(TlvTag.LowPressureAlarmSpontan, l, 300, 1000, 100, 50, false);
 				// The enum defaults used here must stay inside the allowed list for that tag (1 to
 				// 5 for both triggers).
 				this.AddParameter(TlvTag.PressureEdgeInspiration, l, ValuesPressureEdge.PressureEdgeNormal, false);
@@ -378,20 +378,20 @@ namespace DomainModel.ParameterModel.Definitions
 				this.AddParameter(TlvTag.IPeepIncreaseReciprocalProportion, l, 3, 10, 1, 1, SwitchType.AutoSwitch, false);
 				this.AddParameter(TlvTag.OxygenFlushExpiratoryPause, l, 10, 60, 1, 1, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.AlarmApnoeWaitTime, l, 19, 200, 20, 1, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.VolumeDrop, l, 20, 60, 20, 1, false);
-				this.AddParameter(TlvTag.PrematureIncreaseTime, l, 2000, 4500, 500, 50, false);
+				this.AddParameter(TlvTag.CflowTarget, l, 20, 60, 20, 1, false);
+				this.AddParameter(TlvTag.CflowMaxPressure, l, 2000, 4500, 500, 50, false);
 				this.AddParameter(TlvTag.PresSuppTiDecreaseThreshold, l, 500, 2000, 100, 10, false);
-				this.AddParameter(TlvTag.PSupport, l, 3000, 4500, 1000, 50, false);
+				this.AddParameter(TlvTag.MaxPressureVolume, l, 3000, 4500, 1000, 50, false);
 				this.AddParameter(TlvTag.LimitAlarmVti, l, 2000, 8000, 300, 100, false);
 				// This overload takes extra arguments and a unit of Min, unlike its neighbours.
 				// The same overload is used for SbtTimeToMachineDependentMinValue.
 				this.AddParameter(TlvTag.VoluSupTiInitialPressure, l, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.Unit_Minute, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.ExspPressureBasic, l, 200, 2000, 200, 50, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.CflowMinPressure, l, 200, 2000, 200, 50, SwitchType.OffSwitch, false);
 				this.AddParameter(TlvTag.FlowPattern, l, ValuesFlowPattern.FlowPattern_2, false);
-				this.AddParameter(TlvTag.PSupportApnea, l, 450, 4500, 500, 50, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage, l, 0, 4200, 50, 50, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.S_Suppor_Apnoeve_ET_Time, l, 1, 10, 2, 1, SwitchType.OffSwitch, false);
-				this.AddParameter(TlvTag.S_Suppor_Apnoeve_PT_Time, l, 1, 10, 2, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmPressureHigh, l, 450, 4500, 500, 50, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmPressureLow, l, 0, 4200, 50, 50, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmFlowDeviationPositive, l, 1, 10, 2, 1, SwitchType.OffSwitch, false);
+				this.AddParameter(TlvTag.AlarmFlowDeviationNegative, l, 1, 10, 2, 1, SwitchType.OffSwitch, false);
 			}
 
 			// Parameter USER-Set
@@ -404,7 +404,7 @@ namespace DomainModel.ParameterModel.Definitions
 			// ParamSetType values allowed above.
 			this.AddParameter(TlvTag.ActivTherapyParameterSet, setNameWithoutUpdate, ValuesSetName.TherapySet_1, false);
 			// The two leading values are equal, so this parameter has a single value: 3.
-			this.AddParameter(TlvTag.ApnoeLength, setNameWithoutUpdate, 3, 3, 1, 1, false);
+			this.AddParameter(TlvTag.NumberOfTherapySet, setNameWithoutUpdate, 3, 3, 1, 1, false);
 			this.AddParameter(
 				TlvTag.ServicePin,
 				setNameWithoutUpdate,
@@ -529,45 +529,45 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.MaxInspPressure,
 					TlvTag.CPAPPressure,
 					TlvTag.PresSuppTiDecreaseThreshold,
-					TlvTag.PSupport,
 					TlvTag.MaxPressureVolume,
+					TlvTag.PressureSupport,
 					TlvTag.ExpirationPressure,
-					TlvTag.InspirationTime,
 					TlvTag.RespirationFrequency,
+					TlvTag.InspirationTime,
 					TlvTag.ExpirationRatio,
 					TlvTag.LimitAlarmVti,
-					TlvTag.ExspPressureStart,
-					TlvTag.TidalVolume,
 					TlvTag.InspirationTimeMax,
+					TlvTag.InspirationTimeMin,
+					TlvTag.ApnoeWaitTime,
 					TlvTag.FlowPattern,
 					TlvTag.PressureEdgeInspiration,
 					TlvTag.PressureEdgeExpiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.ApnoeWaitTime,
-					TlvTag.AlarmPressureHigh,
-					TlvTag.ExspVolumeLimitApnoe,
-					TlvTag.PressureSupport,
+					TlvTag.PRESSURE_RISE_TIME_ADAPT,
+					TlvTag.InspirationTriggerIgnoreTime,
+					TlvTag.SafetyVolume,
+					TlvTag.SafetyVolumeAddPressure,
 					TlvTag.SighMode,
-					TlvTag.VolumeDrop,
-					TlvTag.PrematureIncreaseTime,
-					TlvTag.ExspPressureBasic,
+					TlvTag.CflowTarget,
+					TlvTag.CflowMaxPressure,
+					TlvTag.CflowMinPressure,
 					TlvTag.OxygenFlushExpiratoryPause,
 					TlvTag.VoluSupTiInitialPressure,
-					TlvTag.PSupportApnea,
-					TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage,
-					TlvTag.S_Suppor_Apnoeve_ET_Time,
-					TlvTag.S_Suppor_Apnoeve_PT_Time,
-					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.AlarmMinuteVolumeMax,
-					TlvTag.AlarmVolumeExpirationMin,
+					TlvTag.AlarmPressureHigh,
+					TlvTag.AlarmPressureLow,
+					TlvTag.AlarmFlowDeviationPositive,
+					TlvTag.AlarmFlowDeviationNegative,
+					TlvTag.AlarmRespirationFrequencyMax,
+					TlvTag.AlarmRespirationFrequencyMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
-					TlvTag.ExspVolumeMinValExp,
+					TlvTag.AlarmMinuteVolumeMax,
+					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmApnoeWaitTime,
-					TlvTag.CycleAdaptationPercentagePressure,
-					TlvTag.CycleAdaptationTime,
+					TlvTag.AlarmFiO2Max,
+					TlvTag.AlarmFiO2Min,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.AlarmPressureLow
+					TlvTag.LowPressureAlarmSpontan
 				});
 			// Each list names the parameters that a therapy mode uses. MapModeToParameter.Add
 			// throws if a mode is added twice.
@@ -578,23 +578,23 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.TherapyMode,
 					TlvTag.InspirationPressure,
 					TlvTag.ExpirationPressure,
-					TlvTag.InspirationTime,
 					TlvTag.RespirationFrequency,
+					TlvTag.InspirationTime,
 					TlvTag.ExpirationRatio,
 					TlvTag.PressureEdgeInspiration,
 					TlvTag.PressureEdgeExpiration,
-					TlvTag.ExspVolumeLimitApnoe,
-					TlvTag.PressureSupport,
+					TlvTag.SafetyVolume,
+					TlvTag.SafetyVolumeAddPressure,
 					TlvTag.SighMode,
-					TlvTag.AlarmVolumeExpirationMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
-					TlvTag.ExspVolumeMinValExp,
+					TlvTag.AlarmMinuteVolumeMax,
+					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmApnoeWaitTime,
-					TlvTag.CycleAdaptationPercentagePressure,
-					TlvTag.CycleAdaptationTime,
+					TlvTag.AlarmFiO2Max,
+					TlvTag.AlarmFiO2Min,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.AlarmPressureLow
+					TlvTag.LowPressureAlarmSpontan
 				});
 			this.MapModeToParameter.Add(
 				ValuesTherapyMode.TherapyMode_APCV,
@@ -603,26 +603,26 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.TherapyMode,
 					TlvTag.InspirationPressure,
 					TlvTag.ExpirationPressure,
-					TlvTag.InspirationTime,
 					TlvTag.RespirationFrequency,
+					TlvTag.InspirationTime,
 					TlvTag.ExpirationRatio,
 					TlvTag.PressureEdgeInspiration,
 					TlvTag.PressureEdgeExpiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.AlarmPressureHigh,
-					TlvTag.ExspVolumeLimitApnoe,
-					TlvTag.PressureSupport,
+					TlvTag.InspirationTriggerIgnoreTime,
+					TlvTag.SafetyVolume,
+					TlvTag.SafetyVolumeAddPressure,
 					TlvTag.SighMode,
-					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.AlarmVolumeExpirationMin,
+					TlvTag.AlarmRespirationFrequencyMax,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
-					TlvTag.ExspVolumeMinValExp,
+					TlvTag.AlarmMinuteVolumeMax,
+					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmApnoeWaitTime,
-					TlvTag.CycleAdaptationPercentagePressure,
-					TlvTag.CycleAdaptationTime,
+					TlvTag.AlarmFiO2Max,
+					TlvTag.AlarmFiO2Min,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.AlarmPressureLow
+					TlvTag.LowPressureAlarmSpontan
 				});
 			this.MapModeToParameter.Add(
 				ValuesTherapyMode.TherapyMode_PSV,
@@ -631,31 +631,31 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.TherapyMode,
 					TlvTag.InspirationPressure,
 					TlvTag.ExpirationPressure,
-					TlvTag.InspirationTime,
 					TlvTag.RespirationFrequency,
+					TlvTag.InspirationTime,
 					TlvTag.ExpirationRatio,
-					TlvTag.ExspPressureStart,
-					TlvTag.TidalVolume,
 					TlvTag.InspirationTimeMax,
+					TlvTag.InspirationTimeMin,
+					TlvTag.ApnoeWaitTime,
 					TlvTag.PressureEdgeInspiration,
 					TlvTag.PressureEdgeExpiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.ApnoeWaitTime,
-					TlvTag.AlarmPressureHigh,
-					TlvTag.ExspVolumeLimitApnoe,
-					TlvTag.PressureSupport,
+					TlvTag.PRESSURE_RISE_TIME_ADAPT,
+					TlvTag.InspirationTriggerIgnoreTime,
+					TlvTag.SafetyVolume,
+					TlvTag.SafetyVolumeAddPressure,
 					TlvTag.SighMode,
-					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.AlarmMinuteVolumeMax,
-					TlvTag.AlarmVolumeExpirationMin,
+					TlvTag.AlarmRespirationFrequencyMax,
+					TlvTag.AlarmRespirationFrequencyMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
-					TlvTag.ExspVolumeMinValExp,
+					TlvTag.AlarmMinuteVolumeMax,
+					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmApnoeWaitTime,
-					TlvTag.CycleAdaptationPercentagePressure,
-					TlvTag.CycleAdaptationTime,
+					TlvTag.AlarmFiO2Max,
+					TlvTag.AlarmFiO2Min,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.AlarmPressureLow
+					TlvTag.LowPressureAlarmSpontan
 				});
 			this.MapModeToParameter.Add(
 				ValuesTherapyMode.TherapyMode_PSVS,
@@ -664,28 +664,28 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.TherapyMode,
 					TlvTag.InspirationPressure,
 					TlvTag.ExpirationPressure,
-					TlvTag.ExspPressureStart,
-					TlvTag.TidalVolume,
+					TlvTag.InspirationTimeMax,
+					TlvTag.InspirationTimeMin,
 					TlvTag.PressureEdgeInspiration,
 					TlvTag.PressureEdgeExpiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.ApnoeWaitTime,
-					TlvTag.AlarmPressureHigh,
-					TlvTag.ExspVolumeLimitApnoe,
-					TlvTag.PressureSupport,
+					TlvTag.PRESSURE_RISE_TIME_ADAPT,
+					TlvTag.InspirationTriggerIgnoreTime,
+					TlvTag.SafetyVolume,
+					TlvTag.SafetyVolumeAddPressure,
 					TlvTag.SighMode,
 					TlvTag.OxygenFlushExpiratoryPause,
-					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.AlarmMinuteVolumeMax,
-					TlvTag.AlarmVolumeExpirationMin,
+					TlvTag.AlarmRespirationFrequencyMax,
+					TlvTag.AlarmRespirationFrequencyMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
-					TlvTag.ExspVolumeMinValExp,
+					TlvTag.AlarmMinuteVolumeMax,
+					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmApnoeWaitTime,
-					TlvTag.CycleAdaptationPercentagePressure,
-					TlvTag.CycleAdaptationTime,
+					TlvTag.AlarmFiO2Max,
+					TlvTag.AlarmFiO2Min,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.AlarmPressureLow
+					TlvTag.LowPressureAlarmSpontan
 				});
 			this.MapModeToParameter.Add(
 				ValuesTherapyMode.TherapyMode_PSIMV,
@@ -693,29 +693,29 @@ namespace DomainModel.ParameterModel.Definitions
 				{
 					TlvTag.TherapyMode,
 					TlvTag.InspirationPressure,
-					TlvTag.MaxPressureVolume,
+					TlvTag.PressureSupport,
 					TlvTag.ExpirationPressure,
-					TlvTag.InspirationTime,
 					TlvTag.RespirationFrequency,
+					TlvTag.InspirationTime,
 					TlvTag.ExpirationRatio,
-					TlvTag.ExspPressureStart,
-					TlvTag.TidalVolume,
+					TlvTag.InspirationTimeMax,
+					TlvTag.InspirationTimeMin,
 					TlvTag.PressureEdgeInspiration,
 					TlvTag.PressureEdgeExpiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.ApnoeWaitTime,
-					TlvTag.AlarmPressureHigh,
+					TlvTag.PRESSURE_RISE_TIME_ADAPT,
+					TlvTag.InspirationTriggerIgnoreTime,
 					TlvTag.SighMode,
-					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.AlarmVolumeExpirationMin,
+					TlvTag.AlarmRespirationFrequencyMax,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
-					TlvTag.ExspVolumeMinValExp,
+					TlvTag.AlarmMinuteVolumeMax,
+					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmApnoeWaitTime,
-					TlvTag.CycleAdaptationPercentagePressure,
-					TlvTag.CycleAdaptationTime,
+					TlvTag.AlarmFiO2Max,
+					TlvTag.AlarmFiO2Min,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.AlarmPressureLow
+					TlvTag.LowPressureAlarmSpontan
 				});
 			// Follow uses no inspiratory-pressure settings and no triggers.
 			this.MapModeToParameter.Add(
@@ -725,17 +725,17 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.TherapyMode,
 					TlvTag.CPAPPressure,
 					TlvTag.OxygenFlushExpiratoryPause,
-					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.AlarmMinuteVolumeMax,
-					TlvTag.AlarmVolumeExpirationMin,
+					TlvTag.AlarmRespirationFrequencyMax,
+					TlvTag.AlarmRespirationFrequencyMin,
 					TlvTag.AlarmTidalVolumeMax,
 					TlvTag.AlarmTidalVolumeMin,
-					TlvTag.ExspVolumeMinValExp,
+					TlvTag.AlarmMinuteVolumeMax,
+					TlvTag.AlarmMinuteVolumeMin,
 					TlvTag.AlarmApnoeWaitTime,
-					TlvTag.CycleAdaptationPercentagePressure,
-					TlvTag.CycleAdaptationTime,
+					TlvTag.AlarmFiO2Max,
+					TlvTag.AlarmFiO2Min,
 					TlvTag.HighPressureAlarmSpontan,
-					TlvTag.AlarmPressureLow
+					TlvTag.LowPressureAlarmSpontan
 				});
 			// Apnoe is the only mode that lists the PSupportApnea and S_Suppor_Apnoeve_*
 			// parameters.
@@ -744,18 +744,18 @@ namespace DomainModel.ParameterModel.Definitions
 				new List<TlvTag>
 				{
 					TlvTag.TherapyMode,
-					TlvTag.VolumeDrop,
-					TlvTag.PrematureIncreaseTime,
-					TlvTag.ExspPressureBasic,
+					TlvTag.CflowTarget,
+					TlvTag.CflowMaxPressure,
+					TlvTag.CflowMinPressure,
 					TlvTag.OxygenFlushExpiratoryPause,
-					TlvTag.PSupportApnea,
-					TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage,
-					TlvTag.S_Suppor_Apnoeve_ET_Time,
-					TlvTag.S_Suppor_Apnoeve_PT_Time,
-					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.AlarmMinuteVolumeMax,
-					TlvTag.CycleAdaptationPercentagePressure,
-					TlvTag.CycleAdaptationTime
+					TlvTag.AlarmPressureHigh,
+					TlvTag.AlarmPressureLow,
+					TlvTag.AlarmFlowDeviationPositive,
+					TlvTag.AlarmFlowDeviationNegative,
+					TlvTag.AlarmRespirationFrequencyMax,
+					TlvTag.AlarmRespirationFrequencyMin,
+					TlvTag.AlarmFiO2Max,
+					TlvTag.AlarmFiO2Min
 				});
 			// TriggerSens is listed here without TriggerSensoRelative.
 			this.MapModeToParameter.Add(
@@ -767,10 +767,10 @@ namespace DomainModel.ParameterModel.Definitions
 					TlvTag.LimitAlarmVti,
 					TlvTag.PressureEdgeInspiration,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.AlarmPressureHigh,
+					TlvTag.InspirationTriggerIgnoreTime,
 					TlvTag.VoluSupTiInitialPressure,
-					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.AlarmMinuteVolumeMax
+					TlvTag.AlarmRespirationFrequencyMax,
+					TlvTag.AlarmRespirationFrequencyMin
 				});
 			this.MapModeToParameter.Add(
 				ValuesTherapyMode.TherapyMode_VSIMV,
@@ -778,49 +778,49 @@ namespace DomainModel.ParameterModel.Definitions
 				{
 					TlvTag.TherapyMode,
 					TlvTag.PresSuppTiDecreaseThreshold,
-					TlvTag.PSupport,
+					TlvTag.MaxPressureVolume,
 					TlvTag.LimitAlarmVti,
 					TlvTag.FlowPattern,
 					TlvTag.IPeepIncreaseReciprocalProportion,
-					TlvTag.AlarmPressureHigh,
+					TlvTag.InspirationTriggerIgnoreTime,
 					TlvTag.VoluSupTiInitialPressure,
-					TlvTag.AlarmTidalVolumeMax,
-					TlvTag.AlarmMinuteVolumeMin,
-					TlvTag.AlarmMinuteVolumeMax
+					TlvTag.AlarmTidalVolumeMin,
+					TlvTag.AlarmRespirationFrequencyMax,
+					TlvTag.AlarmRespirationFrequencyMin
 				});
 
 			// Displays
 			this.DisplayInfos.Add(TlvTag.InspirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
 			// DisplayInfos.Add throws on a duplicate tag. Each tag may appear only once in this
 			// block.
-			this.DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
 			// Flagged for I2E conversion with no unit. This is the only entry with that flag.
 			this.DisplayInfos.Add(TlvTag.ExpirationRatio, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
-			this.DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(1, 0, ValuesParameterUnit.MilliSec, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.ExspVolumeLimitApnoe, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.AlarmPressureHigh, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.AlarmVolumeExpirationMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.SafetyVolumeAddPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.SafetyVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.InspirationTriggerIgnoreTime, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
 			this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.ExspVolumeMinValExp, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-			this.DisplayInfos.Add(TlvTag.ExspPressureStart, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.CycleAdaptationPercentagePressure, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.CycleAdaptationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+			this.DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.InspirationTimeMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.AlarmFiO2Max, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.AlarmFiO2Min, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.CPAPPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.ApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.ApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.PRESSURE_RISE_TIME_ADAPT, new DisplayInfo(1, 0, ValuesParameterUnit.Percent, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.HighPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.AlarmPressureLow, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.LowPressureAlarmSpontan, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.OxygenFlushExpiratoryPause, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.AlarmApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.ServicePin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.ApnoeLength, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+			this.DisplayInfos.Add(TlvTag.NumberOfTherapySet, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.SbtTimeToMachineDependentMinValue, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.SoundVolume, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.BrightnessDisplay, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
@@ -828,14 +828,14 @@ namespace DomainModel.ParameterModel.Definitions
 			this.DisplayInfos.Add(TlvTag.MlUpdateTime, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.DateTimeFormat, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.TubeResistanceTableLength, new DisplayInfo(60, 0, ValuesParameterUnit.Unit_Minute, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.VolumeDrop, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_ET_Time, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_PT_Time, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
-			this.DisplayInfos.Add(TlvTag.PrematureIncreaseTime, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.ExspPressureBasic, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.CflowTarget, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.AlarmFlowDeviationPositive, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.AlarmFlowDeviationNegative, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
+			this.DisplayInfos.Add(TlvTag.CflowMaxPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.CflowMinPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.MaxInspPressure, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.PSupportApnea, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
-			this.DisplayInfos.Add(TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.AlarmPressureHigh, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.AlarmPressureLow, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Alarm | Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.PresSuppTiDecreaseThreshold, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
 			// The counters in the results group are shown in hours with 3600 as the first
 			// argument. The same pattern repeats through LaviResults.
@@ -849,7 +849,7 @@ namespace DomainModel.ParameterModel.Definitions
 			this.DisplayInfos.Add(TlvTag.OffsetO2F, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.OffsetO2P, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
 			this.DisplayInfos.Add(TlvTag.SpnoxorMasterSerialNumber, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
-			this.DisplayInfos.Add(TlvTag.PSupport, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
+			this.DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.mbar, Display.Bargraph | Display.PressureValue));
 			this.DisplayInfos.Add(TlvTag.LimitAlarmVti, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
 			this.DisplayInfos.Add(TlvTag.VoluSupTiInitialPressure, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
 
@@ -1011,7 +1011,7 @@ namespace DomainModel.ParameterModel.Definitions
 			// This entry lists Patient, Bediener and System only.
 			this.AccessRights[TlvTag.SerialNumber] = d;
 
-			// TlvTag.ExspVolumeLimitApnoe
+			// TlvTag.SafetyVolume
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			// All four groups get WritelableTillSupported only when the Follow bit is set, and
 			// NoAccess otherwise. Which other bits are set does not matter.
@@ -1019,16 +1019,16 @@ namespace DomainModel.ParameterModel.Definitions
 			d.Add(ParameterUserGroup.MedicalStaff, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceExtern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceIntern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
-			this.AccessRights[TlvTag.ExspVolumeLimitApnoe] = d;
+			this.AccessRights[TlvTag.SafetyVolume] = d;
 
-			// TlvTag.PressureSupport
+			// TlvTag.SafetyVolumeAddPressure
 			d = new Dictionary<ParameterUserGroup, EnumParaAccessRights>();
 			// The same Follow-bit rule as ExspVolumeLimitApnoe.
 			d.Add(ParameterUserGroup.Patient, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.MedicalStaff, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceExtern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
 			d.Add(ParameterUserGroup.ServiceIntern, f.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess);
-			this.AccessRights[TlvTag.PressureSupport] = d;
+			this.AccessRights[TlvTag.SafetyVolumeAddPressure] = d;
 
 			// operation lengths
 			this.OperationLengths.Add(Operation.Dependency, 2);
@@ -1047,7 +1047,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// parameter dependencies
 			// 55
-			this.Dependencies.Add(TlvTag.RespirationFrequency, new byte[] { });
+			this.Dependencies.Add(TlvTag.InspirationTime, new byte[] { });
 
 			// 197
 			this.Dependencies.Add(TlvTag.ExpirationRatio, new byte[] { });
@@ -1063,7 +1063,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 63
 			this.Dependencies.Add(
-				TlvTag.PressureSupport,
+				TlvTag.SafetyVolumeAddPressure,
 				new byte[]
 				{
 					0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1
@@ -1071,7 +1071,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 80
 			this.Dependencies.Add(
-				TlvTag.AlarmMinuteVolumeMin,
+				TlvTag.AlarmRespirationFrequencyMax,
 				new byte[]
 				{
 					0, 1, 10, 40, 224, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150,
@@ -1080,7 +1080,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 82
 			this.Dependencies.Add(
-				TlvTag.AlarmMinuteVolumeMax,
+				TlvTag.AlarmRespirationFrequencyMin,
 				new byte[]
 				{
 					0, 0, 10, 40, 224, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4,
@@ -1089,7 +1089,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 61
 			this.Dependencies.Add(
-				TlvTag.ExspVolumeLimitApnoe,
+				TlvTag.SafetyVolume,
 				new byte[]
 				{
 					0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3,
@@ -1098,7 +1098,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 72
 			this.Dependencies.Add(
-				TlvTag.AlarmPressureHigh,
+				TlvTag.InspirationTriggerIgnoreTime,
 				new byte[]
 				{
 					0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125,
@@ -1108,7 +1108,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 76
 			this.Dependencies.Add(
-				TlvTag.AlarmVolumeExpirationMin,
+				TlvTag.AlarmTidalVolumeMax,
 				new byte[]
 				{
 					0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1,
@@ -1117,7 +1117,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 78
 			this.Dependencies.Add(
-				TlvTag.AlarmTidalVolumeMax,
+				TlvTag.AlarmTidalVolumeMin,
 				new byte[]
 				{
 					0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1,
@@ -1126,7 +1126,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 84
 			this.Dependencies.Add(
-				TlvTag.AlarmTidalVolumeMin,
+				TlvTag.AlarmMinuteVolumeMax,
 				new byte[]
 				{
 					0, 1, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11,
@@ -1135,7 +1135,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 86
 			this.Dependencies.Add(
-				TlvTag.ExspVolumeMinValExp,
+				TlvTag.AlarmMinuteVolumeMin,
 				new byte[]
 				{
 					0, 0, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11,
@@ -1144,7 +1144,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 57
 			this.Dependencies.Add(
-				TlvTag.ExspPressureStart,
+				TlvTag.InspirationTimeMax,
 				new byte[]
 				{
 					0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1
@@ -1152,7 +1152,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 58
 			this.Dependencies.Add(
-				TlvTag.TidalVolume,
+				TlvTag.InspirationTimeMin,
 				new byte[]
 				{
 					0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1
@@ -1160,7 +1160,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 88
 			this.Dependencies.Add(
-				TlvTag.CycleAdaptationPercentagePressure,
+				TlvTag.AlarmFiO2Max,
 				new byte[]
 				{
 					0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1
@@ -1168,7 +1168,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 90
 			this.Dependencies.Add(
-				TlvTag.CycleAdaptationTime,
+				TlvTag.AlarmFiO2Min,
 				new byte[]
 				{
 					0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1
@@ -1176,7 +1176,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 379
 			this.Dependencies.Add(
-				TlvTag.S_Suppor_Apnoeve_PT_Time,
+				TlvTag.AlarmFlowDeviationNegative,
 				new byte[]
 				{
 					0, 0, 4, 112, 1, 0, 0, 1
@@ -1184,7 +1184,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 375
 			this.Dependencies.Add(
-				TlvTag.ExspPressureBasic,
+				TlvTag.CflowMinPressure,
 				new byte[]
 				{
 					0, 0, 4, 113, 1, 0, 0, 5, 212, 254, 1
@@ -1192,7 +1192,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 376
 			this.Dependencies.Add(
-				TlvTag.PSupportApnea,
+				TlvTag.AlarmPressureHigh,
 				new byte[]
 				{
 					0, 1, 11, 121, 1, 11, 4, 121, 1, 0, 2, 4, 119, 1, 0, 0, 5, 44, 1, 1
@@ -1200,7 +1200,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 377
 			this.Dependencies.Add(
-				TlvTag.S_Suppor_Apnoeve_ET_FinalPercentage,
+				TlvTag.AlarmPressureLow,
 				new byte[]
 				{
 					0, 0, 11, 120, 1, 11, 4, 120, 1, 0, 1, 4, 113, 1, 0, 0, 5, 212, 254, 1
@@ -1208,7 +1208,7 @@ namespace DomainModel.ParameterModel.Definitions
 
 			// 95
 			this.Dependencies.Add(
-				TlvTag.ApnoeLength,
+				TlvTag.NumberOfTherapySet,
 				new byte[]
 				{
 					0, 1, 4, 97, 0, 0, 0, 1

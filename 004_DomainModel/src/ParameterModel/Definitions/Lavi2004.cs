@@ -194,44 +194,44 @@ namespace DomainModel.ParameterModel.Definitions
                 if (setFlags.HasFlag(SetupFlagsLavi.Lavi30))
                 {
                     this.AddParameter(TlvTag.InspirationPressure, sn, 2000, 4500, 700, 50);
-                    this.AddParameter(TlvTag.MaxPressureVolume, sn, 2000, 4500, 700, 50);
+                    this.AddParameter(TlvTag.PressureSupport, sn, 2000, 4500, 700, 50);
                 }
                 else if (setFlags.HasFlag(SetupFlagsLavi.Lavi40))
                 {
                     this.AddParameter(TlvTag.InspirationPressure, sn, 2000, 4000, 700, 50);
-                    this.AddParameter(TlvTag.MaxPressureVolume, sn, 2000, 4000, 700, 50);
+                    this.AddParameter(TlvTag.PressureSupport, sn, 2000, 4000, 700, 50);
                 }
                 else
                 {
                     this.AddParameter(TlvTag.InspirationPressure, sn, 2000, 3000, 700, 50);
-                    this.AddParameter(TlvTag.MaxPressureVolume, sn, 2000, 3000, 700, 50);
+                    this.AddParameter(TlvTag.PressureSupport, sn, 2000, 3000, 700, 50);
                 }
 
-                this.AddParameter(TlvTag.InspirationTime, sn, 12, 50, 4, 1);
+                this.AddParameter(TlvTag.RespirationFrequency, sn, 12, 50, 4, 1);
                 this.AddParameter(TlvTag.ExpirationPressure, sn, 500, 2000, 400, 50);
                 // RespRate and I2Econversion are AutoSwitch parameters, unlike the OffSwitch
                 // alarms further down.
-                this.AddParameter(TlvTag.RespirationFrequency, sn, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch);
+                this.AddParameter(TlvTag.InspirationTime, sn, 2000, 8000, 300, 100, Parameter.SwitchType.AutoSwitch);
                 this.AddParameter(TlvTag.ExpirationRatio, sn, -50, 300, -300, 5, Parameter.SwitchType.AutoSwitch);
                 // The trailing boolean is true only for the NoInvModNoSimv variant. RiseTime below
                 // passes the same flag.
-                this.AddParameter(TlvTag.PressureSupport, sn, 300, 1000, 300, 50, setFlags.HasFlag(SetupFlagsLavi.Lavi45));
-                this.AddParameter(TlvTag.AlarmMinuteVolumeMin, sn, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.AlarmMinuteVolumeMax, sn, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.MaxPressure, sn, 4000, 10000, 1000, 100);
-                this.AddParameter(TlvTag.RiseTime, sn, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, setFlags.HasFlag(SetupFlagsLavi.Lavi45));
-                this.AddParameter(TlvTag.AlarmPressureHigh, sn, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.SafetyVolumeAddPressure, sn, 300, 1000, 300, 50, setFlags.HasFlag(SetupFlagsLavi.Lavi45));
+                this.AddParameter(TlvTag.AlarmRespirationFrequencyMax, sn, 30, 120, 10, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmRespirationFrequencyMin, sn, 0, 50, 1, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.InspirationTimeMax, sn, 4000, 10000, 1000, 100);
+                this.AddParameter(TlvTag.SafetyVolume, sn, 90, 2000, 100, 10, Parameter.SwitchType.OffSwitch, setFlags.HasFlag(SetupFlagsLavi.Lavi45));
+                this.AddParameter(TlvTag.InspirationTriggerIgnoreTime, sn, 400, 4000, 500, 100, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.CPAPPressure, sn, 400, 2000, 400, 50);
                 this.AddParameter(TlvTag.Pinspreat, sn, 2000, 4500, 400, 50);
-                this.AddParameter(TlvTag.InspirationTimeMax, sn, 10, 60, 0, 1);
-                this.AddParameter(TlvTag.MinDelayTime, sn, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.AlarmTidalVolumeMax, sn, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.AlarmTidalVolumeMin, sn, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.MinuteLowAlarm, sn, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.ApnoeWaitTime, sn, 50, 90, 10, 1);
-                this.AddParameter(TlvTag.TidalVolume, sn, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.MaxNibpInflationPressure, sn, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.MinNibpInflationPressure, sn, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.ApnoeWaitTime, sn, 10, 60, 0, 1);
+                this.AddParameter(TlvTag.AlarmTidalVolumeMax, sn, 1000, 2500, 200, 10, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmTidalVolumeMin, sn, 200, 2000, 10, 10, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmMinuteVolumeMax, sn, 700, 25000, 800, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmMinuteVolumeMin, sn, 0, 20000, 100, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.PRESSURE_RISE_TIME_ADAPT, sn, 50, 90, 10, 1);
+                this.AddParameter(TlvTag.InspirationTimeMin, sn, 400, 5000, 400, 100, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmFiO2Max, sn, 29, 100, 30, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmFiO2Min, sn, 17, 90, 18, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.AlarmOcclusion, sn, 300, 1000, 100, 50);
                 this.AddParameter(TlvTag.AlarmLeakage, sn, 300, 1000, 100, 50);
                 // Enum-typed parameters take only a default here. That default must appear in the
@@ -242,20 +242,20 @@ namespace DomainModel.ParameterModel.Definitions
                 this.AddParameter(TlvTag.SighSkip, sn, 3, 10, 1, 1, Parameter.SwitchType.AutoSwitch);
                 this.AddParameter(TlvTag.Pinspatt, sn, 10, 60, 1, 1, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.AlarmApnoeWaitTime, sn, 19, 200, 20, 1, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.NIV_Pmax, sn, 20, 60, 20, 1);
-                this.AddParameter(TlvTag.NIV_mand_drive, sn, 2000, 4500, 500, 50);
+                this.AddParameter(TlvTag.CflowTarget, sn, 20, 60, 20, 1);
+                this.AddParameter(TlvTag.CflowMaxPressure, sn, 2000, 4500, 500, 50);
                 this.AddParameter(TlvTag.EpministungsPlus, sn, 500, 2000, 100, 10);
-                this.AddParameter(TlvTag.Setting_Pmax, sn, 3000, 4500, 1000, 50);
+                this.AddParameter(TlvTag.MaxPressureVolume, sn, 3000, 4500, 1000, 50);
                 this.AddParameter(TlvTag.TidalHighAlarmAbs, sn, 2000, 8000, 300, 100);
                 // This is one of only two parameters using the long overload with an explicit
                 // unit. The other is SetupLastMonitoredTime. Both pass seconds.
-                this.AddParameter(TlvTag.MinExpirationTime, sn, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.PlateauTime, sn, 200, 2000, 200, 50, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.MinExpirationTime, sn, 0, 1800, 5, 5, 60, 30, 1, 6, ValuesParameterUnit.Unit_Minute, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.CflowMinPressure, sn, 200, 2000, 200, 50, Parameter.SwitchType.OffSwitch);
                 this.AddParameter(TlvTag.FlowPattern, sn, ValuesFlowPattern.FlowPattern_2);
-                this.AddParameter(TlvTag.FlowDetectNIV, sn, 450, 4500, 500, 50, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.StartupInspDelay, sn, 0, 4200, 50, 50, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.DelayTimeToSpontHigh, sn, 1, 10, 2, 1, Parameter.SwitchType.OffSwitch);
-                this.AddParameter(TlvTag.DelayTimeToSpontLow, sn, 1, 10, 2, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmPressureHigh, sn, 450, 4500, 500, 50, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmPressureLow, sn, 0, 4200, 50, 50, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmFlowDeviationPositive, sn, 1, 10, 2, 1, Parameter.SwitchType.OffSwitch);
+                this.AddParameter(TlvTag.AlarmFlowDeviationNegative, sn, 1, 10, 2, 1, Parameter.SwitchType.OffSwitch);
             }
 
             // Device-wide settings form their own group outside the per-set loop, so they exist
@@ -265,7 +265,7 @@ namespace DomainModel.ParameterModel.Definitions
             // The active set defaults to Set1, which matches the first entry of the ActiveSetName
             // allowed list.
             this.AddParameter(TlvTag.ActivTherapyParameterSet, allLaviGroups, ValuesSetName.TherapySet_1);
-            this.AddParameter(TlvTag.SettingsProtectionLevel, allLaviGroups, 3, 3, 1, 1);
+            this.AddParameter(TlvTag.NumberOfTherapySet, allLaviGroups, 3, 3, 1, 1);
             this.AddParameter(TlvTag.DeviceUserSettingChangedCounter, allLaviGroups, 0, 9999, 0, 1);
             // int.MaxValue is passed as a bound here, so any arithmetic on this value must not add
             // to it without overflow handling.
@@ -276,7 +276,7 @@ namespace DomainModel.ParameterModel.Definitions
             var allUIGroups = ValuesSetName.UserSet_1;
             this.Groups.Add(allUIGroups);
             this.AddParameter(TlvTag.SetupBasicSettingsWizard, allUIGroups, 300, 1200, 120, 60, Parameter.SwitchType.OffSwitch);
-            this.AddParameter(TlvTag.SetupLastMonitoredTime, allUIGroups, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Second, Parameter.SwitchType.OffSwitch);
+            this.AddParameter(TlvTag.SetupLastMonitoredTime, allUIGroups, 120, 1200, 20, 20, 120, 60, 0, 60, ValuesParameterUnit.Unit_Minute, Parameter.SwitchType.OffSwitch);
             this.AddParameter(TlvTag.UserMode, allUIGroups, ValuesUserMode.User_Doctor);
             this.AddParameter(TlvTag.ActivLanguageID, allUIGroups, ValuesLanguageId.English);
             this.AddParameter(TlvTag.SettingsDevice, allUIGroups, 3, 3, 1, 1);
@@ -343,48 +343,48 @@ namespace DomainModel.ParameterModel.Definitions
             // When a parameter is added to or removed from the loop, it must be updated here too.
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_NONE,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.Pinspreat, TlvTag.CPAPPressure, TlvTag.EpministungsPlus, TlvTag.Setting_Pmax, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.TidalHighAlarmAbs, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.InspirationTimeMax, TlvTag.FlowPattern, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.NIV_Pmax, TlvTag.NIV_mand_drive, TlvTag.PlateauTime, TlvTag.Pinspatt, TlvTag.MinExpirationTime, TlvTag.FlowDetectNIV, TlvTag.StartupInspDelay, TlvTag.DelayTimeToSpontHigh, TlvTag.DelayTimeToSpontLow, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.Pinspreat, TlvTag.CPAPPressure, TlvTag.EpministungsPlus, TlvTag.MaxPressureVolume, TlvTag.PressureSupport, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.TidalHighAlarmAbs, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.ApnoeWaitTime, TlvTag.FlowPattern, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.CflowTarget, TlvTag.CflowMaxPressure, TlvTag.CflowMinPressure, TlvTag.Pinspatt, TlvTag.MinExpirationTime, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.AlarmFlowDeviationPositive, TlvTag.AlarmFlowDeviationNegative, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             // Each mode entry lists which per-set tags that mode uses. A tag can exist in every
             // set yet appear only in the maps of the modes that need it.
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_PCV,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_BILEVEL_S,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_PSIMV,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.InspirationTimeMax, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.ApnoeWaitTime, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.Ststimv,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.RiseTime, TlvTag.PressureSupport, TlvTag.SighMode, TlvTag.Pinspatt, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.Pinspatt, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_VSIMV,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.MaxPressureVolume, TlvTag.ExpirationPressure, TlvTag.InspirationTime, TlvTag.RespirationFrequency, TlvTag.ExpirationRatio, TlvTag.MaxPressure, TlvTag.TidalVolume, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.ApnoeWaitTime, TlvTag.AlarmPressureHigh, TlvTag.SighMode, TlvTag.AlarmMinuteVolumeMin, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PressureSupport, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             // Cpap uses TargetPressure in place of Pinsp, PEEP and the timing tags.
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_CPAP,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.CPAPPressure, TlvTag.Pinspatt, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MinDelayTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.MinuteLowAlarm, TlvTag.AlarmApnoeWaitTime, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.CPAPPressure, TlvTag.Pinspatt, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.UserDefined,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.NIV_Pmax, TlvTag.NIV_mand_drive, TlvTag.PlateauTime, TlvTag.Pinspatt, TlvTag.FlowDetectNIV, TlvTag.StartupInspDelay, TlvTag.DelayTimeToSpontHigh, TlvTag.DelayTimeToSpontLow, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.MaxNibpInflationPressure, TlvTag.MinNibpInflationPressure });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.CflowTarget, TlvTag.CflowMaxPressure, TlvTag.CflowMinPressure, TlvTag.Pinspatt, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.AlarmFlowDeviationPositive, TlvTag.AlarmFlowDeviationNegative, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min });
             
             // Spontan and Vcv have maps even though neither is in any allowed TherapyMode list
             // above.
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_PSV,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinspreat, TlvTag.TidalHighAlarmAbs, TlvTag.PressureEdgeInspiration, TlvTag.SighSkip, TlvTag.AlarmPressureHigh, TlvTag.MinExpirationTime, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinspreat, TlvTag.TidalHighAlarmAbs, TlvTag.PressureEdgeInspiration, TlvTag.SighSkip, TlvTag.InspirationTriggerIgnoreTime, TlvTag.MinExpirationTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin });
             
             this.MapModeToParameter.Add(
                 ValuesTherapyMode.TherapyMode_VCV,
-                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.EpministungsPlus, TlvTag.Setting_Pmax, TlvTag.TidalHighAlarmAbs, TlvTag.FlowPattern, TlvTag.SighSkip, TlvTag.AlarmPressureHigh, TlvTag.MinExpirationTime, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmMinuteVolumeMax });
+                new List<TlvTag> { TlvTag.TherapyMode, TlvTag.EpministungsPlus, TlvTag.MaxPressureVolume, TlvTag.TidalHighAlarmAbs, TlvTag.FlowPattern, TlvTag.SighSkip, TlvTag.InspirationTriggerIgnoreTime, TlvTag.MinExpirationTime, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin });
 
             #endregion
 
@@ -393,69 +393,69 @@ namespace DomainModel.ParameterModel.Definitions
             // Each pressure tag uses the same (10, 1, CmH2O) display triple with the Bargraph and
             // PressureValue flags. Keep new pressure tags consistent with them.
             this.DisplayInfos.Add(TlvTag.InspirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.ExpirationPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.RespirationFrequency, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.InspirationTime, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
             // Only I2Econversion carries the I2Econversion display flag, together with two as its
             // second value.
             this.DisplayInfos.Add(TlvTag.ExpirationRatio, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.Bargraph | Display.I2Econversion));
-            this.DisplayInfos.Add(TlvTag.PressureSupport, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(1, 0, ValuesParameterUnit.S10mS, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.RiseTime, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Bargraph | Display.VolumeValue));
-            this.DisplayInfos.Add(TlvTag.AlarmPressureHigh, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.MinDelayTime, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            this.DisplayInfos.Add(TlvTag.MinuteLowAlarm, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Alarm | Display.Bargraph | Display.VolumeValue));
-            this.DisplayInfos.Add(TlvTag.MaxPressure, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.TidalVolume, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.MaxNibpInflationPressure, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.MinNibpInflationPressure, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.SafetyVolumeAddPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmRespirationFrequencyMin, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.SafetyVolume, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.InspirationTriggerIgnoreTime, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.AlarmTidalVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMax, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.AlarmMinuteVolumeMin, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.InspirationTimeMin, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmFiO2Max, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Percent, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmFiO2Min, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Percent, Display.Alarm | Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.CPAPPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.InspirationTimeMax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.ApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.ApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.PRESSURE_RISE_TIME_ADAPT, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Percent, Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.AlarmOcclusion, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
             this.DisplayInfos.Add(TlvTag.AlarmLeakage, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.Pinspatt, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.AlarmApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.Pinspatt, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmApnoeWaitTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
             // Tags marked NoFlags have no bargraph, alarm or value styling.
             this.DisplayInfos.Add(TlvTag.DeviceUserSettingChangedCounter, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.SettingsProtectionLevel, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.SetupLastMonitoredTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.NumberOfTherapySet, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.SetupLastMonitoredTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
             this.DisplayInfos.Add(TlvTag.SettingsDevice, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
             this.DisplayInfos.Add(TlvTag.HumidifierVersion, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
             this.DisplayInfos.Add(TlvTag.SWPlatform, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.DateTime, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.DateTime, new DisplayInfo(1000, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
             this.DisplayInfos.Add(TlvTag.HumidifierType, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.SetupBasicSettingsWizard, new DisplayInfo(60, 0, ValuesParameterUnit.Unit_Second, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.NIV_Pmax, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.DelayTimeToSpontHigh, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.DelayTimeToSpontLow, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_MilliLiter, Display.Alarm | Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.NIV_mand_drive, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.PlateauTime, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.SetupBasicSettingsWizard, new DisplayInfo(60, 0, ValuesParameterUnit.Unit_Minute, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CflowTarget, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmFlowDeviationPositive, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.AlarmFlowDeviationNegative, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_LiterPerMinute, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.CflowMaxPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.CflowMinPressure, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
             this.DisplayInfos.Add(TlvTag.Pinspreat, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.FlowDetectNIV, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.StartupInspDelay, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.EpministungsPlus, new DisplayInfo(10, 2, ValuesParameterUnit.Percent, Display.Bargraph | Display.VolumeValue));
+            this.DisplayInfos.Add(TlvTag.AlarmPressureHigh, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.AlarmPressureLow, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Alarm | Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.EpministungsPlus, new DisplayInfo(10, 2, ValuesParameterUnit.Unit_MilliLiter, Display.Bargraph | Display.VolumeValue));
             // The six Unknown tags share the same 3600 and DateAndTime display entry, matching
             // their shared bounds of 0 to 359999999 in the global group.
-            this.DisplayInfos.Add(TlvTag.CounterTherapy, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.CounterTherapyService, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.CounterTherapyFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.CounterOperation, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.CounterOperationFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.CounterTurbine, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterTherapy, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterTherapyService, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterTherapyFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterOperation, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterOperationFix, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
+            this.DisplayInfos.Add(TlvTag.CounterTurbine, new DisplayInfo(3600, 0, ValuesParameterUnit.Unit_Hour, Display.NoFlags));
             // The second value differs for the phone number (3) and the ventilation counters (2)
             // from the 0 used by most plain tags.
             this.DisplayInfos.Add(TlvTag.DistributorPhoneNumber, new DisplayInfo(1, 3, ValuesParameterUnit.Unit_None, Display.NoFlags));
             this.DisplayInfos.Add(TlvTag.PatientVentilDayCounter, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
             this.DisplayInfos.Add(TlvTag.PatientVentilMinCounter, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
             this.DisplayInfos.Add(TlvTag.PatientVentilSecCounter, new DisplayInfo(1, 2, ValuesParameterUnit.Unit_None, Display.NoFlags));
-            this.DisplayInfos.Add(TlvTag.Setting_Pmax, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
-            this.DisplayInfos.Add(TlvTag.TidalHighAlarmAbs, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Bargraph));
-            this.DisplayInfos.Add(TlvTag.MinExpirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_BeatsPerMinute, Display.Alarm | Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.MaxPressureVolume, new DisplayInfo(10, 1, ValuesParameterUnit.Unit_CentiMeterH2O, Display.Bargraph | Display.PressureValue));
+            this.DisplayInfos.Add(TlvTag.TidalHighAlarmAbs, new DisplayInfo(100, 1, ValuesParameterUnit.Unit_Second, Display.Bargraph));
+            this.DisplayInfos.Add(TlvTag.MinExpirationTime, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_Second, Display.Alarm | Display.Bargraph));
             this.DisplayInfos.Add(TlvTag.TimeFormat, new DisplayInfo(1, 0, ValuesParameterUnit.Unit_None, Display.NoFlags));
 
             #endregion
@@ -606,14 +606,14 @@ namespace DomainModel.ParameterModel.Definitions
             // only when the NoInvMod bit is set. Otherwise they are NoAccess for all of them.
             // HasFlag tests the bit itself, so this follows that bit even if other variant bits
             // are also set.
-            this.AccessRights[TlvTag.RiseTime] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.SafetyVolume] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess }, 
                 { ParameterUserGroup.MedicalStaff, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess }, 
                 { ParameterUserGroup.ServiceExtern, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess }, 
                 { ParameterUserGroup.ServiceIntern, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
             };
-            this.AccessRights[TlvTag.PressureSupport] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
+            this.AccessRights[TlvTag.SafetyVolumeAddPressure] = new Dictionary<ParameterUserGroup, EnumParaAccessRights>
             {
                 { ParameterUserGroup.Patient, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
                 { ParameterUserGroup.MedicalStaff, setFlags.HasFlag(SetupFlagsLavi.Lavi40) ? EnumParaAccessRights.Read | EnumParaAccessRights.Write : EnumParaAccessRights.NoAccess },
@@ -645,31 +645,31 @@ namespace DomainModel.ParameterModel.Definitions
 
             // An empty array registers the tag as having a dependency entry with no rule content.
             // This is how RespRate and I2Econversion are listed.
-            this.Dependencies.Add(TlvTag.RespirationFrequency, new byte[] { });
+            this.Dependencies.Add(TlvTag.InspirationTime, new byte[] { });
             this.Dependencies.Add(TlvTag.ExpirationRatio, new byte[] { });
             // Each rule is an opaque byte sequence read by other code. The byte order and every
             // value must be kept exactly as written; a single changed byte alters the rule.
             this.Dependencies.Add(TlvTag.ExpirationPressure, new byte[] { 0, 0, 10, 15, 0, 13, 4, 48, 0, 0, 0, 3, 42, 10, 0, 1, 24, 4, 50, 0, 0, 0, 3, 42, 10, 16, 0, 40, 4, 48, 0, 0, 1, 4, 50, 0, 0, 0, 3, 42, 2, 1, 5, 212, 254, 1 });
-            this.Dependencies.Add(TlvTag.PressureSupport, new byte[] { 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[] { 0, 1, 10, 40, 224, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[] { 0, 0, 10, 40, 224, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.RiseTime, new byte[] { 0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30, 4, 61, 0, 2, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.AlarmPressureHigh, new byte[] { 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0, 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 10, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.MinDelayTime, new byte[] { 0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1, 11, 78, 0, 36, 4, 78, 0, 0, 0, 5, 100, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.AlarmTidalVolumeMax, new byte[] { 0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1, 11, 76, 0, 36, 4, 76, 0, 0, 0, 5, 156, 255, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.AlarmTidalVolumeMin, new byte[] { 0, 1, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11, 86, 0, 33, 4, 86, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 100, 0, 1 });
-            this.Dependencies.Add(TlvTag.MinuteLowAlarm, new byte[] { 0, 0, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11, 84, 0, 33, 4, 84, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 156, 255, 1 });
-            this.Dependencies.Add(TlvTag.MaxPressure, new byte[] { 0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.TidalVolume, new byte[] { 0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.MaxNibpInflationPressure, new byte[] { 0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.MinNibpInflationPressure, new byte[] { 0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1 });
-            this.Dependencies.Add(TlvTag.DelayTimeToSpontLow, new byte[] { 0, 0, 4, 112, 1, 0, 0, 1 });
-            this.Dependencies.Add(TlvTag.PlateauTime, new byte[] { 0, 0, 4, 113, 1, 0, 0, 5, 212, 254, 1 });
-            this.Dependencies.Add(TlvTag.FlowDetectNIV, new byte[] { 0, 1, 11, 121, 1, 11, 4, 121, 1, 0, 2, 4, 119, 1, 0, 0, 5, 44, 1, 1 });
-            this.Dependencies.Add(TlvTag.StartupInspDelay, new byte[] { 0, 0, 11, 120, 1, 11, 4, 120, 1, 0, 1, 4, 113, 1, 0, 0, 5, 212, 254, 1 });
+            this.Dependencies.Add(TlvTag.SafetyVolumeAddPressure, new byte[] { 0, 0, 10, 15, 0, 21, 11, 61, 0, 21, 4, 48, 0, 1, 3, 4, 48, 0, 0, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmRespirationFrequencyMax, new byte[] { 0, 1, 10, 40, 224, 21, 11, 82, 0, 34, 4, 82, 0, 0, 4, 4, 82, 0, 3, 0, 1, 10, 150, 1, 34, 4, 53, 0, 0, 0, 5, 5, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmRespirationFrequencyMin, new byte[] { 0, 0, 10, 40, 224, 21, 11, 80, 0, 34, 4, 80, 0, 0, 3, 4, 80, 0, 3, 0, 1, 10, 4, 0, 34, 4, 53, 0, 0, 0, 5, 255, 255, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.SafetyVolume, new byte[] { 0, 0, 10, 15, 0, 30, 4, 48, 0, 1, 3, 4, 63, 0, 2, 3, 4, 48, 0, 0, 0, 9, 8, 30, 4, 61, 0, 2, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.InspirationTriggerIgnoreTime, new byte[] { 0, 0, 10, 150, 1, 47, 4, 53, 0, 0, 0, 10, 4, 0, 26, 12, 55, 0, 26, 7, 0, 125, 0, 0, 3, 44, 7, 96, 234, 0, 0, 4, 0, 0, 0, 3, 4, 55, 0, 0, 0, 6, 32, 3, 8, 10, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmTidalVolumeMax, new byte[] { 0, 1, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 50, 0, 1, 11, 78, 0, 36, 4, 78, 0, 0, 0, 5, 100, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmTidalVolumeMin, new byte[] { 0, 0, 10, 63, 0, 36, 10, 15, 0, 23, 11, 61, 0, 23, 4, 61, 0, 0, 0, 5, 206, 255, 1, 11, 76, 0, 36, 4, 76, 0, 0, 0, 5, 156, 255, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmMinuteVolumeMax, new byte[] { 0, 1, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11, 86, 0, 33, 4, 86, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 100, 0, 1 });
+            this.Dependencies.Add(TlvTag.AlarmMinuteVolumeMin, new byte[] { 0, 0, 10, 7, 0, 22, 11, 61, 0, 22, 4, 61, 0, 0, 5, 4, 53, 0, 0, 0, 3, 35, 11, 84, 0, 33, 4, 84, 0, 0, 0, 3, 37, 2, 1, 8, 10, 5, 156, 255, 1 });
+            this.Dependencies.Add(TlvTag.InspirationTimeMax, new byte[] { 0, 1, 10, 28, 1, 21, 11, 58, 0, 21, 4, 58, 0, 0, 4, 4, 58, 0, 3, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.InspirationTimeMin, new byte[] { 0, 0, 10, 28, 1, 17, 4, 57, 0, 0, 3, 4, 57, 0, 3, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmFiO2Max, new byte[] { 0, 1, 11, 90, 0, 15, 4, 90, 0, 0, 0, 5, 10, 0, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmFiO2Min, new byte[] { 0, 0, 11, 88, 0, 15, 4, 88, 0, 0, 0, 5, 246, 255, 1, 2, 1 });
+            this.Dependencies.Add(TlvTag.AlarmFlowDeviationNegative, new byte[] { 0, 0, 4, 112, 1, 0, 0, 1 });
+            this.Dependencies.Add(TlvTag.CflowMinPressure, new byte[] { 0, 0, 4, 113, 1, 0, 0, 5, 212, 254, 1 });
+            this.Dependencies.Add(TlvTag.AlarmPressureHigh, new byte[] { 0, 1, 11, 121, 1, 11, 4, 121, 1, 0, 2, 4, 119, 1, 0, 0, 5, 44, 1, 1 });
+            this.Dependencies.Add(TlvTag.AlarmPressureLow, new byte[] { 0, 0, 11, 120, 1, 11, 4, 120, 1, 0, 1, 4, 113, 1, 0, 0, 5, 212, 254, 1 });
             // SettingsProtectionLevel is the only device-group tag with a dependency rule; all the
             // others here are therapy or NIV settings.
-            this.Dependencies.Add(TlvTag.SettingsProtectionLevel, new byte[] { 0, 1, 4, 97, 0, 0, 0, 1 });
+            this.Dependencies.Add(TlvTag.NumberOfTherapySet, new byte[] { 0, 1, 4, 97, 0, 0, 0, 1 });
             #endregion
         }
     }
