@@ -13,18 +13,18 @@ namespace easySET
         static readonly ILog Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         /// <summary>
-        /// Opens the help file as the Windows shell does. Mono's shell start cannot open a document,
-        /// so there the desktop's opener (xdg-open) is asked to.
+        /// Opens a file or folder as the Windows shell does. Mono's shell start cannot open a
+        /// document or a folder, so there the desktop's opener (xdg-open) is asked to.
         /// </summary>
-        private static void OpenHelpFile(string helpPath)
+        internal static void OpenInShell(string path)
         {
             if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
             {
-                System.Diagnostics.Process.Start("xdg-open", "\"" + helpPath + "\"");
+                System.Diagnostics.Process.Start("xdg-open", "\"" + path.Replace('\\', Path.DirectorySeparatorChar) + "\"");
             }
             else
             {
-                System.Diagnostics.Process.Start(helpPath);
+                System.Diagnostics.Process.Start(path);
             }
         }
 
@@ -84,7 +84,7 @@ namespace easySET
             {
                 if (helpPathDEU != string.Empty)
                 {
-                    OpenHelpFile(helpPathDEU);
+                    OpenInShell(helpPathDEU);
                 }
 
                 return;
@@ -94,7 +94,7 @@ namespace easySET
             {
                 if (helpPathFRA != string.Empty)
                 {
-                    OpenHelpFile(helpPathFRA);
+                    OpenInShell(helpPathFRA);
                 }
 
                 return;
@@ -104,7 +104,7 @@ namespace easySET
             {
                 if (helpPathIT != string.Empty)
                 {
-                    OpenHelpFile(helpPathIT);
+                    OpenInShell(helpPathIT);
                 }
 
                 return;
@@ -114,7 +114,7 @@ namespace easySET
             {
                 if (helpPathTUR != string.Empty)
                 {
-                    OpenHelpFile(helpPathTUR);
+                    OpenInShell(helpPathTUR);
                 }                
             }
             else
@@ -122,7 +122,7 @@ namespace easySET
                 // Every language not handled above gets the English manual.
                 if (helpPathENG != string.Empty)
                 {
-                    OpenHelpFile(helpPathENG);
+                    OpenInShell(helpPathENG);
                 }
             }
         }

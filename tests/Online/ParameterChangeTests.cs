@@ -13,11 +13,6 @@ namespace Tests.Online
     /// </summary>
     public class ParameterChangeTests
     {
-        private static int? UserValue(ModelController model, DataName name)
-        {
-            return ((ExtendedIntDataParameter)model.GetParameterData(name)).UserValue;
-        }
-
         [Fact]
         public void ChangeWithinTheRulesIsSentAndEchoedOneOutsideIsRefused()
         {
@@ -35,10 +30,10 @@ namespace Tests.Online
                 };
 
                 model.SetParameter(DataName.Set1InspirationPressure, new IntData(1200, null), 1);
-                Assert.Equal(1200, UserValue(model, DataName.Set1InspirationPressure));
+                Assert.Equal(1200, RunningStandIn.UserValue(model, DataName.Set1InspirationPressure));
                 // above the maximum of 2500: refused, the pending change stays
                 model.SetParameter(DataName.Set1InspirationPressure, new IntData(3000, null), 1);
-                Assert.Equal(1200, UserValue(model, DataName.Set1InspirationPressure));
+                Assert.Equal(1200, RunningStandIn.UserValue(model, DataName.Set1InspirationPressure));
 
                 Assert.True(model.SendParameters());
                 Assert.True(written.WaitOne(10000));

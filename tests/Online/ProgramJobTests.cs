@@ -39,11 +39,6 @@ namespace Tests.Online
             return model;
         }
 
-        private static int? UserValue(IDomainModel model, DataName name)
-        {
-            return ((ExtendedIntDataParameter)model.GetParameterData(name)).UserValue;
-        }
-
         [Fact]
         public void PresetIsSavedEncryptedAndLoadedWithTheChecksOfTheUser()
         {
@@ -76,7 +71,7 @@ namespace Tests.Online
                 // A user who is not logged in loads only the values the preset rules allow him:
                 // the therapy pressure stays as the device has it.
                 Assert.Equal(ParameterPresetResult.Results.Success, loaded.Result);
-                Assert.Equal(1500, UserValue(model, DataName.Set1InspirationPressure));
+                Assert.Equal(1500, RunningStandIn.UserValue(model, DataName.Set1InspirationPressure));
             }
         }
 
@@ -126,11 +121,11 @@ namespace Tests.Online
                     Assert.Equal(1, BaseSingleton<ParameterChangeHistory>.Instance.MaxUndo);
 
                     PressKeys(mainView, Keys.Control | Keys.Z);
-                    Assert.Null(UserValue(model, DataName.Set1InspirationPressure));
+                    Assert.Null(RunningStandIn.UserValue(model, DataName.Set1InspirationPressure));
                     Assert.Equal(1000, ((IntData)model.GetParameterData(DataName.Set1InspirationPressure)).Value);
 
                     PressKeys(mainView, Keys.Control | Keys.Y);
-                    Assert.Equal(1200, UserValue(model, DataName.Set1InspirationPressure));
+                    Assert.Equal(1200, RunningStandIn.UserValue(model, DataName.Set1InspirationPressure));
                     // Undo and redo are no new changes of their own.
                     Assert.Equal(1, BaseSingleton<ParameterChangeHistory>.Instance.MaxUndo);
                 });

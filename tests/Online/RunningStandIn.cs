@@ -8,6 +8,7 @@ using CommunicationLayer.DeviceSearch;
 using DeviceStandIn;
 using DomainModel;
 using ExchangeData.DeviceIdentity;
+using ExchangeData.Enums;
 using USBIOCOMLib;
 
 namespace Tests.Online
@@ -103,6 +104,12 @@ namespace Tests.Online
             model.InitialisationSuccessful += (sender, e) => initialised.Set();
             model.ReadParameterForInit();
             return initialised.WaitOne(10000) ? model : null;
+        }
+
+        /// <summary>The user's pending value of an integer parameter of the model; null when none is pending.</summary>
+        internal static int? UserValue(IDomainModel model, DataName name)
+        {
+            return ((global::ExchangeData.Objects.ExtendedIntDataParameter)model.GetParameterData(name)).UserValue;
         }
 
         public void Dispose()

@@ -14,6 +14,7 @@ using easySET.Views.StartMenuViews.LoginView;
 using easySET.Views.Updater;
 using TaldaLix.Translation;
 using Xunit;
+using static Tests.easySET.EasySetFixture;
 using Users = easySET.UserManagement.UserManagement;
 
 namespace Tests.easySET
@@ -30,18 +31,6 @@ namespace Tests.easySET
         private const string TestPassword = "Start-123";
         private const string NewPassword = "Changed#456";
 
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
-        }
-
-        private static void Call(object owner, string method, params object[] args)
-        {
-            owner.GetType().GetMethod(method, Private).Invoke(owner, args);
-        }
-
         private static Dictionary<string, string> BuiltInIds(Users users)
         {
             return Field<Dictionary<string, string>>(users, "_customerIdHashs");
@@ -51,7 +40,7 @@ namespace Tests.easySET
         {
             Field<HTextBox>(dialog, "hTextBoxCustomerId").Text = id;
             Field<HTextBox>(dialog, "hTextBoxPassword").Text = password;
-            Call(dialog, "quatenoButtonLogin_Click", dialog, EventArgs.Empty);
+            Invoke(dialog, "quatenoButtonLogin_Click", dialog, EventArgs.Empty);
         }
 
         [Fact]
@@ -97,7 +86,7 @@ namespace Tests.easySET
                             Field<HTextBox>(dialog, "hTextBoxOldPassword").Text = oldPassword;
                             Field<HTextBox>(dialog, "hTextBoxNewPassword").Text = newPassword;
                             Field<HTextBox>(dialog, "hTextBoxNewPasswordAgain").Text = again;
-                            Call(dialog, "quatenoButtonChange_Click", dialog, EventArgs.Empty);
+                            Invoke(dialog, "quatenoButtonChange_Click", dialog, EventArgs.Empty);
                         };
 
                         change("wrong-pw", NewPassword, NewPassword);
@@ -151,7 +140,7 @@ namespace Tests.easySET
                     {
                         Assert.True(Field<Label>(d, "labelError").Visible);
                         Assert.Equal(UserType.Normal, users.ActualUser);
-                        Call(d, "linkLabelChangePassword_LinkClicked", d, null);
+                        Invoke(d, "linkLabelChangePassword_LinkClicked", d, null);
                     });
                     Step<LoginChangeForgetDialog>(steps, d =>
                     {
@@ -159,7 +148,7 @@ namespace Tests.easySET
                         Field<HTextBox>(d, "hTextBoxOldPassword").Text = TestPassword;
                         Field<HTextBox>(d, "hTextBoxNewPassword").Text = NewPassword;
                         Field<HTextBox>(d, "hTextBoxNewPasswordAgain").Text = NewPassword;
-                        Call(d, "quatenoButtonChange_Click", d, EventArgs.Empty);
+                        Invoke(d, "quatenoButtonChange_Click", d, EventArgs.Empty);
                     });
                     // The success message; the change dialog then closes itself.
                     steps.Enqueue(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f.GetType().Name.Contains("MessageBox"), f => f.Close()));
@@ -196,7 +185,7 @@ namespace Tests.easySET
                         }));
                     };
                     timer.Start();
-                    Call(startMenu, "OnLoginLogoutButtonClicked", loginButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    Invoke(startMenu, "OnLoginLogoutButtonClicked", loginButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                     timer.Stop();
                     EasySetFixture.Pump(200);
 
@@ -219,7 +208,7 @@ namespace Tests.easySET
                     Assert.False(restarted.CheckLogin(TestId, "wrong-pw", true));
 
                     // Logout from the same button: back to the Normal user.
-                    Call(startMenu, "OnLoginLogoutButtonClicked", loginButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    Invoke(startMenu, "OnLoginLogoutButtonClicked", loginButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                     EasySetFixture.Pump(200);
 
                     Assert.Equal(UserType.Normal, users.ActualUser);

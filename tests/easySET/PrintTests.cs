@@ -27,6 +27,7 @@ using TaldaLix.AbstractDataTypes;
 using TaldaLix.Translation;
 using TLV;
 using Xunit;
+using static Tests.easySET.EasySetFixture;
 
 namespace Tests.easySET
 {
@@ -75,11 +76,6 @@ namespace Tests.easySET
         public void Dispose()
         {
             Directory.Delete(_folder, true);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
         }
 
         [Fact]

@@ -1194,12 +1194,14 @@ namespace easySET.Views
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (_parameterView != null && (keyData == (Keys.Control | Keys.Z) || keyData == (Keys.Control | Keys.Y)))
+            if (_parameterView != null && keyData == (Keys.Control | Keys.Z))
             {
-                if (keyData == (Keys.Control | Keys.Z))
-                    BaseSingleton<ParameterChangeHistory>.Instance.Undo();
-                else
-                    BaseSingleton<ParameterChangeHistory>.Instance.Redo();
+                BaseSingleton<ParameterChangeHistory>.Instance.Undo();
+                return true;
+            }
+            if (_parameterView != null && keyData == (Keys.Control | Keys.Y))
+            {
+                BaseSingleton<ParameterChangeHistory>.Instance.Redo();
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);

@@ -940,16 +940,8 @@ namespace easySET.Views.StartMenuViews
                 }
             }
 
-            // With a folder path, Process.Start opens it in the Windows shell. Mono's shell start
-            // cannot open a folder, so there the desktop's opener (xdg-open) is asked to.
-            if (Environment.OSVersion.Platform == PlatformID.Unix)
-            {
-                System.Diagnostics.Process.Start("xdg-open", "\"" + dataDirectory.Replace('\\', Path.DirectorySeparatorChar) + "\"");
-            }
-            else
-            {
-                System.Diagnostics.Process.Start(dataDirectory);
-            }
+            // With a folder path, Process.Start opens it in the Windows shell.
+            EasySetManual.OpenInShell(dataDirectory);
 
             selectedButton.IsSelected = false;
         }
