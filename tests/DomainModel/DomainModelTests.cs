@@ -106,6 +106,28 @@ namespace Tests.DomainModel
             Assert.Equal(new[] { "TherapyMode_PCV", "TherapyMode_APCV", "TherapyMode_PSV", "TherapyMode_PSVS", "TherapyMode_CPAP" },
                 ((EnumerationData)model.GetParameterData(DataName.Set1TherapyMode)).AllowedValues);
         }
+
+        [Theory]
+        [InlineData(2002)]
+        [InlineData(2003)]
+        public void CaratProTableRulesKnowEveryTherapyModeItOffers(int version)
+        {
+            // The table's rules branch on the therapy mode of the set; each mode it offers is one they name
+            // and has its parameters.
+            var identity = new TlvDeviceIdentityOnline("CARATpro", null, "CP0000001", 3005, version, "127.0.0.1", ProtocolType.Tlv, ConnectionType.CommTcpIp);
+            identity.IdentityData = new Dictionary<DataName, Data> { { DataName.ParameterVersion, new IntData(version, null) } };
+            var model = DomainFactory.CreateDeviceModel(identity, false);
+
+            var modes = ((EnumerationData)model.GetParameterData(DataName.Set3TherapyMode)).AllowedValues;
+            Assert.Equal(9, modes.Length);
+            foreach (var mode in modes)
+            {
+                model.SetParameter(DataName.Set3TherapyMode, new EnumerationData(mode, modes), 1);
+                var set = (EnumerationData)model.GetParameterData(DataName.Set3TherapyMode);
+                Assert.Equal(mode, set.UserValue ?? set.Value);
+                Assert.NotEmpty(model.GetTherapyModeDataNames(DataName.Set3TherapyMode, Domain.Application));
+            }
+        }
     }
 
     /// <summary>

@@ -345,33 +345,6 @@ namespace Tests.Files
             }
         }
 
-        /// <summary>
-        /// Answers the dialog of the given kind that the action opens.
-        /// </summary>
-        private static void WhileOpen<TForm>(Action<TForm> answer, Action action) where TForm : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 300 };
-            timer.Tick += (sender, e) =>
-            {
-                var dialog = Application.OpenForms.OfType<TForm>().FirstOrDefault(form => form.Visible);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    answer(dialog);
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-        }
-
         #endregion
     }
 }

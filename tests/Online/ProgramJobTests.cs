@@ -75,6 +75,34 @@ namespace Tests.Online
             }
         }
 
+        [Fact]
+        public void CaratProFoundOverUsbIsShownInTheMainWindowWithTheModesOfItsTable()
+        {
+            using (var standIn = new RunningStandIn(usb: true, identity: device =>
+            {
+                device.Model = "CARATpro";
+                device.SerialNumber = "CP00000001";
+                device.FirmwareVersion = 3005;
+            }))
+            {
+                RunProgram(mainView =>
+                {
+                    string error = null;
+                    WhileOpen<MessageView>(message =>
+                    {
+                        error = Field<Control>(message, "lblMessageContent").Text;
+                        message.Close();
+                    }, () =>
+                    {
+                        var model = LoadInProgram(mainView, standIn.Device.SerialNumber).Item1;
+                        // The second set of a CARATpro with parameter version 2003 starts in pressure support.
+                        Assert.Equal("TherapyMode_PSV", ((EnumerationData)model.GetParameterData(DataName.Set2TherapyMode)).Value);
+                    });
+                    Assert.Null(error);
+                });
+            }
+        }
+
         /// <summary>
         /// The stand-in as the main window's device search lists it, loaded with the search view's
         /// Load button; the session's device and patient model.

@@ -112,7 +112,11 @@ namespace Tests.easySET
                 }
                 finally
                 {
+                    // The program's one device search would outlive the window and its UI thread; it
+                    // starts afresh with the next window or search.
+                    global::CommunicationLayer.DeviceSearch.DeviceSearcher.GetInstance().Stop();
                     mainView.Dispose();
+                    ForgetDisposedViews();
                 }
             });
         }
@@ -162,6 +166,33 @@ namespace Tests.easySET
 
 
         /// <summary>
+        /// Answers the dialog of the given kind that the action opens.
+        /// </summary>
+        public static void WhileOpen<TForm>(Action<TForm> answer, Action action) where TForm : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<TForm>().FirstOrDefault(form => form.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Lets the message loop run for the given time.
         /// </summary>
         public static void Pump(int milliseconds)
@@ -175,12 +206,20 @@ namespace Tests.easySET
         }
 
         /// <summary>
-        /// The program's views listen to the settings for its whole run and never let go, since
-        /// the program has one main window. The tests close windows; their views would still be
-        /// called on a settings change, so they are taken off the settings event here.
+        /// The program's views listen to the settings and the user management for its whole run and
+        /// never let go, since the program has one main window. The tests close windows; their views
+        /// would still be called on a settings or user change, so they are taken off those events here.
         /// </summary>
         public static void ForgetDisposedViews()
         {
+            var users = BaseSingleton<global::easySET.UserManagement.UserManagement>.Instance;
+            foreach (var handler in Field<Delegate>(users, "_userChanged")?.GetInvocationList() ?? new Delegate[0])
+            {
+                if (handler.Target is Control view && view.IsDisposed)
+                {
+                    users.UserChanged -= (EventHandler<global::easySET.UserManagement.UserChangedArgs>)handler;
+                }
+            }
             var field = typeof(System.Configuration.ApplicationSettingsBase).GetField("PropertyChanged", BindingFlags.Instance | BindingFlags.NonPublic)
                         ?? typeof(System.Configuration.ApplicationSettingsBase).GetField("_onPropertyChanged", BindingFlags.Instance | BindingFlags.NonPublic);
             var handlers = field?.GetValue(Settings.Default) as System.ComponentModel.PropertyChangedEventHandler;

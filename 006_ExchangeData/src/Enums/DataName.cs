@@ -1713,7 +1713,6 @@ namespace ExchangeData.Enums
         Co2LowMaxLimit,
         Co2LowMinLimit,
         CompactFlashRemoved,
-        ConfigCASI_0x00040,
         ContainerId,
         CorrectedTreatmentData,
         CountOpeningHrs,

@@ -390,5 +390,7 @@ namespace ExchangeData.Enums
         MinuteVol,
         MinuteVolume,
         SpontPressure,
+        MeasureBoxFlow,
+        FlexLevelCustom,
     }
 }

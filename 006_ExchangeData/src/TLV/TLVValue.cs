@@ -1114,18 +1114,9 @@ namespace ExchangeData.TLV
 		VSIMVT = 126,
 		VSIMVVT = 127,
 		// Spellings of the 004 parameter tables with no counterpart above
-		CMVPRVCduo = 141,
 		NIV_McPS_PCPS = 149,
-		PCVSIMVPRVCduo = 154,
-		PCVVG = 155,
-		PCV_BIPHASE_SIGH_TH = 157,
-		PCV_BIPHASE_TH = 158,
-		PCV_P_SIMV_S_AC_TH = 160,
 		Ststimv = 172,
 		UserDefined = 176,
-		VCV_SIMV_AC_VV = 180,
-		VCV_SIMV_S_AC_TH = 181,
-		VS = 182,
 	}
 	public enum ValuesTherapyStartState
 	{

@@ -27,7 +27,7 @@ namespace DomainModel.ParameterModel.Definitions
             AllowedValueTypes.Add(TlvTag.TherapyMode, typeof(ValuesTherapyMode));
             // Only these therapy modes are accepted as values for this family. Each mode listed
             // here should also have an entry in MapModeToParameter further down.
-            AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_APCV, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.PCV_P_SIMV_S_AC_TH, (int)ValuesTherapyMode.PCV_BIPHASE_TH, (int)ValuesTherapyMode.TherapyMode_AVCV, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.PCV_BIPHASE_SIGH_TH, (int)ValuesTherapyMode.VCV_SIMV_S_AC_TH, (int)ValuesTherapyMode.TherapyMode_CPAP });
+            AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_APCV, (int)ValuesTherapyMode.TherapyMode_PSV, (int)ValuesTherapyMode.TherapyMode_PSVS, (int)ValuesTherapyMode.TherapyMode_VCV, (int)ValuesTherapyMode.TherapyMode_AVCV, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP });
             AllowedValueTypes.Add(TlvTag.PressureSlopePattern, typeof(ValuesPressureSlopePattern));
             AllowedValues.Add(TlvTag.PressureSlopePattern, new[] { (int)ValuesPressureSlopePattern.PressureSlopePattern_5, (int)ValuesPressureSlopePattern.PressureSlopePattern_1, (int)ValuesPressureSlopePattern.PressureSlopePattern_2, (int)ValuesPressureSlopePattern.PressureSlopePattern_3, (int)ValuesPressureSlopePattern.PressureSlopePattern_4 });
             AllowedValueTypes.Add(TlvTag.FlowPattern, typeof(ValuesFlowPattern));
@@ -132,9 +132,9 @@ namespace DomainModel.ParameterModel.Definitions
                 // PCV_P_SIMV_S_AC_TH, NonProtectedSetting2 starts in PCV_BIPHASE_SIGH_TH, and
                 // every other set, including ProtectedSetting, starts in PCV_AC_TH.
                 group = (ValuesSetName)set;
-                var therapyMode = group == ValuesSetName.TherapySet_2 ? ValuesTherapyMode.PCV_P_SIMV_S_AC_TH
-                    : group == ValuesSetName.TherapySet_3 ? ValuesTherapyMode.PCV_BIPHASE_SIGH_TH
-                    : ValuesTherapyMode.TherapyMode_APCV;
+                var therapyMode = group == ValuesSetName.TherapySet_2 ? ValuesTherapyMode.TherapyMode_PSV
+                    : group == ValuesSetName.TherapySet_3 ? ValuesTherapyMode.TherapyMode_PSIMV
+                    : ValuesTherapyMode.TherapyMode_PCV;
                 // The group is registered before its parameters are added to it.
                 Groups.Add(group);
 
@@ -344,7 +344,7 @@ namespace DomainModel.ParameterModel.Definitions
             
 
             // Now initialize relations between modes and parameters
-            MapModeToParameter.Add(ValuesTherapyMode.VCV_SIMV_AC_VV, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_NONE, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure, 
                 TlvTag.FreqBiphase,
@@ -389,7 +389,7 @@ namespace DomainModel.ParameterModel.Definitions
             });
             // Each list names the parameters that belong to a therapy mode. A tag listed here that
             // was not registered for the current flags is removed only in the care case below.
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_APCV, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PCV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure, 
                 TlvTag.ExpirationPressure, 
@@ -416,7 +416,7 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_APCV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure, 
                 TlvTag.ExpirationPressure, 
@@ -447,7 +447,7 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
-            MapModeToParameter.Add(ValuesTherapyMode.PCV_P_SIMV_S_AC_TH, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure,  
                 TlvTag.ExpirationPressure, 
@@ -483,7 +483,7 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
-            MapModeToParameter.Add(ValuesTherapyMode.PCV_BIPHASE_TH, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSVS, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure, 
                 TlvTag.ExpirationPressure, 
@@ -516,7 +516,7 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_AVCV, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VCV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.TidalVolume, 
                 TlvTag.ExpirationPressure, 
@@ -539,7 +539,7 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
-            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VSIMV, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_AVCV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.TidalVolume, 
                 TlvTag.ExpirationPressure, 
@@ -566,7 +566,7 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
-            MapModeToParameter.Add(ValuesTherapyMode.PCV_BIPHASE_SIGH_TH, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_PSIMV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.InspirationPressure, 
                 TlvTag.PressureSupport,
@@ -599,7 +599,7 @@ namespace DomainModel.ParameterModel.Definitions
                 TlvTag.RateSigh, 
                 TlvTag.PeakPressureSigh
             });
-            MapModeToParameter.Add(ValuesTherapyMode.VCV_SIMV_S_AC_TH, new List<TlvTag> {
+            MapModeToParameter.Add(ValuesTherapyMode.TherapyMode_VSIMV, new List<TlvTag> {
                 TlvTag.TherapyMode, 
                 TlvTag.TidalVolume, 
                 TlvTag.PressureSupport,

@@ -61,9 +61,9 @@ namespace easySET.Views.DiscontinuousDataViews
 				_deviceModel = value;
 				_deviceIdentity = _deviceModel.DeviceIdentity;
 				_logEntriesView.DeviceIdentity = _deviceIdentity;
-				// A single-tube system is a CARAT_PRO whose ConfigCASI_0x00040 parameter is false.
+				// A single-tube system is a CARAT_PRO whose setup flags name the single tube.
 				// The flag is recomputed only when a new device model is assigned.
-				_caratProSingleTubeSystem = ((_deviceModel.DeviceIdentity.DeviceName==DeviceName.CARAT_PRO) && ((bool)(_deviceModel.GetParameterData(DataName.ConfigCASI_0x00040)).Value == false));
+				_caratProSingleTubeSystem = ((_deviceModel.DeviceIdentity.DeviceName==DeviceName.CARAT_PRO) && ((SetupFlagsCaratPro)_deviceModel.DeviceIdentity.ParameterSetupFlags).HasFlag(SetupFlagsCaratPro.SingleTube));
 			}
 		}
 
