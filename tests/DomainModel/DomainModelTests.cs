@@ -108,18 +108,19 @@ namespace Tests.DomainModel
         }
 
         [Theory]
-        [InlineData(2002)]
-        [InlineData(2003)]
-        public void CaratProTableRulesKnowEveryTherapyModeItOffers(int version)
+        [InlineData("CARATpro", 2002, 6, 9)]
+        [InlineData("CARATpro", 2003, 6, 9)]
+        [InlineData("LAVI", 2004, (int)SetupFlagsLavi.Lavi30, 7)]
+        public void TableRulesKnowEveryTherapyModeItOffers(string id, int version, int channelCount, int modeCount)
         {
             // The table's rules branch on the therapy mode of the set; each mode it offers is one they name
             // and has its parameters.
-            var identity = new TlvDeviceIdentityOnline("CARATpro", null, "CP0000001", 3005, version, "127.0.0.1", ProtocolType.Tlv, ConnectionType.CommTcpIp);
-            identity.IdentityData = new Dictionary<DataName, Data> { { DataName.ParameterVersion, new IntData(version, null) } };
+            var identity = new TlvDeviceIdentityOnline(id, null, "CDA1234567", 3005, version, "127.0.0.1", ProtocolType.Tlv, ConnectionType.CommTcpIp);
+            identity.IdentityData = new Dictionary<DataName, Data> { { DataName.ParameterVersion, new IntData(version, null) }, { DataName.CHANNELCOUNT, new IntData(channelCount, null) } };
             var model = DomainFactory.CreateDeviceModel(identity, false);
 
             var modes = ((EnumerationData)model.GetParameterData(DataName.Set3TherapyMode)).AllowedValues;
-            Assert.Equal(9, modes.Length);
+            Assert.Equal(modeCount, modes.Length);
             foreach (var mode in modes)
             {
                 model.SetParameter(DataName.Set3TherapyMode, new EnumerationData(mode, modes), 1);

@@ -357,8 +357,6 @@ namespace ExchangeData.Enums
         StartStopAutomaticStop,
         MeasureBoxPressureMin,
         MeasureBoxPressureMAP,
-        Ststimv,
-        UserDefined,
         PressureIncrease,
         TidalVolumeMultiplication,
         PressureUnit_mmHg,

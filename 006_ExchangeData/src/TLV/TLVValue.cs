@@ -1115,8 +1115,6 @@ namespace ExchangeData.TLV
 		VSIMVVT = 127,
 		// Spellings of the 004 parameter tables with no counterpart above
 		NIV_McPS_PCPS = 149,
-		Ststimv = 172,
-		UserDefined = 176,
 	}
 	public enum ValuesTherapyStartState
 	{

@@ -2583,7 +2583,6 @@ namespace TaldaLix.Translation
         PressureEdgeSteepest,
         StartStopAutomaticStop,
         TherapyMode_CPF,
-        Ststimv,
         Sigh_Inspiration,
         PressureIncrease,
         TidalVolumeMultiplication,

@@ -31,16 +31,16 @@ namespace DomainModel.ParameterModel.Definitions
             {
                 // Only this variant offers UserDefined, which is the only mode whose map below
                 // contains the NIV_ and startup/delay tags.
-                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_BILEVEL_S, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP, (int)ValuesTherapyMode.UserDefined });
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_APCV, (int)ValuesTherapyMode.TherapyMode_PSV, (int)ValuesTherapyMode.TherapyMode_PSVS, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP, (int)ValuesTherapyMode.TherapyMode_CPF });
             }
             else if (setFlags.HasFlag(SetupFlagsLavi.Lavi40))
             {
-                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_BILEVEL_S, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.TherapyMode_VSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP });
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_APCV, (int)ValuesTherapyMode.TherapyMode_PSV, (int)ValuesTherapyMode.TherapyMode_PSVS, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
             else
             {
                 // This variant drops Simv from the allowed modes.
-                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_BILEVEL_S, (int)ValuesTherapyMode.TherapyMode_PSIMV, (int)ValuesTherapyMode.Ststimv, (int)ValuesTherapyMode.TherapyMode_CPAP });
+                AllowedValues.Add(TlvTag.TherapyMode, new[] { (int)ValuesTherapyMode.TherapyMode_PCV, (int)ValuesTherapyMode.TherapyMode_APCV, (int)ValuesTherapyMode.TherapyMode_PSV, (int)ValuesTherapyMode.TherapyMode_PSVS, (int)ValuesTherapyMode.TherapyMode_CPAP });
             }
 
             // Dictionary.Add throws on a duplicate key, so each tag may be registered only once
@@ -175,7 +175,7 @@ namespace DomainModel.ParameterModel.Definitions
                 switch (sn)
                 {
                     case ValuesSetName.TherapySet_2:
-                        therapyMode = ValuesTherapyMode.TherapyMode_PSIMV;
+                        therapyMode = ValuesTherapyMode.TherapyMode_PSV;
                         break;
                     case ValuesSetName.TherapySet_3:
                         therapyMode = ValuesTherapyMode.TherapyMode_CPAP;
@@ -352,19 +352,19 @@ namespace DomainModel.ParameterModel.Definitions
                 new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.TherapyMode_BILEVEL_S,
+                ValuesTherapyMode.TherapyMode_APCV,
                 new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.TherapyMode_PSIMV,
+                ValuesTherapyMode.TherapyMode_PSV,
                 new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.ApnoeWaitTime, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.Ststimv,
+                ValuesTherapyMode.TherapyMode_PSVS,
                 new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.ExpirationPressure, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SafetyVolume, TlvTag.SafetyVolumeAddPressure, TlvTag.SighMode, TlvTag.Pinspatt, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.TherapyMode_VSIMV,
+                ValuesTherapyMode.TherapyMode_PSIMV,
                 new List<TlvTag> { TlvTag.TherapyMode, TlvTag.InspirationPressure, TlvTag.PressureSupport, TlvTag.ExpirationPressure, TlvTag.RespirationFrequency, TlvTag.InspirationTime, TlvTag.ExpirationRatio, TlvTag.InspirationTimeMax, TlvTag.InspirationTimeMin, TlvTag.PressureEdgeInspiration, TlvTag.PressureEdgeExpiration, TlvTag.SighSkip, TlvTag.PRESSURE_RISE_TIME_ADAPT, TlvTag.InspirationTriggerIgnoreTime, TlvTag.SighMode, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             // Cpap uses TargetPressure in place of Pinsp, PEEP and the timing tags.
@@ -373,17 +373,17 @@ namespace DomainModel.ParameterModel.Definitions
                 new List<TlvTag> { TlvTag.TherapyMode, TlvTag.CPAPPressure, TlvTag.Pinspatt, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmTidalVolumeMax, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmMinuteVolumeMax, TlvTag.AlarmMinuteVolumeMin, TlvTag.AlarmApnoeWaitTime, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min, TlvTag.AlarmOcclusion, TlvTag.AlarmLeakage });
             
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.UserDefined,
+                ValuesTherapyMode.TherapyMode_CPF,
                 new List<TlvTag> { TlvTag.TherapyMode, TlvTag.CflowTarget, TlvTag.CflowMaxPressure, TlvTag.CflowMinPressure, TlvTag.Pinspatt, TlvTag.AlarmPressureHigh, TlvTag.AlarmPressureLow, TlvTag.AlarmFlowDeviationPositive, TlvTag.AlarmFlowDeviationNegative, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin, TlvTag.AlarmFiO2Max, TlvTag.AlarmFiO2Min });
             
             // Spontan and Vcv have maps even though neither is in any allowed TherapyMode list
             // above.
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.TherapyMode_PSV,
+                ValuesTherapyMode.TherapyMode_VCV,
                 new List<TlvTag> { TlvTag.TherapyMode, TlvTag.Pinspreat, TlvTag.TidalHighAlarmAbs, TlvTag.PressureEdgeInspiration, TlvTag.SighSkip, TlvTag.InspirationTriggerIgnoreTime, TlvTag.MinExpirationTime, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin });
             
             this.MapModeToParameter.Add(
-                ValuesTherapyMode.TherapyMode_VCV,
+                ValuesTherapyMode.TherapyMode_VSIMV,
                 new List<TlvTag> { TlvTag.TherapyMode, TlvTag.EpministungsPlus, TlvTag.MaxPressureVolume, TlvTag.TidalHighAlarmAbs, TlvTag.FlowPattern, TlvTag.SighSkip, TlvTag.InspirationTriggerIgnoreTime, TlvTag.MinExpirationTime, TlvTag.AlarmTidalVolumeMin, TlvTag.AlarmRespirationFrequencyMax, TlvTag.AlarmRespirationFrequencyMin });
 
             #endregion
