@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DomainModel;
+using DorneMex.LayoutControls.QuatenoRibbon;
 using easySET.LookupTablesXml;
 using easySET.UserManagement;
 using easySET.Properties;
@@ -14,12 +15,14 @@ using easySET.Views.StartMenuViews.DevSearchView;
 using ExchangeData.DeviceIdentity;
 using easySET.Views.ParameterViews;
 using easySET.Views.ParameterViews.ParameterControls;
+using easySET.Views.RibbonControls;
 using ExchangeData.Enums;
 using ExchangeData.Objects;
 using ExchangeData.TLV;
 using Storage;
 using Storage.FileData.TlvFileDescriptions;
 using TaldaLix.AbstractDataTypes;
+using TaldaLix.Translation;
 using Tests.easySET;
 using Xunit;
 using static Tests.easySET.EasySetFixture;
@@ -27,16 +30,32 @@ using static Tests.easySET.EasySetFixture;
 namespace Tests.Online
 {
     /// <summary>
-    /// J11, J12 and J25 with the program's classes on a device loaded from the stand-in; J12 and J25 in
-    /// the main window's session.
+    /// J11, J12 and J25 with the program's classes on a device loaded from the stand-in, in the main
+    /// window's session.
     /// </summary>
     public class ProgramJobTests
     {
-        private static ModelController LoadDevice()
+        /// <summary>
+        /// The parameter page's ribbon button with the given text, clicked as a user clicks it; the
+        /// program's message that follows is closed and its text handed back.
+        /// </summary>
+        private static string ClickPresetButton(MainView mainView, TranslationEntryId text, string preset)
         {
-            var model = RunningStandIn.Load(RunningStandIn.SearchOnNetwork());
-            Assert.NotNull(model);
-            return model;
+            var button = All(Field<HRibbonPage>(mainView, "_settingsRibbonPage")).OfType<RibbonButton>()
+                .Single(candidate => candidate.ButtonText == TranslationProvider.GetTranslation(text));
+            string message = null;
+            FileDialogAnswer.Next(preset);
+            WhileOpen<MessageView>(view =>
+            {
+                message = Field<Control>(view, "lblMessageContent").Text;
+                view.Close();
+            }, () =>
+            {
+                Invoke(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Invoke(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            });
+            Pump(300);
+            return message;
         }
 
         [Fact]
@@ -44,34 +63,42 @@ namespace Tests.Online
         {
             using (var standIn = new RunningStandIn())
             {
-                var model = LoadDevice();
                 var preset = Path.Combine(standIn.Folder, "TREND3-DDA1234567.xpsh");
-                UserManagement.Instance.Logout();
-                model.SetParameter(DataName.Set1InspirationPressure, new IntData(1200, null), 1);
-
-                ParameterPresetResult saved = null;
-                ParameterPresetResult loaded = null;
-                EasySetFixture.RunOnUiThread(() =>
+                var users = UserManagement.Instance;
+                var customerIds = Field<Dictionary<string, string>>(users, "_customerIdHashs");
+                users.Logout();
+                RunProgram(mainView =>
                 {
-                    var presets = new TlvParameterPresets(model);
-                    FileDialogAnswer.Next(preset);
-                    saved = presets.SavePresets();
+                    var model = LoadInProgram(mainView, standIn.Device.SerialNumber).Item1;
+                    model.SetParameter(DataName.Set1InspirationPressure, new IntData(1200, null), 1);
+                    Assert.Contains(TranslationProvider.GetTranslation(TranslationEntryId.PresetSaved), ClickPresetButton(mainView, TranslationEntryId.MmSave, preset));
+
+                    Assert.True(FileOpening.IsTlvPresetData(new FileInfo(preset)));
+                    Assert.DoesNotContain(standIn.Device.SerialNumber, System.Text.Encoding.UTF8.GetString(File.ReadAllBytes(preset)));
+                    var presetParameters = FileOpening.OpenTlvFileData(preset).OfType<TlvParameterFileData>().Single();
+                    var values = TlvDataMapper.ConvertComplexesTlvToData(presetParameters.ParameterGroups, new Dictionary<DataName, Exception>());
+                    Assert.Equal(1200, ((IntData)values[DataName.Set1InspirationPressure]).Value);
+
+                    // A user who is not logged in loads only the values the preset rules allow him:
+                    // the therapy pressure stays as the device has it.
                     model.SetParameter(DataName.Set1InspirationPressure, new IntData(1500, null), 1);
-                    FileDialogAnswer.Next(preset);
-                    loaded = presets.LoadPresets();
+                    Assert.Contains(TranslationProvider.GetTranslation(TranslationEntryId.PresetLoaded), ClickPresetButton(mainView, TranslationEntryId.CommonLoad, preset));
+                    Assert.Equal(1500, RunningStandIn.UserValue(model, DataName.Set1InspirationPressure));
+
+                    // A service user, put in place as the login tests do, gets the preset's value back.
+                    customerIds["T-4711"] = PasswordHash.CreateHash("Start-123");
+                    try
+                    {
+                        Assert.True(users.CheckLogin("T-4711", "Start-123"));
+                        Assert.Contains(TranslationProvider.GetTranslation(TranslationEntryId.PresetLoaded), ClickPresetButton(mainView, TranslationEntryId.CommonLoad, preset));
+                        Assert.Equal(1200, RunningStandIn.UserValue(model, DataName.Set1InspirationPressure));
+                    }
+                    finally
+                    {
+                        customerIds.Remove("T-4711");
+                        users.Logout();
+                    }
                 });
-
-                Assert.Equal(ParameterPresetResult.Results.Success, saved.Result);
-                Assert.True(FileOpening.IsTlvPresetData(new FileInfo(preset)));
-                Assert.DoesNotContain(standIn.Device.SerialNumber, System.Text.Encoding.UTF8.GetString(File.ReadAllBytes(preset)));
-                var presetParameters = FileOpening.OpenTlvFileData(preset).OfType<TlvParameterFileData>().Single();
-                var values = TlvDataMapper.ConvertComplexesTlvToData(presetParameters.ParameterGroups, new Dictionary<DataName, Exception>());
-                Assert.Equal(1200, ((IntData)values[DataName.Set1InspirationPressure]).Value);
-
-                // A user who is not logged in loads only the values the preset rules allow him:
-                // the therapy pressure stays as the device has it.
-                Assert.Equal(ParameterPresetResult.Results.Success, loaded.Result);
-                Assert.Equal(1500, RunningStandIn.UserValue(model, DataName.Set1InspirationPressure));
             }
         }
 

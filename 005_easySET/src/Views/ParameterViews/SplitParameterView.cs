@@ -1,9 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using DomainModel;
 using DorneMex.LayoutControls;
 using DorneMex.LayoutControls.QuatenoRibbon;
 using TaldaLix.Translation;
 using easySET.LookupTablesXml;
+using easySET.Views.RibbonControls;
 using easySET.Views.ParameterViews.ParameterViewLayoutControls;
 
 namespace easySET.Views.ParameterViews
@@ -12,7 +16,8 @@ namespace easySET.Views.ParameterViews
     /// The layout of CaratFaceLiftParameterView for the device groups with therapy sets: patient
     /// settings docked at the top, the therapy sets left and the other settings right of the
     /// splitter below. Patient parameters are taken from the patient model when one is given,
-    /// all others from the device model.
+    /// all others from the device model. The ribbon page gets the buttons that load and save the
+    /// device model's parameter presets.
     /// </summary>
     public abstract class SplitParameterView : BaseParameterView
     {
@@ -21,6 +26,9 @@ namespace easySET.Views.ParameterViews
         private readonly ParameterArrangement _parameterArrangement;
         private IDomainModel _deviceModel;
         private IDomainModel _patientModel;
+        private readonly RibbonButtonGroup _ribbonPresetButtonGroup = new RibbonButtonGroup();
+        private RibbonButton _ribbonLoadPresetButton;
+        private RibbonButton _ribbonSavePresetButton;
 
         protected SplitParameterView(IDomainModel curDomainModel, IDomainModel curPatientModel, HRibbonPage ribbonPage)
         {
@@ -32,8 +40,72 @@ namespace easySET.Views.ParameterViews
             _patientModel = curPatientModel;
             _parameterArrangement = XmlLookupTableInOut.ReadDeviceSpecificParameterArrangement(curDomainModel.DeviceIdentity);
 
+            AddPresetButtons(ribbonPage);
             DesignParameterView();
             Properties.Settings.Default.PropertyChanged += On_Settings_PropertyChanged;
+        }
+
+        /// <summary>
+        /// The strips are docked at the top in reverse order of adding: load stands above save.
+        /// </summary>
+        private void AddPresetButtons(HRibbonPage ribbonPage)
+        {
+            _ribbonSavePresetButton = CreateNewPresetButton(Properties.Resources.save_normal, Properties.Resources.save_inactive, Properties.Resources.save_pressed, Properties.Resources.save_mouseover);
+            _ribbonSavePresetButton.ButtonClick += On_RibbonButton_SavePresetClicked;
+            _ribbonPresetButtonGroup.AddRibbonButtonColOne(_ribbonSavePresetButton);
+
+            _ribbonLoadPresetButton = CreateNewPresetButton(Properties.Resources.open_normal, Properties.Resources.open_inactive, Properties.Resources.open_pressed, Properties.Resources.open_mouseover);
+            _ribbonLoadPresetButton.ButtonClick += On_RibbonButton_LoadPresetClicked;
+            _ribbonPresetButtonGroup.AddRibbonButtonColOne(_ribbonLoadPresetButton);
+
+            ribbonPage.Controls.Add(_ribbonPresetButtonGroup);
+            _ribbonPresetButtonGroup.Dock = DockStyle.Left;
+            _ribbonPresetButtonGroup.BringToFront();
+            _ribbonPresetButtonGroup.Enabled = true;
+            _ribbonPresetButtonGroup.ButtonAlignmentColOne = ContentAlignment.MiddleLeft;
+        }
+
+        private static RibbonButton CreateNewPresetButton(Image normal, Image inactive, Image pressed, Image mouseOver)
+        {
+            var presetButton = new RibbonButton();
+            presetButton.SetImages(new Dictionary<HControlImageName, Image>
+            {
+                {HControlImageName.MouseOverImageBack, normal},
+                {HControlImageName.CheckedImageBack, inactive},
+                {HControlImageName.NormalImageBack, pressed},
+                {HControlImageName.ToggledImageBack, mouseOver}
+            });
+            presetButton.Enabled = true;
+            presetButton.IsSelected = false;
+            return presetButton;
+        }
+
+        private void On_RibbonButton_LoadPresetClicked(object sender, EventArgs e)
+        {
+            ShowPresetResult(ParameterPresetFactory.GetParameterPresets(_deviceModel).LoadPresets(), TranslationEntryId.SvPresetLoadingSucceed, TranslationEntryId.SvPresetLoadingError);
+            _ribbonLoadPresetButton.IsSelected = false;
+        }
+
+        private void On_RibbonButton_SavePresetClicked(object sender, EventArgs e)
+        {
+            ShowPresetResult(ParameterPresetFactory.GetParameterPresets(_deviceModel).SavePresets(), TranslationEntryId.SvPresetSavingSucceed, TranslationEntryId.SvPresetSavingError);
+            _ribbonSavePresetButton.IsSelected = false;
+        }
+
+        /// <summary>
+        /// A preset the user aborted shows nothing; otherwise the outcome heads the result's own
+        /// message.
+        /// </summary>
+        private static void ShowPresetResult(ParameterPresetResult result, TranslationEntryId succeeded, TranslationEntryId failed)
+        {
+            if (result.Result == ParameterPresetResult.Results.UserAbort)
+            {
+                return;
+            }
+
+            var success = result.Result == ParameterPresetResult.Results.Success;
+            MessageView.Show(TranslationProvider.GetTranslation(success ? succeeded : failed) + Environment.NewLine + result.Message,
+                success ? MessageView.Kind.Info : MessageView.Kind.Error, MessageView.MessageButtons.Ok);
         }
 
         protected override void DesignParameterView()
@@ -110,6 +182,9 @@ namespace easySET.Views.ParameterViews
             {
                 patient.CaptionName = TranslationProvider.GetTranslation(TranslationEntryId.PatientDisposition);
             }
+            _ribbonPresetButtonGroup.GroupName = TranslationProvider.GetTranslation(TranslationEntryId.SvPresets);
+            _ribbonLoadPresetButton.ButtonText = TranslationProvider.GetTranslation(TranslationEntryId.CommonLoad);
+            _ribbonSavePresetButton.ButtonText = TranslationProvider.GetTranslation(TranslationEntryId.MmSave);
         }
     }
 }
