@@ -12,11 +12,13 @@ using System.Windows.Forms;
 using DeviceLogs;
 using DomainModel;
 using DorneMex.LayoutControls.QuatenoRibbon;
+using DorneMex.LayoutControls.QuatenoTab;
 using DorneMex.LayoutControls.QuatenoTreeView;
 using easySET.LookupTablesXml;
 using easySET.Printings;
 using easySET.Properties;
 using easySET.Views.ContinuousDataViews;
+using easySET.Views.StatisticsViews;
 using easySET.Views.StartMenuViews.PrintingView;
 using ExchangeData;
 using ExchangeData.DeviceIdentity;
@@ -33,8 +35,9 @@ namespace Tests.easySET
 {
     /// <summary>
     /// The print screen over a session from a memory-card folder the test writes (one therapy with
-    /// three pressure samples): the chosen curves show in the preview, and printing puts the pages
-    /// into a PDF printer queue of this machine's CUPS (CUPS-PDF writes them to its output folder).
+    /// three pressure samples, one day's minute-volume histogram): the chosen curves and statistics
+    /// show in the preview, and printing puts the pages into a PDF printer queue of this machine's
+    /// CUPS (CUPS-PDF writes them to its output folder).
     /// </summary>
     [Collection("easySET program")]
     public sealed class PrintTests : IDisposable
@@ -60,6 +63,10 @@ namespace Tests.easySET
                     P(TlvTag.RecordingIntervallTime, Int(1000)), P(TlvTag.SyncIntervall, Int(60000)), ident),
                 Sample(50), Sample(60), Sample(70),
                 C(TlvTag.RecordEnd, P(TlvTag.UnixTimeStamp, Time(TherapyStart.AddSeconds(3))), ident));
+            Write(Path.Combine(_folder, "STAT", "STAT001.LOG"),
+                C(TlvTag.FileHeaderHistogramLog, P(TlvTag.UnixTimeStamp, Time(TherapyStart.Date)), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DeviceID, Str("TREND3"))),
+                C(TlvTag.HistogramAMV, P(TlvTag.StartValue, Int(0)), P(TlvTag.StepValue, Int(100)),
+                    P(TlvTag.DatenArrayLong, new[] { 10, 80, 10 }.SelectMany(BitConverter.GetBytes).ToArray())));
 
             // The program reads its data files from its working directory.
             string programFolder = Path.GetDirectoryName(typeof(Printer).Assembly.Location);
@@ -79,7 +86,7 @@ namespace Tests.easySET
         }
 
         [Fact]
-        public void PreviewShowsTheChosenCurvesAndPrintingWritesThePagesToThePrinterQueue()
+        public void PreviewShowsTheChosenCurvesAndStatisticsAndPrintingWritesThePagesToThePrinterQueue()
         {
             string outputFolder = CupsPdfQueue.Start();
             Settings.Default.Printer = CupsPdfQueue.Name;
@@ -89,7 +96,7 @@ namespace Tests.easySET
 
             DateTime printed = DateTime.MinValue;
             int pages = 0;
-            List<string> chosenCurves = null;
+            List<string> chosenContent = null;
             EasySetFixture.RunOnUiThread(() =>
             {
                 ClosedWindows.Detach();
@@ -98,12 +105,14 @@ namespace Tests.easySET
                 IDomainModel model = DomainFactory.CreateDeviceModel(identity, true);
                 IDomainModel patientModel = BaseSingleton<PatientDataProvider>.Instance.GetDeviceSpecificPatientModel(identity);
                 BaseDeviceLog logs = LogFactory.CreateInterpreter(model);
-                processor.ReadDeviceLogs(logs);
 
-                using (var form = new Form { ClientSize = new Size(1200, 900) })
+                // On the screen as a whole: the test reads what the screen shows.
+                using (var form = new Form { ClientSize = new Size(1200, 900), StartPosition = FormStartPosition.Manual, Location = Point.Empty })
                 using (var continuousView = new ContinuousDataView(new HRibbonPage()))
+                using (var statisticsView = new StatisticsView(new HRibbonPage()))
                 {
-                    var view = new PrintingMainView { Dock = DockStyle.Fill };
+                    // Hidden until the start menu's Print button shows it.
+                    var view = new PrintingMainView { Dock = DockStyle.Fill, Visible = false };
                     form.Controls.Add(view);
                     form.Show();
                     // The session as MainView and the start menu hand it on.
@@ -111,27 +120,54 @@ namespace Tests.easySET
                     Printer.Instance.PatientModell = patientModel;
                     Printer.Instance.DeviceLogs = logs;
                     continuousView.DeviceLogs = logs;
+                    statisticsView.DeviceLogs = logs;
                     view.DeviceModel = model;
                     view.PatientModel = patientModel;
                     view.DeviceLogs = logs;
+                    // The file's logs are read in a task, as MainView reads them.
+                    processor.ReadDeviceLogsInTask(logs);
+                    var selection = Field<PrintContentSelection>(view, "_printContentSelection");
+                    var curveNodes = Field<List<HTreeNode>>(selection, "_detailCurveNodes");
+                    var statisticNodes = Field<List<HTreeNode>>(selection, "_percentileNodes");
+                    for (int i = 0; i < 100 && (curveNodes.Count == 0 || statisticNodes.Count == 0); i++)
+                    {
+                        EasySetFixture.Pump(100);
+                    }
+                    view.Visible = true;
+                    // The user opens the content selection's tab.
+                    Field<QuatenoTab>(view, "_printingTab").SelectTab(TranslationEntryId.tabContentSelection.ToString());
                     EasySetFixture.Pump(300);
 
-                    var page = Field<OverviewPage>(Field<PrintOverview>(view, "_printOverview"), "_overviewPage");
+                    var overview = Field<PrintOverview>(view, "_printOverview");
+                    var page = Field<OverviewPage>(overview, "_overviewPage");
                     int inkWithoutContent = Ink(page);
 
-                    // The user ticks the curves in the content selection.
-                    var curveNodes = Field<List<HTreeNode>>(Field<PrintContentSelection>(view, "_printContentSelection"), "_detailCurveNodes");
+                    // The entries of the curve and statistic trees are drawn on the screen.
+                    Assert.True(ScreenInk(Field<HCheckedTree>(selection, "_hCheckedTreeTherapy")) > 0);
+                    Assert.True(ScreenInk(Field<HCheckedTree>(selection, "_hCheckedTreeStatistics")) > 0);
+
+                    // The user ticks the curves and the statistics in the content selection.
                     Assert.Contains(DataName.Pressure, curveNodes.Select(node => (DataName)node.Value));
-                    foreach (HTreeNode node in curveNodes)
+                    Assert.Contains(DataName.MinuteVolume, statisticNodes.Select(node => (DataName)node.Value));
+                    foreach (HTreeNode node in curveNodes.Concat(statisticNodes))
                     {
                         node.Checked = true;
                     }
                     EasySetFixture.Pump(300);
-                    chosenCurves = curveNodes.Select(node => TranslationMapping.GetTranslation((DataName)node.Value)).ToList();
+                    chosenContent = curveNodes.Concat(statisticNodes).Select(node => TranslationMapping.GetTranslation((DataName)node.Value)).ToList();
 
                     Assert.True(Ink(page) > inkWithoutContent);
                     pages = Printer.Instance.MaxPageNumber;
-                    Assert.True(pages >= 1);
+                    Assert.True(pages >= 2);
+                    // The statistics follow the curves: the preview turned to the last page shows another page.
+                    var previewArea = Field<Control>(overview, "_overViewScrollPanel");
+                    int firstPageOnScreen = ScreenInk(previewArea);
+                    for (int i = 1; i < pages; i++)
+                    {
+                        Invoke(overview, "On_btnArrowRight_MouseClick", overview, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    }
+                    EasySetFixture.Pump(300);
+                    Assert.NotEqual(firstPageOnScreen, ScreenInk(previewArea));
                     // The choice is kept in the user settings file.
                     Assert.Contains(DataName.Pressure.ToString(), new Settings().SelectedPrintContent.Cast<string>());
 
@@ -145,12 +181,12 @@ namespace Tests.easySET
             string pdf = CupsPdfQueue.WaitForOutput(outputFolder, printed);
             Assert.Equal(pages.ToString(), Regex.Match(Tool("pdfinfo", "\"" + pdf + "\""), @"Pages:\s+(\d+)").Groups[1].Value);
             string text = Tool("pdftotext", "\"" + pdf + "\" -");
-            // The header and the footer of the page as well as the chosen curves.
+            // The header and the footer of the page as well as the chosen curves and statistics.
             Assert.Contains(SerialNumber, text);
             Assert.Contains(TranslationProvider.GetTranslation(TranslationEntryId.page_text), text);
-            foreach (string curve in chosenCurves)
+            foreach (string content in chosenContent)
             {
-                Assert.Contains(curve, text);
+                Assert.Contains(content, text);
             }
         }
 
@@ -163,19 +199,40 @@ namespace Tests.easySET
             using (var bitmap = new Bitmap(page.Width, page.Height))
             {
                 page.DrawToBitmap(bitmap, new Rectangle(0, 0, page.Width, page.Height));
-                int ink = 0;
-                for (int x = 0; x < bitmap.Width; x++)
+                return Ink(bitmap);
+            }
+        }
+
+        /// <summary>
+        /// The number of dark pixels that the screen shows of the control.
+        /// </summary>
+        private static int ScreenInk(Control control)
+        {
+            Rectangle area = control.RectangleToScreen(control.ClientRectangle);
+            using (var bitmap = new Bitmap(area.Width, area.Height))
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
-                    for (int y = 0; y < bitmap.Height; y++)
+                    graphics.CopyFromScreen(area.Location, Point.Empty, area.Size);
+                }
+                return Ink(bitmap);
+            }
+        }
+
+        private static int Ink(Bitmap bitmap)
+        {
+            int ink = 0;
+            for (int x = 0; x < bitmap.Width; x++)
+            {
+                for (int y = 0; y < bitmap.Height; y++)
+                {
+                    if (bitmap.GetPixel(x, y).GetBrightness() < 0.5f)
                     {
-                        if (bitmap.GetPixel(x, y).GetBrightness() < 0.5f)
-                        {
-                            ink++;
-                        }
+                        ink++;
                     }
                 }
-                return ink;
             }
+            return ink;
         }
 
         private static string Tool(string fileName, string arguments)

@@ -225,6 +225,12 @@ namespace easySET.Views.StartMenuViews.PrintingView
         {
             set
             {
+                // Under Mono InvokeRequired needs the control's own handle; without it the log events of the
+                // reading thread build the curve and statistic nodes (and their handles) on that thread.
+                if (!this.IsHandleCreated)
+                {
+                    this.CreateHandle();
+                }
                 this.UnRegisterDeviceLogsListener();
 
                 this._deviceLogs = value;

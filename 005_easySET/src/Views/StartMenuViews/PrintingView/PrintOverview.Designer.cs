@@ -50,6 +50,8 @@ namespace easySET.Views.StartMenuViews.PrintingView
                 _hTBoxPrevNumber.Text = _previewNumber.ToString();
 
                 Refresh();
+                // Mono's Refresh repaints the direct children only; the page lies in the scroll panel.
+                _overviewPage.Refresh();
             }
         }
 
