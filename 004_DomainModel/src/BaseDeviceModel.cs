@@ -703,7 +703,7 @@ namespace DomainModel
         /// </summary>
         /// <param name="parameterNames">Die Namen der gewünschten Parameter</param>
         /// <returns>Die Werte. Sind zu den angegebenen Namen keine ex.-Data vorhanden (d.h. in diesem Gerät gibt es diese Parameter nicht), so ist der Name nicht enthalten.</returns>
-        public Dictionary<DataName, Data> GetParameters(List<DataName> parameterNames)
+        public virtual Dictionary<DataName, Data> GetParameters(List<DataName> parameterNames)
         {
             if (parameterNames == null)
             {

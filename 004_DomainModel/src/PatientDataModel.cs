@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DomainModel.Parameter;
 using ExchangeData.DeviceIdentity;
 using ExchangeData.Enums;
@@ -42,6 +43,26 @@ namespace DomainModel
                     Parameter[entry.Key].SetDeviceValue(entry.Value.Value);
                     Parameter[entry.Key].TakeDeviceChangeToDomain();
                 }
+            }
+        }
+
+        /// <summary>
+        /// A stored date is given as value and user value, as the stored patient gives it: the parameter view shows
+        /// a date's user value, the device search its value. A date still at its default stays without user value.
+        /// </summary>
+        public override Dictionary<DataName, Data> GetParameters(List<DataName> parameterNames)
+        {
+            lock (Parameter)
+            {
+                var parameters = base.GetParameters(parameterNames);
+                foreach (var name in parameters.Keys.ToList())
+                {
+                    if (parameters[name] is DateTimeDataParameter date && date.UserValue == null && Parameter[name].HasDomainDiffersDefault())
+                    {
+                        parameters[name] = date.SetUserValue(date.Value);
+                    }
+                }
+                return parameters;
             }
         }
     }

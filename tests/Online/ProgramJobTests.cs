@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DomainModel;
+using DorneMex.LayoutControls.QuatenoDateTimePicker;
 using DorneMex.LayoutControls.QuatenoRibbon;
 using easySET.LookupTablesXml;
 using easySET.UserManagement;
@@ -155,6 +156,13 @@ namespace Tests.Online
             return Tuple.Create(Field<IDomainModel>(mainView, "_curDeviceModel"), Field<IDomainModel>(mainView, "_curPatientModel") as PatientDataModel);
         }
 
+        private static HDateTimePicker BirthdayPicker(MainView mainView)
+        {
+            var birthday = All(Field<BaseParameterView>(mainView, "_parameterView")).OfType<ParameterDateTime>()
+                .Single(control => Field<DataName>(control, "_dateTimeDataName") == DataName.Birthday);
+            return Field<HDateTimePicker>(birthday, "hTimePicker1");
+        }
+
         private static void PressKeys(MainView mainView, Keys keys)
         {
             var message = new Message();
@@ -206,10 +214,14 @@ namespace Tests.Online
                         var firstName = All(Field<BaseParameterView>(mainView, "_parameterView")).OfType<ParameterTextBox>()
                             .Single(box => Field<DataName>(box, "_dataName") == DataName.FirstName);
                         Field<Control>(firstName, "_hTextBox").Text = "Erika";
+                        BirthdayPicker(mainView).Value = new DateTime(1980, 12, 13);
                         Pump(300);
                         // The start menu's Close ends the session.
                         var startMenu = Field<StartMenu>(mainView, "_startMenuView");
                         Invoke(startMenu, "OnCloseButtonClicked", Field<object>(startMenu, "_buttonClose"), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                        // Loaded again, the patient panel shows the stored birthday.
+                        LoadInProgram(mainView, standIn.Device.SerialNumber);
+                        Assert.Equal(new DateTime(1980, 12, 13), BirthdayPicker(mainView).Value?.Date);
                     });
                     Assert.True(File.Exists(Path.Combine(standIn.Folder, "PatientData.xxml")));
 
@@ -218,6 +230,8 @@ namespace Tests.Online
                     var reloaded = provider.GetDeviceSpecificPatientModel(identity);
                     Assert.NotNull(reloaded.PatientGuid);
                     Assert.Equal("Erika", ((StringData)reloaded.GetParameterData(DataName.FirstName)).Value);
+                    // The device search's patient box shows the birthday too.
+                    Assert.Equal(new DateTime(1980, 12, 13).ToShortDateString(), ParameterValueTransformation.GetCustomPatientStringOf(reloaded, DataName.Birthday));
                 }
                 finally
                 {
