@@ -122,10 +122,9 @@ namespace Tests.easySET
                 Thread.Sleep(1000);
                 Assert.False(File.Exists(installed));
 
-                // Asked again, the user agrees: the installer runs and the program ends. (Mono's Application.Exit ends
-                // only the innermost loop, so the dialogs are closed first and the question comes from the main window.)
-                driver.CloseDialogs();
-                driver.RunDownloadedUpdate();
+                // Asked again in the update dialog of the About view, the user agrees: the installer runs and the
+                // program ends.
+                driver.ClickUpdateAction();
                 Assert.Equal(startQuestion, driver.WaitForMessage());
                 driver.AnswerMessage(true);
                 Assert.True(run.Join(30000));
@@ -228,27 +227,6 @@ namespace Tests.easySET
         {
             Form message = WaitForForm(nameof(MessageView));
             return OnUi(() => ((Label)Field(message, "lblMessageContent")).Text);
-        }
-
-        public void CloseDialogs()
-        {
-            OnUi(() =>
-            {
-                WaitForForm("UpdateForm").Close();
-                WaitForForm("AboutBoxView").Close();
-                return true;
-            });
-            for (int attempt = 0; attempt < 100 && OnUi(() => Application.OpenForms.Count) > 1; attempt++)
-            {
-                Thread.Sleep(100);
-            }
-            // Lets the dialogs' loops end.
-            Thread.Sleep(500);
-        }
-
-        public void RunDownloadedUpdate()
-        {
-            _mainView.BeginInvoke(new MethodInvoker(() => AutoUpdater.RunUpdateFile(AutoUpdater.Instance.TempFilePath)));
         }
 
         public void AnswerMessage(bool agree)

@@ -183,8 +183,14 @@ namespace easySET.Views.Updater
                 // program's loop still runs; its open forms tell it is a WinForms app.
                 if (Application.MessageLoop || Application.OpenForms.Count > 0)
                 {
-                    // WinForms app
+                    // WinForms app. Mono's Application.Exit ends only the innermost message loop; the loops of the
+                    // dialogs the question comes from (About, update) and the program's then each wait for a quit
+                    // message, which a thread without forms posts them.
+                    var loops = Application.OpenForms.Count;
                     Application.Exit();
+                    var quit = new Thread(() => { for (var loop = 1; loop < loops; loop++) Application.ExitThread(); });
+                    quit.Start();
+                    quit.Join();
                 }
                 else
                 {
