@@ -1754,7 +1754,7 @@ namespace DomainModel
 
                             // The device ended up with a value other than the one sent. The device
                             // value is stored directly and reported with the written parameters.
-                            if (Parameter.ContainsKey(curParameter.Key) && !Parameter[curParameter.Key].EqualsCurrentValue(curParameter.Value))
+                            if (Parameter.ContainsKey(curParameter.Key) && !Parameter[curParameter.Key].EqualsCurrentValue(curParameter.Value.Value))
                             {
                                 Logger.Error("Parameter " + curParameter.Key + " wurde unerwartet vom Gerät geändert.");
 

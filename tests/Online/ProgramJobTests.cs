@@ -131,6 +131,53 @@ namespace Tests.Online
             }
         }
 
+        [Fact]
+        public void CaratProWithThePlugInShowsTheDeviceValuesAndSendsAChangeWithinItsRules()
+        {
+            using (var standIn = new RunningStandIn(usb: true, identity: device =>
+            {
+                device.Model = "CARATpro";
+                device.SerialNumber = "CP00000001";
+                device.FirmwareVersion = 3005;
+                device.ParameterVersion = 1001;
+            }))
+            {
+                RunProgram(mainView =>
+                {
+                    string error = null;
+                    WhileOpen<MessageView>(message =>
+                    {
+                        error = Field<Control>(message, "lblMessageContent").Text;
+                        message.Close();
+                    }, () =>
+                    {
+                        var model = LoadInProgram(mainView, standIn.Device.SerialNumber).Item1;
+                        Assert.IsType<DravaRenModel>(model);
+                        // the identity as the device gives it, not the plug-in's default
+                        Assert.Equal(3005, ((IntData)model.GetParameterData(DataName.FirmwareVersion)).Value);
+                        var mode = All(Field<BaseParameterView>(mainView, "_parameterView")).OfType<ParameterCombo>()
+                            .Single(combo => Field<DataName>(combo, "_dataName") == DataName.Set1TherapyMode);
+                        Assert.Equal("TherapyMode_CPAP", Field<global::DorneMex.LayoutControls.RenbelioCombo.QuatenoCombo>(mode, "quatenoCombo1").SelectedItem.Value);
+
+                        Dictionary<DataName, Data> echoed = null;
+                        ((BaseDeviceModel)model).ParameterWrittenToDevice += (sender, e) => echoed = e.NewParameterValues;
+                        model.SetParameter(DataName.Set1TherapyMode, new StringData("TherapyMode_PSV"), 1);
+                        // The plug-in keeps the shortest inspiration time 0.1 s below the longest (at most 5 s): refused.
+                        Assert.Throws<global::DomainModel.Exceptions.ParameterChangeException>(() => model.SetParameter(DataName.Set1InspirationTimeMin, new IntData(50, null), 1));
+                        Assert.True(model.SendParameters());
+                        for (int i = 0; i < 50 && echoed == null; i++)
+                        {
+                            Pump(200);
+                        }
+                        Assert.Equal("TherapyMode_PSV", ((StringData)echoed[DataName.Set1TherapyMode]).Value);
+                        Assert.DoesNotContain(DataName.Set1InspirationTimeMin, echoed.Keys);
+                        Assert.Equal("TherapyMode_PSV", ((StringData)model.GetParameterData(DataName.Set1TherapyMode)).Value);
+                    });
+                    Assert.Null(error);
+                });
+            }
+        }
+
         /// <summary>
         /// The stand-in as the main window's device search lists it, loaded with the search view's
         /// Load button; the session's device and patient model.
@@ -147,6 +194,11 @@ namespace Tests.Online
             }
             Assert.NotNull(listed);
             Invoke(searchView, "On_FoundDevPanel_Clicked", listed, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            // The Load button is enabled once the device can be loaded (a model read from the device).
+            for (int i = 0; i < 100 && !Field<Control>(searchView, "_btnLoadDevice").Enabled; i++)
+            {
+                Pump(200);
+            }
             Invoke(searchView, "On_btnLoadDevice_MouseClick", searchView, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             for (int i = 0; i < 100 && Field<BaseParameterView>(mainView, "_parameterView") == null; i++)
             {

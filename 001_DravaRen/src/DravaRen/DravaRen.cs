@@ -89,8 +89,8 @@ namespace DravaRen
                         defaultValues.Add(name.Value, new IntData((int)parameter.Default, GetUnit(parameter.Unit)));
                         break;
                     case ParameterDataType.Enum:
-                        dataNames.Add(name.Value, new EnumerationData(parameter.Value.ToString(), parameter.AllowedValues.Select(value => value.ToString()).ToArray()));
-                        defaultValues.Add(name.Value, new StringData(parameter.Default.ToString()));
+                        dataNames.Add(name.Value, new EnumerationData(GetValueName(id, (int)parameter.Value), parameter.AllowedValues.Select(value => GetValueName(id, value)).ToArray()));
+                        defaultValues.Add(name.Value, new StringData(GetValueName(id, (int)parameter.Default)));
                         break;
                     case ParameterDataType.Bool:
                         dataNames.Add(name.Value, new BoolData((bool)parameter.Value));
@@ -108,8 +108,8 @@ namespace DravaRen
                         defaultValues.Add(name.Value, new DateTimeData(ToDateTime((long)parameter.Default)));
                         break;
                     case ParameterDataType.ArrayInt:
-                        dataNames.Add(name.Value, new StringArrayData(((int[])parameter.Value).Select(value => value.ToString()).ToArray()));
-                        defaultValues.Add(name.Value, new StringArrayData(((int[])parameter.Default).Select(value => value.ToString()).ToArray()));
+                        dataNames.Add(name.Value, new StringArrayData(((int[])parameter.Value).Select(value => GetValueName(id, value)).ToArray()));
+                        defaultValues.Add(name.Value, new StringArrayData(((int[])parameter.Default).Select(value => GetValueName(id, value)).ToArray()));
                         break;
                 }
             }
@@ -127,7 +127,7 @@ namespace DravaRen
                 int? id = GetParameterId(entry.Key);
                 if (id != null && _plugIn.GetParameter(id.Value) != null)
                 {
-                    newValues[id.Value] = ToPlugInValue(_plugIn.GetParameter(id.Value), entry.Value.Value);
+                    newValues[id.Value] = ToPlugInValue(id.Value, _plugIn.GetParameter(id.Value), entry.Value.Value);
                 }
             }
 
@@ -137,7 +137,7 @@ namespace DravaRen
 
         /// <summary>
         /// Prepares data read from the device for the model: drops what the device code does not
-        /// manage and gives enumerations their text form.
+        /// manage and gives enumerations their value names.
         /// </summary>
         public bool ConvertDeviceDataForModel(Dictionary<DataName, Data> incoming)
         {
@@ -145,7 +145,7 @@ namespace DravaRen
         }
 
         /// <summary>
-        /// Prepares model data for the device: enumerations as numbers, time stamps as seconds.
+        /// Prepares model data for the device: enumerations as numbers.
         /// </summary>
         public bool ConvertModelDataForDevice(Dictionary<DataName, Data> outgoing)
         {
@@ -224,7 +224,7 @@ namespace DravaRen
                     {
                         names[id.Value] = entry.Key;
                         Parameter parameter = _plugIn.GetParameter(id.Value);
-                        values[id.Value] = parameter == null ? entry.Value.Value : ToPlugInValue(parameter, entry.Value.Value);
+                        values[id.Value] = parameter == null ? entry.Value.Value : ToPlugInValue(id.Value, parameter, entry.Value.Value);
                     }
                 }
 
@@ -244,11 +244,11 @@ namespace DravaRen
                     object value = values[entry.Key];
                     if (parameter.Type == ParameterDataType.Enum)
                     {
-                        data[entry.Value] = forModel ? (Data)new StringData(value.ToString()) : new IntData((int)value, null);
+                        data[entry.Value] = forModel ? (Data)new StringData(GetValueName(entry.Key, (int)value)) : new IntData((int)value, null);
                     }
                     else if (parameter.Type == ParameterDataType.TimeStamp)
                     {
-                        data[entry.Value] = forModel ? (Data)new DateTimeData(ToDateTime((long)value)) : new Int64Data((long)value, null);
+                        data[entry.Value] = new DateTimeData(ToDateTime((long)value));
                     }
                 }
 
@@ -260,21 +260,39 @@ namespace DravaRen
             }
         }
 
-        private static object ToPlugInValue(Parameter parameter, object value)
+        private static object ToPlugInValue(int id, Parameter parameter, object value)
         {
             switch (parameter.Type)
             {
                 case ParameterDataType.Enum:
-                    return value is string text ? int.Parse(text) : System.Convert.ToInt32(value);
+                    return value is string text ? GetValueNumber(id, text) : System.Convert.ToInt32(value);
                 case ParameterDataType.TimeStamp:
                     return value is DateTime time ? (long)(time.ToUniversalTime() - UnixEpoch).TotalSeconds : System.Convert.ToInt64(value);
                 case ParameterDataType.ArrayInt:
-                    return value is string[] texts ? texts.Select(int.Parse).ToArray() : value;
+                    return value is string[] texts ? texts.Select(text => GetValueNumber(id, text)).ToArray() : value;
                 case ParameterDataType.Int:
                     return System.Convert.ToInt32(value);
                 default:
                     return value;
             }
+        }
+
+        /// <summary>
+        /// The name of a value as the TLV mapping gives it for the tag of the parameter (the member of
+        /// the tag's Values enum, e.g. TherapyMode_PSV); a number that names no member stays a number.
+        /// </summary>
+        private static string GetValueName(int id, int value)
+        {
+            Data data = TlvDataDeserializer.GetDataObject((ushort)(id & 0xFFFF), TlvDataSerializer.SerializeIntValue(value));
+            return data is StringData name ? name.Value : value.ToString();
+        }
+
+        /// <summary>
+        /// The number of a value name (or of a number in text form) of the tag of the parameter.
+        /// </summary>
+        private static int GetValueNumber(int id, string name)
+        {
+            return TlvDataSerializer.SerializeData((ushort)(id & 0xFFFF), new StringData(name)).DeserializeIntValue();
         }
 
         private static DateTime ToDateTime(long seconds)
@@ -287,14 +305,20 @@ namespace DravaRen
             return ids.Select(GetDataName).Where(name => name != null).Select(name => name.Value).ToList();
         }
 
+        /// <summary>
+        /// The device's languages (the Language group, which no group command reads) go by the name
+        /// the program reads them under, with their own command.
+        /// </summary>
         private static DataName? GetDataName(int id)
         {
             TlvParameterGroup group;
-            return GroupOfIdPrefix.TryGetValue(id >> 16, out group) ? TlvDataNameMapping.GetDataNameFromTlvTag((ushort)(id & 0xFFFF), group) : null;
+            DataName? name = GroupOfIdPrefix.TryGetValue(id >> 16, out group) ? TlvDataNameMapping.GetDataNameFromTlvTag((ushort)(id & 0xFFFF), group) : null;
+            return name == DataName.AvailableLanguages ? DataName.TLV_AllowedLanguages : name;
         }
 
         private static int? GetParameterId(DataName name)
         {
+            name = name == DataName.TLV_AllowedLanguages ? DataName.AvailableLanguages : name;
             TlvParameterGroup? group = TlvDataNameMapping.GetTlvParameterGroupFromDataName(name);
             ushort? tag = TlvDataNameMapping.GetTlvTagFromDataName(name);
             if (group == null || tag == null || !GroupOfIdPrefix.ContainsValue(group.Value))

@@ -1172,6 +1172,7 @@ namespace easySET.Views
 
         /// <summary>
         /// A change made in the views (sender 1) goes into the change history; undo and redo send theirs as 2.
+        /// The table model gives the old values as parameters, the plug-in model as plain values.
         /// </summary>
         private void On_model_ParameterChangedByUser(object sender, ParameterChangedEventArgs e)
         {
@@ -1180,7 +1181,7 @@ namespace easySET.Views
                 var changedParas = info.NewParameterValues
                     .Where(p => p.Value is IParameterExchangeData && info.OldParameterValues.ContainsKey(p.Key))
                     .ToDictionary(p => p.Key, p => new ParameterMemo(p.Key,
-                        ((IParameterExchangeData)info.OldParameterValues[p.Key]).CurrentUserValueAsExchangeData,
+                        (info.OldParameterValues[p.Key] as IParameterExchangeData)?.CurrentUserValueAsExchangeData ?? info.OldParameterValues[p.Key],
                         ((IParameterExchangeData)p.Value).CurrentUserValueAsExchangeData));
                 if (changedParas.Count > 0)
                 {

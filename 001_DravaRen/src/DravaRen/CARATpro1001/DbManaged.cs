@@ -6,7 +6,8 @@ namespace DravaRen.CARATpro1001
     /// <summary>
     /// Parameters managed by the device code: type, default, limits and step per parameter id,
     /// and the pairs of parameters whose values depend on each other. Values are in the device's
-    /// internal units (pressures in 0.1 cmH2O, times in ms, volumes in ml).
+    /// internal units (pressures in 0.01 cmH2O, times in ms, volumes in ml) and steps of the display
+    /// tables; enumerations take the numbers the device sends for their tag.
     /// </summary>
     internal class DbManaged
     {
@@ -23,12 +24,12 @@ namespace DravaRen.CARATpro1001
             for (int set = 1; set <= 3; set++)
             {
                 Add(T(set, PID.Therapy1_TherapyMode), set, new[] { 1, 2, 3, 4, 5 });
-                Add(T(set, PID.Therapy1_InspirationPressure), 150, 40, 400, 5);
-                Add(T(set, PID.Therapy1_ExpirationPressure), 50, 0, 250, 5);
-                Add(T(set, PID.Therapy1_CPAPPressure), 80, 40, 200, 5);
-                Add(T(set, PID.Therapy1_PressureSupport), 100, 0, 360, 5);
-                Add(T(set, PID.Therapy1_MaxPressureVolume), 300, 40, 400, 5);
-                Add(T(set, PID.Therapy1_MinPressureVolume), 80, 40, 400, 5);
+                Add(T(set, PID.Therapy1_InspirationPressure), 1500, 400, 4000, 50);
+                Add(T(set, PID.Therapy1_ExpirationPressure), 500, 0, 2500, 50);
+                Add(T(set, PID.Therapy1_CPAPPressure), 800, 400, 2000, 50);
+                Add(T(set, PID.Therapy1_PressureSupport), 1000, 0, 3600, 50);
+                Add(T(set, PID.Therapy1_MaxPressureVolume), 3000, 400, 4000, 50);
+                Add(T(set, PID.Therapy1_MinPressureVolume), 800, 400, 4000, 50);
                 Add(T(set, PID.Therapy1_RespirationFrequency), 12, 4, 50, 1);
                 Add(T(set, PID.Therapy1_InspirationTimeAutoOn), false);
                 Add(T(set, PID.Therapy1_InspirationTime), 1500, 300, 5000, 100, 0, T(set, PID.Therapy1_InspirationTimeAutoOn));
@@ -40,17 +41,17 @@ namespace DravaRen.CARATpro1001
                 Add(T(set, PID.Therapy1_TidalVolume), 500, 50, 2000, 10);
                 Add(T(set, PID.Therapy1_SafetyVolumeOn), false);
                 Add(T(set, PID.Therapy1_SafetyVolume), 300, 50, 2000, 10, T(set, PID.Therapy1_SafetyVolumeOn), 0);
-                Add(T(set, PID.Therapy1_SafetyVolumeAddPressure), 50, 0, 200, 5, T(set, PID.Therapy1_SafetyVolumeOn), 0);
+                Add(T(set, PID.Therapy1_SafetyVolumeAddPressure), 500, 0, 2000, 50, T(set, PID.Therapy1_SafetyVolumeOn), 0);
                 Add(T(set, PID.Therapy1_PressureSlopePattern), 3, new[] { 1, 2, 3, 4, 5 });
                 Add(T(set, PID.Therapy1_FlowPattern), 1, new[] { 1, 2, 3, 4, 5 });
                 Add(T(set, PID.Therapy1_SighMode), 0, new[] { 0, 1 });
-                Add(T(set, PID.Therapy1_InspirationTriggerSensitivity), 30, 10, 150, 1);
+                Add(T(set, PID.Therapy1_InspirationTriggerSensitivity), 3, new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 });
                 Add(T(set, PID.Therapy1_InspirationTriggerSilentOn), false);
                 Add(T(set, PID.Therapy1_ExpirationTriggerPercentage), 25, 5, 90, 5);
                 Add(T(set, PID.Therapy1_InspirationTriggerIgnoreTimeOn), false);
                 Add(T(set, PID.Therapy1_InspirationTriggerIgnoreTime), 300, 0, 2000, 100, T(set, PID.Therapy1_InspirationTriggerIgnoreTimeOn), 0);
-                Add(T(set, PID.Therapy1_AlarmPressureAberrationPositive), 50, 10, 200, 5);
-                Add(T(set, PID.Therapy1_AlarmPressureAberrationNegative), 50, 10, 200, 5);
+                Add(T(set, PID.Therapy1_AlarmPressureAberrationPositive), 500, 100, 2000, 50);
+                Add(T(set, PID.Therapy1_AlarmPressureAberrationNegative), 500, 100, 2000, 50);
                 AddAlarm(set, PID.Therapy1_AlarmApnoeWaitTime, PID.Therapy1_ApnoeWaitTimeAlarmOn, 20, 5, 60, 1);
                 AddAlarm(set, PID.Therapy1_AlarmLeakage, PID.Therapy1_LeakageAlarmOn, 40, 5, 120, 1);
                 AddAlarm(set, PID.Therapy1_AlarmTidalVolumeMax, PID.Therapy1_TidalVolumeMaxAlarmOn, 1000, 50, 2500, 10);
@@ -67,7 +68,7 @@ namespace DravaRen.CARATpro1001
                 AddAlarm(set, PID.Therapy1_AlarmHeartRateMin, PID.Therapy1_HeartRateMinAlarmOn, 50, 30, 200, 1);
 
                 // the expiration pressure stays at least 2 cmH2O below the inspiration pressure
-                AddPair(T(set, PID.Therapy1_ExpirationPressure), T(set, PID.Therapy1_InspirationPressure), 20);
+                AddPair(T(set, PID.Therapy1_ExpirationPressure), T(set, PID.Therapy1_InspirationPressure), 200);
                 AddPair(T(set, PID.Therapy1_InspirationTimeMin), T(set, PID.Therapy1_InspirationTimeMax), 100);
                 AddPair(T(set, PID.Therapy1_AlarmTidalVolumeMin), T(set, PID.Therapy1_AlarmTidalVolumeMax), 10);
                 AddPair(T(set, PID.Therapy1_AlarmRespirationFrequencyMin), T(set, PID.Therapy1_AlarmRespirationFrequencyMax), 1);
@@ -78,10 +79,10 @@ namespace DravaRen.CARATpro1001
             }
 
             // device
-            Add(PID.Device_DebugLevel_SDCart, 0, 0, 5, 1);
-            Add(PID.Device_DebugLevel_Device, 0, 0, 5, 1);
+            Add(PID.Device_DebugLevel_SDCart, 0, new[] { 0, 1, 5, 9 });
+            Add(PID.Device_DebugLevel_Device, 0, new[] { 0, 1, 5, 9 });
             Add(PID.Device_UserMode, 0, new[] { 0, 1 });
-            Add(PID.Device_FiO2Monitoring, false);
+            Add(PID.Device_FiO2Monitoring, 0, new[] { 0, 1 });
             Add(PID.Device_NumberOfTherapySet, 3, 1, 3, 1);
             Add(PID.Device_ActivTherapyParameterSet, 1, new[] { 1, 2, 3 });
             Add(PID.Device_ServicePin, 0, 0, 9999, 1);
@@ -96,38 +97,40 @@ namespace DravaRen.CARATpro1001
             Add(PID.Device_StandbyTime, 300, 60, 3600, 20, PID.Device_StandbyTimeOn, 0);
 
             // user
-            Add(PID.User_PecentilePlot1Type, 1, new[] { 0, 1, 2, 3, 4, 5 });
-            Add(PID.User_PecentilePlot2Type, 2, new[] { 0, 1, 2, 3, 4, 5 });
+            int[] percentilePlots = { 0, 0x800c, 0x800d, 0x800e, 0x800f, 0x8010, 0x8011, 0x8012 };
+            Add(PID.User_PecentilePlot1Type, 0x800c, percentilePlots);
+            Add(PID.User_PecentilePlot2Type, 0x800d, percentilePlots);
             Add(PID.User_BrightnessDisplay, 80, 10, 100, 10);
             Add(PID.User_BrightnessDisplayStandby, 20, 10, 100, 10);
             Add(PID.User_ActivLanguageID, (int)PID.Language_EN, new[] { (int)PID.Language_DE, (int)PID.Language_EL, (int)PID.Language_EN, (int)PID.Language_IT, (int)PID.Language_PL, (int)PID.Language_ES, (int)PID.Language_TR, (int)PID.Language_ZH });
-            Add(PID.User_PressureUnit, 0, new[] { 0, 1, 2 });
+            Add(PID.User_PressureUnit, 3, new[] { 3, 1, 2 });
             Add(PID.User_VolumeUnit, 0, new[] { 0, 1 });
             Add(PID.User_SoundVolume, 50, 10, 100, 10);
             Add(PID.User_KeyLockOn, false);
             Add(PID.User_KeyLockTime, 60, 10, 600, 10, PID.User_KeyLockOn, 0);
             Add(PID.User_TherapySwitchOffMode, 0, new[] { 0, 1 });
-            Add(PID.User_TimePlot1YAxisCategory, 1, new[] { 0, 1, 2, 3, 4 });
-            Add(PID.User_TimePlot2YAxisCategory, 2, new[] { 0, 1, 2, 3, 4 });
-            Add(PID.User_TimePlot3YAxisCategory, 3, new[] { 0, 1, 2, 3, 4 });
+            int[] timePlots = { 0, 109, 110, 159, 156 };
+            Add(PID.User_TimePlot1YAxisCategory, 109, timePlots);
+            Add(PID.User_TimePlot2YAxisCategory, 110, timePlots);
+            Add(PID.User_TimePlot3YAxisCategory, 159, timePlots);
             Add(PID.User_TimePlot1TimeRange, 10000, 5000, 60000, 5000);
             Add(PID.User_TimePlot1AutoScale, true);
             Add(PID.User_TimePlot2AutoScale, true);
             Add(PID.User_TimePlot3AutoScale, true);
             Add(PID.User_XYPlot1Type, 0, new[] { 0, 1 });
             Add(PID.User_XYPlot1Autoscale, true);
-            Add(PID.User_TimePlotPressureLimitMin, 0, 0, 500, 100);
-            Add(PID.User_TimePlotPressureLimitMax, 400, 100, 600, 100);
-            Add(PID.User_TimePlotFlowLimitMin, -2000, -3000, 0, 10);
-            Add(PID.User_TimePlotFlowLimitMax, 2000, 0, 3000, 10);
+            Add(PID.User_TimePlotPressureLimitMin, 0, 0, 5000, 1000);
+            Add(PID.User_TimePlotPressureLimitMax, 4000, 1000, 6000, 1000);
+            Add(PID.User_TimePlotFlowLimitMin, -200000, -300000, 0, 10000);
+            Add(PID.User_TimePlotFlowLimitMax, 200000, 0, 300000, 10000);
             Add(PID.User_TimePlotVolumeLimitMin, 0, 0, 2900, 100);
             Add(PID.User_TimePlotVolumeLimitMax, 1000, 100, 3000, 100);
             Add(PID.User_TimePlotFiO2LimitMin, 20, 0, 90, 10);
             Add(PID.User_TimePlotFiO2LimitMax, 100, 30, 100, 10);
-            Add(PID.User_XYPlotPressureLimitMin, 0, 0, 500, 100);
-            Add(PID.User_XYPlotPressureLimitMax, 400, 100, 600, 100);
-            Add(PID.User_XYPlotFlowLimitMin, -2000, -3000, 0, 10);
-            Add(PID.User_XYPlotFlowLimitMax, 2000, 0, 3000, 10);
+            Add(PID.User_XYPlotPressureLimitMin, 0, 0, 5000, 1000);
+            Add(PID.User_XYPlotPressureLimitMax, 4000, 1000, 6000, 1000);
+            Add(PID.User_XYPlotFlowLimitMin, -200000, -300000, 0, 10000);
+            Add(PID.User_XYPlotFlowLimitMax, 200000, 0, 300000, 10000);
             Add(PID.User_XYPlotVolumeLimitMin, 0, 0, 2900, 100);
             Add(PID.User_XYPlotVolumeLimitMax, 1000, 100, 3000, 100);
             Add(PID.User_ShowInspirationstimeAsRatio, false);
@@ -141,9 +144,9 @@ namespace DravaRen.CARATpro1001
             // identity, clock, counters, accu
             Add(PID.Identity_FirmwareVersion, 1000, 0, 9999, 1);
             Add(PID.Identity_ParameterVersion, 1001, 1001, 1001, 1);
-            Add(PID.Identity_HardwareVersionA, "");
-            Add(PID.Identity_HardwareVersionB, "");
-            Add(PID.Identity_HardwareVersionC, "");
+            Add(PID.Identity_HardwareVersionA, 1000, 1000, 9999, 1);
+            Add(PID.Identity_HardwareVersionB, 1000, 1000, 9999, 1);
+            Add(PID.Identity_HardwareVersionC, 1000, 1000, 9999, 1);
             Add(PID.RTC_DeviceClock, 946684800L, 946684800L, 4102444799L);
             Add(PID.Counter_CounterOperation, 0, 0, int.MaxValue, 1);
             Add(PID.Counter_CounterOperationFix, 0, 0, int.MaxValue, 1);
@@ -154,8 +157,8 @@ namespace DravaRen.CARATpro1001
             Add(PID.Accu_ActualBatteryCapacityRelative, 100, 0, 100, 1);
             Add(PID.Accu_ActualBatteryTimeStamp, 946684800L, 946684800L, 4102444799L);
             Add(PID.Accu_ActualStatusAccuData, 0, new[] { 0, 1, 2 });
-            _orderedPairs.Add(new KeyValuePair<PID[], int>(new[] { PID.User_TimePlotPressureLimitMin, PID.User_TimePlotPressureLimitMax }, 100));
-            _orderedPairs.Add(new KeyValuePair<PID[], int>(new[] { PID.User_XYPlotPressureLimitMin, PID.User_XYPlotPressureLimitMax }, 100));
+            _orderedPairs.Add(new KeyValuePair<PID[], int>(new[] { PID.User_TimePlotPressureLimitMin, PID.User_TimePlotPressureLimitMax }, 1000));
+            _orderedPairs.Add(new KeyValuePair<PID[], int>(new[] { PID.User_XYPlotPressureLimitMin, PID.User_XYPlotPressureLimitMax }, 1000));
         }
 
         public Dictionary<PID, Parameter> GetManagedParameters()
