@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CommunicationLayer.DeviceIdentity;
 using DomainModel;
 using DorneMex.LayoutControls.QuatenoDateTimePicker;
 using DorneMex.LayoutControls.QuatenoRibbon;
@@ -15,6 +16,7 @@ using easySET.Views.StartMenuViews;
 using easySET.Views.StartMenuViews.DevSearchView;
 using ExchangeData.DeviceIdentity;
 using easySET.Views.ParameterViews;
+using easySET.Views.ParameterChangedView;
 using easySET.Views.ParameterViews.ParameterControls;
 using easySET.Views.RibbonControls;
 using ExchangeData.Enums;
@@ -190,7 +192,9 @@ namespace Tests.Online
             for (int i = 0; i < 150 && listed == null; i++)
             {
                 Pump(200);
-                listed = All(searchView).OfType<FoundDevicePanel>().FirstOrDefault(panel => panel.DeviceIdentity.SerialNumber == serialNumber);
+                // a device whose session was closed is listed anew, with a new connection
+                listed = All(searchView).OfType<FoundDevicePanel>().FirstOrDefault(panel => panel.DeviceIdentity.SerialNumber == serialNumber
+                    && ((IDeviceIdentityOnline)panel.DeviceIdentity).Communication?.Closed != true);
             }
             Assert.NotNull(listed);
             Invoke(searchView, "On_FoundDevPanel_Clicked", listed, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
@@ -243,6 +247,40 @@ namespace Tests.Online
                     Assert.Equal(1200, RunningStandIn.UserValue(model, DataName.Set1InspirationPressure));
                     // Undo and redo are no new changes of their own.
                     Assert.Equal(1, BaseSingleton<ParameterChangeHistory>.Instance.MaxUndo);
+                });
+            }
+        }
+
+        [Fact]
+        public void CloseCancelledInTheCompareWindowKeepsTheSessionThatClosesLaterAndLoadsAgain()
+        {
+            using (var standIn = new RunningStandIn())
+            {
+                RunProgram(mainView =>
+                {
+                    UserManagement.Instance.Logout();
+                    var model = LoadInProgram(mainView, standIn.Device.SerialNumber).Item1;
+                    var communication = ((IDeviceIdentityOnline)model.DeviceIdentity).Communication;
+                    model.SetParameter(DataName.PinCode, new IntData(1, null), 1);
+                    Pump(300);
+                    var startMenu = Field<StartMenu>(mainView, "_startMenuView");
+                    var click = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+
+                    // Close, Yes to send the change, then Cancel in the compare window: the session stays as it was.
+                    WhileOpen<CompareBeforeSendView>(compare => Invoke(compare, "_btnCancel_MouseClick", compare, click),
+                        () => WhileOpen<MessageView>(message => Invoke(message, "hButtonOkYes_Click", message, EventArgs.Empty),
+                            () => Invoke(startMenu, "OnCloseButtonClicked", Field<object>(startMenu, "_buttonClose"), click)));
+                    Assert.Same(model, Field<IDomainModel>(mainView, "_curDeviceModel"));
+                    Assert.NotNull(Field<BaseParameterView>(mainView, "_parameterView"));
+                    Assert.False(communication.Closed);
+                    Assert.Equal(1, RunningStandIn.UserValue(model, DataName.PinCode));
+
+                    // Close with No ends it; the device is loaded again.
+                    WhileOpen<MessageView>(message => Invoke(message, "hButtonNo_Click", message, EventArgs.Empty),
+                        () => Invoke(startMenu, "OnCloseButtonClicked", Field<object>(startMenu, "_buttonClose"), click));
+                    Assert.Null(Field<IDomainModel>(mainView, "_curDeviceModel"));
+                    Assert.True(communication.Closed);
+                    Assert.NotSame(model, LoadInProgram(mainView, standIn.Device.SerialNumber).Item1);
                 });
             }
         }

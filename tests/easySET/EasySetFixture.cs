@@ -208,14 +208,15 @@ namespace Tests.easySET
         /// <summary>
         /// The program's views listen to the settings and the user management for its whole run and
         /// never let go, since the program has one main window. The tests close windows; their views
-        /// would still be called on a settings or user change, so they are taken off those events here.
+        /// would still be called on a settings or user change, so they are taken off those events here, as are
+        /// the views of the sessions they closed, which no window holds.
         /// </summary>
         public static void ForgetDisposedViews()
         {
             var users = BaseSingleton<global::easySET.UserManagement.UserManagement>.Instance;
             foreach (var handler in Field<Delegate>(users, "_userChanged")?.GetInvocationList() ?? new Delegate[0])
             {
-                if (handler.Target is Control view && view.IsDisposed)
+                if (handler.Target is Control view && (view.IsDisposed || view.FindForm() == null))
                 {
                     users.UserChanged -= (EventHandler<global::easySET.UserManagement.UserChangedArgs>)handler;
                 }

@@ -789,18 +789,18 @@ namespace easySET.Views.StartMenuViews
         }
 
         /// <summary>
-        /// Cancel returns without closing the device connection. On OK or No it closes the file or
+        /// Cancel returns false without closing the device connection. On OK or No it closes the file or
         /// SD path, closes the online communication and removes the identity from the device
         /// searcher. The menu then returns to device search. The session model field itself is not
         /// cleared here.
         /// </summary>
-        private void CloseCurrentDeviceSession()
+        private bool CloseCurrentDeviceSession()
         {
             DialogResult dontClose = DontCloseAndSendParameters();
 
             if (dontClose == DialogResult.Cancel)
             {
-                return;
+                return false;
             }
             if (dontClose == DialogResult.OK)
             {
@@ -833,6 +833,7 @@ namespace easySET.Views.StartMenuViews
                 SetBigButtonAsSelected(_buttonDevSearch);
                 SetToVisible(_curDevSearchView);
             }
+            return true;
         }
 
         #endregion
@@ -1138,7 +1139,7 @@ namespace easySET.Views.StartMenuViews
         }
 
         /// <summary>
-        /// Listeners receive a null device and patient model after the close routine returns.
+        /// Listeners receive a null device and patient model after the close routine has closed the session.
         /// </summary>
         private void OnCloseButtonClicked(object sender, MouseEventArgs e)
         {
@@ -1149,9 +1150,12 @@ namespace easySET.Views.StartMenuViews
             }
 
             selectedButton.IsSelected = true;
-            CloseCurrentDeviceSession();
+            bool closed = CloseCurrentDeviceSession();
             selectedButton.IsSelected = false;
-            DeviceSelected?.Invoke(this, new ParameterModelEventArgs(null, null));
+            if (closed)
+            {
+                DeviceSelected?.Invoke(this, new ParameterModelEventArgs(null, null));
+            }
         }
 
         /// <summary>
@@ -1169,8 +1173,10 @@ namespace easySET.Views.StartMenuViews
 
             if (e != null && e.CommandSucceed)
             {
-                CloseCurrentDeviceSession();
-                DeviceSelected?.Invoke(this, new ParameterModelEventArgs(null, null));
+                if (CloseCurrentDeviceSession())
+                {
+                    DeviceSelected?.Invoke(this, new ParameterModelEventArgs(null, null));
+                }
             }
             else
             {
