@@ -91,6 +91,30 @@ namespace Tests.Files
         }
 
         [Fact]
+        public void FileOpenedTwiceIsListedOnceInTheRecentlyUsedFiles()
+        {
+            var archive = Path.Combine(_root, "card.ash");
+            new TlvDirectoryProcessor(_card, ConnectionType.UsbStorage).SaveSdCardDeviceData(archive, false);
+
+            RunProgram(mainView =>
+            {
+                ForgetClosedWindows(DirectoryDeviceSearcher.GetInstance());
+                for (int i = 0; i < 2; i++)
+                {
+                    ChooseInDialog(archive, () => ClickStartMenu(mainView, "OnOpenButtonClicked"));
+                    WaitForLogs(mainView);
+                    // The ribbon's start button shows the start menu again, and its device search goes on.
+                    Invoke(Field<object>(mainView, "_ribbon"), "OnStartButtonCklicked", null, null);
+                    Pump(500);
+                }
+
+                var searchView = Field<DeviceSearchingView>(Field<StartMenu>(mainView, "_startMenuView"), "_curDevSearchView");
+                Assert.Single(Field<Panel>(searchView, "_recentlyUsedDevices").Controls.OfType<FoundDevicePanel>(),
+                    panel => panel.DeviceIdentity.Source == archive);
+            });
+        }
+
+        [Fact]
         public void ParameterFileShowsParametersAndStatisticsOnly()
         {
             var file = Path.Combine(_root, "parameters.esh");

@@ -187,6 +187,21 @@ namespace ExchangeData.DeviceIdentity
         }
 
         /// <summary>
+        /// Two identities read from the same file or folder are equal, as the device searches take them
+        /// (a search reads its files anew on each start).
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is TlvDeviceIdentity other && other.GetType() == GetType() && other.Source == Source && other.ConnectionType == ConnectionType
+                   && other.ProtocolType == ProtocolType && other.Id == Id && other.SerialNumber == SerialNumber && other.FirmwareVersion == FirmwareVersion;
+        }
+
+        public override int GetHashCode()
+        {
+            return (Source?.GetHashCode() ?? 0) ^ (SerialNumber?.GetHashCode() ?? 0);
+        }
+
+        /// <summary>
         /// Only drops the reference to the directory processor; derived types release more.
         /// </summary>
         public virtual void Dispose()
