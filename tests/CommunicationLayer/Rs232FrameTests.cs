@@ -1,7 +1,14 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Threading;
 using CommunicationLayer;
+using CommunicationLayer.CommunicationInterface;
 using CommunicationLayer.Connection;
+using CommunicationLayer.DeviceIdentity;
+using CommunicationLayer.DeviceSearch;
 using CommunicationLayer.TransmissionLayer;
 using ExchangeData.DeviceIdentity;
 using Xunit;
@@ -9,7 +16,8 @@ using Xunit;
 namespace Tests.CommunicationLayer
 {
     /// <summary>
-    /// RS232 frames read through the part's own transmission, over a connection the test feeds.
+    /// RS232 frames read through the part's own transmission, and RCI devices found by the serial
+    /// search, over a connection the test feeds.
     /// </summary>
     public class Rs232FrameTests
     {
@@ -18,6 +26,9 @@ namespace Tests.CommunicationLayer
         private sealed class FedConnection : BaseConnection
         {
             internal readonly List<byte[]> Sent = new List<byte[]>();
+
+            /// <summary>The device's answer to what was sent, or null for none.</summary>
+            internal Func<byte[], byte[]> Answer = data => null;
 
             internal FedConnection() : base("COM-test") { }
 
@@ -36,6 +47,11 @@ namespace Tests.CommunicationLayer
                 lock (Sent)
                 {
                     Sent.Add(data);
+                }
+                var answer = Answer(data);
+                if (answer != null)
+                {
+                    OnDataRead(answer);
                 }
             }
 
@@ -96,6 +112,71 @@ namespace Tests.CommunicationLayer
             Assert.Null(data);
             // The device is told of the checksum error.
             Assert.Single(sent);
+        }
+
+        /// <summary>
+        /// A POINT2 that answers the 16 bit identity read (code 0x50) with its 64 bytes: id at 0,
+        /// firmware (3 bytes) at 29, serial number at 32.
+        /// </summary>
+        private static byte[] AnswerIdentity(byte[] request)
+        {
+            if (request[0] != 0x50 && request[0] != 0x51)
+            {
+                return null;
+            }
+            var identity = new byte[64];
+            Encoding.ASCII.GetBytes("POINT2S20").CopyTo(identity, 0);
+            BitConverter.GetBytes(5260).Take(3).ToArray().CopyTo(identity, 29);
+            Encoding.ASCII.GetBytes("P2000042").CopyTo(identity, 32);
+            // Code and sequence as asked, status OK, data length, data, CRC.
+            var answer = new List<byte> { request[0], request[1], request[2], 0x00, (byte)identity.Length };
+            answer.AddRange(identity);
+            answer.AddRange(Crc16Ccitt.CalculateCcittAsBytes(answer));
+            return answer.ToArray();
+        }
+
+        [Fact]
+        public void RciIdentityAnswerIsDecodedIntoTheIdentityOfAKnownDevice()
+        {
+            var connection = new FedConnection { Answer = AnswerIdentity };
+
+            var identity = new RciDetectDevice().DetectDevice(connection);
+            try
+            {
+                Assert.Equal("POINT2S20", identity.Id);
+                Assert.Equal(5260, identity.FirmwareVersion);
+                Assert.Equal("P2000042", identity.SerialNumber);
+
+                DeviceIdentityDefinitions.VerifyDeviceIdentity(identity);
+                Assert.True(identity.CommunicationIsAllowed);
+                Assert.Equal(DeviceGroupName.Point2, identity.GroupName);
+
+                // The device's own communication reads the identity again through its RCI task.
+                DeviceIdentityEventArgs read = null;
+                var done = new ManualResetEvent(false);
+                identity.Communication.CommunicationEvents.DeviceIdentityRead += (s, e) => { read = e; done.Set(); };
+                identity.Communication.ReadDeviceIdentity();
+                Assert.True(done.WaitOne(5000));
+                Assert.Equal("P2000042", read.DeviceIdentity.SerialNumber);
+            }
+            finally
+            {
+                identity?.Communication.Close();
+            }
+        }
+
+        [Fact]
+        public void SerialSearchWithItsDefaultTypesStartsWithTheApmProbe()
+        {
+            // No port of that name exists: the first probe the search creates fails to open it.
+            const string port = "/dev/easyset-test-port";
+            var search = new Rs232DeviceSearch(port, DeviceSearcher.GetInstance().SearchProtocolTypes, 200);
+
+            var result = (DeviceSearchResult)typeof(Rs232DeviceSearch).GetMethod("DeviceSearch", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(search, new object[] { port });
+
+            Assert.Equal(DeviceSearchState.Exception, result.DeviceSearchState);
+            Assert.Contains(nameof(DetectApmDevice), result.Exception.StackTrace);
         }
     }
 }

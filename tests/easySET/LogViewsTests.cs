@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using DeviceLogs;
+using DeviceLogs.Compliance;
 using DeviceLogs.Discontinuous;
 using DeviceLogs.Facilities;
 using DeviceLogs.Statistic;
@@ -15,6 +16,7 @@ using easySET.Views.StatisticsViews;
 using ExchangeData;
 using ExchangeData.DeviceIdentity;
 using ExchangeData.Enums;
+using ExchangeData.Objects;
 using ExchangeData.TLV;
 using Storage;
 using TLV;
@@ -117,9 +119,68 @@ namespace Tests.easySET
             });
         }
 
-        private BaseDeviceLog ReadLogs()
+        [Fact]
+        public void StatisticViewShowsTheComplianceOfATrend3Card()
         {
-            var processor = new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage);
+            var folder = _folder + "-compliance";
+            Tests.Storage.CardFolderTests.WriteCardFolder(folder);
+            try
+            {
+                EasySetFixture.RunOnUiThread(() =>
+                {
+                    var view = new StatisticsView(new HRibbonPage());
+                    view.DeviceLogs = ReadLogs(folder);
+                    // The user picks the day the therapy night starts on.
+                    EasySetFixture.Invoke(view, "BoxPlotsBorderViewSelectionChanged", view, new SelectedDayEventArgs(Day, null));
+
+                    Assert.True(EasySetFixture.Field<bool>(view, "_complianceActive"));
+                    var shown = EasySetFixture.Field<Dictionary<ComplianceId, string>>(EasySetFixture.Field<ComplianceView>(view, "_complianceView"), "_complianceData");
+                    Assert.Equal("08:00 h", shown[ComplianceId.ScoreTherapyTime]);
+                });
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void SelectedEventFindsTheParameterSnapshotLoggedBeforeItsParameterChange()
+        {
+            var folder = _folder + "-snapshot";
+            Write(Path.Combine(folder, "DEVICE._ID"), Identity());
+            var identity = new TlvDirectoryProcessor(folder, ConnectionType.UsbStorage).GetFileIdentity();
+            // The snapshot holds every set parameter of the device's table, as the device logs it.
+            var sets = TlvDataMapper.ConvertDataToTlv(DomainFactory.CreateDeviceModel(identity, true).GetAllTransmissionParameters(), true, true, new Dictionary<DataName, Exception>())
+                .Values.Cast<ITlvObject>();
+            Write(Path.Combine(folder, "EVENT", "EVENT001.LOG"),
+                Header(TlvTag.FileHeaderEventLog),
+                C(TlvTag.ParameterSnapShot, new ITlvObject[] { P((TlvTag)233, Int(2002)), P((TlvTag)326, Int(0)) }.Concat(sets).ToArray()),
+                C(TlvTag.EventLogEntry, P(TlvTag.Event, Int((int)ValuesEvent.ParmeterChange)), P(TlvTag.UnixTimeStamp, Time(TherapyStart)),
+                    P(TlvTag.SetName, Int((int)ValuesSetName.TherapySet_1)), P(TlvTag.InspirationPressure, Int(1400))),
+                C(TlvTag.EventLogEntry, P(TlvTag.Event, Int((int)ValuesEvent.SuperVac)), P(TlvTag.UnixTimeStamp, Time(TherapyStart.AddHours(1)))));
+            try
+            {
+                var deviceLog = ReadLogs(folder);
+                var superVac = deviceLog.Discontinuous
+                    .GetDiscontinuousLogEntries(deviceLog.Discontinuous.ActiveEventGroups, new HashSet<DataName>(), new DateTimeRoi(Day, Day.AddDays(2)))
+                    .SelectMany(entries => entries.Value).First(entry => entry.Name == DataName.SuperVac);
+
+                // What the event view hands on to the snapshot arrangement of the selected entry.
+                var snapshot = deviceLog.Discontinuous.GetSnapshotToEventTime(superVac.TimeStamp);
+                Assert.NotNull(snapshot);
+                Assert.Equal(2002, snapshot.ParameterVersion);
+                Assert.Equal(1400, ((IntData)snapshot.ParameterChanges[TherapyStart][DataName.Set1InspirationPressure]).Value);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private BaseDeviceLog ReadLogs(string folder = null)
+        {
+            var processor = new TlvDirectoryProcessor(folder ?? _folder, ConnectionType.UsbStorage);
             IDeviceIdentity identity = processor.GetFileIdentity();
             var deviceLog = LogFactory.CreateInterpreter(DomainFactory.CreateDeviceModel(identity, true));
             processor.ReadDeviceLogs(deviceLog);
@@ -130,9 +191,7 @@ namespace Tests.easySET
 
         private static void WriteCardFolder(string folder)
         {
-            Write(Path.Combine(folder, "DEVICE._ID"),
-                P(TlvTag.DeviceID, Str("TREND3")), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DistributionName, Str("CPAP")),
-                P(TlvTag.DistributionVersion, Str("1.0")), P(TlvTag.FirmwareVersion, Int(210)), P(TlvTag.ParameterVersion, Int(2002)), P(TlvTag.ParameterSetupFlags, Int(0)));
+            Write(Path.Combine(folder, "DEVICE._ID"), Identity());
             Write(Path.Combine(folder, "PARAM.CFG"),
                 C(TlvTag.ParameterSet, P(TlvTag.SetName, Int((int)ValuesSetName.TherapySet_1)), P(TlvTag.InspirationPressure, Int(100))));
 
@@ -152,6 +211,15 @@ namespace Tests.easySET
                 Header(TlvTag.FileHeaderHistogramLog),
                 C(TlvTag.HistogramAMV, P(TlvTag.StartValue, Int(0)), P(TlvTag.StepValue, Int(100)),
                     P(TlvTag.DatenArrayLong, new[] { 10, 80, 10 }.SelectMany(BitConverter.GetBytes).ToArray())));
+        }
+
+        private static ITlvObject[] Identity()
+        {
+            return new ITlvObject[]
+            {
+                P(TlvTag.DeviceID, Str("TREND3")), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DistributionName, Str("CPAP")),
+                P(TlvTag.DistributionVersion, Str("1.0")), P(TlvTag.FirmwareVersion, Int(210)), P(TlvTag.ParameterVersion, Int(2002)), P(TlvTag.ParameterSetupFlags, Int(0))
+            };
         }
 
         private static ITlvObject Header(TlvTag headerTag)

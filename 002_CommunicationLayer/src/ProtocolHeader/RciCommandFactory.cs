@@ -42,8 +42,8 @@ namespace CommunicationLayer.ProtocolHeader
                 case CommandName.RtmStart:
                     switch(deviceGroupName)
                     {
-                        case DeviceGroupName.RM:
-                            // RtmStart for a group other than RM falls through the break and
+                        case DeviceGroupName.CARATFACELIFT:
+                            // RtmStart for a group other than CARATFACELIFT falls through the break and
                             // reaches the throw after the switch.
                             return new RciCommand(commandName, new byte[] { 0x60 }, ProtocolType.Rci16Bit, 1);
                     }
@@ -51,11 +51,11 @@ namespace CommunicationLayer.ProtocolHeader
                 case CommandName.RtmRead:
                     switch(deviceGroupName)
                     {
-                        case DeviceGroupName.RM:
+                        case DeviceGroupName.CARATFACELIFT:
                             return new RciCommand(commandName, new byte[] { 0x68 },  ProtocolType.Rci16Bit, 1);
-                        case DeviceGroupName.SEC:
-                            // For SEC, RtmRead is a Write command with no sequence limit, while
-                            // the RM form is a single-sequence Read.
+                        case DeviceGroupName.Point2:
+                            // For POINT2, RtmRead is a Write command with no sequence limit, while
+                            // the CARATFACELIFT form is a single-sequence Read.
                             return new RciCommand(commandName, new byte[] { 0x40 }, RciCommandType.Write, ProtocolType.Rci16Bit);
                         default:
                             throw new RciProtocolHeaderException(Resources.NotSupportRciCommand + " (Kommando " + commandName + ")");
@@ -63,7 +63,7 @@ namespace CommunicationLayer.ProtocolHeader
                 case CommandName.RtmStop:
                     switch(deviceGroupName)
                     {
-                        case DeviceGroupName.RM:
+                        case DeviceGroupName.CARATFACELIFT:
                             return new RciCommand(commandName, new byte[] { 0x64 }, ProtocolType.Rci16Bit, 1);
                         default:
                             throw new RciProtocolHeaderException(Resources.NotSupportRciCommand + " (Kommando " + commandName + ")");
@@ -71,7 +71,7 @@ namespace CommunicationLayer.ProtocolHeader
                 case CommandName.DebugStart:
                     switch(deviceGroupName)
                     {
-                        case DeviceGroupName.SEC:
+                        case DeviceGroupName.Point2:
                             return new RciCommand(commandName, new byte[] { 0x60 }, RciCommandType.Write, ProtocolType.Rci16Bit);
                         default:
                             throw new RciProtocolHeaderException(Resources.NotSupportRciCommand + " (Kommando " + commandName + ")");
@@ -79,7 +79,7 @@ namespace CommunicationLayer.ProtocolHeader
                 case CommandName.UpdateStart:
                     switch(deviceGroupName)
                     {
-                        case DeviceGroupName.SEC:
+                        case DeviceGroupName.Point2:
                             // These overloads set no command type, so the constructor defaults it
                             // to Read, with a limit of two sequences.
                             return new RciCommand(commandName, new byte[] { 0xA0 }, ProtocolType.Rci16Bit, 2);
@@ -89,7 +89,7 @@ namespace CommunicationLayer.ProtocolHeader
                 case CommandName.FlashRead:
                     switch(deviceGroupName)
                     {
-                        case DeviceGroupName.SEC:
+                        case DeviceGroupName.Point2:
                             return new RciCommand(commandName, new byte[] { 0xF0 }, RciCommandType.Read, ProtocolType.Rci16Bit);
                         default:
                             throw new RciProtocolHeaderException(Resources.NotSupportRciCommand + " (Kommando " + commandName + ")");
@@ -97,7 +97,7 @@ namespace CommunicationLayer.ProtocolHeader
                 case CommandName.FlashDelete:
                     switch(deviceGroupName)
                     {
-                        case DeviceGroupName.SEC:
+                        case DeviceGroupName.Point2:
                             return new RciCommand(commandName, new byte[] { 0xE4 }, RciCommandType.Read, ProtocolType.Rci16Bit);
                         default:
                             throw new RciProtocolHeaderException(Resources.NotSupportRciCommand + " (Kommando " + commandName + ")");
@@ -105,11 +105,11 @@ namespace CommunicationLayer.ProtocolHeader
                 case CommandName.FlashWrite:
                     switch(deviceGroupName)
                     {
-                        case DeviceGroupName.SEC:
+                        case DeviceGroupName.Point2:
                             // Both groups use the same flash write code and send 128 bytes per
                             // sequence.
                             return new RciCommand(commandName, new byte[] { 0xF4 }, RciCommandType.Write, ProtocolType.Rci16Bit, 128);
-                        case DeviceGroupName.RM:
+                        case DeviceGroupName.CARATFACELIFT:
                             return new RciCommand(commandName, new byte[] { 0xF4 }, RciCommandType.Write, ProtocolType.Rci16Bit, 128);
                         default:
                             throw new RciProtocolHeaderException(Resources.NotSupportRciCommand + " (Kommando " + commandName + ")");
@@ -117,7 +117,7 @@ namespace CommunicationLayer.ProtocolHeader
                 case CommandName.EepRomWrite:
                     switch(deviceGroupName)
                     {
-                        case DeviceGroupName.RM:
+                        case DeviceGroupName.CARATFACELIFT:
                             return new RciCommand(commandName, new byte[] { 0xEC }, RciCommandType.Write, ProtocolType.Rci16Bit, 128);
                         default:
                             throw new RciProtocolHeaderException(Resources.NotSupportRciCommand + " (Kommando " + commandName + ")");
@@ -125,11 +125,11 @@ namespace CommunicationLayer.ProtocolHeader
                 case CommandName.ApplicationStart:
                     switch (deviceGroupName)
                     {
-                        case DeviceGroupName.SEC:
-                            // The SEC form is limited to two bytes per sequence, while the RM form
+                        case DeviceGroupName.Point2:
+                            // The POINT2 form is limited to two bytes per sequence, while the CARATFACELIFT form
                             // has no per-sequence size.
                             return new RciCommand(commandName, new byte[] { 0xFC }, RciCommandType.Write, ProtocolType.Rci16Bit, 2);
-                        case DeviceGroupName.RM:
+                        case DeviceGroupName.CARATFACELIFT:
                             return new RciCommand(commandName, new byte[] { 0xFC }, RciCommandType.Write, ProtocolType.Rci16Bit);
                         default:
                             throw new RciProtocolHeaderException(Resources.NotSupportRciCommand + " (Kommando " + commandName + ")");

@@ -17,14 +17,10 @@ namespace ExchangeData.DeviceIdentity
         // Names the other parts use
         Ble = 0x20,
         BmpFile = 0x40,
-        HTC2002PciConnection = 0x100,
-        HTC2002UsbConnection = 0x200,
         OFFLINE = 0x400,
         OpticalLink = 0x800,
-        PlugNPlug = 0x1000,
         RsStandard = 0x4000,
         SIMULATION = 0x8000,
-        TcpIpServer = 0x10000,
         VirtualPrinter = 0x40000,
         WiFi = 0x80000,
         // Other names of the members above
@@ -32,6 +28,12 @@ namespace ExchangeData.DeviceIdentity
         Bluetooth = TcpIp,
         HS = Usb,
         RSPP = Rs232,
+        // The same three connections in Save as.
+        PlugNPlug = TcpIp,
+        HTC2002UsbConnection = Usb,
+        HTC2002PciConnection = Rs232,
+        // The feed line's memory card symbol and text.
+        TcpIpServer = ChangeableDrive,
         CommTcpIp = TcpIp,
         CrestronAdvertising = TcpIp,
         Directory = ChangeableDrive,

@@ -40,38 +40,41 @@ namespace ExchangeData.DeviceIdentity
 
         AquaTRENDIII_NG,
         // Names the other parts use
-        CARAT_I,
         CARAT_II,
         CaratEffT,
-        CaratFl30,
         CaratTec,
         Cool4Pi,
-        HumidifierT3,
         LAVI_D15,
         LAVI_NON_IMAGING,
-        NoDevice,
-        NotSet,
         Square10,
         Stellar,
         TLV3013,
-        TREND_II,
         TREND_III,
         TREND_III_EASY_PLUS,
         TREND_III_ICARE,
         TREND_III_ICARE_ACTIVE,
         TREND_III_PLUS,
         TREND_III_PRO,
-        Trend2,
         // Other names of the members above
         CARAT_II_PRO = CaratIIpro,
         CARAT_I_PRO = CaratIpro,
         CARAT_PRO = CARATpro,
         Carat = CARAT,
+        // The display name of the CARAT is "CARAT I".
+        CARAT_I = CARAT,
+        CaratFl30 = CARAT_FL,
         Caratpro = CARATpro,
         GROUP_POINT2 = POINT2,
+        // The TREND3's humidifier.
+        HumidifierT3 = AquaTRENDIII_NG,
         LAVI = Lavi,
         LAVI_50 = Lavi50,
+        NoDevice = Unknown,
+        NotSet = Unknown,
         Point2 = POINT2,
+        // The display name of the TREND2AUTO is "TREND II".
+        TREND_II = TREND2AUTO,
+        Trend2 = TREND2AUTO,
         UNKNOWN = Unknown
     }
 }

@@ -17,23 +17,25 @@ namespace ExchangeData.DeviceIdentity
         Rci8  = 0x00000004,
         Rci16 = 0x00000008,
         Tlv   = 0x00000010,
-        // Names the other parts use
-        Balanus = 0x20,
-        Carat = 0x40,
-        Hf_Murr = 0x80,
-        Lif = 0x100,
-        RCI = 0x200,
-        RCI_1_1_180_12MBaud = 0x400,
-        Rci8BitWifi = 0x1000,
-        Rci8P = 0x2000,
-        RciUpdate = 0x4000,
-        XmlRpc = 0x8000,
         // Other names of the members above
-        RCIProtocol = Rci8,
+        // The serial search's default types, in the order of its probes: APM, CI, RCI, TLV.
+        Hf_Murr = Apm,
+        Lif = Ci,
+        Balanus = Rci16,
+        // Every RCI identity is read with the 16 bit identity command and carries Rci (the
+        // identity table, RciDetectDevice); its tasks test it under these names.
+        Carat = Rci16,
+        RCI = Rci16,
+        RCIProtocol = Rci16,
         RCI_1_1_180 = Rci16,
-        Rci = Rci16,
+        RCI_1_1_180_12MBaud = Rci16,
         RCI_8Bit = Rci16,
+        Rci = Rci16,
         Rci16Bit = Rci16,
+        Rci8BitWifi = Rci16,
+        Rci8P = Rci16,
+        RciUpdate = Rci16,
+        XmlRpc = Rci16,
         Rci8Bit = Rci8,
         TLV = Tlv
     }

@@ -23,11 +23,6 @@ namespace ExchangeData.Logs
         TLV_DebugLog,
         TLV_TherapyCompliance,
         // Names the other parts use
-        ConsolCcErrorLogType,
-        ConsolCcLogType,
-        ResultCcErrorLogType,
-        ResultCcLogType,
-        SyncControl,
         TlvAlarmLog,
         TlvErrorLog,
         // Other names of the members above

@@ -339,8 +339,6 @@ namespace ExchangeData.TLV
 		OperatorSessionStarted = 10105,
 		P_EpeaktoogrootForWhmax__Off = 10106,
 		P_EpeaktoogrootForWhmax__On = 10107,
-		ParaChanged = 10108,
-		ParameterData_Changed_Modul = 10109,
 		Patient_weight_is_out_of_valid_range_should_never_appear = 10110,
 		Polarsystemneutral = 10111,
 		Power_failure = 10112,
@@ -425,7 +423,12 @@ namespace ExchangeData.TLV
 		ruptureoneofthecartridges = 10191,
 		safetyMessagetherapyisinterrupted = 10192,
 		sleep = 10193,
-		thereisfailurenochangebutscriptcorrect = 10194
+		thereisfailurenochangebutscriptcorrect = 10194,
+		// Other names of the members above
+		// The device's parameter change event, which the event log reads with the parameter
+		// snapshot before it.
+		ParaChanged = ParmeterChange,
+		ParameterData_Changed_Modul = ParmeterChange
 	}
 
 	/// <summary>

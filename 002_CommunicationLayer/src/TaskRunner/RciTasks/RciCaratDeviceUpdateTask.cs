@@ -62,9 +62,9 @@ namespace CommunicationLayer.TaskRunner.RciTasks
                 throw new DeviceUpdateException(Resources.ArgumentTypeWrongOrNull);
             }
 
-            if (_baseTaskRunner.DeviceIdentity.ProtocolType == ExchangeData.DeviceIdentity.ProtocolType.Carat && _baseTaskRunner.DeviceIdentity.GroupName == DeviceGroupName.DeviceGroup)
+            if (_baseTaskRunner.DeviceIdentity.ProtocolType == ExchangeData.DeviceIdentity.ProtocolType.Carat && _baseTaskRunner.DeviceIdentity.GroupName == DeviceGroupName.CARATFACELIFT)
             {
-                // The task runs only for the Carat protocol, the DeviceGroup group, and these two
+                // The task runs only for the Carat protocol, the CARATFACELIFT group, and these two
                 // device ids. All other devices throw NotSupportedDevice.
                 if (_baseTaskRunner.DeviceIdentity.Id == ExchangeData.DeviceIdentity.DeviceName.CaratEffT.GetEnumDescription() || _baseTaskRunner.DeviceIdentity.Id == ExchangeData.DeviceIdentity.DeviceName.CaratTec.GetEnumDescription())
                 {
@@ -109,7 +109,7 @@ namespace CommunicationLayer.TaskRunner.RciTasks
                 this._maxProgress = 100;
                 this.UpdateController(eepRomFileConverter, flashFileConverter, 0x01);
 
-                ((RciTaskRunner)_baseTaskRunner).ProtocolHeader.SendData(null, RciCommandFactory.GetRciCommand(CommandName.ApplicationStart, DeviceGroupName.DeviceGroup), 0x00000000);
+                ((RciTaskRunner)_baseTaskRunner).ProtocolHeader.SendData(null, RciCommandFactory.GetRciCommand(CommandName.ApplicationStart, DeviceGroupName.CARATFACELIFT), 0x00000000);
 
                 // The device is given time to start the application before leftover bytes are
                 // cleared.
@@ -151,17 +151,17 @@ namespace CommunicationLayer.TaskRunner.RciTasks
             // The range is split in half between EEPROM and flash. Example: 50..100 gives EEPROM
             // 50..75 and flash 75..100.
             this._maxProgress = (ushort)(((tmp - _minProgress) / 2) + _minProgress);
-            this.WriteData(eepByteArray, RciCommandFactory.GetRciCommand(CommandName.EepRomWrite, DeviceGroupName.DeviceGroup), pageSize);
+            this.WriteData(eepByteArray, RciCommandFactory.GetRciCommand(CommandName.EepRomWrite, DeviceGroupName.CARATFACELIFT), pageSize);
             // The pause after the EEPROM write happens before the flash write begins.
             Thread.Sleep(2000);
 
 
             this._minProgress = (ushort)(((tmp - _minProgress) / 2) + _minProgress);
             this._maxProgress = tmp;
-            this.WriteData(flashByteArray, RciCommandFactory.GetRciCommand(CommandName.FlashWrite, DeviceGroupName.DeviceGroup), pageSize);
+            this.WriteData(flashByteArray, RciCommandFactory.GetRciCommand(CommandName.FlashWrite, DeviceGroupName.CARATFACELIFT), pageSize);
             Thread.Sleep(1000);
 
-            ((RciTaskRunner)_baseTaskRunner).ProtocolHeader.SendData(null, RciCommandFactory.GetRciCommand(CommandName.ApplicationStart, DeviceGroupName.DeviceGroup), 0x00000000);
+            ((RciTaskRunner)_baseTaskRunner).ProtocolHeader.SendData(null, RciCommandFactory.GetRciCommand(CommandName.ApplicationStart, DeviceGroupName.CARATFACELIFT), 0x00000000);
 
             Thread.Sleep(1000);
             ((RciTaskRunner)_baseTaskRunner).ProtocolHeader.ClearBuffer();

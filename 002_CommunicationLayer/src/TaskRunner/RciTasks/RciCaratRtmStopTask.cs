@@ -25,7 +25,7 @@ namespace CommunicationLayer.TaskRunner.RciTasks
         internal override void ExecuteTask()
         {
             ((RciTaskRunner) _baseTaskRunner).ProtocolHeader.Interact(null,
-                RciCommandFactory.GetRciCommand(CommandName.RtmStop, DeviceGroupName.Rci8Bit), 0, null, 500);
+                RciCommandFactory.GetRciCommand(CommandName.RtmStop, DeviceGroupName.CARATFACELIFT), 0, null, 500);
 
         }
     }

@@ -44,7 +44,7 @@ namespace CommunicationLayer.TaskRunner.RciTasks
 	    internal override void ExecuteTask()
 	    {
 	        // Any group other than Carat or Cpap throws, so the task reports nothing for it.
-	        if (_baseTaskRunner.DeviceIdentity.GroupName == DeviceGroupName.Carat)
+	        if (_baseTaskRunner.DeviceIdentity.GroupName == DeviceGroupName.CARATFACELIFT)
 	        {
 	            _pause = 200;
 	            ReadCaratRtm();
@@ -64,7 +64,7 @@ namespace CommunicationLayer.TaskRunner.RciTasks
         private void ReadCaratRtm()
 	    {
             // Listens for up to twice the current pause, e.g. 2 * 200 = 400 ms for Carat.
-            var rawData = ((RciTaskRunner)_baseTaskRunner).ProtocolHeader.Listen(RciCommandFactory.GetRciCommand(CommandName.RtmRead, DeviceGroupName.Carat), (uint)(2 * _pause), 0).ToByteArray();
+            var rawData = ((RciTaskRunner)_baseTaskRunner).ProtocolHeader.Listen(RciCommandFactory.GetRciCommand(CommandName.RtmRead, DeviceGroupName.CARATFACELIFT), (uint)(2 * _pause), 0).ToByteArray();
 
             #region read data
 

@@ -203,7 +203,7 @@ namespace easySET.Views.DiscontinuousDataViews
                                 // Trend III devices get four fixed groups filtered per mode. Other
                                 // devices get the mode's own parameter names, split into a
                                 // respiration section and an alarm section.
-                                if (snapShotDeviceModel.DeviceIdentity.GroupName == DeviceGroupName.Trend3Family)
+                                if (snapShotDeviceModel.DeviceIdentity.GroupName == DeviceGroupName.Trend3)
                                 {
                                     var parameters = snapShotDeviceModel.GetAllParameters();
                                     // The indexer requires the mode parameter to exist in the

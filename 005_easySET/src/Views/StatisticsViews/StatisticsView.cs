@@ -114,7 +114,7 @@ namespace easySET.Views.StatisticsViews
 
         /// <summary>
         /// A null log or one without Statistic is ignored and the panels stay as they are.
-        /// Compliance is shown only for GdSmartSeT devices, and pressure evaluation only for file
+        /// Compliance is shown only for TREND3 devices, and pressure evaluation only for file
         /// sources.
         /// </summary>
         public BaseDeviceLog DeviceLogs
@@ -124,7 +124,7 @@ namespace easySET.Views.StatisticsViews
                 var deviceLogs = value;
                 if (deviceLogs?.Statistic != null)
                 {
-                    if (deviceLogs.DeviceIdentity.GroupName == DeviceGroupName.GdSmartSeT)
+                    if (deviceLogs.DeviceIdentity.GroupName == DeviceGroupName.Trend3)
                     {
                         if (deviceLogs.Compliance != null)
                         {

@@ -554,11 +554,11 @@ namespace easySET.Views.ParameterViews.ParameterControls
             // The format rule depends on the device group. A serial number is accepted only by the
             // pattern of the connected device's own group, so a valid number for one group fails
             // on another.
-            var matchingC = (_curDeviceModel.DeviceIdentity.GroupName == DeviceGroupName.G50) &&
+            var matchingC = (_curDeviceModel.DeviceIdentity.GroupName == DeviceGroupName.Carat) &&
                             _regexSerialNumberCaratProDistribution.Match(textBoxSerialNumber.TextBox.Text).Success;
-            var matchingL = (_curDeviceModel.DeviceIdentity.GroupName == DeviceGroupName.LaviCommon) &&
+            var matchingL = (_curDeviceModel.DeviceIdentity.GroupName == DeviceGroupName.Lavi) &&
                             _regexSerialNumberLaviCommon.Match(textBoxSerialNumber.TextBox.Text).Success;
-            var matchingT = (_curDeviceModel.DeviceIdentity.GroupName == DeviceGroupName.Trend3Common) &&
+            var matchingT = (_curDeviceModel.DeviceIdentity.GroupName == DeviceGroupName.Trend3) &&
                             _regexSerialNumberTrendThreeCommon.Match(textBoxSerialNumber.TextBox.Text).Success;
 
             // The test-device patterns are accepted regardless of device group.
