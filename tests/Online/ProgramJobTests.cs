@@ -286,6 +286,32 @@ namespace Tests.Online
         }
 
         [Fact]
+        public void OnlineSessionSavedAsAFileOpensAgainWithItsValues()
+        {
+            using (var standIn = new RunningStandIn())
+            {
+                var file = Path.Combine(standIn.Folder, "TREND3-DDA1234567.xesh");
+                RunProgram(mainView =>
+                {
+                    var model = LoadInProgram(mainView, standIn.Device.SerialNumber).Item1;
+                    model.SetParameter(DataName.Set1InspirationPressure, new IntData(1200, null), 1);
+                    var startMenu = Field<StartMenu>(mainView, "_startMenuView");
+                    FileDialogAnswer.Next(file);
+                    Invoke(startMenu, "OnSaveAsButtonClicked", Field<object>(startMenu, "_buttonSaveAs"), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    Assert.True(File.Exists(file));
+
+                    FileDialogAnswer.Next(file);
+                    Invoke(startMenu, "OnOpenButtonClicked", Field<object>(startMenu, "_buttonOpen"), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    Pump(500);
+                    var opened = Field<IDomainModel>(mainView, "_curDeviceModel");
+                    Assert.Equal(ConnectionType.File, opened.DeviceIdentity.ConnectionType);
+                    Assert.Equal(standIn.Device.SerialNumber, opened.DeviceIdentity.SerialNumber);
+                    Assert.Equal(1200, RunningStandIn.UserValue(opened, DataName.Set1InspirationPressure));
+                });
+            }
+        }
+
+        [Fact]
         public void PatientDataEditedInTheSessionAreSavedWhenItEndsAndLoadedAgain()
         {
             using (var standIn = new RunningStandIn())
