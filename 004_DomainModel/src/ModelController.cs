@@ -720,6 +720,13 @@ namespace DomainModel
                 foreach (var change in changes)
                     _userData[change] = _userContext.GetParameter(change);
 
+                // A session without a device (a file, a memory card) has nothing to send its
+                // values to: they are its device's values as well.
+                if (!(DeviceIdentity is IDeviceIdentityOnline) && !SynchronizeFromUserContext())
+                {
+                    Log.Error("Modellsynchronisation gescheitert.");
+                }
+
                 // An edit equal to the current value produces no changes and no event.
                 if (changes.Count != 0)
                 {

@@ -306,7 +306,10 @@ namespace Tests.Online
                     var opened = Field<IDomainModel>(mainView, "_curDeviceModel");
                     Assert.Equal(ConnectionType.File, opened.DeviceIdentity.ConnectionType);
                     Assert.Equal(standIn.Device.SerialNumber, opened.DeviceIdentity.SerialNumber);
-                    Assert.Equal(1200, RunningStandIn.UserValue(opened, DataName.Set1InspirationPressure));
+                    // The file's value is the session's; no change is pending to be sent.
+                    var pressure = (ExtendedIntDataParameter)opened.GetParameterData(DataName.Set1InspirationPressure);
+                    Assert.Equal(1200, pressure.CurrentUserValue);
+                    Assert.Null(pressure.UserValue);
                 });
             }
         }

@@ -55,7 +55,7 @@ namespace Tests.easySET
                 P(TlvTag.DeviceID, Str("TREND3")), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DistributionName, Str("CPAP")),
                 P(TlvTag.DistributionVersion, Str("1.0")), P(TlvTag.FirmwareVersion, Int(210)), P(TlvTag.ParameterVersion, Int(2002)), P(TlvTag.ParameterSetupFlags, Int(0)));
             Write(Path.Combine(_folder, "PARAM.CFG"),
-                C(TlvTag.ParameterSet, P(TlvTag.SetName, Int((int)ValuesSetName.TherapySet_1)), P(TlvTag.InspirationPressure, Int(100))));
+                C(TlvTag.ParameterSet, P(TlvTag.SetName, Int((int)ValuesSetName.TherapySet_1)), P(TlvTag.InspirationPressure, Int(1400))));
             var ident = P(TlvTag.TherapieIdentTimestamp, Time(TherapyStart));
             Write(Path.Combine(_folder, "CONTI", "CONTI001.LOG"),
                 C(TlvTag.FileHeaderContiLog, P(TlvTag.UnixTimeStamp, Time(TherapyStart.Date)), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DeviceID, Str("TREND3"))),
@@ -188,6 +188,59 @@ namespace Tests.easySET
             {
                 Assert.Contains(content, text);
             }
+        }
+
+        [Fact]
+        public void PrintoutOfAnOpenedFileHoldsTheFilesOwnValues()
+        {
+            string outputFolder = CupsPdfQueue.Start();
+            Settings.Default.Printer = CupsPdfQueue.Name;
+            Settings.Default.SelectedPrintContent = new StringCollection();
+            Settings.Default.Save();
+
+            DateTime printed = DateTime.MinValue;
+            string shown = null;
+            EasySetFixture.RunOnUiThread(() =>
+            {
+                ClosedWindows.Detach();
+                // The session of the opened file as MainView builds it: the file's parameters go
+                // into the model of its device.
+                var processor = new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage);
+                IDomainModel model = DomainFactory.CreateDeviceModel(processor.GetFileIdentity(), true);
+                var modelParameters = model.GetAllParameters();
+                model.SetParameters(processor.GetFileParameters().Where(p => modelParameters.ContainsKey(p.Key)).ToDictionary(p => p.Key, p => p.Value), 2u);
+                // What the parameter view shows.
+                shown = ParameterValueTransformation.GetCustomStringOf(DataName.Set1InspirationPressure, model.GetParameterData(DataName.Set1InspirationPressure), true);
+                Assert.StartsWith("14", shown);
+
+                using (var form = new Form { ClientSize = new Size(1200, 900), StartPosition = FormStartPosition.Manual, Location = Point.Empty })
+                {
+                    var view = new PrintingMainView { Dock = DockStyle.Fill };
+                    form.Controls.Add(view);
+                    form.Show();
+                    Printer.Instance.DeviceModel = model;
+                    Printer.Instance.PatientModell = BaseSingleton<PatientDataProvider>.Instance.GetDeviceSpecificPatientModel(model.DeviceIdentity);
+                    view.DeviceModel = model;
+                    EasySetFixture.Pump(300);
+
+                    // The user ticks the settings in the content selection.
+                    foreach (HTreeNode node in Field<List<HTreeNode>>(Field<PrintContentSelection>(view, "_printContentSelection"), "_parameterTreeNodes"))
+                    {
+                        node.Checked = true;
+                    }
+                    EasySetFixture.Pump(300);
+                    Assert.Equal(shown, Invoke(Printer.Instance, "GetParaValuePrintText", DataName.Set1InspirationPressure, ParameterStyle.Default));
+
+                    printed = DateTime.Now;
+                    view.GetType().GetMethod("On_btnPrint_MouseClick", Private)
+                        .Invoke(view, new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                }
+                ClosedWindows.Detach();
+            });
+
+            string text = Tool("pdftotext", "\"" + CupsPdfQueue.WaitForOutput(outputFolder, printed) + "\" -");
+            Assert.Contains(TranslationMapping.GetTranslation(DataName.Set1InspirationPressure), text);
+            Assert.Contains(shown, text);
         }
 
         /// <summary>
