@@ -134,8 +134,11 @@ namespace Tests.easySET
                     EasySetFixture.Invoke(view, "BoxPlotsBorderViewSelectionChanged", view, new SelectedDayEventArgs(Day, null));
 
                     Assert.True(EasySetFixture.Field<bool>(view, "_complianceActive"));
-                    var shown = EasySetFixture.Field<Dictionary<ComplianceId, string>>(EasySetFixture.Field<ComplianceView>(view, "_complianceView"), "_complianceData");
-                    Assert.Equal("08:00 h", shown[ComplianceId.ScoreTherapyTime]);
+                    var complianceView = EasySetFixture.Field<ComplianceView>(view, "_complianceView");
+                    var shown = EasySetFixture.Field<Dictionary<ComplianceId, string>>(complianceView, "_complianceData");
+                    // Each rating row of the view has its value: the night's therapy time and the ratings.
+                    Assert.All(EasySetFixture.Field<Dictionary<ComplianceId, string>>(complianceView, "_ratingsStrings").Keys, row => Assert.True(shown.ContainsKey(row)));
+                    Assert.Equal("08:00 h", shown[ComplianceId.ComplianceOverallScore]);
                 });
             }
             finally

@@ -22,9 +22,6 @@ namespace DeviceLogs.Compliance
 		TherapiesAreMerged,
 
 		// Keys that easySET's compliance view names (appended, so no earlier value moves).
-		ComplianceCondition,
-		ComplianceOverallScore,
-		ComplianceTherapy,
 		LongRunCounter,
 		ShockLongDelayedCounter,
 		ShockShortDelayedCounter,
@@ -35,7 +32,13 @@ namespace DeviceLogs.Compliance
 		TherapyDetectionFactorSvt,
 		TherapyDetectionFactorVt,
 		TherapyRunDetected,
-		ViewerMenuTherapyRunDetected,
+
+		// The view's rating rows on the scores: the therapy time as text, the therapy quality and
+		// the mask fit with their rating icons; the entry of merged therapies.
+		ComplianceOverallScore = ScoreTherapyTime,
+		ComplianceTherapy = ScoreTherapyQuality,
+		ComplianceCondition = ScoreMaskFit,
+		ViewerMenuTherapyRunDetected = TherapiesAreMerged,
 	}
 
 	/// <summary>
