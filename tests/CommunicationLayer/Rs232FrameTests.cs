@@ -11,6 +11,7 @@ using CommunicationLayer.DeviceIdentity;
 using CommunicationLayer.DeviceSearch;
 using CommunicationLayer.TransmissionLayer;
 using ExchangeData.DeviceIdentity;
+using ExchangeData.DeviceUpdate;
 using Xunit;
 
 namespace Tests.CommunicationLayer
@@ -163,6 +164,50 @@ namespace Tests.CommunicationLayer
             {
                 identity?.Communication.Close();
             }
+        }
+
+        [Fact]
+        public void FirmwareIsSentToTheDeviceAndItsUpdateFinishes()
+        {
+            var firmware = Enumerable.Range(0, 600).Select(i => (byte)(i * 7)).ToArray();
+            var flash = new byte[firmware.Length];
+            // The device answers each command sequence with its code and sequence number, status OK and no data;
+            // the flash write sequences (code 0xF4, or 0xF5 repeated) carry 128 bytes of the image each.
+            var connection = new FedConnection
+            {
+                Answer = request => AnswerIdentity(request) ?? AnswerCommand(request, (sequence, data) => data.CopyTo(flash, sequence * 128))
+            };
+            var identity = new RciDetectDevice().DetectDevice(connection);
+            try
+            {
+                DeviceIdentityDefinitions.VerifyDeviceIdentity(identity);
+                var updated = new List<DeviceUpdatedEventArgs>();
+                var done = new ManualResetEvent(false);
+                identity.Communication.CommunicationEvents.DeviceUpdated += (s, e) => { updated.Add(e); done.Set(); };
+
+                identity.Communication.UpdateDevice(new DeviceUpdatePack("POINT2", 5261, DeviceGroupName.Point2, new List<string> { identity.Id },
+                    new List<int> { 5260 }, new List<DeviceUpdateFile> { new DeviceUpdateFile(DeviceUpdateType.Flash, firmware) }));
+
+                Assert.True(done.WaitOne(10000));
+                Assert.True(Assert.Single(updated).DeviceUpdated);
+                Assert.Equal(firmware, flash);
+            }
+            finally
+            {
+                identity?.Communication.Close();
+            }
+        }
+
+        private static byte[] AnswerCommand(byte[] request, Action<int, byte[]> flashWritten)
+        {
+            var sequence = request[1] | request[2] << 8;
+            if (request[0] == 0xF4 || request[0] == 0xF5)
+            {
+                flashWritten(sequence, request.Skip(5).Take(request[4]).ToArray());
+            }
+            var answer = new List<byte> { request[0], request[1], request[2], 0x00, 0x00 };
+            answer.AddRange(Crc16Ccitt.CalculateCcittAsBytes(answer));
+            return answer.ToArray();
         }
 
         [Fact]
