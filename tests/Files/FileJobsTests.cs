@@ -287,24 +287,37 @@ namespace Tests.Files
             Assert.Equal(1200, ((ExtendedIntDataParameter)model.GetParameterData(DataName.Set1InspirationPressure)).CurrentUserValue);
             Assert.NotNull(Field<BaseParameterView>(mainView, "_parameterView"));
 
-            Assert.True(Page(mainView, "_continuousRibbonPage").Button.Visible);
-            Assert.True(Page(mainView, "_discontinuousRibbonPage").Button.Visible);
-            Assert.True(Page(mainView, "_statisticRibbonPage").Button.Visible);
-
             var continuous = Field<ContinuousDataView>(mainView, "_continuousDataView");
             Assert.Contains(DataName.Pressure, continuous.UpperCurveViewList.Keys);
+            ShowPage(mainView, "_continuousRibbonPage");
+            Assert.True(continuous.Visible);
             var events = Field<DiscontinuousDataView>(mainView, "_discontinuousDataView");
             Assert.Equal(new[] { DataName.SuperVac }, events.LogEntries.Select(entry => entry.Name).ToArray());
+            ShowPage(mainView, "_discontinuousRibbonPage");
+            Assert.True(events.Visible);
             var statistics = Field<StatisticsView>(mainView, "_statisticView");
             Assert.NotNull(statistics.GetBoxPlot(DataName.MinuteVolume));
+            ShowPage(mainView, "_statisticRibbonPage");
+            Assert.True(statistics.Visible);
+            // the box plots are chosen by the page's check boxes
+            var minuteVolume = Field<List<global::DorneMex.LayoutControls.HCheckBox>>(statistics, "_ribbonCheckBoxes").Single();
+            Click(minuteVolume);
+            Assert.False(minuteVolume.Checked);
         }
 
         private static void ShowPage(MainView mainView, string name)
         {
-            var ribbon = Field<object>(mainView, "_ribbon");
-            ribbon.GetType().GetProperty("SelectedPage").SetValue(ribbon, Page(mainView, name));
-            // as a click on the page's button raises it
-            Invoke(mainView, "On_RibbonSelectedPageChanged", ribbon, EventArgs.Empty);
+            Click(Page(mainView, name).Button);
+            Assert.Same(Page(mainView, name), Field<global::DorneMex.LayoutControls.QuatenoRibbon.HRibbon>(mainView, "_ribbon").SelectedPage);
+        }
+
+        /// <summary>
+        /// Clicks the control where it shows on the screen, as a user does.
+        /// </summary>
+        private static void Click(Control control)
+        {
+            var point = control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2));
+            System.Diagnostics.Process.Start("xdotool", $"mousemove {point.X} {point.Y} click 1").WaitForExit();
             Pump(300);
         }
 

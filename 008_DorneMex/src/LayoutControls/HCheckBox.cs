@@ -55,9 +55,10 @@ namespace DorneMex.LayoutControls
                 var buttonWidth = _images.ContainsKey(HControlImageName.ButtonNormal) ? _images[HControlImageName.ButtonNormal].Width : 0;
                 var imageWidth = _imageNextToText?.Width ?? 0;
 
-                // Null or empty text adds nothing and is not measured.
-                var width = string.IsNullOrEmpty(Text) ? 0 : CreateGraphics().MeasureString(Text, Font).ToSize().Width;
-                var widthRightSide = string.IsNullOrEmpty(_textRightSide) ? 0 : CreateGraphics().MeasureString(_textRightSide, Font).ToSize().Width;
+                // Null or empty text adds nothing and is not measured. It is measured on an image:
+                // CreateGraphics would make the box's window before its parent's.
+                var width = string.IsNullOrEmpty(Text) ? 0 : Graphics.FromImage(new Bitmap(1, 1)).MeasureString(Text, Font).ToSize().Width;
+                var widthRightSide = string.IsNullOrEmpty(_textRightSide) ? 0 : Graphics.FromImage(new Bitmap(1, 1)).MeasureString(_textRightSide, Font).ToSize().Width;
 
                 return new Size(imageWidth + width + widthRightSide + buttonWidth + Padding.Left + Padding.Right, Height);
             }

@@ -140,7 +140,8 @@ namespace DorneMex.LayoutControls.QuatenoRibbon
         {
             int imageWidth = 0;
             int textWidth;
-            using (Graphics graphics = CreateGraphics())
+            // Measured on an image: CreateGraphics would make the button's window before its parent's.
+            using (Graphics graphics = Graphics.FromImage(new Bitmap(1, 1)))
             {
                 // 10 px are added on top of the measured text width.
                 textWidth = (graphics.MeasureString(_actualButtonText, Font).ToSize().Width + 10);
