@@ -61,6 +61,55 @@ namespace Tests.DorneMex
         }
 
         [Fact]
+        public void QuatenoComboLongListIsScrolledByKeysAndWheel()
+        {
+            var combo = new QuatenoCombo { Location = new Point(10, 10), Size = new Size(153, 26) };
+            using (var form = ShowInForm(combo))
+            {
+                combo.SetItems(Enumerable.Range(0, 9).Select(i => new ComboBoxItem("item " + i, i)).ToList());
+                combo.SelectedIndex = 8;
+                var popup = (QuatenoComboPopup)typeof(QuatenoCombo).GetField("_popup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(combo);
+
+                // With the mouse on the list, Up moves through it and Return chooses.
+                ClickOnScreen(combo, combo.Width / 2, combo.Height / 2);
+                Assert.True(popup.Visible);
+                var row = popup.PointToScreen(new Point(popup.Width / 2, 13));
+                Xdotool(combo, $"mousemove {row.X} {row.Y} key Up Up Up Return");
+                Assert.Equal(5, combo.SelectedIndex);
+
+                // The list shows six rows around the chosen one; the wheel brings the first row
+                // into view and a click on it chooses it.
+                ClickOnScreen(combo, combo.Width / 2, combo.Height / 2);
+                Xdotool(combo, $"mousemove {row.X} {row.Y} click 4 click 4 click 1");
+                Assert.Equal(0, combo.SelectedIndex);
+            }
+        }
+
+        private static void ClickOnScreen(Control control, int x, int y)
+        {
+            var point = control.PointToScreen(new Point(x, y));
+            Xdotool(control, $"mousemove {point.X} {point.Y} click 1");
+        }
+
+        /// <summary>
+        /// Runs xdotool under a message loop like the program's: Mono's loop hands the keys of an
+        /// open drop-down to the drop-down first, Application.DoEvents does not.
+        /// </summary>
+        private static void Xdotool(Control control, string arguments)
+        {
+            // The loop's main form is the control's: Mono posts the loop's quit message to it.
+            var loop = new ApplicationContext(control.FindForm());
+            var xdotool = System.Diagnostics.Process.Start("xdotool", arguments);
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                xdotool.WaitForExit();
+                System.Threading.Thread.Sleep(500);
+                control.BeginInvoke((MethodInvoker)loop.ExitThread);
+            });
+            Application.Run(loop);
+        }
+
+        [Fact]
         public void HCaptionContainerFoldsToItsCaptionAndUnfolds()
         {
             var container = new HCaptionContainer { Size = new Size(250, 200), CollapseDirection = CollapseDirection.Down, LeftCaptionText = "Key" };

@@ -84,6 +84,24 @@ namespace DorneMex.LayoutControls.AnimatedPopup
                 _host.Size = new Size(Width - Padding.Horizontal, Height - Padding.Vertical);
         }
 
+        /// <summary>
+        /// The hosted control takes the keys and the mouse wheel while the popup is open.
+        /// </summary>
+        protected override void OnOpened(EventArgs e)
+        {
+            base.OnOpened(e);
+            _host.Control.Focus();
+        }
+
+        /// <summary>
+        /// Mono hands every key of an open drop-down to the drop-down first; all but Escape (close)
+        /// go on to the hosted control.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            return keyData == Keys.Escape && base.ProcessDialogKey(keyData);
+        }
+
         protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
         {
             // A close from outside (click elsewhere) ends a running animation at the full height.

@@ -512,7 +512,8 @@ namespace DorneMex.LayoutControls.RenbelioCombo
             this.quatenoVScrollBar.Value = 0;
             this.quatenoVScrollBar.Scroll += new EventHandler(this.quatenoVScrollBar_Scroll);
             this.quatenoVScrollBar.KeyDown += new KeyEventHandler(this.quatenoVScrollBar_KeyDown);
-            this.quatenoVScrollBar.KeyUp += new KeyEventHandler(this.quatenoVScrollBar_KeyUp);
+            // Return is taken on its key press: under Mono a control in an open drop-down gets no key releases.
+            this.quatenoVScrollBar.KeyDown += new KeyEventHandler(this.quatenoVScrollBar_KeyUp);
             // 
             // QuatenoComboPopup
             // 
