@@ -93,7 +93,8 @@ namespace easySET.Views.StartMenuViews.DevSearchView
             {
                 int width;
                 int height;
-                using (var textscaling = CreateGraphics())
+                // Measured on an image: CreateGraphics would make the panel's window before its parent's.
+                using (var textscaling = Graphics.FromImage(new Bitmap(1, 1)))
                 {
                     var notTextWidth = TextLeftOffset
                                        + _arrowPic.Width
