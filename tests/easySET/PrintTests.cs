@@ -145,6 +145,14 @@ namespace Tests.easySET
                     // The entries of the curve and statistic trees are drawn on the screen.
                     Assert.True(ScreenInk(Field<HCheckedTree>(selection, "_hCheckedTreeTherapy")) > 0);
                     Assert.True(ScreenInk(Field<HCheckedTree>(selection, "_hCheckedTreeStatistics")) > 0);
+                    // The user opens their folders.
+                    var trees = new[] { Field<HCheckedTree>(selection, "_hCheckedTreeTherapy"), Field<HCheckedTree>(selection, "_hCheckedTreeStatistics") };
+                    foreach (HTreeNode folder in trees.SelectMany(tree => tree.Nodes).Where(node => node.IsFolder))
+                    {
+                        folder.Checked = true;
+                    }
+                    EasySetFixture.Pump(300);
+                    int treesInk = trees.Sum(ScreenInk);
 
                     // The user ticks the curves and the statistics in the content selection.
                     Assert.Contains(DataName.Pressure, curveNodes.Select(node => (DataName)node.Value));
@@ -154,6 +162,8 @@ namespace Tests.easySET
                         node.Checked = true;
                     }
                     EasySetFixture.Pump(300);
+                    // Their ticked boxes are told from the unticked ones on the screen.
+                    Assert.True(trees.Sum(ScreenInk) > treesInk);
                     chosenContent = curveNodes.Concat(statisticNodes).Select(node => TranslationMapping.GetTranslation((DataName)node.Value)).ToList();
 
                     Assert.True(Ink(page) > inkWithoutContent);
