@@ -137,6 +137,11 @@ namespace Tests.easySET
                     // The user opens the content selection's tab.
                     Field<QuatenoTab>(view, "_printingTab").SelectTab(TranslationEntryId.tabContentSelection.ToString());
                     EasySetFixture.Pump(300);
+                    // The print button in the strap leaves the tab buttons free.
+                    var printButton = Field<Control>(view, "_btnPrint");
+                    Rectangle printButtonArea = printButton.RectangleToScreen(printButton.ClientRectangle);
+                    Assert.All(new[] { Field<Control>(view, "_tabButtonPrinter"), Field<Control>(view, "_tabButtonSelection") },
+                        tabButton => Assert.False(printButtonArea.IntersectsWith(tabButton.RectangleToScreen(tabButton.ClientRectangle))));
 
                     var overview = Field<PrintOverview>(view, "_printOverview");
                     var page = Field<OverviewPage>(overview, "_overviewPage");

@@ -60,6 +60,8 @@ namespace DorneMex.LayoutControls.QuatenoTab
             set
             {
                 _leftSpace = value;
+                // The tab buttons start after the strap.
+                _pnlTabButtons.Padding = new Padding(value, 0, 0, 0);
                 foreach (var tabPage in _tabPages)
                     tabPage.TabContent.Left3DSpace = value;
             }
@@ -77,7 +79,7 @@ namespace DorneMex.LayoutControls.QuatenoTab
         {
             get
             {
-                var width = 0;
+                var width = _leftSpace;
                 foreach (var tabPage in _tabPages)
                     if (tabPage.Visible)
                         width += tabPage.PreferredTabButtonWidth;
