@@ -108,40 +108,53 @@ namespace Tests.Online
         [Fact]
         public void CaratProFoundOverUsbIsShownInTheMainWindowWithTheModesOfItsTable()
         {
-            using (var standIn = new RunningStandIn(usb: true, identity: device =>
+            RunWithCaratPro(2003, (mainView, model) =>
             {
-                device.Model = "CARATpro";
-                device.SerialNumber = "CP00000001";
-                device.FirmwareVersion = 3005;
-            }))
-            {
-                RunProgram(mainView =>
-                {
-                    string error = null;
-                    WhileOpen<MessageView>(message =>
-                    {
-                        error = Field<Control>(message, "lblMessageContent").Text;
-                        message.Close();
-                    }, () =>
-                    {
-                        var model = LoadInProgram(mainView, standIn.Device.SerialNumber).Item1;
-                        // The second set of a CARATpro with parameter version 2003 starts in pressure support.
-                        Assert.Equal("TherapyMode_PSV", ((EnumerationData)model.GetParameterData(DataName.Set2TherapyMode)).Value);
-                    });
-                    Assert.Null(error);
-                });
-            }
+                // The second set of a CARATpro with parameter version 2003 starts in pressure support.
+                Assert.Equal("TherapyMode_PSV", ((EnumerationData)model.GetParameterData(DataName.Set2TherapyMode)).Value);
+            });
         }
 
         [Fact]
         public void CaratProWithThePlugInShowsTheDeviceValuesAndSendsAChangeWithinItsRules()
+        {
+            RunWithCaratPro(1001, (mainView, model) =>
+            {
+                Assert.IsType<DravaRenModel>(model);
+                // the identity as the device gives it, not the plug-in's default
+                Assert.Equal(3005, ((IntData)model.GetParameterData(DataName.FirmwareVersion)).Value);
+                var mode = All(Field<BaseParameterView>(mainView, "_parameterView")).OfType<ParameterCombo>()
+                    .Single(combo => Field<DataName>(combo, "_dataName") == DataName.Set1TherapyMode);
+                Assert.Equal("TherapyMode_CPAP", Field<global::DorneMex.LayoutControls.RenbelioCombo.QuatenoCombo>(mode, "quatenoCombo1").SelectedItem.Value);
+
+                Dictionary<DataName, Data> echoed = null;
+                ((BaseDeviceModel)model).ParameterWrittenToDevice += (sender, e) => echoed = e.NewParameterValues;
+                model.SetParameter(DataName.Set1TherapyMode, new StringData("TherapyMode_PSV"), 1);
+                // The plug-in keeps the shortest inspiration time 0.1 s below the longest (at most 5 s): refused.
+                Assert.Throws<global::DomainModel.Exceptions.ParameterChangeException>(() => model.SetParameter(DataName.Set1InspirationTimeMin, new IntData(50, null), 1));
+                Assert.True(model.SendParameters());
+                for (int i = 0; i < 50 && echoed == null; i++)
+                {
+                    Pump(200);
+                }
+                Assert.Equal("TherapyMode_PSV", ((StringData)echoed[DataName.Set1TherapyMode]).Value);
+                Assert.DoesNotContain(DataName.Set1InspirationTimeMin, echoed.Keys);
+                Assert.Equal("TherapyMode_PSV", ((StringData)model.GetParameterData(DataName.Set1TherapyMode)).Value);
+            });
+        }
+
+        /// <summary>
+        /// The stand-in as a CARATpro over USB with the parameter version, loaded in the main window; the
+        /// job runs on its session, and no error message comes up meanwhile.
+        /// </summary>
+        private static void RunWithCaratPro(int parameterVersion, Action<MainView, IDomainModel> job)
         {
             using (var standIn = new RunningStandIn(usb: true, identity: device =>
             {
                 device.Model = "CARATpro";
                 device.SerialNumber = "CP00000001";
                 device.FirmwareVersion = 3005;
-                device.ParameterVersion = 1001;
+                device.ParameterVersion = parameterVersion;
             }))
             {
                 RunProgram(mainView =>
@@ -151,30 +164,7 @@ namespace Tests.Online
                     {
                         error = Field<Control>(message, "lblMessageContent").Text;
                         message.Close();
-                    }, () =>
-                    {
-                        var model = LoadInProgram(mainView, standIn.Device.SerialNumber).Item1;
-                        Assert.IsType<DravaRenModel>(model);
-                        // the identity as the device gives it, not the plug-in's default
-                        Assert.Equal(3005, ((IntData)model.GetParameterData(DataName.FirmwareVersion)).Value);
-                        var mode = All(Field<BaseParameterView>(mainView, "_parameterView")).OfType<ParameterCombo>()
-                            .Single(combo => Field<DataName>(combo, "_dataName") == DataName.Set1TherapyMode);
-                        Assert.Equal("TherapyMode_CPAP", Field<global::DorneMex.LayoutControls.RenbelioCombo.QuatenoCombo>(mode, "quatenoCombo1").SelectedItem.Value);
-
-                        Dictionary<DataName, Data> echoed = null;
-                        ((BaseDeviceModel)model).ParameterWrittenToDevice += (sender, e) => echoed = e.NewParameterValues;
-                        model.SetParameter(DataName.Set1TherapyMode, new StringData("TherapyMode_PSV"), 1);
-                        // The plug-in keeps the shortest inspiration time 0.1 s below the longest (at most 5 s): refused.
-                        Assert.Throws<global::DomainModel.Exceptions.ParameterChangeException>(() => model.SetParameter(DataName.Set1InspirationTimeMin, new IntData(50, null), 1));
-                        Assert.True(model.SendParameters());
-                        for (int i = 0; i < 50 && echoed == null; i++)
-                        {
-                            Pump(200);
-                        }
-                        Assert.Equal("TherapyMode_PSV", ((StringData)echoed[DataName.Set1TherapyMode]).Value);
-                        Assert.DoesNotContain(DataName.Set1InspirationTimeMin, echoed.Keys);
-                        Assert.Equal("TherapyMode_PSV", ((StringData)model.GetParameterData(DataName.Set1TherapyMode)).Value);
-                    });
+                    }, () => job(mainView, LoadInProgram(mainView, standIn.Device.SerialNumber).Item1));
                     Assert.Null(error);
                 });
             }
