@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DomainModel;
+using DorneMex.LayoutControls.QuatenoTab;
+using DorneMex.LayoutControls.QuatenoTreeView;
 using easySET.Properties;
 using easySET.Views;
 using easySET.Views.Calendar;
@@ -14,6 +17,7 @@ using easySET.Views.DiscontinuousDataViews;
 using easySET.Views.ParameterViews;
 using easySET.Views.StartMenuViews;
 using easySET.Views.StartMenuViews.DevSearchView;
+using easySET.Views.StartMenuViews.PrintingView;
 using easySET.Views.StatisticsViews;
 using ExchangeData;
 using ExchangeData.DeviceIdentity;
@@ -55,6 +59,7 @@ namespace Tests.Files
         {
             Environment.CurrentDirectory = _oldDirectory;
             Settings.Default.RecentlyUsedFiles = null;
+            Settings.Default.SelectedPrintContent = null;
             Settings.Default.Save();
             Directory.Delete(_root, true);
         }
@@ -87,6 +92,41 @@ namespace Tests.Files
                 Assert.Equal(EnumFileSourceType.TlvArchive, identity.DirectoryProcessor.FileType);
                 AssertSessionShowsTheCard(mainView);
                 Assert.Contains(archive, Settings.Default.RecentlyUsedFiles.Cast<string>());
+            });
+        }
+
+        [Fact]
+        public void PrintViewOfAStoredSelectionShowsEveryEntryOfItsOpenFolders()
+        {
+            var archive = Path.Combine(_root, "card.ash");
+            new TlvDirectoryProcessor(_card, ConnectionType.UsbStorage).SaveSdCardDeviceData(archive, false);
+            // Kept from an earlier run: the curve and percentile folders open, their entries and the compliance ticked.
+            Settings.Default.SelectedPrintContent = new StringCollection();
+            Settings.Default.SelectedPrintContent.AddRange(new[] { "DetailCurves", "Pressure", "PatientFlow", "PatientVolume", "OxygenPercentageInPercent", "Percentile", "MinuteVolume", "Compliance" });
+            Settings.Default.Save();
+
+            RunProgram(mainView =>
+            {
+                ChooseInDialog(archive, () => ClickStartMenu(mainView, "OnOpenButtonClicked"));
+                WaitForLogs(mainView);
+                ClickStartMenu(mainView, "OnPrintButtonClicked");
+                var view = Field<PrintingMainView>(Field<StartMenu>(mainView, "_startMenuView"), "_curPrintingView");
+                Field<QuatenoTab>(view, "_printingTab").SelectTab(TranslationEntryId.tabContentSelection.ToString());
+                Pump(300);
+
+                // Each entry of the curve and statistic trees lies wholly in what the panels around it show.
+                var selection = Field<PrintContentSelection>(view, "_printContentSelection");
+                var entries = Field<List<HTreeNode>>(selection, "_therapyTreeNodes").Concat(Field<List<HTreeNode>>(selection, "_statisticTreeNodes")).ToList();
+                Assert.Equal(8, entries.Count(node => node.Checked));
+                foreach (var node in entries)
+                {
+                    var shown = node.RectangleToScreen(node.ClientRectangle);
+                    for (var parent = node.Parent; parent != null; parent = parent.Parent)
+                    {
+                        shown.Intersect(parent.RectangleToScreen(parent.ClientRectangle));
+                    }
+                    Assert.Equal(node.RectangleToScreen(node.ClientRectangle), shown);
+                }
             });
         }
 
@@ -349,7 +389,8 @@ namespace Tests.Files
             var startMenu = Field<StartMenu>(mainView, "_startMenuView");
             var button = Field<Control>(startMenu, handler == "OnOpenButtonClicked" ? "_buttonOpen"
                 : handler == "OnSaveAsButtonClicked" ? "_buttonSaveAs"
-                : handler == "OnSaveButtonClicked" ? "_buttonSave" : "_buttonClose");
+                : handler == "OnSaveButtonClicked" ? "_buttonSave"
+                : handler == "OnPrintButtonClicked" ? "_buttonPrint" : "_buttonClose");
             Invoke(startMenu, handler, button, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
 

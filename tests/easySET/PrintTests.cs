@@ -18,6 +18,7 @@ using easySET.LookupTablesXml;
 using easySET.Printings;
 using easySET.Properties;
 using easySET.Views.ContinuousDataViews;
+using easySET.Views.DiscontinuousDataViews;
 using easySET.Views.StatisticsViews;
 using easySET.Views.StartMenuViews.PrintingView;
 using ExchangeData;
@@ -67,6 +68,11 @@ namespace Tests.easySET
                 C(TlvTag.FileHeaderHistogramLog, P(TlvTag.UnixTimeStamp, Time(TherapyStart.Date)), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DeviceID, Str("TREND3"))),
                 C(TlvTag.HistogramAMV, P(TlvTag.StartValue, Int(0)), P(TlvTag.StepValue, Int(100)),
                     P(TlvTag.DatenArrayLong, new[] { 10, 80, 10 }.SelectMany(BitConverter.GetBytes).ToArray())));
+            // Events of three groups: technical alarm, therapy alarm, humidifier.
+            Write(Path.Combine(_folder, "EVENT", "EVENT001.LOG"),
+                new ITlvObject[] { C(TlvTag.FileHeaderEventLog, P(TlvTag.UnixTimeStamp, Time(TherapyStart.Date)), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DeviceID, Str("TREND3"))) }
+                    .Concat(new[] { ValuesEvent.SuperVac, ValuesEvent.LowBattery, ValuesEvent.Failure }.Select((name, i) =>
+                        C(TlvTag.EventLogEntry, P(TlvTag.Event, Int((int)name)), P(TlvTag.UnixTimeStamp, Time(TherapyStart.AddMinutes(i + 1)))))).ToArray());
 
             // The program reads its data files from its working directory.
             string programFolder = Path.GetDirectoryName(typeof(Printer).Assembly.Location);
@@ -256,6 +262,56 @@ namespace Tests.easySET
             string text = Tool("pdftotext", "\"" + CupsPdfQueue.WaitForOutput(outputFolder, printed) + "\" -");
             Assert.Contains(TranslationMapping.GetTranslation(DataName.Set1InspirationPressure), text);
             Assert.Contains(shown, text);
+        }
+
+        [Fact]
+        public void PrintoutOfTheEventPeriodHoldsItsEventsUnderTheSymbolLegend()
+        {
+            string outputFolder = CupsPdfQueue.Start();
+            Settings.Default.Printer = CupsPdfQueue.Name;
+            Settings.Default.SelectedPrintContent = new StringCollection();
+            Settings.Default.Save();
+
+            DateTime printed = DateTime.MinValue;
+            string[] events = null;
+            EasySetFixture.RunOnUiThread(() =>
+            {
+                ClosedWindows.Detach();
+                var processor = new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage);
+                IDomainModel model = DomainFactory.CreateDeviceModel(processor.GetFileIdentity(), true);
+                BaseDeviceLog logs = LogFactory.CreateInterpreter(model);
+                processor.ReadDeviceLogs(logs);
+
+                using (var form = new Form { ClientSize = new Size(1200, 900), StartPosition = FormStartPosition.Manual, Location = Point.Empty })
+                using (var eventView = new DiscontinuousDataView { Discontinuous = logs.Discontinuous })
+                {
+                    // The event page lists the entries of the device's groups.
+                    eventView.FiltersChanged(logs.Discontinuous.ActiveEventGroups);
+                    events = eventView.LogEntries.Select(entry => TranslationMapping.GetTranslation(entry.Name)).ToArray();
+                    Assert.Equal(3, events.Length);
+
+                    var view = new PrintingMainView { Dock = DockStyle.Fill };
+                    form.Controls.Add(view);
+                    form.Show();
+                    Printer.Instance.DeviceModel = model;
+                    Printer.Instance.PatientModell = BaseSingleton<PatientDataProvider>.Instance.GetDeviceSpecificPatientModel(model.DeviceIdentity);
+                    view.DeviceModel = model;
+                    EasySetFixture.Pump(300);
+
+                    // The user ticks the events of the chosen period in the content selection.
+                    Field<HTreeNode>(Field<PrintContentSelection>(view, "_printContentSelection"), "_nodeTimeRange").Checked = true;
+                    EasySetFixture.Pump(300);
+
+                    printed = DateTime.Now;
+                    view.GetType().GetMethod("On_btnPrint_MouseClick", Private)
+                        .Invoke(view, new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                }
+                ClosedWindows.Detach();
+            });
+
+            string text = Tool("pdftotext", "\"" + CupsPdfQueue.WaitForOutput(outputFolder, printed) + "\" -");
+            Assert.Contains(TranslationProvider.GetTranslation(TranslationEntryId.Symbole), text);
+            Assert.All(events, name => Assert.Contains(name, text));
         }
 
         /// <summary>

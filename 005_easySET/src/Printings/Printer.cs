@@ -1068,7 +1068,7 @@ namespace easySET.Printings
         }
 
         /// <summary>
-        /// Draws the icon legend for all event groups except Invalid and SpecialEventOfDay. It uses
+        /// Draws the icon legend for the event groups the print has an icon for, each once. It uses
         /// 3 columns when each third of the width holds the widest item, otherwise 2 columns,
         /// otherwise 1.
         /// </summary>
@@ -1083,7 +1083,7 @@ namespace easySET.Printings
             float curTextHeight = headlineTop + TextRenderer.MeasureText(headline, headLineFont).Height + 5 * zoomFactor;
 
             int curMaxItemWidth = 0;
-            foreach (EventGroupName curEventGroup in Enum.GetValues(typeof(EventGroupName)))
+            foreach (EventGroupName curEventGroup in _imageToDiscontiLogTypes.Keys)
             {
                 switch (curEventGroup)
                 {
@@ -1108,15 +1108,13 @@ namespace easySET.Printings
             int curRow             = 0;
             float curColumnWidth   = paintRegion.Width / curNumberOfColumns;
 
-            // totalCount includes the two skipped groups, so the rows per column are slightly
-            // overestimated.
-            int totalCount          = Enum.GetNames(typeof(EventGroupName)).Length;
+            int totalCount          = _imageToDiscontiLogTypes.Count;
             int curPaintCountPerCol = (int) Math.Round((double) totalCount / curNumberOfColumns);
             
 
             float firstRowTop = curTextHeight;
             float maxTextHeight = curTextHeight;
-            foreach (EventGroupName curEventGroup in Enum.GetValues(typeof(EventGroupName)))
+            foreach (EventGroupName curEventGroup in _imageToDiscontiLogTypes.Keys)
             {
                 switch (curEventGroup)
                 {

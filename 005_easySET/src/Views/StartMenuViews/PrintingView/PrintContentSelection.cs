@@ -1229,6 +1229,8 @@ namespace easySET.Views.StartMenuViews.PrintingView
             this.UnRegisterCheckedTreeListener();
             this.UpdateCheckedStates();
             this.RegisterCheckedTreeListener();
+            // Restored check marks open folders with the listeners detached: sized again.
+            this.FitToContent();
 
             this.RaiseOpenCloseEvent();
         }
@@ -1247,6 +1249,8 @@ namespace easySET.Views.StartMenuViews.PrintingView
             this.UnRegisterCheckedTreeListener();
             this.UpdateCheckedStates();
             this.RegisterCheckedTreeListener();
+            // Restored check marks open folders with the listeners detached: sized again.
+            this.FitToContent();
 
             this.RaiseOpenCloseEvent();
         }
