@@ -237,6 +237,26 @@ namespace Tests.Files
         }
 
         [Fact]
+        public void ContinuousViewOfASecondFileFillsItsPanelsWithTheCurves()
+        {
+            RunProgram(mainView =>
+            {
+                var view = Field<ContinuousDataView>(mainView, "_continuousDataView");
+                foreach (var archive in TwoArchives())
+                {
+                    OpenFromStartMenu(mainView, archive);
+                    ShowPage(mainView, "_continuousRibbonPage");
+                    Pump(300);
+
+                    // In each session the curves fill both panels, as in the first.
+                    Assert.Equal(Field<Control>(view, "hCurveScrollPanelTop").Height, Field<Control>(view, "pnlAllTopCurves").Height);
+                    Assert.Equal(Field<Control>(view, "hCurveScrollPanelBottom").Height, Field<Control>(view, "pnlAllBottomCurves").Height);
+                }
+                Assert.Equal(new short[] { 150, 160, 170 }, view.UpperCurveViewList[DataName.Pressure].CurveData[CardFolderTests.TherapyStart]);
+            });
+        }
+
+        [Fact]
         public void EventViewListsTheEntriesOfTheCheckedGroupsOnly()
         {
             RunProgram(mainView =>
@@ -267,6 +287,25 @@ namespace Tests.Files
                 var boxPlot = view.GetBoxPlot(DataName.MinuteVolume);
                 Assert.NotNull(boxPlot);
                 Assert.True(boxPlot.NiceAxisLabeling.Start <= 50 && boxPlot.NiceAxisLabeling.End >= 250);
+            });
+        }
+
+        [Fact]
+        public void BoxPlotsOfASecondFileShowItsStatistics()
+        {
+            RunProgram(mainView =>
+            {
+                var statistics = Field<StatisticsView>(mainView, "_statisticView");
+                var rows = Field<Panel>(Field<BoxPlotsBorderView>(statistics, "boxPlotsBorderView"), "_rowsPanel");
+                foreach (var archive in TwoArchives())
+                {
+                    OpenFromStartMenu(mainView, archive);
+                    ShowPage(mainView, "_statisticRibbonPage");
+                }
+
+                // The second file's minute volumes lie between 150 and 350.
+                var boxPlot = rows.Controls.OfType<BoxPlotView>().Single();
+                Assert.True(boxPlot.NiceAxisLabeling.Start >= 100 && boxPlot.NiceAxisLabeling.End >= 350);
             });
         }
 
@@ -317,6 +356,30 @@ namespace Tests.Files
             Assert.True(listed.IsSelected);
 
             Invoke(searchView, "On_btnLoadDevice_MouseClick", searchView, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            WaitForLogs(mainView);
+        }
+
+        /// <summary>
+        /// The card saved as a file, and a second card of other values (pressures and minute volumes 100 higher) saved as another.
+        /// </summary>
+        private string[] TwoArchives()
+        {
+            CardFolderTests.WriteCardFolder(_card + "-other", 100);
+            return new[] { _card, _card + "-other" }.Select(card =>
+            {
+                new TlvDirectoryProcessor(card, ConnectionType.UsbStorage).SaveSdCardDeviceData(card + ".ash", false);
+                return card + ".ash";
+            }).ToArray();
+        }
+
+        /// <summary>
+        /// The ribbon's start button shows the start menu, whose Open opens the file.
+        /// </summary>
+        private static void OpenFromStartMenu(MainView mainView, string file)
+        {
+            ForgetClosedWindows(DirectoryDeviceSearcher.GetInstance());
+            Invoke(Field<object>(mainView, "_ribbon"), "OnStartButtonCklicked", null, null);
+            ChooseInDialog(file, () => ClickStartMenu(mainView, "OnOpenButtonClicked"));
             WaitForLogs(mainView);
         }
 

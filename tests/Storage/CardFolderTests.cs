@@ -156,7 +156,10 @@ namespace Tests.Storage
 
         #region card folder
 
-        internal static void WriteCardFolder(string folder)
+        /// <summary>
+        /// The card of one night; offset raises its pressure samples and minute volumes (a card of other values).
+        /// </summary>
+        internal static void WriteCardFolder(string folder, short offset = 0)
         {
             Directory.CreateDirectory(folder);
             Write(Path.Combine(folder, "DEVICE._ID"),
@@ -175,12 +178,12 @@ namespace Tests.Storage
                 Header(TlvTag.FileHeaderContiLog),
                 C(TlvTag.RecordStart, P(TlvTag.UnixTimeStamp, Time(TherapyStart)), P(TlvTag.MilliSeconds, Int(0)),
                     P(TlvTag.RecordingIntervallTime, Int(1000)), P(TlvTag.SyncIntervall, Int(60000)), ident),
-                Sample(50, -5), Sample(60, 0), Sample(70, 5),
+                Sample((short)(50 + offset), -5), Sample((short)(60 + offset), 0), Sample((short)(70 + offset), 5),
                 C(TlvTag.RecordEnd, P(TlvTag.UnixTimeStamp, Time(TherapyStart.AddSeconds(3))), ident));
 
             Write(Path.Combine(folder, "STAT", "STAT001.LOG"),
                 Header(TlvTag.FileHeaderHistogramLog),
-                C(TlvTag.HistogramAMV, P(TlvTag.StartValue, Int(0)), P(TlvTag.StepValue, Int(100)),
+                C(TlvTag.HistogramAMV, P(TlvTag.StartValue, Int(offset)), P(TlvTag.StepValue, Int(100)),
                     P(TlvTag.DatenArrayLong, new[] { 10, 80, 10 }.SelectMany(BitConverter.GetBytes).ToArray())));
 
             Write(Path.Combine(folder, "THERAPY", "TCOMP001.LOG"),

@@ -148,6 +148,21 @@ namespace Tests.easySET
         }
 
         [Fact]
+        public void PressureEvaluationOfADayTakesTheNightOfItsCompliance()
+        {
+            EasySetFixture.RunOnUiThread(() =>
+            {
+                var view = new StatisticsView(new HRibbonPage());
+                view.DeviceLogs = ReadLogs();
+                EasySetFixture.Invoke(view, "BoxPlotsBorderViewSelectionChanged", view, new SelectedDayEventArgs(Day, null));
+
+                // The pressure curve of the night that starts on the day, at 22:00.
+                var evaluationView = EasySetFixture.Field<PressureEvaluationView>(view, "_evaluationView");
+                Assert.Single(EasySetFixture.Field<System.Collections.IList>(evaluationView, "_evaluations"));
+            });
+        }
+
+        [Fact]
         public void SelectedEventFindsTheParameterSnapshotLoggedBeforeItsParameterChange()
         {
             var folder = _folder + "-snapshot";

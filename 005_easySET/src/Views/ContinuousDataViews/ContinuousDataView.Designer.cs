@@ -1025,6 +1025,7 @@ namespace easySET.Views.ContinuousDataViews
             this.Name = "ContinuousDataView";
             this.Size = new System.Drawing.Size(1150, 825);
             this.Resize += new System.EventHandler(this.On_ContinuousDataView_Resize);
+            this.VisibleChanged += new System.EventHandler(this.On_ContinuousDataView_VisibleChanged);
             this.pnlComboNtime.ResumeLayout(false);
             this.pnlAllTopCurves.ResumeLayout(false);
             this.pnlTimeAxeAndCurvesTop.ResumeLayout(false);

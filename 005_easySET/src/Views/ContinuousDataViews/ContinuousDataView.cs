@@ -1163,6 +1163,19 @@ namespace easySET.Views.ContinuousDataViews
             AutoFitTopAndBottomCurves();
         }
 
+        /// <summary>
+        /// A curve counts as visible only while the view is shown: the curves of a session whose logs
+        /// were read behind another page are fitted to their panels when the view shows again, after
+        /// the view is laid out.
+        /// </summary>
+        private void On_ContinuousDataView_VisibleChanged(object sender, EventArgs e)
+        {
+            if (Visible)
+            {
+                BeginInvoke(new MethodInvoker(AutoFitTopAndBottomCurves));
+            }
+        }
+
         private void On_RibbonCheckBoxLeftSideClicked(object sender, EventArgs e)
         {
             UpdateUpperCurveSelection();

@@ -88,6 +88,12 @@ namespace easySET.Views.StatisticsViews
             {
                 _statistic = value;
                 ShowBoxPlots(new List<DataName>());
+                // The views were built on the statistic before; GetBoxPlot builds them on this one.
+                foreach (BoxPlotView boxPlotView in _boxPlotViews.Values)
+                {
+                    boxPlotView.Dispose();
+                }
+                _boxPlotViews.Clear();
             }
         }
 

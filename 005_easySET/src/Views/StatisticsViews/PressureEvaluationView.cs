@@ -13,7 +13,8 @@ using easySET.LookupTablesXml;
 namespace easySET.Views.StatisticsViews
 {
     /// <summary>
-    /// Evaluates the pressure curves of the therapy day that ends at noon of Date: per curve the
+    /// Evaluates the pressure curves of the night of Date, from its noon to noon of the next day
+    /// (the range of the compliance of that day): per curve the
     /// 10 % percentile, median, 90 % percentile and mean of all samples, and the share of the
     /// time spent in each of ten pressure classes.
     /// </summary>
@@ -196,8 +197,8 @@ namespace easySET.Views.StatisticsViews
             var evaluations = new List<PressureEvaluation>();
             if (_continuousLogs != null && _date != DateTime.MinValue)
             {
-                DateTime start = _date.Date.AddHours(-12);
-                DateTime end = _date.Date.AddHours(12);
+                DateTime start = _date.Date.AddHours(12);
+                DateTime end = _date.Date.AddHours(36);
                 SortedList<DateTime, ContinuousLog> logs = _continuousLogs.GetLogsOfRange(new DateTimeRoi(start, end));
 
                 foreach (DataName dataName in _continuousLogs.AvailableCurveNames.OrderBy(name => name.ToString()))
