@@ -1,7 +1,7 @@
 // Stand-in for the USB driver's COM class USBIOInterface3Class (no USB driver and no COM under Mono).
 // It offers one device, and only when the environment variable EASYSET_USB_DEVICE names a TCP endpoint
-// ("127.0.0.1:6544"): its pipes are carried over one TCP connection to that endpoint (e.g. the device
-// stand-in's USB-mode port). Without the variable no device is found. Only the members the project calls.
+// ("127.0.0.1:6544") that takes connections: its pipes are carried over one TCP connection to that endpoint (e.g.
+// the device stand-in's USB-mode port). Without the variable no device is found. Only the members the project calls.
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
@@ -37,9 +37,25 @@ namespace USBIOCOMLib
 
         public string DevicePathName { get; private set; }
 
+        /// <summary>
+        /// As the driver lists only a device that is plugged in, the device counts only while its endpoint
+        /// takes connections.
+        /// </summary>
         public void EnumerateDevices(string classGuid, out int numberOfDevices)
         {
-            numberOfDevices = string.IsNullOrEmpty(Environment.GetEnvironmentVariable(DeviceVariable)) ? 0 : 1;
+            var endpoint = Environment.GetEnvironmentVariable(DeviceVariable);
+            numberOfDevices = 0;
+            if (!string.IsNullOrEmpty(endpoint))
+            {
+                try
+                {
+                    new DeviceLink(endpoint).Close();
+                    numberOfDevices = 1;
+                }
+                catch (SocketException)
+                {
+                }
+            }
         }
 
         public void OpenDevice(int deviceNumber, out int status)

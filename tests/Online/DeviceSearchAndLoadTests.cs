@@ -1,9 +1,14 @@
+using System;
 using System.Linq;
+using System.Windows.Forms;
 using DomainModel;
+using easySET.Views.StartMenuViews;
+using easySET.Views.StartMenuViews.DevSearchView;
 using ExchangeData.DeviceIdentity;
 using ExchangeData.Enums;
 using ExchangeData.Objects;
 using Xunit;
+using static Tests.easySET.EasySetFixture;
 
 namespace Tests.Online
 {
@@ -32,6 +37,33 @@ namespace Tests.Online
                     Assert.Equal(2003, identity.ParameterVersion);
                     Assert.False(identity.Communication.Closed);
                 }
+            }
+        }
+
+        [Fact]
+        public void SelectedDeviceThatLeavesTheListIsNoLongerTheOneToLoad()
+        {
+            using (var standIn = new RunningStandIn(usb: true))
+            {
+                RunProgram(mainView =>
+                {
+                    var searchView = Field<DeviceSearchingView>(Field<StartMenu>(mainView, "_startMenuView"), "_curDevSearchView");
+                    Func<FoundDevicePanel> usb = () => All(searchView).OfType<FoundDevicePanel>().FirstOrDefault(panel => panel.DeviceIdentity.ConnectionType == ConnectionType.Usb);
+                    for (int i = 0; i < 150 && usb() == null; i++)
+                    {
+                        Pump(200);
+                    }
+                    Invoke(searchView, "On_FoundDevPanel_Clicked", usb(), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+                    // The device goes away: its entry leaves the list once the connection checker misses it.
+                    standIn.Device.Stop();
+                    for (int i = 0; i < 300 && usb() != null; i++)
+                    {
+                        Pump(200);
+                    }
+                    Assert.Null(usb());
+                    Assert.True(!Field<Control>(searchView, "_btnLoadDevice").Enabled || All(searchView).OfType<FoundDevicePanel>().Any(panel => panel.IsSelected));
+                });
             }
         }
 

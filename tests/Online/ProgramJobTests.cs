@@ -118,6 +118,7 @@ namespace Tests.Online
         [Fact]
         public void CaratProWithThePlugInShowsTheDeviceValuesAndSendsAChangeWithinItsRules()
         {
+            // Loaded after it was listed for a while: past the initialisation time of the models made for it.
             RunWithCaratPro(1001, (mainView, model) =>
             {
                 Assert.IsType<DravaRenModel>(model);
@@ -140,14 +141,16 @@ namespace Tests.Online
                 Assert.Equal("TherapyMode_PSV", ((StringData)echoed[DataName.Set1TherapyMode]).Value);
                 Assert.DoesNotContain(DataName.Set1InspirationTimeMin, echoed.Keys);
                 Assert.Equal("TherapyMode_PSV", ((StringData)model.GetParameterData(DataName.Set1TherapyMode)).Value);
-            });
+            }, 15000);
         }
 
         /// <summary>
-        /// The stand-in as a CARATpro over USB with the parameter version, loaded in the main window; the
-        /// job runs on its session, and no error message comes up meanwhile.
+        /// The stand-in as a CARATpro over USB with the parameter version, loaded in the main window after
+        /// the milliseconds given; the job runs on its session, and no error message (the program's own
+        /// or a message box) comes up meanwhile. As the program's start may do, the search is paused while
+        /// it first lists the device: the entry is dropped with its connection and listed anew.
         /// </summary>
-        private static void RunWithCaratPro(int parameterVersion, Action<MainView, IDomainModel> job)
+        private static void RunWithCaratPro(int parameterVersion, Action<MainView, IDomainModel> job, int loadAfter = 0)
         {
             using (var standIn = new RunningStandIn(usb: true, identity: device =>
             {
@@ -157,16 +160,42 @@ namespace Tests.Online
                 device.ParameterVersion = parameterVersion;
             }))
             {
-                RunProgram(mainView =>
+                var searcher = global::CommunicationLayer.DeviceSearch.DeviceSearcher.GetInstance();
+                var paused = false;
+                EventHandler<DeviceIdentitiesArgs> relist = (sender, e) =>
                 {
-                    string error = null;
-                    WhileOpen<MessageView>(message =>
+                    if (!paused && e.DeviceIdentities.Any())
                     {
-                        error = Field<Control>(message, "lblMessageContent").Text;
-                        message.Close();
-                    }, () => job(mainView, LoadInProgram(mainView, standIn.Device.SerialNumber).Item1));
-                    Assert.Null(error);
-                });
+                        paused = true;
+                        searcher.Pause();
+                    }
+                    else if (paused && !e.DeviceIdentities.Any())
+                    {
+                        searcher.Start();
+                    }
+                };
+                searcher.DevicesChanged += relist;
+                try
+                {
+                    RunProgram(mainView =>
+                    {
+                        string error = null;
+                        WhileOpen<Form>(message =>
+                        {
+                            error = message is MessageView ? Field<Control>(message, "lblMessageContent").Text : message.GetType().Name;
+                            message.Close();
+                        }, () =>
+                        {
+                            Pump(loadAfter);
+                            job(mainView, LoadInProgram(mainView, standIn.Device.SerialNumber).Item1);
+                        }, form => form.Modal);
+                        Assert.Null(error);
+                    });
+                }
+                finally
+                {
+                    searcher.DevicesChanged -= relist;
+                }
             }
         }
 

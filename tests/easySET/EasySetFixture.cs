@@ -166,14 +166,14 @@ namespace Tests.easySET
 
 
         /// <summary>
-        /// Answers the dialog of the given kind that the action opens.
+        /// Answers the dialog of the given kind (and with which, the one it picks) that the action opens.
         /// </summary>
-        public static void WhileOpen<TForm>(Action<TForm> answer, Action action) where TForm : Form
+        public static void WhileOpen<TForm>(Action<TForm> answer, Action action, Func<TForm, bool> which = null) where TForm : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (sender, e) =>
             {
-                var dialog = Application.OpenForms.OfType<TForm>().FirstOrDefault(form => form.Visible);
+                var dialog = Application.OpenForms.OfType<TForm>().FirstOrDefault(form => form.Visible && (which == null || which(form)));
                 if (dialog != null)
                 {
                     timer.Stop();

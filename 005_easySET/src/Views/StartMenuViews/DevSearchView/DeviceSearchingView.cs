@@ -495,17 +495,12 @@ namespace easySET.Views.StartMenuViews.DevSearchView
                     else
                     {
                         devicePanelToRemove.Add(devPanel);
-
-                        if (devPanel.IsSelected)
-                        {
-                            SelectAnotherDevicePanel();
-                        }
                     }
                 }
 
                 foreach (var devPanel in devicePanelToRemove)
                 {
-                    devicePanel.Controls.Remove(devPanel);
+                    DeleteDevicePanelOf(devPanel);
                 }
                 AddNewFoundDevPanels(deviceIdentities, devicePanel);
             }
@@ -813,7 +808,8 @@ namespace easySET.Views.StartMenuViews.DevSearchView
 
         /// <summary>
         /// The button is disabled before the panel is deleted. Deleting a selected panel then
-        /// selects another one, which sets the button again.
+        /// selects another one, which sets the button again. A panel already taken from the list
+        /// is left alone.
         /// </summary>
         private void On_FoundDevPanel_ModelInitFailed(object sender, InitialisationFailedEventArgs e)
         {
@@ -823,7 +819,7 @@ namespace easySET.Views.StartMenuViews.DevSearchView
 
                 return;
             }
-            if (!(sender is FoundDevicePanel devPanel)) return;
+            if (!(sender is FoundDevicePanel devPanel) || devPanel.Parent == null) return;
 
             if (devPanel.IsSelected)
                 _btnLoadDevice.Enabled = false;
