@@ -85,7 +85,7 @@ namespace Tests.DorneMex
             }
         }
 
-        private static void ClickOnScreen(Control control, int x, int y)
+        internal static void ClickOnScreen(Control control, int x, int y)
         {
             var point = control.PointToScreen(new Point(x, y));
             Xdotool(control, $"mousemove {point.X} {point.Y} click 1");
@@ -95,7 +95,7 @@ namespace Tests.DorneMex
         /// Runs xdotool under a message loop like the program's: Mono's loop hands the keys of an
         /// open drop-down to the drop-down first, Application.DoEvents does not.
         /// </summary>
-        private static void Xdotool(Control control, string arguments)
+        internal static void Xdotool(Control control, string arguments)
         {
             // The loop's main form is the control's: Mono posts the loop's quit message to it.
             var loop = new ApplicationContext(control.FindForm());

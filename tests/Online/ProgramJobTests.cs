@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,6 +9,7 @@ using CommunicationLayer.DeviceIdentity;
 using DomainModel;
 using DorneMex.LayoutControls.QuatenoDateTimePicker;
 using DorneMex.LayoutControls.QuatenoRibbon;
+using DorneMex.LayoutControls.RenbelioCombo;
 using easySET.LookupTablesXml;
 using easySET.UserManagement;
 using easySET.Properties;
@@ -26,6 +28,7 @@ using Storage;
 using Storage.FileData.TlvFileDescriptions;
 using TaldaLix.AbstractDataTypes;
 using TaldaLix.Translation;
+using Tests.DorneMex;
 using Tests.easySET;
 using Xunit;
 using static Tests.easySET.EasySetFixture;
@@ -266,6 +269,60 @@ namespace Tests.Online
                     Assert.Equal(1200, RunningStandIn.UserValue(model, DataName.Set1InspirationPressure));
                     // Undo and redo are no new changes of their own.
                     Assert.Equal(1, BaseSingleton<ParameterChangeHistory>.Instance.MaxUndo);
+                });
+            }
+        }
+
+        [Fact]
+        public void ValuePickedFromItsListOnTheScreenIsUndoneByCtrlZ()
+        {
+            using (var standIn = new RunningStandIn())
+            {
+                RunProgram(mainView =>
+                {
+                    var model = LoadInProgram(mainView, standIn.Device.SerialNumber).Item1;
+                    var pinCode = PinCodeCombo(mainView);
+                    // The user opens the list, clicks its fourth row (rows are 26 px high) and presses Ctrl+Z.
+                    DorneMexControlTests.ClickOnScreen(pinCode, pinCode.Width / 2, pinCode.Height / 2);
+                    var row = Field<Control>(pinCode, "_popup").PointToScreen(new Point(20, 3 * 26 + 13));
+                    DorneMexControlTests.Xdotool(pinCode, $"mousemove {row.X} {row.Y} click 1");
+                    Assert.Equal(3, RunningStandIn.UserValue(model, DataName.PinCode));
+
+                    DorneMexControlTests.Xdotool(pinCode, "key ctrl+z");
+                    Assert.Null(RunningStandIn.UserValue(model, DataName.PinCode));
+                });
+            }
+        }
+
+        private static QuatenoCombo PinCodeCombo(MainView mainView)
+        {
+            var parameter = All(Field<BaseParameterView>(mainView, "_parameterView")).OfType<ParameterCombo>()
+                .Single(combo => Field<DataName>(combo, "_dataName") == DataName.PinCode);
+            return Field<QuatenoCombo>(parameter, "quatenoCombo1");
+        }
+
+        [Fact]
+        public void ListPopupsOfASessionClosedOrEndedByExitWithoutSendingAreDisposedWithIt()
+        {
+            using (var standIn = new RunningStandIn())
+            {
+                RunProgram(mainView =>
+                {
+                    var startMenu = Field<StartMenu>(mainView, "_startMenuView");
+                    var click = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+                    // Under Mono a popup left undisposed is finalized after the X connection is gone: the program ends with an exception.
+                    foreach (Action end in new Action[]
+                    {
+                        () => Invoke(startMenu, "OnCloseButtonClicked", Field<object>(startMenu, "_buttonClose"), click),
+                        () => Invoke(startMenu, "OnExitButtonClicked", startMenu, click)
+                    })
+                    {
+                        LoadInProgram(mainView, standIn.Device.SerialNumber).Item1.SetParameter(DataName.PinCode, new IntData(1, null), 1);
+                        var popup = Field<Control>(PinCodeCombo(mainView), "_animatedPopup");
+                        WhileOpen<MessageView>(message => Invoke(message, "hButtonNo_Click", message, EventArgs.Empty), end);
+                        Assert.True(popup.IsDisposed);
+                    }
+                    Assert.True(mainView.IsDisposed);
                 });
             }
         }

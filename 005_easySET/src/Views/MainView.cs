@@ -670,6 +670,7 @@ namespace easySET.Views
             {
                 Controls.Remove(_parameterView);
                 _parameterView.Delete();
+                _parameterView.Dispose();
                 _parameterView = null;
             }
 

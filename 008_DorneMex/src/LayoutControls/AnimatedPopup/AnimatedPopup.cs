@@ -16,6 +16,7 @@ namespace DorneMex.LayoutControls.AnimatedPopup
 
         private readonly ToolStripControlHost _host;
         private readonly Timer _animationTimer;
+        private Control _owner;
         private int _targetHeight;
         private bool _hiding;
 
@@ -44,6 +45,7 @@ namespace DorneMex.LayoutControls.AnimatedPopup
         /// </summary>
         public void Show(Control owner)
         {
+            _owner = owner;
             _animationTimer.Stop();
             _hiding = false;
             _targetHeight = Height;
@@ -110,6 +112,11 @@ namespace DorneMex.LayoutControls.AnimatedPopup
                 _animationTimer.Stop();
                 Height = _targetHeight;
             }
+            // Under Mono a drop-down closed by Close still takes the keys (only Escape or a click outside
+            // release them) and the hidden hosted control keeps the focus: both go back to the owner.
+            ProcessDialogKey(Keys.Escape);
+            if (_host.Control.ContainsFocus)
+                _owner.Focus();
             base.OnClosed(e);
         }
 

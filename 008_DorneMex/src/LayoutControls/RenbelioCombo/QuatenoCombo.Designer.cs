@@ -17,6 +17,9 @@ namespace DorneMex.LayoutControls.RenbelioCombo
             {
                 components.Dispose();
             }
+            // The popup is no child of the combo: it goes with it.
+            if (disposing)
+                _animatedPopup.Dispose();
             base.Dispose(disposing);
         }
 
