@@ -116,8 +116,6 @@ namespace Tests.easySET
                 var scale = boxPlot.GetScaleValues(200, 10);
                 Assert.True(scale.Count > 1);
                 Assert.True(scale[0].XyAxisTextCoord < scale[scale.Count - 1].XyAxisTextCoord);
-                // The view stays subscribed to the settings; the next logs read clear these logs' files.
-                EasySetFixture.Field<PressureEvaluationView>(view, "_evaluationView").ContinuousLogs = null;
             });
         }
 
@@ -141,8 +139,6 @@ namespace Tests.easySET
                     // Each rating row of the view has its value: the night's therapy time and the ratings.
                     Assert.All(EasySetFixture.Field<Dictionary<ComplianceId, string>>(complianceView, "_ratingsStrings").Keys, row => Assert.True(shown.ContainsKey(row)));
                     Assert.Equal("08:00 h", shown[ComplianceId.ComplianceOverallScore]);
-                    // The view stays subscribed to the settings; the next logs read clear these logs' files.
-                    EasySetFixture.Field<PressureEvaluationView>(view, "_evaluationView").ContinuousLogs = null;
                 });
             }
             finally
@@ -163,8 +159,11 @@ namespace Tests.easySET
                 // The pressure curve of the night that starts on the day, at 22:00.
                 var evaluationView = EasySetFixture.Field<PressureEvaluationView>(view, "_evaluationView");
                 Assert.Single(EasySetFixture.Field<System.Collections.IList>(evaluationView, "_evaluations"));
-                // The view stays subscribed to the settings; the next logs read clear these logs' files.
-                evaluationView.ContinuousLogs = null;
+
+                // The next session's logs clear the files of these; a language change then keeps the evaluation.
+                ReadLogs();
+                EasySetFixture.Invoke(view, "UpdateTranslations");
+                Assert.Single(EasySetFixture.Field<System.Collections.IList>(evaluationView, "_evaluations"));
             });
         }
 

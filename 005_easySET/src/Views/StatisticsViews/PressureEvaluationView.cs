@@ -98,7 +98,7 @@ namespace easySET.Views.StatisticsViews
                 TranslationProvider.GetTranslation(TranslationEntryId.CommonPercentile90Percent),
                 TranslationProvider.GetTranslation(TranslationEntryId.ReportAveragePressure)
             };
-            Evaluate();
+            Invalidate();
         }
 
         /// <summary>
@@ -125,8 +125,9 @@ namespace easySET.Views.StatisticsViews
                 foreach (PressureEvaluation evaluation in _evaluations)
                 {
                     float curY = y + margin;
-                    g.DrawString(evaluation.Name + " [" + evaluation.Unit + "]", boldFont, textBrush, x + margin, curY);
-                    curY += g.MeasureString(evaluation.Name, boldFont).Height + margin;
+                    string curveName = TranslationMapping.GetTranslation(evaluation.Name);
+                    g.DrawString(curveName + " [" + TranslationMapping.GetTranslation(evaluation.Unit) + "]", boldFont, textBrush, x + margin, curY);
+                    curY += g.MeasureString(curveName, boldFont).Height + margin;
 
                     float labelWidth = _valueNames.Max(name => g.MeasureString(name ?? string.Empty, font).Width);
                     for (int index = 0; index < evaluation.Values.Length; index++)
@@ -230,7 +231,7 @@ namespace easySET.Views.StatisticsViews
 
                     if (values.Count > 0)
                     {
-                        evaluations.Add(new PressureEvaluation(TranslationMapping.GetTranslation(dataName), TranslationMapping.GetTranslation(viewUnit), values));
+                        evaluations.Add(new PressureEvaluation(dataName, viewUnit, values));
                     }
                 }
             }
@@ -261,7 +262,7 @@ namespace easySET.Views.StatisticsViews
         /// </summary>
         private class PressureEvaluation
         {
-            public PressureEvaluation(string name, string unit, List<decimal> values)
+            public PressureEvaluation(DataName name, Unit? unit, List<decimal> values)
             {
                 Name = name;
                 Unit = unit;
@@ -290,8 +291,8 @@ namespace easySET.Views.StatisticsViews
                     .ToArray();
             }
 
-            public string Name { get; }
-            public string Unit { get; }
+            public DataName Name { get; }
+            public Unit? Unit { get; }
             public decimal[] Values { get; }
             public double[] ClassShares { get; }
             public string[] ClassLabels { get; }

@@ -113,7 +113,8 @@ namespace easySET.Views.StatisticsViews
         }
 
         /// <summary>
-        /// A null log or one without Statistic is ignored and the panels stay as they are.
+        /// A null log or one without Statistic leaves the panels as they are; the pressure evaluation
+        /// takes its curves in any case.
         /// Compliance is shown only for TREND3 devices, and pressure evaluation only for file
         /// sources.
         /// </summary>
@@ -122,6 +123,7 @@ namespace easySET.Views.StatisticsViews
             set
             {
                 var deviceLogs = value;
+                _evaluationView.ContinuousLogs = deviceLogs?.Continuous;
                 if (deviceLogs?.Statistic != null)
                 {
                     if (deviceLogs.DeviceIdentity.GroupName == DeviceGroupName.Trend3)
@@ -129,11 +131,6 @@ namespace easySET.Views.StatisticsViews
                         if (deviceLogs.Compliance != null)
                         {
                             _complianceView.Compliance = deviceLogs.Compliance;
-                        }
-
-                        if (deviceLogs.Continuous != null)
-                        {
-                            _evaluationView.ContinuousLogs = deviceLogs.Continuous;
                         }
                         _hCaptionContainerCompliance.Visible = true;
                         _complianceActive = true;
