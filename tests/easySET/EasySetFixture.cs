@@ -117,6 +117,8 @@ namespace Tests.easySET
                     global::CommunicationLayer.DeviceSearch.DeviceSearcher.GetInstance().Stop();
                     mainView.Dispose();
                     ForgetDisposedViews();
+                    // Nor does the next window's search call this one's device list.
+                    ForgetClosedWindows(global::CommunicationLayer.DeviceSearch.DeviceSearcher.GetInstance());
                 }
             });
         }
