@@ -236,7 +236,8 @@ internal partial class Module1
 		EventCollector* eventCollector = fq;
 		if (fq != null)
 		{
-			DestroyEventCollector(fq);
+			fq = null;
+			DestroyEventCollector(eventCollector);
 			delete(eventCollector);
 		}
 		fq = null;
@@ -247,9 +248,11 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteEventCollector(EventCollector* self, uint flags)
 	{
+		EventCollector* eventCollector = fq;
 		if (fq != null)
 		{
-			DeleteEventCollector(fq, 1u);
+			fq = null;
+			DeleteEventCollector(eventCollector, 1u);
 		}
 		fq = null;
 		if ((flags & 1) != 0)
@@ -302,7 +305,8 @@ internal partial class Module1
 		VentilationControlUnit* ventilationControlUnit = ft;
 		if (ft != null)
 		{
-			DestroyVentilationControlUnit(ft);
+			ft = null;
+			DestroyVentilationControlUnit(ventilationControlUnit);
 			delete(ventilationControlUnit);
 		}
 		ft = null;
@@ -310,9 +314,11 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteVentilationControlUnit(VentilationControlUnit* self, uint flags)
 	{
+		VentilationControlUnit* ventilationControlUnit = ft;
 		if (ft != null)
 		{
-			DeleteVentilationControlUnit(ft, 1u);
+			ft = null;
+			DeleteVentilationControlUnit(ventilationControlUnit, 1u);
 		}
 		ft = null;
 		if ((flags & 1) != 0)
@@ -2041,7 +2047,7 @@ internal partial class Module1
 						}
 						catch (System.OutOfMemoryException)
 						{
-							IntPtr newSize = new IntPtr((int)(*__pexit_list_size * 4 + 8));
+							IntPtr newSize = new IntPtr((int)(*__pexit_list_size * 4 + 16));
 							IntPtr oldBlock = new IntPtr((void*)begin);
 							IntPtr newBlock = Marshal.ReAllocHGlobal(oldBlock, newSize);
 							end = (delegate*<void>*)((nint)newBlock.ToPointer() - (nint)begin + (nint)end);
