@@ -344,6 +344,7 @@ namespace CommunicationLayer.CommunicationInterface
 
             if(disposing)
             {
+                Close();
                 _handle.Dispose();
             }
 
