@@ -204,7 +204,8 @@ namespace CommunicationLayer.Connection.Rs232
             }
             catch (Exception ex)
             {
-                throw new Exceptions.ConnectionException(Properties.Resources.ReadDataViaRs232Failed + @" COM-Port: " + Source, ex);
+                Log.Error(Properties.Resources.ReadDataViaRs232Failed + @" COM-Port: " + Source + "\n" + ex.Message + "\n" + ex.StackTrace);
+                return;
             }
 
             if (data.Length != 0) OnDataRead(data);
