@@ -225,6 +225,12 @@ namespace CommunicationLayer.Connection.TcpIp
                         {
                             OnDataRead(memoryStream.ToArray());
                         }
+                        else
+                        {
+                            if (!_dontReconnect)
+                                OnConnectionLost();
+                            return;
+                        }
                     }
                 }
                 catch (Exception ex)
