@@ -98,6 +98,8 @@ namespace CommunicationLayer.Connection.Usb
                         // Every descriptor starts with its length and type; that length is used to
                         // step to the next descriptor.
                         byte currentLength = remainingDescriptorBytes[IndexDescriptorSize];
+                        if (currentLength == 0)
+                            throw new ConnectionException(Resources.UsbInterpretConfigurationDescriptorFailed + " Der übergebene Bytestream kann nicht interpretiert werden, da der Stream nicht vollständig ist.");
                         switch (remainingDescriptorBytes[IndexDescriptorType])
                         {
                             // Only interface descriptors are kept; endpoints are taken as the
