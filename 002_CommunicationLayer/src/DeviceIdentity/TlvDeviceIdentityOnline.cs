@@ -356,7 +356,7 @@ namespace CommunicationLayer.DeviceIdentity
                 hashCode = (hashCode * 397) ^ this.ProtocolType.GetHashCode();
                 hashCode = (hashCode * 397) ^ this.NoSupportOfHigherVersions.GetHashCode();
                 hashCode = (hashCode * 397) ^ this.CommunicationIsAllowed.GetHashCode();
-                hashCode = (hashCode * 397) ^ this.VentilationStatus.GetHashCode();
+                hashCode = (hashCode * 397) ^ this.SendAcknowledgeToDevice.GetHashCode();
                 return hashCode;
             }
         }
