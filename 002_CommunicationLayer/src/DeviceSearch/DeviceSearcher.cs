@@ -166,8 +166,9 @@ namespace CommunicationLayer.DeviceSearch
 
         public void RemoveIdentity(IDeviceIdentityOnline onlineDeviceIdentity)
         {
-            // Only one removal can be pending. A second call before the next tick or one-shot
-            // search replaces the first.
+            // Only one removal can be pending, so an earlier pending removal is applied before
+            // the new one is stored.
+            CheckForRemoving_TimerElapsed();
             _identityToRemove = onlineDeviceIdentity;
         }
 
@@ -558,7 +559,7 @@ namespace CommunicationLayer.DeviceSearch
                 List<IDeviceIdentityOnline> curFoundTlvDeviceIdentities = new List<IDeviceIdentityOnline>();
                 // This blocks synchronously on the async scan, so the calling thread is held for
                 // its whole duration.
-                IReadOnlyList<IZeroconfHost> results = EnumerateAllServicesFromAllHosts().Result;
+                IReadOnlyList<IZeroconfHost> results = Task.Run(() => EnumerateAllServicesFromAllHosts()).Result;
 
                 if (results == null) return curFoundTlvDeviceIdentities;
 
@@ -580,7 +581,7 @@ namespace CommunicationLayer.DeviceSearch
                         // This is null when no properties exist. In that case the occupation flag
                         // is left unchanged, but the identity is still reported as found.
                         var isConnected = properties?.FirstOrDefault(p => p.Key.Equals("Socket",
-                            StringComparison.CurrentCultureIgnoreCase)).Value.Equals(CommunicationLayer.Connection.TcpIp.TcpIpConnectionState.ConnectedState.ToString());
+                            StringComparison.CurrentCultureIgnoreCase)).Value?.Equals(CommunicationLayer.Connection.TcpIp.TcpIpConnectionState.ConnectedState.ToString());
                         var identity = UsedDevices.FirstOrDefault(d => d.Source.Equals(host.IPAddress));
                         if (identity != null && isConnected.HasValue)
                         {
