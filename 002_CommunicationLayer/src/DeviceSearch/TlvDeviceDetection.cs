@@ -78,9 +78,9 @@ namespace CommunicationLayer.DeviceSearch
                 properties.TryGetValue("Bed", out string bed);
 
                 int.TryParse(properties.FirstOrDefault(p => p.Key.Equals("Port")).Value, out int port);
-                int.TryParse(properties.FirstOrDefault(p => p.Key.Equals("SoftwareVersion", StringComparison.CurrentCultureIgnoreCase)).Value.Replace(".", string.Empty).Replace("C", string.Empty), out int softwareVersion);
-                int.TryParse(properties.FirstOrDefault(p => p.Key.Equals("ParameterVersion", StringComparison.CurrentCultureIgnoreCase)).Value.Replace(".", string.Empty), out int parameterVersion);
-                var socket = properties.FirstOrDefault(p => p.Key.Equals("Socket", StringComparison.CurrentCultureIgnoreCase)).Value.Equals(TcpIpConnectionState.ConnectedState.ToString());
+                int.TryParse(properties.FirstOrDefault(p => p.Key.Equals("SoftwareVersion", StringComparison.CurrentCultureIgnoreCase)).Value?.Replace(".", string.Empty).Replace("C", string.Empty), out int softwareVersion);
+                int.TryParse(properties.FirstOrDefault(p => p.Key.Equals("ParameterVersion", StringComparison.CurrentCultureIgnoreCase)).Value?.Replace(".", string.Empty), out int parameterVersion);
+                var socket = properties.FirstOrDefault(p => p.Key.Equals("Socket", StringComparison.CurrentCultureIgnoreCase)).Value?.Equals(TcpIpConnectionState.ConnectedState.ToString()) == true;
                 
                 if (!string.IsNullOrEmpty(model) && !string.IsNullOrEmpty(serialNumber))
                 {
