@@ -51,9 +51,9 @@ namespace CommunicationLayer.RciProtocolMapper
                 var hashCode = _index.GetHashCode();
                 hashCode = (hashCode * 397) ^ _length.GetHashCode();
                 hashCode = (hashCode * 397) ^ (_bitmask?.GetHashCode() ?? 0);
-                // Uses the table reference, not its content, so equal instances with separate
-                // tables may hash differently.
-                hashCode = (hashCode * 397) ^ (_rciInts != null ? _rciInts.GetHashCode() : 0);
+                // Uses the table's entry count, not its reference, so equal instances with separate
+                // tables hash alike.
+                hashCode = (hashCode * 397) ^ (_rciInts != null ? _rciInts.Count : 0);
                 hashCode = (hashCode * 397) ^ (_unit?.GetHashCode() ?? 0);
                 return hashCode;
             }
