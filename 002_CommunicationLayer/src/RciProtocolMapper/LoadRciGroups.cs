@@ -205,6 +205,7 @@ namespace CommunicationLayer.RciProtocolMapper
             return
                _dictRciParaGroups[deviceIdentity.GroupName][parameterGroup].Where(d => d.Key <= deviceIdentity.FirmwareVersion)
                  .SelectMany(d => d.Value)
+                 .Distinct()
                  .ToList();
           else
           {
