@@ -171,7 +171,7 @@ namespace CommunicationLayer.RciProtocolMapper
                     { DataName.Data39, new IntRciParameterInfo(0x13, 1, null, Unit.Milliseconds)},
                     { DataName.Data40, new IntRciParameterInfo(0x14, 1, null, Unit.NegativeZWeightedPerDay, 10)},
                     { DataName.Data41, new IntRciParameterInfo(0x15, 1, null, Unit.NegativeZWeightedPerDay, 10)},
-                    { DataName.PSV_TmaxAnsprechzeit, new IntRciParameterInfo(0x12, 1, null, Unit.SecondsSince20000101)},
+                    { DataName.PSV_TmaxAnsprechzeit, new IntRciParameterInfo(0x12, 1, null, Unit.Milliseconds)},
                     { DataName.PSV_TinMinTin, new IntRciParameterInfo(0x04, 1, null, Unit.LPM, 10)},
                     { DataName.Data42, new IntRciParameterInfo(0x0C, 1, null, Unit.PatternIdentifer)},
                     {
@@ -303,8 +303,7 @@ namespace CommunicationLayer.RciProtocolMapper
         /// <summary>
         /// Maps each name to the protocol group it is read and written with, keyed by firmware
         /// version in the same way as the definitions above. A name defined there but missing here
-        /// gets no group, and IsTherapyParameter returns false for it. SIMV_Druckniveau_2 has a
-        /// definition but no entry here.
+        /// gets no group, and IsTherapyParameter returns false for it.
         /// </summary>
         private static Dictionary<int, Dictionary<DataName, RciCaratFaceliftParameterGroupName>> _dictionaryDataNamesToParameterGroup = new Dictionary<int, Dictionary<DataName, RciCaratFaceliftParameterGroupName>>()
         {
@@ -380,6 +379,7 @@ namespace CommunicationLayer.RciProtocolMapper
                     {DataName.Data54, RciCaratFaceliftParameterGroupName.SIMV},
                     {DataName.SIMV_ATi, RciCaratFaceliftParameterGroupName.SIMV},
                     {DataName.SIMV_Druckniveau, RciCaratFaceliftParameterGroupName.SIMV},
+                    {DataName.SIMV_Druckniveau_2, RciCaratFaceliftParameterGroupName.SIMV},
                     {DataName.SIMV_Trigger, RciCaratFaceliftParameterGroupName.SIMV},
                     {DataName.SIMV_V_InP_Tin, RciCaratFaceliftParameterGroupName.SIMV},
                     {DataName.SIMV_Rampe, RciCaratFaceliftParameterGroupName.SIMV},
