@@ -49,7 +49,7 @@ namespace CommunicationLayer.RciProtocolMapper
             }
             // Every non-string type is decoded from the same 1–4 byte integer, with the bitmask
             // applied.
-            int value = GetIntValue(bytes, parameterInfo);
+            int value = parameterInfo == null ? 0 : GetIntValue(bytes, parameterInfo);
             if (parameterInfo is IntRciParameterInfo)
             {
                 // Conversion scales the raw value. Example: raw 12 with Conversion 10 gives 120.
