@@ -84,9 +84,9 @@ namespace CommunicationLayer.RciProtocolMapper
                 var hashCode = _index.GetHashCode();
                 hashCode = (hashCode * 397) ^ _length.GetHashCode();
                 hashCode = (hashCode * 397) ^ (_bitmask?.GetHashCode() ?? 0);
-                // Hashes the dictionary reference while Equals compares content, so two equal
-                // instances with separate dictionaries may hash differently.
-                hashCode = (hashCode * 397) ^ (_bitStringDictionary != null ? _bitStringDictionary.GetHashCode() : 0);
+                // Hashes the dictionary entry count, which is equal for dictionaries that Equals
+                // treats as equal by content.
+                hashCode = (hashCode * 397) ^ (_bitStringDictionary != null ? _bitStringDictionary.Count : 0);
                 return hashCode;
             }
         }
