@@ -97,7 +97,7 @@ namespace CommunicationLayer.RciProtocolMapper
                 var hashCode = this._index.GetHashCode();
                 hashCode = (hashCode * 397) ^ this._length.GetHashCode();
                 hashCode = (hashCode * 397) ^ this._bitmask.GetHashCode();
-                hashCode = (hashCode * 397) ^ (this._rciStrings != null ? this._rciStrings.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (this._rciStrings != null ? this._rciStrings.Count : 0);
 
                 return hashCode;
             }
