@@ -91,10 +91,14 @@ namespace CommunicationLayer.TaskRunner.RciTasks
                 Log.Info("Try to update " + _baseTaskRunner.DeviceIdentity.Id + " (" + _baseTaskRunner.DeviceIdentity.FirmwareVersion + ") with updatepack " + deviceUpdatePack.Name + " " + deviceUpdatePack.Version);
                 this._updatePackName = deviceUpdatePack.Name;
 
-                // FirstOrDefault can return null if the pack lacks a file type. UpdateController
-                // then fails when it reads the stream.
+                // FirstOrDefault can return null if the pack lacks a file type. All four images
+                // are required before either controller is touched.
                 var eepRomFile = deviceUpdatePack.Files.FirstOrDefault(d => d.Type == DeviceUpdateType.EepRom);
                 var flashFile1 = deviceUpdatePack.Files.FirstOrDefault(d => d.Type == DeviceUpdateType.DeviceBase);
+                if (eepRomFile == null || flashFile1 == null || !deviceUpdatePack.Files.Any(d => d.Type == DeviceUpdateType.EepromConverter) || !deviceUpdatePack.Files.Any(d => d.Type == DeviceUpdateType.FlashConverter))
+                {
+                    throw new DeviceUpdateException(Resources.WrongUpdatePack);
+                }
 
                 // The first controller fills progress 0 to 50 and the second fills 50 to 100.
                 this._minProgress = 0;
