@@ -129,10 +129,15 @@ namespace CommunicationLayer.TaskRunner.RciTasks
                 }
             }
 
-            // Iterating readParameterResult assumes the mode group stored above is also a key of
-            // rciParameterGroups. Otherwise the indexer throws KeyNotFoundException.
+            // A mode group stored above that is not a key of rciParameterGroups has no requested
+            // parameters and is skipped.
             foreach (RciParameterGroup rciParameterGroup in readParameterResult.Keys)
             {
+                if (!rciParameterGroups.ContainsKey(rciParameterGroup))
+                {
+                    continue;
+                }
+
                 foreach (DataName dataName in rciParameterGroups[rciParameterGroup])
                 {
                     ExtractParameter(readParameterResult[rciParameterGroup], dataName, dictionary, notReadParameter);
