@@ -217,7 +217,7 @@ namespace CommunicationLayer.TaskRunner.RciTasks
 
                 foreach (DataName dataName in commonTherapyParameters)
                 {
-                    if (!dictionary.ContainsKey(dataName))
+                    if (!dictionary.ContainsKey(dataName) || notSentParameter.ContainsKey(dataName))
                         continue;
 
                     if (groupName != RciCaratFaceliftParameterGroupName.PCV &&
@@ -239,9 +239,9 @@ namespace CommunicationLayer.TaskRunner.RciTasks
                     try
                     {
                         IncludeParameterValueInBytestream(dictionary[dataName], rciInfo, rciCommandBytes[groupName]);
-                        // Dictionary.Add throws on a duplicate key; if a common setting was
-                        // already added through its own group, the catch records it as not sent.
-                        sentParameter.Add(dataName, dictionary[dataName]);
+                        // A common setting already added through its own group stays recorded
+                        // once as sent.
+                        sentParameter[dataName] = dictionary[dataName];
                     }
                     catch (Exception e)
                     {
@@ -296,7 +296,9 @@ namespace CommunicationLayer.TaskRunner.RciTasks
                     {
                         // A failed group write moves all its parameters from sent to not sent; a
                         // group only present as a read mode group has no parameter list here.
-                        foreach (DataName dataName in groupedParameters[groupName])
+                        foreach (DataName dataName in groupedParameters.ContainsKey(groupName)
+                                     ? groupedParameters[groupName]
+                                     : new List<DataName>())
                         {
                             AddNotSentParameter(notSentParameter, dataName, e);
                             sentParameter.Remove(dataName);
