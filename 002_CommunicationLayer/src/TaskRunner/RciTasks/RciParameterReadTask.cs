@@ -125,7 +125,7 @@ namespace CommunicationLayer.TaskRunner.RciTasks
                     catch (Exception e)
                     {
                         Log.Error("Fehler beim lesen des Parameters \"" + rciName + "\". " + e.Message);
-                        dataNameToException.Add(DataName.MaintenanceData, e);
+                        dataNameToException[RciDataNameMapper.GetDataName(_baseTaskRunner.DeviceIdentity, rciName) ?? DataName.MaintenanceData] = e;
                     }
                 }
             }
