@@ -203,7 +203,7 @@ namespace CommunicationLayer.TaskRunner.RciTasks
             // bytes are set to 0xFF. This loop indexes defaultIndices and requestedDataBlocks by
             // groups built only from read blocks.
             foreach (RciParameterGroup paraGroup in
-                existingParameterGroupInfos.Keys.Where(paraGroup =>
+                requestedDataBlocks.Keys.Where(paraGroup =>
                     paraGroup.FillWithFf.HasValue && paraGroup.FillWithFf.Value))
             {
                 foreach (String paraName in existingParameterGroupInfos[paraGroup].Keys)
