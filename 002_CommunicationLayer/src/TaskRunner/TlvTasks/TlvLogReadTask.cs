@@ -77,6 +77,7 @@ namespace CommunicationLayer.TaskRunner.TlvTasks
             while (true)
             {
                 TlvCommand command;
+                bool isRepeatCall = false;
                 if (isFirstCall)
                 {
                     command = GenerateFileCallCommand(tlvLog);
@@ -86,6 +87,7 @@ namespace CommunicationLayer.TaskRunner.TlvTasks
                     if (repeatRequired && repeatCount < MaxRepeatCount)
                     {
                         repeatCount++;
+                        isRepeatCall = true;
                         command = GenerateRepeatCallCommand(tlvLog, repeatFileNumber);
                     }
                     else
@@ -150,7 +152,7 @@ namespace CommunicationLayer.TaskRunner.TlvTasks
                 int fileNumber = TlvDataDeserializer.DeserializeIntValue(
                     TlvInterpreter.GetTlvPrimitiveValue((ushort) TlvTag.FILE_NUMBER, dataAnswer.BinaryMetaData));
 
-                if (firstFileNumber == fileNumber)
+                if (firstFileNumber == fileNumber && !(isRepeatCall && repeatFileNumber == fileNumber))
                 {
                     Log.Warn("Log Ende");
                     OnTaskFinished(new TlvReadLogEventArgs(tlvLog.LogType, null, tlvLog.Mode,
