@@ -27,6 +27,7 @@ namespace CommunicationLayer.TlvTransport
         public event EventHandler<EventArgs> BurstSequenceReceived;
 
         private Session _actualOutgoingSession;
+        private readonly Object _sendLock = new Object();
         /// <summary>
         /// Receive sessions keyed by transmit ID; RandomId avoids IDs already used as keys here.
         /// </summary>
@@ -96,12 +97,11 @@ namespace CommunicationLayer.TlvTransport
         /// </summary>
         public TransportEventArgs Send(TlvCommand tlvToSend, Int32 millisecondsTimeout)
         {
-            // Replaces any previous outgoing session, so overlapping Send calls share this one
+            // Calls of this overload run one at a time under _sendLock, since they share this one
             // field.
-            _actualOutgoingSession = new Session(BaseTransmission, RandomId(), tlvToSend, millisecondsTimeout, MaxPacketSize);
-
-            lock (_actualOutgoingSession)
+            lock (_sendLock)
             {
+                _actualOutgoingSession = new Session(BaseTransmission, RandomId(), tlvToSend, millisecondsTimeout, MaxPacketSize);
                 // Hooks the new session's burst notices through to BurstSequenceReceived.
                 RegisterSessionEventhandler();
 
@@ -142,12 +142,13 @@ namespace CommunicationLayer.TlvTransport
         }
 
         /// <summary>
-        /// Same flow as the command-only Send, with a data payload. It takes no lock, registers no
-        /// burst handler and does not guard against a null session.
+        /// Same flow as the command-only Send, with a data payload. It takes no lock and does not
+        /// guard against a null session.
         /// </summary>
         public TransportEventArgs Send(TlvCommand tlvToSend, Byte[] data, Int32 millisecondsTimeout)
         {
             _actualOutgoingSession = new Session(BaseTransmission, RandomId(), tlvToSend, data, millisecondsTimeout, MaxPacketSize);
+            RegisterSessionEventhandler();
 
             _actualOutgoingSession.Start();
             Log.Debug("Start Session " + tlvToSend.TlvTag + " (" + millisecondsTimeout + " ms Timeout, Transmit ID " + _actualOutgoingSession.TransmitId + ")");
@@ -230,6 +231,8 @@ namespace CommunicationLayer.TlvTransport
             Close(true);
 
             RegisterSessionEventhandler();
+            this.BaseTransmission.DataReceived += On_BaseTransmissionDataReceived;
+            this.BaseTransmission.ConnectionLost += BaseTransmission_ConnectionLost;
 
             return this.BaseTransmission.Restart();
         }
@@ -255,7 +258,7 @@ namespace CommunicationLayer.TlvTransport
 
             // Sessions are closed one by one before the dictionary is cleared, so none stays open
             // after Close.
-            foreach (Int16 receiveSessionKey in this._receiveSessions.Keys)
+            foreach (Int16 receiveSessionKey in this._receiveSessions.Keys.ToList())
             {
                 this._receiveSessions[receiveSessionKey].Close();
                 this._receiveSessions[receiveSessionKey] = null;
@@ -281,7 +284,7 @@ namespace CommunicationLayer.TlvTransport
             if (this.BaseTransmission != null)
             {
                 this.BaseTransmission.DataReceived -= On_BaseTransmissionDataReceived;
-                this.BaseTransmission.ConnectionLost += BaseTransmission_ConnectionLost;
+                this.BaseTransmission.ConnectionLost -= BaseTransmission_ConnectionLost;
             }
         }
 
