@@ -143,6 +143,7 @@ namespace CommunicationLayer.TlvTransport
 			});
 
 			Send(tlvComplex);
+			StartTimer();
 
 			if (_timeouts == 0)
 			{
