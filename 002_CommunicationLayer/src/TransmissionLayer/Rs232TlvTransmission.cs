@@ -24,6 +24,7 @@ namespace CommunicationLayer.TransmissionLayer
         private readonly SerialTaskQueue _serialTaskQueue = new SerialTaskQueue();
         private static readonly object LockTimeoutTimer = new object();
         private static readonly object LockSynchronSend = new object();
+        private readonly object _lockSendNext = new object();
         private Timer _timeoutTimer = new Timer();
         private readonly ThreadSafeQueue<DataToSendObject> _datasToSend = new ThreadSafeQueue<DataToSendObject>();
         private const TransmitterId PcId = TransmitterId.Pc;
@@ -350,32 +351,35 @@ namespace CommunicationLayer.TransmissionLayer
 
         private void CheckIfYouCanSendNowSomething()
         {
-            // Only one data message may be waiting for a receipt. The queue is drained one item
-            // per receipt, error or timeout.
-            if (WaitingForReceipt || !_datasToSend.Dequeue(out var nextDataToSend))
+            lock (_lockSendNext)
             {
-                return;
-            }
-
-            // This is kept so the ReceiptId can be reported when the wait ends.
-            _dataToSend = nextDataToSend;
-            int? messageId = null;
-            if (Rs232ProtocolVersion == ProtocolVersion.Rs232V1)
-            {
-                // Ids run from 1 to int.MaxValue - 1. The reset happens before use, so the
-                // increment below never overflows.
-                if (_currentSendMessageId == int.MaxValue)
+                // Only one data message may be waiting for a receipt. The queue is drained one item
+                // per receipt, error or timeout.
+                if (WaitingForReceipt || !_datasToSend.Dequeue(out var nextDataToSend))
                 {
-                    _currentSendMessageId = 1;
+                    return;
                 }
-                messageId = _currentSendMessageId;
-            }
 
-            SendDataMessage(messageId);
-            if (Rs232ProtocolVersion == ProtocolVersion.Rs232V1)
-            {
-                // inkrementiere die messageId nach dem Senden
-                _currentSendMessageId++;
+                // This is kept so the ReceiptId can be reported when the wait ends.
+                _dataToSend = nextDataToSend;
+                int? messageId = null;
+                if (Rs232ProtocolVersion == ProtocolVersion.Rs232V1)
+                {
+                    // Ids run from 1 to int.MaxValue - 1. The reset happens before use, so the
+                    // increment below never overflows.
+                    if (_currentSendMessageId == int.MaxValue)
+                    {
+                        _currentSendMessageId = 1;
+                    }
+                    messageId = _currentSendMessageId;
+                }
+
+                SendDataMessage(messageId);
+                if (Rs232ProtocolVersion == ProtocolVersion.Rs232V1)
+                {
+                    // inkrementiere die messageId nach dem Senden
+                    _currentSendMessageId++;
+                }
             }
         }
 
@@ -602,17 +606,28 @@ namespace CommunicationLayer.TransmissionLayer
         /// </summary>
         private void SolveWaitForReceiptFault(Rs232ErrorCode errorCode)
         {
-            StopTimeoutTimer();
-
-            // The id is read before the next message is sent, because sending replaces
+            // The message is kept before the next one is sent, because sending replaces
             // _dataToSend.
-            var sentId = _dataToSend.ReceiptId;
+            var finished = _dataToSend;
 
-            WaitingForReceipt = false;
+            lock (_lockSendNext)
+            {
+                // If the wait for this message has already been ended elsewhere, nothing is done.
+                if (!WaitingForReceipt || !ReferenceEquals(finished, _dataToSend))
+                {
+                    return;
+                }
 
-            // The next message is already on its way before FinishSent is raised for the one that
-            // finished.
-            CheckIfYouCanSendNowSomething();
+                StopTimeoutTimer();
+
+                WaitingForReceipt = false;
+
+                // The next message is already on its way before FinishSent is raised for the one
+                // that finished.
+                CheckIfYouCanSendNowSomething();
+            }
+
+            var sentId = finished.ReceiptId;
 
             switch (errorCode)
             {
