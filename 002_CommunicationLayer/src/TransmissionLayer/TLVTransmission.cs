@@ -230,17 +230,22 @@ namespace CommunicationLayer.TransmissionLayer
                     }
 
                     // A packet is only taken when it has a known tag, a positive length and is
-                    // fully present. Otherwise everything left is stored as incomplete and the
-                    // loop stops.
+                    // fully present. A valid but partial packet is stored as incomplete, a buffer
+                    // with an invalid header is dropped, and the loop stops.
                     if(datalen > 0 && _receiveBuffer.Count >= datalen && hasTag)
                     {
                         data.Add(_receiveBuffer.GetRange(0, datalen).ToArray());
                         _receiveBuffer.RemoveRange(0, datalen);
                         taglen = true;
                     }
-                    else if(datalen > 0 && _receiveBuffer.Any())
+                    else if(datalen > 0 && hasTag)
                     {
                         _incompleteBytes = _receiveBuffer.GetRange(0, _receiveBuffer.Count);
+                        _receiveBuffer.Clear();
+                        break;
+                    }
+                    else
+                    {
                         _receiveBuffer.Clear();
                         break;
                     }
