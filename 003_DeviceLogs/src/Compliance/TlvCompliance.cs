@@ -219,7 +219,14 @@ namespace DeviceLogs.Compliance
 			var usageRangeAtNightOfSelDayAndNextMorning = new DateTimeRoi(selectedDay.Date.AddHours(12), evaluationRangeOfSelDay.End);
 
 			// Das Auswertesystem benötigt für den Score "Therapiezeit" die tatsächliche Therapiezeit in der Nacht vom ausgewählten Tag zum Folgetag.
-			var spanUsageAtNightOfSelDayAndNextMorning = GetInterectedUsageTime(usageRangeAtNightOfSelDayAndNextMorning, new List<ComplianceEntry>());
+			var nightUsageTimes = new List<ComplianceEntry>();
+			var spanUsageAtNightOfSelDayAndNextMorning = GetInterectedUsageTime(usageRangeAtNightOfSelDayAndNextMorning, nightUsageTimes);
+			int nightLeackageSecondsCnt = -1;
+			foreach (var nightSum in nightUsageTimes) {
+				if (nightSum.SecondWithLeakage.Value != -1) {
+					nightLeackageSecondsCnt = CumulateCounter(nightLeackageSecondsCnt, nightSum.GetProportionalBadMaskFitSecondsCnt());
+				}
+			}
 			// Covers only the night from noon of the selected day to the next noon.
 			rv[ComplianceId.ScoreTherapyTime] = spanUsageAtNightOfSelDayAndNextMorning.ToString(@"hh\:mm") + " h";
 
@@ -234,14 +241,16 @@ namespace DeviceLogs.Compliance
 				rv[ComplianceId.ScoreTherapyQuality] = ScoringId.bad.ToString();
 			}
 			// Score "Maskensitz" basiert auf Überlappung des ausgewählten Tages bis zum nächsten Morgenmittag
-			if (leackageSecondsCnt >= 0 && spanUsageAtNightOfSelDayAndNextMorning.TotalSeconds > 0) {
-				var badPhaseSpan = TimeSpan.FromSeconds(leackageSecondsCnt);
+			if (nightLeackageSecondsCnt >= 0 && spanUsageAtNightOfSelDayAndNextMorning.TotalSeconds > 0) {
+				var badPhaseSpan = TimeSpan.FromSeconds(nightLeackageSecondsCnt);
 				if (spanUsageAtNightOfSelDayAndNextMorning.TotalSeconds > badPhaseSpan.TotalSeconds) {
 					if (badPhaseSpan.TotalSeconds >= (spanUsageAtNightOfSelDayAndNextMorning.TotalSeconds * 70 / 100)) {
 						rv[ComplianceId.ScoreMaskFit] = ScoringId.bad.ToString();
 					} else {
 						rv[ComplianceId.ScoreMaskFit] = ScoringId.good.ToString();
 					}
+				} else {
+					rv[ComplianceId.ScoreMaskFit] = ScoringId.bad.ToString();
 				}
 			} else {
 				rv[ComplianceId.ScoreMaskFit] = ScoringId.unknown.ToString();
