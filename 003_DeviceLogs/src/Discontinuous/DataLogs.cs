@@ -121,7 +121,7 @@ namespace DeviceLogs.Discontinuous
 
                                 if (timeLog.End.Date > dateCurrent.Date)
                                 {
-                                    // dateCurrent moves forward past the span, so the outer loop
+                                    // dateCurrent ends on the span's last day, so the outer loop
                                     // then skips keys on the days already added.
                                     dateCurrent = dateCurrent.AddDays(1);
                                     for (; dateCurrent.Date <= timeLog.End.Date; dateCurrent = dateCurrent.AddDays(1))
@@ -132,6 +132,7 @@ namespace DeviceLogs.Discontinuous
                                         }
 
                                     }
+                                    dateCurrent = dateCurrent.AddDays(-1);
 
 
                                 }
@@ -205,6 +206,7 @@ namespace DeviceLogs.Discontinuous
                                             }
 
                                         }
+                                        dateCurrent = dateCurrent.AddDays(-1);
 
 
                                     }
@@ -389,8 +391,10 @@ namespace DeviceLogs.Discontinuous
                     }
                     else
                     {
+                        var isStored = newEntry != null && Logs.ContainsKey(newEntry.TimeStamp) && Logs[newEntry.TimeStamp].Contains(newEntry);
                         AddToLogList(newEntry);
-                        resultAdd.Add(newEntry);
+                        if (!isStored)
+                            resultAdd.Add(newEntry);
                     }
                 }
             }
@@ -579,11 +583,11 @@ namespace DeviceLogs.Discontinuous
                         var entryJ = resultList[iJ] as Entries.TimeLogEntry;
                         if (entryI != null && entryJ != null && entryI.Name == entryJ.Name)
                         {
-                            // Two entries join when one's end plus gap falls within the other's
-                            // interval. Example: gap 1 min, A 10:00–10:04, B 10:05–10:09 give
-                            // 10:04+1 = 10:05, inside B, so they join into 10:00–10:09.
-                            if ((entryI.End + gap >= entryJ.TimeStamp && entryI.End + gap <= entryJ.End)
-                                || (entryJ.End + gap >= entryI.TimeStamp && entryJ.End + gap <= entryI.End))
+                            // Two entries join when they overlap or the space between them is at
+                            // most gap. Example: gap 1 min, A 10:00–10:04, B 10:05–10:09 give
+                            // 10:04+1 = 10:05, not before B's start, so they join into 10:00–10:09.
+                            if (entryI.End + gap >= entryJ.TimeStamp
+                                && entryJ.End + gap >= entryI.TimeStamp)
                             {
                                 var start = entryI.TimeStamp <= entryJ.TimeStamp ? entryI.TimeStamp : entryJ.TimeStamp;
                                 var end = entryI.End >= entryJ.End ? entryI.End : entryJ.End;
