@@ -56,7 +56,7 @@ namespace DeviceLogs.Discontinuous.Entries
         /// </returns>
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            return Equals(obj as DataLogEntry);
         }
 
 
