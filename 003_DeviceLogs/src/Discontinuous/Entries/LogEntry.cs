@@ -75,9 +75,9 @@ namespace DeviceLogs.Discontinuous.Entries
         {
             if (obj == null) return false;
             if (ReferenceEquals(this, obj)) return true;
-            // The exact type check makes every subtype instance unequal to any object through this
-            // override, even an identical copy of itself.
-            if (obj.GetType() != typeof(LogEntry)) return false;
+            // The runtime type check makes an instance unequal to any object of a different
+            // runtime type through this override.
+            if (obj.GetType() != GetType()) return false;
             return Equals((LogEntry)obj);
         }
 
