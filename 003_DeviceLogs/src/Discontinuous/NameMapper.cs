@@ -794,6 +794,7 @@ namespace DeviceLogs.Discontinuous
             switch (dataName)
             {
                 case DataName.SussSelfTest:
+                case DataName.Detached:
                 case DataName.BatterySwapHistoryData:
                 case DataName.EndDetached:
                 case DataName.AccountCompleteHistoryData:
