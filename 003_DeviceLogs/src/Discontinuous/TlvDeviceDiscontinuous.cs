@@ -290,7 +290,7 @@ namespace DeviceLogs.Discontinuous
                         foreach (var subParaKeyTime in snapShot.ParameterChanges.Keys)
                         {
                             if (snapShot.ParameterChanges[subParaKeyTime].ContainsKey(dataName))
-                                paraHistory.Add(subParaKeyTime, snapShot.ParameterChanges[subParaKeyTime][dataName]);
+                                paraHistory[subParaKeyTime] = snapShot.ParameterChanges[subParaKeyTime][dataName];
                         }
                     }
                 }
@@ -887,7 +887,15 @@ namespace DeviceLogs.Discontinuous
                         // am ende die Änderungen der Parameter noch setzen
                         foreach (var changeParaTime in contextSnapshot.ParameterChanges.Keys)
                         {
-                            snapShotDeviceModel.SetParameters(contextSnapshot.ParameterChanges[changeParaTime], 1u);
+                            try
+                            {
+                                snapShotDeviceModel.SetParameters(contextSnapshot.ParameterChanges[changeParaTime], 1u);
+                            }
+                            catch (Exception ex)
+                            {
+                                Log.Error("Fehler beim Setzen der Parameteränderungen des SnapshotModells. Zur Zeit: " + changeParaTime, ex);
+                                return;
+                            }
                             foreach (var para in contextSnapshot.ParameterChanges[changeParaTime].Keys)
                             {
                                 var paramInDeviceFormat = snapShotDeviceModel.GetDataInDeviceFormat(para,
