@@ -968,7 +968,7 @@ namespace DomainModel
             // änderungen in diesem Domainmodell in der Listparameter aufnehmen.
             // parametersWhichAreSetCur beinhalten die Parameters, bei deren Veränderung in den Defaultwert eine Unstimmigkeit
             // aufgetreten ist. Diese Parameters dürfen an dieser Stelle ignoriert werden.
-            foreach (DataName name in parametersThatHaveToChangedAfterCheck.Where(i => !Parameter[i].Equals(shadowCopy[i])))
+            foreach (DataName name in (parametersThatHaveToChangedAfterCheck ?? new List<DataName>()).Where(i => !Parameter[i].Equals(shadowCopy[i])))
             {
                 Parameter[name] = shadowCopy[name];
                 if (!allChangedParameters.Contains(name))
@@ -1040,8 +1040,10 @@ namespace DomainModel
                 {
                     element = _eventQueue.Dequeue();
                 }
-                // An exception thrown by a handler leaves _processEventQueue set to true. After
-                // that, every later RaiseEvents call returns without delivering anything.
+                // An exception thrown by a handler clears _processEventQueue before it is passed
+                // on, so a later RaiseEvents call delivers the remaining events.
+                try
+                {
                 switch (element.Type)
                 {
                     case EventType.ParameterChangedByDevice: ParameterChangedByDevice.Raise(this, element.Argument); break;
@@ -1057,6 +1059,15 @@ namespace DomainModel
                     // The cast gives null for any other argument.
                     case EventType.InitialisationFailed: InitialisationFailed.Raise(this, element.Argument as InitialisationFailedEventArgs); break;
                     default: throw new InvalidEnumArgumentException(Resources.UnknownEventTypeInQueue);
+                }
+                }
+                catch
+                {
+                    lock (_eventQueue)
+                    {
+                        _processEventQueue = false;
+                    }
+                    throw;
                 }
 
                 lock (_eventQueue)
@@ -1236,14 +1247,17 @@ namespace DomainModel
                             parameterWhichDependencyFailed = name;
                             //Änderungen werden nicht gesetzt (Negativliste)
                             listOfChangedParameters = null;
-                            // On failure the list is null, not empty. Callers only read it after a
-                            // true result.
+                            // On failure the list is null, not empty.
                             break;
 
                         //unstimmigkeit und eine änderung im parameter in der shadowCopy hat stattgefunden
                         case ResultOfParameterCheck.ParameterChanged:
                             // eine änderung wurde vorgenommen, so dass alle Werte nochmals überprüft werden müssen
                             granted = true;
+                            if (listOfChangedParameters == null)
+                            {
+                                break;
+                            }
                             // die Änderung aufnehmen. existiert der Wert schon, so soll er entfernt werden
                             // dies ist notwendig, falls der Originalwert einen anderen Wert als die shadowcopy
                             // hat
@@ -1800,7 +1814,7 @@ namespace DomainModel
                             i => Parameter[i].HasUserChange() && !parameterChangeTakenToDomainModel.Contains(i)).ToList();
                     if (parameterChangeTakenToDomainModel.Count > 0)
                     {
-                        Dictionary<DataName, Data> changedValues = parameterChangeTakenToDomainModel.ToDictionary(i => i, i => Parameter[i].GetParameterAsExchangeData());
+                        Dictionary<DataName, Data> changedValues = parameterChangeTakenToDomainModel.Distinct().ToDictionary(i => i, i => Parameter[i].GetParameterAsExchangeData());
                         AddToEventQueue(new EventQueueElement(new ParameterChangedEventArgs(changedValues), EventType.ParameterWrittenToDevice));
                     }
                     if (paraChangedDueToConsistencyButUnhandled.Count > 0)
