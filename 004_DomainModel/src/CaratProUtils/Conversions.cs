@@ -141,7 +141,7 @@ namespace DomainModel.CaratProUtils
                     }
 
                     // Conversion: From factor to ms
-                    return ((60 * 1000 * 10) / frequ) / (value + 10);
+                    return ((60 * 1000 * 100) / frequ) / (value + 100);
                 case null:
                     // Rechnung von ms zu factor
                     if (frequ <= 0 || value <= 0)
