@@ -213,6 +213,8 @@ namespace DomainModel
                         // reset the accumulator for the next read cycle.
                         data = _readParameters;
                         _readParameters = null;
+                        _repeatParaReading = 0;
+                        _predecessorMissingParameters = null;
                     }
                 }
 
@@ -472,7 +474,7 @@ namespace DomainModel
                         var changedInDomain = new List<DataName>();
                         foreach (var name in languageChanges)
                         {
-                            var value = _deviceContext.GetParameter(name);
+                            var value = _userContext.GetParameter(name);
 
                             if (!value.HasSameValue(_userData[name]))
                             {
@@ -523,7 +525,7 @@ namespace DomainModel
         public void Dispose()
         {
             // Identität schliesen, die registrierten Handler werden dabei entfernt
-            if (DeviceIdentity is IDeviceIdentityOnline identity && !identity.Communication.Closed)
+            if (DeviceIdentity is IDeviceIdentityOnline identity && identity.Communication?.Closed == false)
             {
                 identity.Dispose();
             }
@@ -941,6 +943,10 @@ namespace DomainModel
                     element = _eventQueue.Dequeue();
                 }
                 
+                // An exception thrown by a handler clears _processEventQueue before it is passed
+                // on, so a later SignalEvents call delivers the remaining events.
+                try
+                {
                 switch (element.Type)
                 {
                     case EventType.ParameterChangedByDevice:
@@ -977,6 +983,15 @@ namespace DomainModel
                     default:
                         Log.Error("Unbekannten Eventtyp erhalten: " + element.Type);
                         break;
+                }
+                }
+                catch
+                {
+                    lock (_eventQueue)
+                    {
+                        _processEventQueue = false;
+                    }
+                    throw;
                 }
 
                 // The flag is reset in the same lock as the final empty check, so an item queued
