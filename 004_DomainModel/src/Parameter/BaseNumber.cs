@@ -424,7 +424,7 @@ namespace DomainModel.Parameter
                 {
                     return SetDomainResult.ValueChangedDeviceUndone;
                 }
-                if (!userValueAfterConvert && userValueChanged && (!deviceValueAfterConvert == deviceValueChanged))
+                if (!userValueAfterConvert && userValueChanged && (deviceValueAfterConvert == deviceValueChanged))
                 {
                     return SetDomainResult.ValueChangedUserUndone;
                 }
@@ -500,7 +500,7 @@ namespace DomainModel.Parameter
             if ((structWithUserValues.Value < structWithUserValues.CurrentMin || structWithUserValues.Value > structWithUserValues.CurrentMax)
                 && structWithUserValues.Value != _domain.Min)
             {
-                throw new ParameterValueNotAllowedException(Resources.CurrentParameterConstrainsFailed, structWithUserValues.Value.Value, structWithUserValues.CurrentMin.Value, structWithUserValues.CurrentMax.Value);
+                throw new ParameterValueNotAllowedException(Resources.CurrentParameterConstrainsFailed, structWithUserValues.Value.Value, structWithUserValues.CurrentMin ?? _domain.CurrentMin, structWithUserValues.CurrentMax ?? _domain.CurrentMax);
             }
 
             //compare each value and change if necessary
