@@ -29,7 +29,7 @@ namespace DomainModel.Parameter
         /// <param name="autoValue"> Wert welchen der Parameter auf einen Autowert bei einer Anfrage des Gerätwertes bekommt </param>
         internal NumberFixPoint(int value, int min, int max, int currentMin, int currentMax, Unit? unit, int? internStepWidth,
                               int stepWidth, int positionOfDecimal, int? defaultValue = null, int? offValue = null, int? autoValue = null) :
-            base(value, min, max, currentMin, currentMax, unit, internStepWidth, stepWidth, defaultValue, offValue, autoValue)
+            base(value, min, max, currentMin, currentMax, unit, internStepWidth, stepWidth, null, null, defaultValue, offValue, autoValue)
         {
             this.PositionOfDecimal = positionOfDecimal;
         }
