@@ -157,7 +157,7 @@ namespace DomainModel.Parameter
             {
                 this._domain.CurrentMax = this._domain.Max;
             }
-            var clone = new NumberScaled(this._domain.Value, this._domain.Min, this._domain.Max, this._domain.CurrentMin, this._domain.CurrentMax, this._domain.Unit, this.InternStepWidth, ExternStepWidth, SecondStepWidth, LevelOfSecondStepWidth, this._domain.DefaultValue, this._scalingDivisor, this._displayUnit, this._decimalPlace, this.SwitchOnDisabled)
+            var clone = new NumberScaled(this._domain.Value, this._domain.Min, this._domain.Max, this._domain.CurrentMin, this._domain.CurrentMax, this._domain.Unit, this.InternStepWidth, ExternStepWidth, SecondStepWidth, LevelOfSecondStepWidth, this._domain.DefaultValue, this._scalingDivisor, this._displayUnit, this._decimalPlace, this.SwitchOnDisabled, this.AlarmParameter)
             {
                 _domain = { CurrentMin = currentMin, CurrentMax = currentMax },
                 _device = { Value = this._device.Value },
@@ -194,7 +194,7 @@ namespace DomainModel.Parameter
                 return value;
             }
 
-            if (remainder < this.ExternStepWidth/2)
+            if (remainder * 2 < this.ExternStepWidth)
             {
                 value -= remainder;
             }
