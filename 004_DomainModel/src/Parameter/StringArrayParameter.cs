@@ -182,7 +182,7 @@ namespace DomainModel.Parameter
 
         internal override Data GetParameterAsExchangeData()
         {
-            return new StringArrayDataParameter(_value, _deviceValue, _deviceValue);
+            return new StringArrayDataParameter(_value, null, _deviceValue);
         }
 
         internal override bool HasUserChange()
