@@ -91,7 +91,7 @@ namespace DomainModel.ParameterModel.Parameter
                 Maxima[2],
                 Minima[level],
                 Maxima[level],
-                GetDecimalPlaces(2),
+                base.GetDecimalPlaces(2),
                 base.GetDivisor(level),
                 Step,
                 Conversions.GetUnit(base.GetUnit(level)),
