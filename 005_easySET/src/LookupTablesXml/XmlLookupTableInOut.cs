@@ -82,6 +82,7 @@ namespace easySET.LookupTablesXml
                         ser.Serialize(ms, patientData);
                         // The whole file is replaced by the encrypted serialized XML, with no
                         // backup copy of the previous content.
+                        Directory.CreateDirectory(Path.GetDirectoryName(fullPath));
                         File.WriteAllBytes(fullPath, Crypto.EncryptBytes(ms.ToArray()));
                         return true;
                     }
@@ -99,8 +100,8 @@ namespace easySET.LookupTablesXml
                 return Path.Combine(Settings.Default.StandardSavingPath, filename);
             }
                 
-            // This fallback folder is not created here, so writing to it can fail if the folder
-            // does not exist yet.
+            // This fallback folder is not created here; saving creates it before writing if the
+            // folder does not exist yet.
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal),
                 System.Windows.Forms.Application.ProductName,
                 filename);
