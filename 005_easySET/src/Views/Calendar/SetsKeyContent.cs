@@ -44,7 +44,7 @@ namespace easySET.Views.Calendar
                     var maximumWidth = 0;
                     foreach (var curStr in currentStrings)
                     {
-                        var curStringWidth = (int)height4Graphics.MeasureString(curStr, Font).Width;
+                        var curStringWidth = (int)height4Graphics.MeasureString(curStr, _setKeysFont).Width;
                         maximumWidth = maximumWidth < curStringWidth ? curStringWidth : maximumWidth;
                         prefSizeHeight += _setColorSize.Height + KeyEntryYGap;
                     }
