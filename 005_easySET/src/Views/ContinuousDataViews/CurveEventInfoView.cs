@@ -138,7 +138,7 @@ namespace easySET.Views.ContinuousDataViews
                         break;
                     }
 
-                    var paintingArea = new RectangleF(paintInfo.XcoordFrom, this.Top, (paintInfo.XcoordTill - paintInfo.XcoordFrom), this.Height);
+                    var paintingArea = new RectangleF(paintInfo.XcoordFrom, 0, (paintInfo.XcoordTill - paintInfo.XcoordFrom), this.Height);
                     g.FillRectangle(cursorBrush, paintingArea);
                 }
             }
