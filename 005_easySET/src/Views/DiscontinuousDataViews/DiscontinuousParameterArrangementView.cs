@@ -126,6 +126,7 @@ namespace easySET.Views.DiscontinuousDataViews
                         {
                             Log.Error(
                                 "Fehler: Es konnte kein ParameterSnapshot zum selektierten Event gefunden werden. ");
+                            DrawControl.Resume(this);
                             return false;
                         }
 
@@ -143,6 +144,7 @@ namespace easySET.Views.DiscontinuousDataViews
                         {
                             Log.Error(
                                 "Fehler im DiscontinuousParameterArrangementView, die übergebene Geräteidentität ist nicht vom Typ ITlvDeviceIdentity.");
+                            DrawControl.Resume(this);
                             return false;
                         }
 
@@ -163,6 +165,7 @@ namespace easySET.Views.DiscontinuousDataViews
 
                             // Es kann vorkommen, dass ein Eintrag im ParameterVersions - Logfile fehlt oder der ParameterVersions-Logfilepfad falsch ist.
                             // Dann failed der Build beim Snapshot anzeigen oder weil eine alte ParameterModellVersion nicht unterstützt wird.
+                            DrawControl.Resume(this);
                             return false;
                         }
 
@@ -174,6 +177,7 @@ namespace easySET.Views.DiscontinuousDataViews
                                 "Fehler bei der Überprüfung der zum Event gehörenden SnapShotParameter. Es sind nicht genug Parameter im Snapshot, um alle Parameter des Modells überschreiben zu können.");
 
                             // Kein Menüeintrag zur ParameterSnapshotView!
+                            DrawControl.Resume(this);
                             return false;
                         }
 
@@ -190,6 +194,7 @@ namespace easySET.Views.DiscontinuousDataViews
                             Log.Error(
                                 "Fehler beim Setzen der SnapshotParameter des SnapshotModells. In der Ansicht DiscontinuousArrangementView.",
                                 exception);
+                            DrawControl.Resume(this);
                             return false;
                         }
 
@@ -1031,8 +1036,8 @@ namespace easySET.Views.DiscontinuousDataViews
             BoolData paraVG;
             bool volumeGuranteeWasOnBeforeManipulated = false;
             // Volume guarantee is read from the model before anything is written. If it is on, it
-            // stays off during the snapshot writes and is switched back on at the end, so it ends
-            // on even if the snapshot holds false for it. The change replay below can still alter
+            // stays off during the snapshot writes and is switched back on at the end, unless the
+            // snapshot holds its own value for it. The change replay below can still alter
             // it. If it is off or not a BoolData, it is left alone.
             if ((paraVG = curSnapshotModel.GetParameterData(DataName.VOLUME_GUARANTEE_GLOBAL_ON) as BoolData) != null)
             {
@@ -1110,7 +1115,7 @@ namespace easySET.Views.DiscontinuousDataViews
             curSnapshotModel.SetParameters(parameterOnFlagData, 1u);
             curSnapshotModel.SetParameters(parameterAutoFlagData, 1u);
 
-            if (volumeGuranteeWasOnBeforeManipulated)
+            if (volumeGuranteeWasOnBeforeManipulated && !paraembueleDays.ContainsKey(DataName.VOLUME_GUARANTEE_GLOBAL_ON))
             {
                 curSnapshotModel.SetParameter(DataName.VOLUME_GUARANTEE_GLOBAL_ON, new BoolData(true), 1u);
             }
