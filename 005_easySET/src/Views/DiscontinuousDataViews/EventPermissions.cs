@@ -154,7 +154,7 @@ namespace easySET.Views.DiscontinuousDataViews
         }
 
         /// <summary>
-        /// Only a dictionary lookup happens here. Result is false when the user type has no key or
+        /// Only a dictionary lookup happens here. Result is true when the user type has no key or
         /// the name is not in its set.
         /// </summary>
         public static bool IsEntryVisible(DataName dataName, UserType curUserType)
@@ -165,8 +165,8 @@ namespace easySET.Views.DiscontinuousDataViews
         private bool PrivateIsEntryVisible(DataName dataName, UserType userType)
         {
             // Requires the exact single UserType value used as a key. A combined mask finds no key
-            // and returns false.
-            return _blockedEntriesByUserType.ContainsKey(userType) && _blockedEntriesByUserType[userType].Contains(dataName);
+            // and returns true.
+            return !(_blockedEntriesByUserType.ContainsKey(userType) && _blockedEntriesByUserType[userType].Contains(dataName));
         }
 
         public static List<LogEntry> GetAllowedVisibleEntries(IEnumerable<LogEntry> curDiscontiLogEntries, UserType actualUser)
