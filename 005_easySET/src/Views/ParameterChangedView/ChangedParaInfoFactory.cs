@@ -669,7 +669,7 @@ namespace easySET.Views.ParameterChangedView
         private static bool IsDateTimeDifferent(ParameterStyle styleName, System.DateTime? leftValue, System.DateTime? rightValue)
         {
             // Inside the switch this holds equality, which the return negates.
-            bool isDifferent = true;
+            bool isDifferent = false;
 
             if (!leftValue.HasValue && !rightValue.HasValue) return false;
             if (leftValue.HasValue && rightValue.HasValue)
