@@ -299,13 +299,16 @@ namespace easySET.Views.ParameterViews.ParameterControls
                     // falls der neue UserValue nicht gefunden wurde!, z.B. wegen einer leeren Combo
                     // durch die Umstellung des Ventilations-Mode
                     int index = IndexOf(curExtIntParam.CurrentUserValue);
-                    // Throws if the current value does not fall on the generated grid. When this
-                    // happens the handler stays detached.
+                    // Throws if the current value does not fall on the generated grid. The handler
+                    // is attached again before throwing.
                     if (index == -1)
+                    {
+                        SelectedValueChanged += Combo_SelectedValueChanged;
                         throw new ArgumentException("Der aktuelle Parameterwert des Parameters: " 
                             + _dataName + " mit dem Wert: " 
                             + curExtIntParam.CurrentUserValue 
                             + " konnte nicht den bekannten Werten in der ComboBox zugeordnet werden.");
+                    }
                     
                     // und dann endlich
                     SelectedIndex = index;
@@ -371,10 +374,13 @@ namespace easySET.Views.ParameterViews.ParameterControls
                     int correctIndex = IndexOf(correctValue);
                    
                     if (correctIndex == -1)
+                    {
+                        SelectedValueChanged += Combo_SelectedValueChanged;
                         throw new ArgumentException("Der aktuelle Parameterwert des Parameters: " 
                             + _curParameterData + " mit dem Wert: " 
                             + correctValue 
                             + " konnte nicht den bekannten Werten in der ComboBox zugeordnet werden.");
+                    }
 
                     SelectedIndex = correctIndex; 
 
@@ -469,8 +475,11 @@ namespace easySET.Views.ParameterViews.ParameterControls
                                               ((StringData) curEnumParam).Value;
 
                         if (ComboBoxItemOf(correctValue) == null)
+                        {
+                            SelectedValueChanged += Combo_SelectedValueChanged;
                             throw new ArgumentException("Der aktuelle Parameterwert des Parameters: " 
                                 + _curParameterData + " konnte nicht den bekannten Werten dieses Parameters zugeordnet werden.");
+                        }
                         
                         // einzig den SelectedIndex setzen
                         SelectedIndex = comboContentBox.IndexOf(ComboBoxItemOf(correctValue));
@@ -510,6 +519,17 @@ namespace easySET.Views.ParameterViews.ParameterControls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _curDeviceModel != null)
+            {
+                _curDeviceModel.ParameterChangedByDevice -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterChangedByDeviceUndone -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterChangedByUser -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterChangedByUserUndone -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterChangedInDomainDueToDependency -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterOfDeviceTakenToDomainModel -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterValuesReset -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterWrittenToDevice -= On_model_ParameterChanged;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
