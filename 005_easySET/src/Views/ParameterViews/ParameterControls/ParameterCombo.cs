@@ -268,10 +268,10 @@ namespace easySET.Views.ParameterViews.ParameterControls
                 if (curParaValid != isOptionalParaValid)
                 {
                     isOptionalParaValid = curParaValid;
-                    // If validity flips and the change set brought no new data, the data is
-                    // reloaded from the model when the flag is now valid and set to null when it
-                    // is not. With null data, UpdateDataContent leaves out the Off or Auto entry.
-                    optionalParaData = isOptionalParaValid && !needsToBeRefreshed ? _curDeviceModel.GetParameterData(optionalParaDataName.Value) : null;
+                    // If validity flips, data from the change set is kept when the flag is now
+                    // valid, otherwise it is reloaded from the model; it is set to null when the
+                    // flag is not valid. With null data, UpdateDataContent leaves out the Off or Auto entry.
+                    optionalParaData = isOptionalParaValid ? (needsToBeRefreshed ? optionalParaData : _curDeviceModel.GetParameterData(optionalParaDataName.Value)) : null;
                     needsToBeRefreshed = true;
                 }
                 #endregion
@@ -496,8 +496,11 @@ namespace easySET.Views.ParameterViews.ParameterControls
                 // The current value must be one of the generated entries, for example a multiple
                 // of the step counted from the minimum. Any other value throws.
                 if (idxOfCurValue == -1)
+                {
+                    quatenoCombo1.SelectedValueChanged += Combo_SelectedValueChanged;
                     throw new ArgumentException("Der aktuelle Parameterwert des Parameters: " + _dataName + " mit dem Wert: " + numberData.CurrentUserValue +
                                                 " konnte nicht den bekannten Werten in der ComboBox zugeordnet werden.");
+                }
 
                 quatenoCombo1.SelectedIndex = idxOfCurValue;
                 quatenoCombo1.SelectedValueChanged += Combo_SelectedValueChanged;
@@ -624,8 +627,11 @@ namespace easySET.Views.ParameterViews.ParameterControls
                     // the number is used.
                     int idxOfCurValue = (!hasAll ? quatenoCombo1.IndexOf(hasAll) : (hasAll2 ? quatenoCombo1.IndexOf(hasAll2) : quatenoCombo1.IndexOf(actCurValue)));
                     if (idxOfCurValue == -1)
+                    {
+                        quatenoCombo1.SelectedValueChanged += Combo_SelectedValueChanged;
                         throw new ArgumentException("Der aktuelle Parameterwert des Parameters: " + _dataName + " mit dem Wert: " + actCurValue +
                                                     " konnte nicht den bekannten Werten in der ComboBox zugeordnet werden.");
+                    }
 
                     quatenoCombo1.SelectedIndex = idxOfCurValue;
                     quatenoCombo1.SelectedValueChanged += Combo_SelectedValueChanged;
@@ -666,7 +672,10 @@ namespace easySET.Views.ParameterViews.ParameterControls
 
                         var value = enumPara.UserValue ?? enumPara.Value;
                         if (quatenoCombo1.ComboBoxItemOf(value) == null)
+                        {
+                            quatenoCombo1.SelectedValueChanged += Combo_SelectedValueChanged;
                             throw new ArgumentException("Der aktuelle Parameterwert des Parameters: " + _curParameterData + " konnte nicht den bekannten Werten dieses Parameters zugeordnet werden.");
+                        }
 
                         quatenoCombo1.SelectedIndex = items.IndexOf(quatenoCombo1.ComboBoxItemOf(value));
                         quatenoCombo1.SelectedValueChanged += Combo_SelectedValueChanged;
