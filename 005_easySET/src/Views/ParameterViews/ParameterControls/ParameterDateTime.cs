@@ -484,7 +484,7 @@ namespace easySET.Views.ParameterViews.ParameterControls
 													&& userTime.Minute == time.Minute;
 							break;
 						case DateTimePickerStyle.Full:
-							isParameterInvariant = dateTimeDataParameter.UserChange;
+							isParameterInvariant = !dateTimeDataParameter.UserChange;
 							break;
 					}	
 				}
@@ -589,8 +589,8 @@ namespace easySET.Views.ParameterViews.ParameterControls
 					}
 
 					// For every model except PatientDataModel, a year outside 1970–2038 is
-					// replaced by 1970 and the rest is kept. For example, 0001-01-01 12:30:00
-					// becomes 1970-01-01 12:30:00.
+					// replaced by 1970 and the rest is kept, 29 February becoming 28 February. For
+					// example, 0001-01-01 12:30:00 becomes 1970-01-01 12:30:00.
 					if (!(_curDeviceModel is PatientDataModel))
 					{
 						if (newValueWithMissingInformation.HasValue)
@@ -600,7 +600,7 @@ namespace easySET.Views.ParameterViews.ParameterControls
 							{
 								newValueWithMissingInformation = new DateTime(1970,
 									newDateValue.Month,
-									newDateValue.Day,
+									Math.Min(newDateValue.Day, DateTime.DaysInMonth(1970, newDateValue.Month)),
 									newDateValue.Hour,
 									newDateValue.Minute,
 									newDateValue.Second);
