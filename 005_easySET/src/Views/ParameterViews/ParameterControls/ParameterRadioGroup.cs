@@ -468,6 +468,9 @@ namespace easySET.Views.ParameterViews.ParameterControls
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DeRegisterListener();
+
             if (disposing && (components != null))
             {
                 components.Dispose();
