@@ -168,10 +168,10 @@ namespace easySET.Views.ParameterViews.ParameterControls
                     try
                     {
                         // The typed text is scaled into raw counts before checking: for example
-                        // "1.5" with Decimals 1 and Divisor 2 gives 1.5 × 10 × 2 = 30. The long
-                        // cast truncates toward zero, and double.Parse follows the current
+                        // "1.5" with Decimals 1 and Divisor 2 gives 1.5 × 10 × 2 = 30. The product
+                        // is rounded to the nearest count, and double.Parse follows the current
                         // culture's decimal separator.
-                        value = (long)(double.Parse(_hTextBox.Text) * Math.Pow(10, dataParam.Decimals) * dataParam.Divisor);
+                        value = (long)Math.Round(double.Parse(_hTextBox.Text) * Math.Pow(10, dataParam.Decimals) * dataParam.Divisor);
                         // A value is accepted only if it lies within the user limits and is a
                         // whole multiple of PrimaryStep. Otherwise the model stays untouched and
                         // the box shows the current value again.
@@ -225,7 +225,7 @@ namespace easySET.Views.ParameterViews.ParameterControls
                         ChangeParameter(_dataName, new IntData((int)newValue));
 
                         _hTextBox.TextBox.TextChanged -= TextBox_TextChanged;
-                        _hTextBox.Text = newValue.ToString();
+                        _hTextBox.Text = (dataParam is RegularDataScaled ? newValue / ((RegularDataScaled)dataParam).ScalingDivisor : newValue).ToString();
                         _hTextBox.TextBox.TextChanged += TextBox_TextChanged;
                     }
                     catch (Exception)
@@ -243,9 +243,13 @@ namespace easySET.Views.ParameterViews.ParameterControls
                 }
                 else if (_curParameterData is DateTimeDataParameter)
                 {
-                    // Unlike the numeric branches, a parse failure here is not caught inside this
-                    // handler.
-                    ChangeParameter(_dataName, new DateTimeData(DateTime.Parse(_hTextBox.Text)));
+                    // Unlike the numeric branches, text that does not parse yet is left as typed
+                    // and not sent to the model.
+                    DateTime newDate;
+                    if (DateTime.TryParse(_hTextBox.Text, out newDate))
+                    {
+                        ChangeParameter(_dataName, new DateTimeData(newDate));
+                    }
                 }
                 else
                 {
