@@ -70,6 +70,18 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                BaseSingleton<UserManagement>.Instance.UserChanged -= UserManagement_UserChanged;
+                _deviceModel.ParameterChangedByDevice -= On_model_ParameterChanged;
+                _deviceModel.ParameterChangedByDeviceUndone -= On_model_ParameterChanged;
+                _deviceModel.ParameterChangedByUser -= On_model_ParameterChanged;
+                _deviceModel.ParameterChangedByUserUndone -= On_model_ParameterChanged;
+                _deviceModel.ParameterChangedInDomainDueToDependency -= On_model_ParameterChanged;
+                _deviceModel.ParameterOfDeviceTakenToDomainModel -= On_model_ParameterChanged;
+                _deviceModel.ParameterValuesReset -= On_model_ParameterChanged;
+                _deviceModel.ParameterWrittenToDevice -= On_model_ParameterChanged;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
@@ -91,9 +103,9 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
                 {
                     if ((hScrollPanel1.ScrollContent as TableLayoutPanel) == null)
                     {
-                        // This leaves the whole method, not just this branch, so controls after
-                        // the scroll panel are not refreshed.
-                        return;
+                        // This skips only the scroll panel, so controls after it are still
+                        // refreshed.
+                        continue;
                     }
                     foreach (ParameterGroupContainer tableItem in (hScrollPanel1.ScrollContent as TableLayoutPanel)?.Controls)
                     {
@@ -130,7 +142,7 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
 
                     if ((scrollPanel.ScrollContent as TableLayoutPanel) == null)
                     {
-                        return;
+                        continue;
                     }
                     foreach (ParameterGroupContainer containerItem in (scrollPanel.ScrollContent as TableLayoutPanel)?.Controls)
                     {
