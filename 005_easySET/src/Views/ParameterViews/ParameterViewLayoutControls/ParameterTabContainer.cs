@@ -294,6 +294,18 @@ namespace easySET.Views.ParameterViews.ParameterViewLayoutControls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _deviceModel != null)
+            {
+                _deviceModel.ParameterChangedByDevice -= On_model_ParameterChanged;
+                _deviceModel.ParameterChangedByDeviceUndone -= On_model_ParameterChanged;
+                _deviceModel.ParameterChangedByUser -= On_model_ParameterChanged;
+                _deviceModel.ParameterChangedByUserUndone -= On_model_ParameterChanged;
+                _deviceModel.ParameterChangedInDomainDueToDependency -= On_model_ParameterChanged;
+                _deviceModel.ParameterOfDeviceTakenToDomainModel -= On_model_ParameterChanged;
+                _deviceModel.ParameterValuesReset -= On_model_ParameterChanged;
+                _deviceModel.ParameterWrittenToDevice -= On_model_ParameterChanged;
+            }
+
             if (disposing && components != null) components.Dispose();
             base.Dispose(disposing);
         }
