@@ -88,6 +88,14 @@ namespace easySET.Views.ParameterViews
                                 var parameters =
                                     TlvDataMapper.ConvertComplexesTlvToData(fileParameter.ParameterGroups, exceptions);
 
+                                if (exceptions.Count > 0)
+                                {
+                                    string message5 = TranslationProvider.GetTranslation(TranslationEntryId.SavePresetErrorOnLoad)
+                                        + Environment.NewLine + string.Join(", ", exceptions.Select(e => e.Key + ": " + e.Value.Message));
+                                    Log.Error(message5);
+                                    return new ParameterPresetResult(ParameterPresetResult.Results.Error, message5);
+                                }
+
                                 parameters.Remove(DataName.DailyUser);  // Time -> Not valid for parameter preset
                                 parameters.Remove(DataName.Day);  // Time -> Not valid for parameter preset
                                 parameters.Remove(DataName.RealTime);  // Time -> Not valid for parameter preset
@@ -218,6 +226,14 @@ namespace easySET.Views.ParameterViews
 
                         var dict = TlvDataMapper.ConvertDataToTlv(_deviceModel.GetAllTransmissionParameters(), isOnlyStandardEncoding: true, false,
                             exceptions);
+
+                        if (exceptions.Count > 0)
+                        {
+                            string message4 = TranslationProvider.GetTranslation(TranslationEntryId.SaveSettingsErrors)
+                                + Environment.NewLine + string.Join(", ", exceptions.Select(e => e.Key + ": " + e.Value.Message));
+                            Log.Error(message4);
+                            return new ParameterPresetResult(ParameterPresetResult.Results.Error, message4);
+                        }
 
                         TlvDeviceIdFileData fileDeviceId = new TlvDeviceIdFileData(id);
                         TlvParameterFileData fileParameter = new TlvParameterFileData(dict.Values.Cast<TlvComplex>().ToList());
