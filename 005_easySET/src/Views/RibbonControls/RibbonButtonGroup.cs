@@ -44,8 +44,9 @@ namespace easySET.Views.RibbonControls
 
             int height = Padding.Vertical;
 
-            // The height follows column one only.
+            // The height follows the taller of the two columns.
             height = height < _ribbonButtonColumn1.PreferredSize.Height + Padding.Vertical ? _ribbonButtonColumn1.PreferredSize.Height + Padding.Vertical : height;
+            height = height < _ribbonButtonColumn2.PreferredSize.Height + Padding.Vertical ? _ribbonButtonColumn2.PreferredSize.Height + Padding.Vertical : height;
 
             sumWidth = sumWidth < _ribbonButtonColumn1.PreferredSize.Width + _ribbonButtonColumn2.PreferredSize.Width ? _ribbonButtonColumn1.PreferredSize.Width + _ribbonButtonColumn2.PreferredSize.Width : sumWidth;
 
@@ -54,7 +55,7 @@ namespace easySET.Views.RibbonControls
          }
 
       /// <summary>
-      /// Applies to the strips in column one and switches the name colour, which takes effect on
+      /// Applies to the strips in both columns and switches the name colour, which takes effect on
       /// the next paint.
       /// </summary>
       public bool Enabled
@@ -65,6 +66,11 @@ namespace easySET.Views.RibbonControls
             _isEnabled = value;
 
             foreach (var ctrl in _ribbonButtonColumn1.Controls)
+            {
+               ((Control) ctrl).Enabled = _isEnabled;
+            }
+
+            foreach (var ctrl in _ribbonButtonColumn2.Controls)
             {
                ((Control) ctrl).Enabled = _isEnabled;
             }
