@@ -932,10 +932,18 @@ namespace easySET.Views.StartMenuViews.PrintingView
                     curNode.Text = TranslationMapping.GetTranslation((ParameterSetName)Enum.Parse(typeof(ParameterSetName), curNode.Value.ToString()));
                 }
 
+                // ShowNode keeps a hidden set hidden when the tree is redrawn.
                 if (curCountOfSets > 0 && cnt > curCountOfSets)
                 {
                     curNode.Checked = false;
                     curNode.Visible = false;
+                    curNode.ShowNode = false;
+                }
+                else if (!curNode.ShowNode)
+                {
+                    // A set hidden by a lower count shows again where its folder is open.
+                    curNode.ShowNode = true;
+                    curNode.Visible = this._parameterTreeNodes.Single(node => node.Nodes.Contains(curNode)).Checked;
                 }
 
                 cnt++;
@@ -944,10 +952,10 @@ namespace easySET.Views.StartMenuViews.PrintingView
 
         /// <summary>
         /// Check marks are restored by comparing each node's Value string with the stored names,
-        /// and a node whose name is not stored ends up unchecked. When nothing was ever stored,
-        /// every node keeps its state and the printer selection is not pushed here. The compliance
-        /// and therapy-data nodes are covered through _statisticTreeNodes, and the event nodes
-        /// through _otherTreeNodes.
+        /// and a node whose name is not stored ends up unchecked, as does a set hidden by the set
+        /// count. When nothing was ever stored, every node keeps its state and the printer
+        /// selection is not pushed here. The compliance and therapy-data nodes are covered through
+        /// _statisticTreeNodes, and the event nodes through _otherTreeNodes.
         /// </summary>
         private void UpdateCheckedStates()
         {
@@ -960,7 +968,7 @@ namespace easySET.Views.StartMenuViews.PrintingView
 
                 foreach (var curNode in this._parameterTreeNodes)
                 {
-                    curNode.Checked = Properties.Settings.Default.SelectedPrintContent.Contains((curNode.Value).ToString());
+                    curNode.Checked = curNode.ShowNode && Properties.Settings.Default.SelectedPrintContent.Contains((curNode.Value).ToString());
                 }
 
                 foreach (var curNode in this._therapyTreeNodes)
