@@ -209,6 +209,8 @@ namespace easySET.Views.StatisticsViews
             {
                 this.Cursor = new Cursor(Properties.Resources.hand_pressed.Handle);
                 this.PreviousLocation = e.Location;
+                this._mouseXpositionAtPressTime = this.Left;
+                this._selectedTimeAtMousePress = this._selectedTime;
             }
         }
 
@@ -218,8 +220,8 @@ namespace easySET.Views.StatisticsViews
             {
                 // e.X is relative to the moving control, so adding Left turns it into parent X.
                 // Subtracting the grab point keeps the same spot under the cursor: grabbed at 8
-                // with Left at 100, e.X 13 gives a Left of 105. Dragging changes neither the
-                // selected time nor raises the event.
+                // with Left at 100, e.X 13 gives a Left of 105. The selected time is updated and
+                // the event raised when the button is released.
                 this.Left = (e.X + this.Left) - this.PreviousLocation.X;
                 this.Cursor = new Cursor(Properties.Resources.hand_pressed.Handle);
             }
@@ -231,6 +233,15 @@ namespace easySET.Views.StatisticsViews
 
         private void BoxPlotSelector_MouseUp(object sender, MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Left)
+            {
+                DateTime newSelectedTime = this._selectedTimeAtMousePress.AddDays((this.Left - this._mouseXpositionAtPressTime) / 20d);
+                if (newSelectedTime != this._selectedTime)
+                {
+                    this._selectedTime = newSelectedTime;
+                    this.SelectedTimeChanged.Raise(this, new TimeChangedEventArgs(newSelectedTime));
+                }
+            }
         }
 
         protected override void Dispose(bool disposing)
