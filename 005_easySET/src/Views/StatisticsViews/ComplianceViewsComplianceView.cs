@@ -552,6 +552,7 @@ namespace easySET.Views.StatisticsViews
             } else
             {
                 _complianceData = GetComplianceDataFromLogs();
+                Invalidate();
             }
         }
 
