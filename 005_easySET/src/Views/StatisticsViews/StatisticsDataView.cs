@@ -86,6 +86,7 @@ namespace easySET.Views.StatisticsViews
             boxplotView.Visible = false;
             Statistic = statistic;
             Settings.Default.PropertyChanged += On_Settings_PropertyChanged;
+            Disposed += (s, e) => Settings.Default.PropertyChanged -= On_Settings_PropertyChanged;
         }
 
         private void On_Settings_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -137,7 +138,7 @@ namespace easySET.Views.StatisticsViews
             // cannot divide by zero.
             double step = diff / maxSteps;
             //the exponent
-            int pow = 1;
+            double pow = 1;
             //the lower bound from which to move on if the step is to small
             double lowerBound;
             // This always ends for a nonzero range, because each pass multiplies the candidates by
