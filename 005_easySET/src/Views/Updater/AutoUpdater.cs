@@ -281,7 +281,7 @@ namespace easySET.Views.Updater
                         continue;
                     }
                     var version = new Version(versionNode.InnerText);
-                    if (version <= InstalledVersion)
+                    if (version <= InstalledVersion || (AvailableUpdateVersion != null && version <= AvailableUpdateVersion))
                     {
                         continue;
                     }
