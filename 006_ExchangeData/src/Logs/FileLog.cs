@@ -18,7 +18,7 @@ namespace ExchangeData.Logs
 
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            return Equals(obj as FileLog);
         }
 
         public bool Equals(FileLog other)
