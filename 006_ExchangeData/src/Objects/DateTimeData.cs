@@ -16,9 +16,8 @@ namespace ExchangeData.Objects
             if (Value.HasValue)
             {
                 var v = Value.Value;
-                // Rebuilding from components drops milliseconds and sub-second ticks and sets Kind
-                // to Unspecified.
-                return new DateTimeData(new DateTime(v.Year, v.Month, v.Day, v.Hour, v.Minute, v.Second));
+                // DateTime is a value type, so the copy keeps all ticks and the Kind.
+                return new DateTimeData(v);
             }
             return new DateTimeData(null);
         }
