@@ -17,17 +17,17 @@ namespace ExchangeData.Objects
         public sealed override bool HasSameValue(Data obj)
         {
             if (obj.GetType() != typeof(IntArrayData)) return false;
-            return Value == ((IntArrayData)obj).Value;
+            return Equals((IntArrayData)obj);
         }
 
         public sealed override bool HasSameExchangeDataType(Data obj) => obj.GetType() == typeof(IntArrayData);
 
 
-        public override bool ValueIsTheSameAs(object value) => value.GetType() == typeof(IntArrayData) && Value == value;
+        public override bool ValueIsTheSameAs(object value) => value == null ? Value == null : value is int[] array && Value != null && System.Linq.Enumerable.SequenceEqual(Value, array);
 
         public override Data DeepCopy()
         {
-            return new IntArrayData(Value);
+            return new IntArrayData((int[])Value?.Clone());
         }
 
         public override bool Equals(object obj)
