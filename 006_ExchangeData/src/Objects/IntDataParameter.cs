@@ -36,9 +36,9 @@ namespace ExchangeData.Objects
         public Data SetUserValue(object value) => new IntDataParameter(Value, Min, Max, CurrentMin, CurrentMax, Unit, (int)value, UserCurrentMin, UserCurrentMax, DeviceValue,AlarmParameter);
 
         /// <summary>
-        /// AlarmParameter is not passed here, so the synchronised copy always reports false for it.
+        /// AlarmParameter is passed here, so the synchronised copy keeps it.
         /// </summary>
-        public Data GetSynchUserValue() => new IntDataParameter(CurrentUserValue, Min, Max, CurrentMin, CurrentMax, Unit, UserValue, UserCurrentMin, UserCurrentMax, DeviceValue);
+        public Data GetSynchUserValue() => new IntDataParameter(CurrentUserValue, Min, Max, CurrentMin, CurrentMax, Unit, UserValue, UserCurrentMin, UserCurrentMax, DeviceValue, AlarmParameter);
 
         public bool ValueChange => UserChange || DeviceChange;
 
