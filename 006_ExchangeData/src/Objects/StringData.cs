@@ -155,8 +155,8 @@ namespace ExchangeData.Objects
         public Data GetSynchUserValue()
         {
             // Promotes the user value to Value, so UserChange becomes false afterwards; if
-            // UserValue is null, Value becomes null.
-            return new StringDataParameter(UserValue, UserValue, DeviceValue);
+            // UserValue is null, Value is kept.
+            return new StringDataParameter(CurrentUserValue, UserValue, DeviceValue);
         }
 
         /// <summary>
