@@ -679,7 +679,7 @@ namespace ExchangeData.TLV
                 {TlvParameterGroup.Counter,                     (TlvTag)0xC017},
                 {TlvParameterGroup.BatteryTest,                 (TlvTag)0xC01A},
                 {TlvParameterGroup.DeviceState,                 (TlvTag)0xC013},
-                {TlvParameterGroup.HumidifierMeasurementValues, (TlvTag)0xE036}
+                {TlvParameterGroup.HumidifierMeasurementValues, (TlvTag)0xC036}
             });         //-
             #endregion
         }
