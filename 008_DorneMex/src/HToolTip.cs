@@ -17,13 +17,14 @@ namespace DorneMex
     /// strip items. Storing any of them wires mouse enter, leave and down handlers, and entering
     /// the control shows a popup sized to its content.
     /// </summary>
-    [ProvideProperty("HToolTip", typeof(Control))]
+    [ProvideProperty("ToolTip", typeof(Control))]
     [ProvideProperty("ToolTipTitle", typeof(Control))]
     [ProvideProperty("ToolTipImage", typeof(Control))]
     public class HToolTip : Component, IExtenderProvider
     {
         private Control _parent;
         private Control _control;
+        private ToolStripItem _item;
         TooltipForm _form;
 
         private bool _ownerDraw;
@@ -618,6 +619,17 @@ namespace DorneMex
         }
 
         #region Internal Methods
+        private object ContentKey()
+        {
+            // A hovered tool strip item holds its own content, while the popup is anchored to its strip.
+            if (_item != null && _item.GetCurrentParent() == _control)
+            {
+                return _item;
+            }
+
+            return _control;
+        }
+
         private void InvokeDraw(Graphics g, Rectangle rect)
         {
             // When either owner-draw flag is set, content comes only from the Draw event. With no
@@ -632,10 +644,10 @@ namespace DorneMex
             }
             else
             {
-                // Content is looked up for whichever control is currently stored as _control.
-                string title = GetToolTipTitle(_control);
-                string text = GetToolTip(_control);
-                Image img = GetToolTipImage(_control);
+                // Content is looked up for the hovered tool strip item, or else for the control stored as _control.
+                string title = GetToolTipTitle(ContentKey());
+                string text = GetToolTip(ContentKey());
+                Image img = GetToolTipImage(ContentKey());
 
                 DrawToolTip(title, text, img, g, rect);
             }
@@ -696,6 +708,7 @@ namespace DorneMex
             // Wired only for controls that have at least one tooltip property set. The entered
             // control becomes the popup's anchor.
             _control = (Control)sender;
+            _item = null;
 
             ToolTipLocation location = _location;
             switch (location)
@@ -731,11 +744,12 @@ namespace DorneMex
         /// <param name="e">The EventArgs (not used.)</param>
         private void CtrlMouseLeave(object sender, EventArgs e)
         {
-            // Only a leave from the control that owns the popup hides it, so a late leave from
-            // another control does not close a newer popup.
-            if (sender == _control)
+            // Only a leave from the control or tool strip item that owns the popup hides it, so a
+            // late leave from another control does not close a newer popup.
+            if (sender == _control || sender == _item)
             {
                 _control = null;
+                _item = null;
                 Hide();
             }
         }
@@ -761,6 +775,7 @@ namespace DorneMex
             ToolStripItem tsi = (ToolStripItem)sender;
             // A ToolStripItem is not a Control, so the popup is anchored to the ToolStrip that
             // holds it.
+            _item = tsi;
             _control = tsi.GetCurrentParent();
 
             ToolTipLocation location = _location;
@@ -848,9 +863,9 @@ namespace DorneMex
             }
             else
             {
-                string title = GetToolTipTitle(_control);
-                string text = GetToolTip(_control);
-                Image img = GetToolTipImage(_control);
+                string title = GetToolTipTitle(ContentKey());
+                string text = GetToolTip(ContentKey());
+                Image img = GetToolTipImage(ContentKey());
 
                 size = MeasureSize(title, text, img);
             }
@@ -932,9 +947,9 @@ namespace DorneMex
             }
             else
             {
-                string title = GetToolTipTitle(_control);
-                string text = GetToolTip(_control);
-                Image img = GetToolTipImage(_control);
+                string title = GetToolTipTitle(ContentKey());
+                string text = GetToolTip(ContentKey());
+                Image img = GetToolTipImage(ContentKey());
 
                 size = MeasureSize(title, text, img);
             }
@@ -968,9 +983,9 @@ namespace DorneMex
             }
             else
             {
-                string title = GetToolTipTitle(_control);
-                string text = GetToolTip(_control);
-                Image img = GetToolTipImage(_control);
+                string title = GetToolTipTitle(ContentKey());
+                string text = GetToolTip(ContentKey());
+                Image img = GetToolTipImage(ContentKey());
 
                 size = MeasureSize(title, text, img);
             }
