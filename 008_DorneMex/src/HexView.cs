@@ -65,6 +65,7 @@ namespace DorneMex
         /// </summary>
         public void MarkBytes(int index, int numberOfBytes, Color background, HexViewMarkType markType = HexViewMarkType.Select)
         {
+            _ignoreSelectEvents = true;
             txtView.SelectAll();
             txtView.SelectionBackColor = Color.White;
 
@@ -120,6 +121,7 @@ namespace DorneMex
                     MarkBytesInText(elementsLengthMarks[i][0], elementsLengthMarks[i][1], lengthColorOverlap, false);
                 }
             }
+            _ignoreSelectEvents = false;
         }
 
         /// <summary>
@@ -223,7 +225,7 @@ namespace DorneMex
             // The boxes have no scrollbars of their own, so placing the caret and scrolling to it
             // is how the external bar moves them.
             txtView.Select(e.NewValue * DISPLAY_CHARS_PER_ROW, 0);
-            txtRowHeader.Select(e.NewValue * NUMBER_OF_CHARS_PER_ROW_HEADER, 0);
+            txtRowHeader.Select(e.NewValue * (NUMBER_OF_CHARS_PER_ROW_HEADER + 1), 0);
 
             txtRowHeader.ScrollToCaret();
             txtView.ScrollToCaret();
