@@ -254,7 +254,8 @@ namespace DorneMex.LayoutControls
             // next state switch looks up.
             _images = images;
             // SetStateBehavior only overwrites images whose keys exist. An image from the previous
-            // set stays in use when the new set lacks that key.
+            // set stays in use when the new set lacks that key, except that the normal state
+            // draws no box image without a ButtonNormal entry.
             SetStateBehavior();
             ResizeHeightToPictures();
         }
@@ -341,6 +342,10 @@ namespace DorneMex.LayoutControls
                     if (_images.ContainsKey(HControlImageName.ButtonNormal))
                     {
                         _backGroundImage = _images[HControlImageName.ButtonNormal];
+                    }
+                    else
+                    {
+                        _backGroundImage = null;
                     }
 
                     BackColor = _backgroundNormalColor;
