@@ -191,6 +191,7 @@ namespace DorneMex.LayoutControls
             {
                 // White shows through wherever the border images are transparent or absent.
                 graphics.Clear(Color.White);
+                graphics.TranslateTransform(-e.ClipRectangle.X, -e.ClipRectangle.Y);
                 var widthLeftBorder = 0;
                 if (_leftBorderImage != null)
                 {
@@ -229,7 +230,7 @@ namespace DorneMex.LayoutControls
                     }
                 }
 
-                e.Graphics.DrawImage(image, new Point(0, 0));
+                e.Graphics.DrawImage(image, e.ClipRectangle.Location);
             }
         }
 
