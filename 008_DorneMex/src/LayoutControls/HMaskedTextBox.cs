@@ -396,6 +396,7 @@ namespace DorneMex.LayoutControls
                 using (var g = Graphics.FromImage(image))
                 {
                     g.Clear(Color.White);
+                    g.TranslateTransform(-e.ClipRectangle.X, -e.ClipRectangle.Y);
                     int leftBorderWidth = 0;
                     if (_leftBorderImage != null)
                     {
@@ -430,7 +431,7 @@ namespace DorneMex.LayoutControls
                         }
                     }
 
-                    e.Graphics.DrawImage(image, new Point(0, 0));
+                    e.Graphics.DrawImage(image, e.ClipRectangle.Location);
                 }
             }
         }
