@@ -172,6 +172,7 @@ namespace DorneMex.LayoutControls.QuatenoRadioGroup
 				using (System.Drawing.Graphics offScreenGraphics = System.Drawing.Graphics.FromImage(offScreenImage))
 				{
 					offScreenGraphics.Clear(_backgroundColor);
+					offScreenGraphics.TranslateTransform(-e.ClipRectangle.X, -e.ClipRectangle.Y);
 					// Each slot is the widest name plus 30 px: four margins of 5 and one padding
 					// of 10. Example: a widest name of 70 px gives 100 px slots at x 0, 100 and
 					// 200. Height is 44 so the text stays above the bottom line.
@@ -217,7 +218,7 @@ namespace DorneMex.LayoutControls.QuatenoRadioGroup
 							buttonPosition += buttonSize.Width;
 						}
 					}
-					e.Graphics.DrawImage(offScreenImage, new Point(0, 0));
+					e.Graphics.DrawImage(offScreenImage, e.ClipRectangle.Location);
 				}
 			}
 		}
