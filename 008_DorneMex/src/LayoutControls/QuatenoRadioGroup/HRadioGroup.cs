@@ -293,8 +293,8 @@ namespace DorneMex.LayoutControls.QuatenoRadioGroup
             }
             set
             {
-                // RefreshBackgroundImages reads _images when this is true, so SetBackGroundImages
-                // must have run before it.
+                // RefreshBackgroundImages reads _images when this is true; until SetBackGroundImages
+                // has run, no frame is drawn.
                 this._alignBackgroundMarker = value;
                 RefreshBackgroundImages();
             }
@@ -451,7 +451,7 @@ namespace DorneMex.LayoutControls.QuatenoRadioGroup
         /// </summary>
         protected void RefreshBackgroundImages()
         {
-            if (this._alignBackgroundMarker)
+            if (this._alignBackgroundMarker && this._images != null)
             {
                 this._leftTopImage = this._images.ContainsKey(HControlImageName.ActiveLeftTop) ? this._images[HControlImageName.ActiveLeftTop] : null;
                 this._leftCenterImage = this._images.ContainsKey(HControlImageName.ActiveLeftCenter) ? this._images[HControlImageName.ActiveLeftCenter] : null;
