@@ -78,6 +78,7 @@ namespace DorneMex.LayoutControls.QuatenoScrollBar
                     return;
                 // The panel is moved directly, and the X adjustment pulls it back if it ends past
                 // the far edge.
+                _quatenoHScrollBar.Value = value;
                 _pnlScrollableContent.Location = new Point(-value, _pnlScrollableContent.Location.Y);
                 AdjustScrollContentXLocation();
             }
