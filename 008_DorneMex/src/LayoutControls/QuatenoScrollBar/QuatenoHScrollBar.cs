@@ -512,7 +512,7 @@ namespace DorneMex.LayoutControls.QuatenoScrollBar
         {
             float fThumbPosition = 0;
             if (_nRealRange != 0)
-                fThumbPosition = ((float)Value) / (float)_nRealRange;
+                fThumbPosition = ((float)(Value - Minimum)) / (float)_nRealRange;
             _thumbLeft = fThumbPosition * _movableTrackWidth;
             Invalidate();
         }
@@ -579,7 +579,7 @@ namespace DorneMex.LayoutControls.QuatenoScrollBar
                 // The new Value is derived from the thumb position. The Value setter then
                 // recomputes _thumbLeft from that integer, so the thumb snaps to the nearest lower
                 // value position.
-                Value = (int)((_thumbLeft / _movableTrackWidth) * Maximum);
+                Value = Minimum + (int)((_thumbLeft / _movableTrackWidth) * (Maximum - Minimum));
                 Refresh();
             }
         }
@@ -815,7 +815,7 @@ namespace DorneMex.LayoutControls.QuatenoScrollBar
                     else
                         _thumbLeft += fScrollChange;
                 }
-                Value = (int)((_thumbLeft / _movableTrackWidth) * Maximum);
+                Value = Minimum + (int)((_thumbLeft / _movableTrackWidth) * (Maximum - Minimum));
 
                 // While paging by track clicks, auto-repeat stops once the thumb reaches the
                 // cursor, so the thumb does not pass beneath it. The interval is reset so the next
