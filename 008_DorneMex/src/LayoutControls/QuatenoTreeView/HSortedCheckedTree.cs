@@ -102,8 +102,20 @@ namespace DorneMex.LayoutControls.QuatenoTreeView
 
         public void Clear()
         {
+            foreach (var node in _nodes.Values)
+            {
+                node.CheckedUnchecked -= On_SubNodeClicked;
+                node.NodeOrSubNodeOpenClosed -= On_NodeInSubNodesOpenClosed;
+                node.NodeOrSubNodeClicked -= On_NodeInSubNodesClicked;
+                node.NodeOrSubNodeChecked -= On_NodeInSubNodesChecked;
+                node.NodeOrSubNodeAdded -= On_NodeInSubNodesAdded;
+            }
             _nodes.Clear();
+            var removed = new Control[Controls.Count];
+            Controls.CopyTo(removed, 0);
             Controls.Clear();
+            foreach (var control in removed)
+                control.Dispose();
             Refresh();
         }
 
