@@ -120,10 +120,10 @@ namespace DorneMex.LayoutControls.RenbelioCombo
             set
             {
                 // Keeps the offset between 0 and the content height minus the control height.
+                if (_items.Length != 0 && (value > (ItemsHeight - Height)))
+                    value = ItemsHeight - Height;
                 if (value < 0)
                     quatenoVScrollBar.Value = 0;
-                else if (_items.Length != 0 && (value > (ItemsHeight - Height)))
-                    quatenoVScrollBar.Value = ItemsHeight - Height;
                 else
                     quatenoVScrollBar.Value = value;
             }
@@ -205,6 +205,7 @@ namespace DorneMex.LayoutControls.RenbelioCombo
                 var rect = new Rectangle(0, firstItemTop, Width - (quatenoVScrollBar.Visible ? quatenoVScrollBar.Width : 0), ItemHeight);
 
                 g.Clear(ItemBackColor);
+                g.TranslateTransform(-e.ClipRectangle.X, -e.ClipRectangle.Y);
 
                 using (var SB = new SolidBrush(ItemTextColor))
                 {
@@ -270,7 +271,7 @@ namespace DorneMex.LayoutControls.RenbelioCombo
                         rect.Y += ItemHeight;
                     }
                 }
-                e.Graphics.DrawImage(image, new Point(0, 0));
+                e.Graphics.DrawImage(image, e.ClipRectangle.Location);
 
                 // The line is centred 2 px above the bottom, within the reserved BottomHeight
                 // strip.
