@@ -26,12 +26,18 @@ namespace DorneMex.Plots.DayUsage {
                     Refresh();
                     return;
                 }
-                for (int i = 0; i < _therapies.Length; i++) {
-                    if (value == _therapies[i] && _previewRegionOfInterest != i) {
-                        _previewRegionOfInterest = i;
-                        Refresh();
-                        break;
+                for (int i = 0; i < _therapiesWithContinuousData.Length; i++) {
+                    if (value == _therapiesWithContinuousData[i]) {
+                        if (_previewRegionOfInterest != i) {
+                            _previewRegionOfInterest = i;
+                            Refresh();
+                        }
+                        return;
                     }
+                }
+                if (_previewRegionOfInterest != -1) {
+                    _previewRegionOfInterest = -1;
+                    Refresh();
                 }
             }
         }
@@ -71,7 +77,7 @@ namespace DorneMex.Plots.DayUsage {
             set {
                 // Only the date part of value decides the day shown; the next line then moves _day
                 // to 12:00 of that date. _day is always noon, and both views are measured from it.
-                _day = value.AddMilliseconds(-_day.Millisecond - _day.Second * 1000 - _day.Minute * 60 * 1000);
+                _day = value.AddMilliseconds(-value.Millisecond - value.Second * 1000 - value.Minute * 60 * 1000);
                 _day = _day.AddHours(12 - _day.Hour);
                 // Re-running the setter sorts the stored therapies again into the two windows of
                 // the new day.
@@ -100,9 +106,11 @@ namespace DorneMex.Plots.DayUsage {
                     }
                 }
 
+                DateTimeRoi? preview = PreviewOfInterest;
                 _therapies12To12WithContinuousData = therapies12To12.ToArray();
                 _therapies0To24WithContinuousData = therapies0To24.ToArray();
                 _therapiesWithContinuousData = _show12To12View ? _therapies12To12WithContinuousData : _therapies0To24WithContinuousData;
+                PreviewOfInterest = preview;
 
                 SetBackColorDependingOnTherapies();
                 Refresh();
@@ -301,19 +309,19 @@ namespace DorneMex.Plots.DayUsage {
                     if(region.Start.TimeOfDay.TotalSeconds > 43200) {
                         start = (int) ((region.Start.TimeOfDay.TotalSeconds - 43200) / _secondsPerPixel);
                     }
-                }else if(region.Start.DayOfYear == Day.DayOfYear + 1) {
+                }else if(region.Start.Date == Day.Date.AddDays(1)) {
                     start = (int) (region.Start.TimeOfDay.TotalSeconds / _secondsPerPixel) + Width/2;
                 }
 
                 if(region.End.DayOfYear == Day.DayOfYear) {
                     end = (int) ((region.End.TimeOfDay.TotalSeconds - 43200) / _secondsPerPixel);
-                } else if(region.End.DayOfYear == Day.DayOfYear + 1) {
+                } else if(region.End.Date == Day.Date.AddDays(1)) {
                     if(region.End.TimeOfDay.TotalSeconds > 43200) {
                         end = Width;
                     }else {
                         end = (int) (region.End.TimeOfDay.TotalSeconds / _secondsPerPixel) + Width/2;
                     }
-                }else if(region.End.DayOfYear > Day.DayOfYear+1) {
+                }else if(region.End.Date > Day.Date.AddDays(1)) {
                     end = Width;
                 }
             } else {
