@@ -276,8 +276,8 @@ namespace DorneMex.Plots.DayUsage
 
             }
             // Formats as HH:MM with two-digit hours and minutes, so 7h 5m shows as "07:05". Only
-            // the Hours and Minutes components are used.
-            var sb = new StringBuilder(duration.Hours.ToString());
+            // the whole hours and the Minutes component are used.
+            var sb = new StringBuilder(((int)duration.TotalHours).ToString());
 
             if (sb.Length < 2)
             {
@@ -399,7 +399,7 @@ namespace DorneMex.Plots.DayUsage
                 }
                 else
                 {
-                    if (_dayGraph.ClientRectangle.Contains(e.Location))
+                    if (_dayGraph.Bounds.Contains(e.Location))
                     {
                         Capture = false;
                         _dayGraph.SetROIDragInformation(_scrollInformation);
