@@ -149,18 +149,18 @@ namespace DorneMex.Plots.TimeDataPlot
         {
           // Performant
           if (drawInformation.PixelOfLastIndex - drawInformation.PixelOfFirstIndex == 0)
-            return;
+            continue;
           // Samples per pixel times 1000, kept as an integer; e.g. 5000 samples over 500 pixels
           // gives 10000, ten samples per pixel. The long cast keeps the multiplication from
           // overflowing.
           var indexFactorPermille = ((long)drawInformation.LastIndexToDraw - (long)drawInformation.FirstIndexToDraw) * 1000 / (drawInformation.PixelOfLastIndex - drawInformation.PixelOfFirstIndex);
           // Milliseconds covered per pixel, scaled by 1000; when large the band between region
           // minimum and maximum is filled instead of single lines.
-          if (indexFactorPermille * drawInformation.Data.IntervalInMS > MIN_MS_PER_PIXEL)
+          if (indexFactorPermille * drawInformation.Data.IntervalInMS > MIN_MS_PER_PIXEL * 1000L)
           {
             if (MinMaxOfDataInRegionOfInterest.HasValue)
               g.FillRectangle(new SolidBrush(pen.Color), drawInformation.PixelOfFirstIndex, Height - (MinMaxOfDataInRegionOfInterest.Value.Max - valueRangeMin) * _pixelPerValue,
-                drawInformation.PixelOfLastIndex - drawInformation.PixelOfFirstIndex, Height - (MinMaxOfDataInRegionOfInterest.Value.Min - valueRangeMin) * _pixelPerValue);
+                drawInformation.PixelOfLastIndex - drawInformation.PixelOfFirstIndex, (MinMaxOfDataInRegionOfInterest.Value.Max - MinMaxOfDataInRegionOfInterest.Value.Min) * _pixelPerValue);
           }
           else
           {
