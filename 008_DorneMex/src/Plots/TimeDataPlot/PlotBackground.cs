@@ -676,13 +676,13 @@ namespace DorneMex.Plots.TimeDataPlot
         /// <param name="direction">The direction.</param>
         private void ZoomStep(Point zoomLocation, int numberOfSteps, ZoomDirection direction)
         {
-            if (_regionOfInterest.HasValue)
+            if (_regionOfInterest.HasValue && _minMax.HasValue)
             {
                 // Maps the pointer X to seconds from the region start. The 10000 factors cancel.
                 // For example, a 600 s span, Width 300 and X 150 give 300 s.
                 float centerWeight = (float)(_regionOfInterest.Value.RoiTimeSpan.TotalSeconds * 10000 / this.Width * zoomLocation.X / 10000);
 
-                _regionOfInterest.Value.Start.AddSeconds(centerWeight);
+                DateTime center = _regionOfInterest.Value.Start.AddSeconds(centerWeight);
                 // Zooming in divides the span by numberOfSteps + 1, so one step halves it. For
                 // example, 2 h becomes 1 h.
                 TimeSpan span = new TimeSpan(_regionOfInterest.Value.RoiTimeSpan.Ticks / (numberOfSteps + 1));
@@ -697,18 +697,19 @@ namespace DorneMex.Plots.TimeDataPlot
                     }
                 }
 
-                DateTimeRoi newRoi = new DateTimeRoi();
+                DateTimeRoi newRoi = new DateTimeRoi(center.AddTicks(-span.Ticks / 2), span);
 
                 ZoomParameter zoomParameter;
                 zoomParameter.TimeRegion = _regionOfInterest.Value;
                 zoomParameter.ValueRegion = _minMax.Value;
                 // The region and value range in effect before the zoom are pushed onto the state
-                // list before ZoomedIn is raised.
+                // list before the zoom event is raised.
                 _lastZoomStates.Add(zoomParameter);
 
-                if (this.ZoomedIn != null)
+                EventHandler<EventArgs<ZoomParameter>> handler = direction == ZoomDirection.Out ? this.ZoomedOut : this.ZoomedIn;
+                if (handler != null)
                 {
-                    this.ZoomedIn(this, new EventArgs<ZoomParameter>(new ZoomParameter(_minMax.Value, newRoi)));
+                    handler(this, new EventArgs<ZoomParameter>(new ZoomParameter(_minMax.Value, newRoi)));
                 }
             }
         }
@@ -805,9 +806,13 @@ namespace DorneMex.Plots.TimeDataPlot
                                     }
                                     else
                                     {
-                                        timeStart = _zoomCurrentPosition.X;
-                                        timeEnd = _zoomStartPosition.X;
+                                        timeStart = _zoomStartPosition.X;
+                                        timeEnd = _zoomCurrentPosition.X;
                                     }
+
+                                    newRoi = new DateTimeRoi(
+                                        _regionOfInterest.Value.Start.AddSeconds((double)timeStart * 10000 / stepfactor),
+                                        TimeSpan.FromSeconds((double)(timeEnd - timeStart) * 10000 / stepfactor));
                                 }
 
                                 if (this.ZoomConfiguration != ZoomConfiguration.Measure)
