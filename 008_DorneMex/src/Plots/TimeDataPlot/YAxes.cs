@@ -193,7 +193,8 @@ namespace DorneMex.Plots.TimeDataPlot
             int preferredLongestText = 0;
             if (_gridLines != null && _gridLineText)
             {
-                Graphics g = Graphics.FromImage(new Bitmap(1, 1));
+                using (Bitmap bitmap = new Bitmap(1, 1))
+                using (Graphics g = Graphics.FromImage(bitmap))
                 foreach (int gridLine in _gridLines)
                 {
                     if (preferredLongestText < (int)g.MeasureString(gridLine.ToString(), Font).Width)
@@ -279,6 +280,11 @@ namespace DorneMex.Plots.TimeDataPlot
                     // so -37 gives -25.
                     firstGridLine = firstGridLine > 0 ? firstGridLine - (firstGridLine % gridLineDifference) + gridLineDifference : firstGridLine - (firstGridLine % gridLineDifference);
                 }
+                if (gridLineDifference <= 0)
+                {
+                    gridLineDifference = 1;
+                }
+                _gridLines = new int[Math.Max(1, Math.Min(gridLineCount, (_minMax.Value.Max - firstGridLine) / gridLineDifference + 1))];
                 _gridLines[0] = firstGridLine;
                 for (int i = 1; i < _gridLines.Length; i++)
                 {
