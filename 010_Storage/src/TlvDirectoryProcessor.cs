@@ -156,8 +156,8 @@ namespace Storage
         public TlvDirectoryProcessor(FileInfo curFileInfo, ConnectionType connectionType)
         {
             _fileInfo = curFileInfo;
-            // DirectoryPath becomes the file's folder, which Close uses for its Temp cleanup and
-            // Equals compares. FileType is then chosen with the archive test first, then preset,
+            // DirectoryPath becomes the file's folder, which Equals compares. FileType is then
+            // chosen with the archive test first, then preset,
             // else plain TLV file.
             _directoryPath = curFileInfo.DirectoryName;
             _connectionType = connectionType;
@@ -570,11 +570,12 @@ namespace Storage
 
         public void Close()
         {
-            // Only instances built from a FileInfo clean up, and the Temp folder is looked for
-            // under the file's own folder.
-            if (_fileInfo != null)
+            // Only instances built from an archive file clean up, and the Temp folder is the one
+            // UnpackTlvFileArchive unpacks into.
+            if (_fileInfo != null && FileType == EnumFileSourceType.TlvArchive)
             {
-                var tempDir = DirectoryPath + @"/Temp";
+                var tempDir = System.IO.Path.Combine(System.IO.Path.Combine(
+                    Environment.GetFolderPath(Environment.SpecialFolder.Personal), "easySET"), "Temp");
                 if (Directory.Exists(tempDir))
                 {
                     Directory.Delete(tempDir, true);
