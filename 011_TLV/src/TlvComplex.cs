@@ -6,7 +6,7 @@ namespace TLV
 {
     /// <summary>
     /// Nested record whose value is the concatenated byte streams of its children. The children's
-    /// lengths must total at most ushort.MaxValue so they fit the 2-byte length field.
+    /// lengths must total at most ushort.MaxValue minus the 4 header bytes so ObjectLength fits a ushort.
     /// </summary>
     public class TlvComplex : List<ITlvObject>, ITlvObject
     {
@@ -24,7 +24,7 @@ namespace TLV
         {
             // The total is checked before anything is added, so the constructor either throws or
             // adds every child.
-            if (tlvObjects.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) > ushort.MaxValue)
+            if (tlvObjects.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) > ushort.MaxValue - 2 - 2)
             {
                 throw new ArgumentOutOfRangeException();
             }
@@ -38,7 +38,7 @@ namespace TLV
             set
             {
                 // The sum includes the child at index i as well as the replacement.
-                if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + value.ObjectLength > ushort.MaxValue)
+                if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + value.ObjectLength > ushort.MaxValue - 2 - 2)
                 {
                     throw new ArgumentOutOfRangeException();
                 }
@@ -91,11 +91,11 @@ namespace TLV
 
         /// <summary>
         /// Returns false and leaves the list unchanged, instead of throwing, when the item would
-        /// push the total past ushort.MaxValue.
+        /// push the total past ushort.MaxValue minus the 4 header bytes.
         /// </summary>
         public new bool Add(ITlvObject item)
         {
-            if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + item.ObjectLength > ushort.MaxValue)
+            if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + item.ObjectLength > ushort.MaxValue - 2 - 2)
             {
                 return false;
             }
@@ -112,7 +112,7 @@ namespace TLV
         }
         public new bool Insert(int index, ITlvObject item)
         {
-            if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + item.ObjectLength > ushort.MaxValue)
+            if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + item.ObjectLength > ushort.MaxValue - 2 - 2)
             {
                 return false;
             }
