@@ -163,7 +163,13 @@ namespace TLV
                 {
                     // The limit is lowered by the 4 header bytes so each inner piece still fits
                     // once wrapped. For example, a limit of 100 gives inner pieces of at most 96.
-                    var tlvObjectListSplitted = SplitTlvObject((TlvComplex)tlvObject, maxObjectLength - TagSize - LengthSize).ToList();
+                    // It is lowered by 4 more when an empty placeholder may precede the first piece.
+                    var innerMaxLength = maxObjectLength - TagSize - LengthSize;
+                    if (i > 0 && tlvObjectToSplit[i - 1] is TlvComplex && tlvObjectToSplit[i - 1].TlvTag == tlvObjectToSplit[i].TlvTag)
+                    {
+                        innerMaxLength = innerMaxLength - TagSize - LengthSize;
+                    }
+                    var tlvObjectListSplitted = SplitTlvObject((TlvComplex)tlvObject, innerMaxLength).ToList();
                     for (int j = 0; j < tlvObjectListSplitted.Count; j++)
                     {
                         TlvComplex tlvObjectSplittedSplitted = tlvObjectListSplitted[j];
