@@ -104,8 +104,20 @@ namespace TLV
         {
             unchecked
             {
-                return (TlvTag.GetHashCode() * 397) ^ (_value?.GetHashCode() ?? 0);
+                return (TlvTag.GetHashCode() * 397) ^ ContentHash(_value);
             }
+        }
+        private static int ContentHash(byte[] bytes)
+        {
+            int hash = 0;
+            if (bytes != null)
+            {
+                foreach (byte b in bytes)
+                {
+                    hash = unchecked(hash * 31 + b);
+                }
+            }
+            return hash;
         }
         public static bool operator ==(TlvPrimitive left, TlvPrimitive right)
         {
