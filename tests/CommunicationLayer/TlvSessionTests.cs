@@ -126,5 +126,27 @@ namespace Tests.CommunicationLayer
             var error = Assert.IsType<TlvTransporterException>(Assert.IsType<TransportErrorEventArgs>(result).Value);
             Assert.Equal("It takes too long time to send the data.", error.Message);
         }
+
+        [Fact]
+        public void ConnectionClosedByThePeerIsOpenedAgain()
+        {
+            var connection = new TcpIpConnection("127.0.0.1", ((IPEndPoint)_listener.LocalEndpoint).Port);
+            TcpClient second = null;
+            try
+            {
+                connection.Open();
+                // The peer ends the first connection in order; reading it gives no more bytes.
+                _listener.AcceptTcpClient().Close();
+
+                var accepted = _listener.AcceptTcpClientAsync();
+                Assert.True(accepted.Wait(5000));
+                second = accepted.Result;
+            }
+            finally
+            {
+                connection.Close();
+                second?.Close();
+            }
+        }
     }
 }
