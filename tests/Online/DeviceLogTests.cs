@@ -80,6 +80,34 @@ namespace Tests.Online
         }
 
         [Fact]
+        public void EventsOfAFileThatFirstArrivesWithACrcErrorAreReadOnItsRepeat()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "easySET-online-card-" + Guid.NewGuid().ToString("N"));
+            CardFolderTests.WriteCardFolder(folder);
+            try
+            {
+                // The first file of the read, the only event file, comes with a wrong CRC; the read asks for it again.
+                using (new RunningStandIn(logFolder: folder, identity: device => device.CrcErrors = 1))
+                {
+                    var deviceLogs = Synchronize(LogType.discontinuous);
+
+                    var days = new DateTimeRoi(CardFolderTests.Day, CardFolderTests.Day.AddDays(2));
+                    Assert.True(WaitFor(() => deviceLogs.Discontinuous
+                        .GetDiscontinuousLogEntries(deviceLogs.Discontinuous.ActiveEventGroups, new HashSet<DataName>(), days)
+                        .SelectMany(entries => entries.Value).Any()));
+                    var events = deviceLogs.Discontinuous
+                        .GetDiscontinuousLogEntries(deviceLogs.Discontinuous.ActiveEventGroups, new HashSet<DataName>(), days)
+                        .SelectMany(entries => entries.Value).Select(entry => entry.Name).ToArray();
+                    Assert.Equal(new[] { DataName.SuperVac }, events);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void StatisticIsReadFromTheDeviceAndContinuousLogsAreNot()
         {
             var folder = Path.Combine(Path.GetTempPath(), "easySET-online-card-" + Guid.NewGuid().ToString("N"));
