@@ -104,6 +104,22 @@ namespace Tests.Storage
         }
 
         [Fact]
+        public void ClosingAnArchiveRemovesItsUnpackedFilesAndKeepsTheTempFolderBesideIt()
+        {
+            var userFile = Path.Combine(_root, "Temp", "notes.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(userFile));
+            File.WriteAllText(userFile, "notes");
+            new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage).SaveSdCardDeviceData(_archive, false);
+
+            var processor = new TlvDirectoryProcessor(new FileInfo(_archive), ConnectionType.TlvFile);
+            processor.GetFileParameters();
+            processor.Close();
+
+            Assert.True(File.Exists(userFile));
+            Assert.False(Directory.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "easySET", "Temp")));
+        }
+
+        [Fact]
         public void ArchiveWithWrongChecksumIsRefused()
         {
             var archive = _archive;
