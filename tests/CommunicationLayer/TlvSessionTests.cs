@@ -148,5 +148,25 @@ namespace Tests.CommunicationLayer
                 second?.Close();
             }
         }
+
+        [Fact]
+        public void ParameterChangeNoticeIsPassedOnAfterARestart()
+        {
+            var port = ((IPEndPoint)_listener.LocalEndpoint).Port;
+            _transporter = new TlvTransporter(new TlvTransmission(new TcpIpConnection("127.0.0.1", port)));
+            var noticed = new ManualResetEventSlim(false);
+            _transporter.ReceivedMessageFromDevice += (sender, e) => noticed.Set();
+
+            Assert.True(_transporter.Restart());
+            using (var client = _listener.AcceptTcpClient())
+            {
+                Write(client.GetStream(), new TlvCommand((ushort)TlvTag.ParameterChangeNotify));
+
+                Assert.True(noticed.Wait(3000));
+                // Closed while the peer's end still stands: a peer that closes first sets off a reconnect.
+                _transporter.Close();
+                _transporter = null;
+            }
+        }
     }
 }
