@@ -42,9 +42,8 @@ namespace DeviceLogs.Discontinuous.Entries
 
         public override bool Equals(object obj)
         {
-            // Delegates to the base override, whose exact type check means this returns false for
-            // any TimeLogEntry other than this same instance.
-            return base.Equals(obj);
+            // Compares the duration too, as GetHashCode does.
+            return Equals(obj as TimeLogEntry);
         }
 
         #endregion Equals/GetHashCode/ToString methods
