@@ -18,9 +18,9 @@ namespace ExchangeData.Objects
         public override Data DeepCopy() => new EnumerationData(Value, AllowedValues, UserValue, DeviceValue);
 
         /// <summary>
-        /// Sets Value to UserValue even if UserValue is null.
+        /// Sets Value to UserValue; if UserValue is null, Value is kept.
         /// </summary>
-        public Data GetSynchUserValue() => new EnumerationData(UserValue, AllowedValues, UserValue, DeviceValue);
+        public Data GetSynchUserValue() => new EnumerationData(CurrentUserValue, AllowedValues, UserValue, DeviceValue);
 
         /// <summary>
         /// A non-string argument throws InvalidCastException.
