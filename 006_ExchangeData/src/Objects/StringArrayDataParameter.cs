@@ -21,9 +21,9 @@ namespace ExchangeData.Objects
         public Data SetUserValue(object value) => new StringArrayDataParameter(Value, (string[])value, DeviceValue);
 
         /// <summary>
-        /// Value becomes UserValue even when that is null.
+        /// Value becomes UserValue; if UserValue is null, Value is kept.
         /// </summary>
-        public Data GetSynchUserValue() => new StringArrayDataParameter(UserValue, UserValue, DeviceValue);
+        public Data GetSynchUserValue() => new StringArrayDataParameter(CurrentValue, UserValue, DeviceValue);
 
         public bool ValueChange => UserChange || DeviceChange;
 
