@@ -83,6 +83,24 @@ namespace Tests.Storage
         }
 
         [Fact]
+        public void MaskFitOfTheSelectedNightIsRatedByTheLeakageOfThatNight()
+        {
+            // The night before leaked for 6 of its 8 hours, the selected night for 10 minutes.
+            var nightBefore = TherapyStart.AddDays(-1);
+            WriteComplianceFile(Path.Combine(_folder, "THERAPY", "TCOMP000.LOG"), nightBefore, TherapyEnd.AddDays(-1), 21600);
+            var processor = new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage);
+            var deviceLog = ReadLogs(processor, processor.GetFileIdentity());
+
+            Assert.Equal(ScoringId.good.ToString(), deviceLog.Compliance.GetComplianceData(Day, 7)[ComplianceId.ScoreMaskFit]);
+
+            // The selected night leaked throughout.
+            WriteComplianceFile(Path.Combine(_folder, "THERAPY", "TCOMP001.LOG"), TherapyStart, TherapyEnd, 28800);
+            deviceLog = ReadLogs(processor, processor.GetFileIdentity());
+
+            Assert.Equal(ScoringId.bad.ToString(), deviceLog.Compliance.GetComplianceData(Day, 7)[ComplianceId.ScoreMaskFit]);
+        }
+
+        [Fact]
         public void FolderSavedAsArchiveOpensWithTheSameIdentityAndEntries()
         {
             var archive = _archive;
@@ -202,14 +220,22 @@ namespace Tests.Storage
                 C(TlvTag.HistogramAMV, P(TlvTag.StartValue, Int(offset)), P(TlvTag.StepValue, Int(100)),
                     P(TlvTag.DatenArrayLong, new[] { 10, 80, 10 }.SelectMany(BitConverter.GetBytes).ToArray())));
 
-            Write(Path.Combine(folder, "THERAPY", "TCOMP001.LOG"),
+            WriteComplianceFile(Path.Combine(folder, "THERAPY", "TCOMP001.LOG"), TherapyStart, TherapyEnd, 600);
+        }
+
+        /// <summary>
+        /// The compliance of one therapy: 80 events and the seconds with leakage given.
+        /// </summary>
+        private static void WriteComplianceFile(string path, DateTime start, DateTime end, int secondsWithLeakage)
+        {
+            Write(path,
                 C((TlvTag)TlvTags.Header, P(TlvTag.DeviceID, Str("TREND3")), P(TlvTag.SerialNumber, Str(SerialNumber)),
-                    P(TlvTag.UnixTimeStamp, Time(TherapyEnd)), P((TlvTag)TlvTags.DeviceGroup, Str("CPAP"))),
+                    P(TlvTag.UnixTimeStamp, Time(end)), P((TlvTag)TlvTags.DeviceGroup, Str("CPAP"))),
                 C((TlvTag)TlvTags.Container,
-                    C((TlvTag)TlvTags.HeaderData, P(TlvTag.UnixTimeStamp, Time(TherapyStart))),
-                    C((TlvTag)TlvTags.ContainerData, P(TlvTag.UnixTimeStamp, Time(TherapyEnd)),
+                    C((TlvTag)TlvTags.HeaderData, P(TlvTag.UnixTimeStamp, Time(start))),
+                    C((TlvTag)TlvTags.ContainerData, P(TlvTag.UnixTimeStamp, Time(end)),
                         P(TlvTag.HypopnoeCount, Int(40)), P(TlvTag.CentralApnoeCount, Int(10)), P(TlvTag.ObstructiveApnoeCount, Int(20)),
-                        P(TlvTag.UnknowApnoeCount, Int(10)), P(TlvTag.SecondWithLeckage, Int(600)), P(TlvTag.LeakageSum, BitConverter.GetBytes(288000000L)),
+                        P(TlvTag.UnknowApnoeCount, Int(10)), P(TlvTag.SecondWithLeckage, Int(secondsWithLeakage)), P(TlvTag.LeakageSum, BitConverter.GetBytes(288000000L)),
                         P(TlvTag.LeakageSumCount, Int(28800)), P(TlvTag.HumidifierScoreState, Int((int)ValuesQualityLights.QL_Green)),
                         P(TlvTag.HeadingTubeScoreState, Int((int)ValuesQualityLights.QL_Green)))));
         }
