@@ -65,6 +65,30 @@ namespace Tests.DomainModel
             Assert.Equal(41, UserValue(model, DataName.Set1AlarmRespirationFrequencyMax));
         }
 
+        [Theory]
+        [InlineData("CARATpro", 1000, 1001, DataName.Set1RespirationFrequency, 20, 22)]
+        [InlineData("TREND3", 200, 2003, DataName.Set1InspirationPressure, 1200, 1300)]
+        public void ModelStillReportsChangesAfterASubscriberFailed(string id, int firmware, int version, DataName name, int first, int second)
+        {
+            // The plug-in model and the table model each queue their events; the subscriber's
+            // exception reaches the caller of the change that raised it.
+            var identity = new TlvDeviceIdentity(id, null, "CDA1234567", firmware, version, "test", ProtocolType.Tlv, ConnectionType.CommTcpIp);
+            var model = DomainFactory.CreateDeviceModel(identity, true);
+            var calls = 0;
+            model.ParameterChangedByUser += (sender, e) =>
+            {
+                if (++calls == 1)
+                {
+                    throw new InvalidOperationException();
+                }
+            };
+
+            Assert.Throws<InvalidOperationException>(() => model.SetParameter(name, new IntData(first, null), 1));
+            model.SetParameter(name, new IntData(second, null), 1);
+
+            Assert.Equal(2, calls);
+        }
+
         [Fact]
         public void PlugInGivesTheAccessRightsOfTheUserGroup()
         {
