@@ -156,7 +156,8 @@ namespace Tests.DomainModel
     }
 
     /// <summary>
-    /// A sent change of an online TREND3 model, answered by a loopback peer that echoes what it gets.
+    /// A sent change of an online TREND3 model, answered by a loopback peer that echoes what it gets
+    /// or answers with the values a device set instead.
     /// </summary>
     public class DomainModelEchoTests : IDisposable
     {
@@ -184,9 +185,10 @@ namespace Tests.DomainModel
         }
 
         /// <summary>
-        /// Answers every command with its answer tag, return code OK and the parameter sets it held.
+        /// Answers every command with its answer tag, return code OK and the parameter sets it held,
+        /// or those of the given values.
         /// </summary>
-        private void EchoPeer()
+        private void EchoPeer(Dictionary<DataName, Data> answered)
         {
             using (var client = _listener.AcceptTcpClient())
             {
@@ -197,21 +199,21 @@ namespace Tests.DomainModel
                     var body = ReadExactly(stream, BitConverter.ToUInt16(header, 2));
                     var request = (TlvCommand)TlvInterpreter.InterpretTlvStream(header.Concat(body).ToArray()).Single();
                     var answer = new List<ITlvObject> { new TlvPrimitive((ushort)TlvTag.ReturnCode, new[] { (byte)ApplicationReturnCode.OK }) };
-                    answer.AddRange(request.Where(tlv => tlv.TlvTag == (ushort)TlvTag.ParameterSet));
+                    var sets = answered == null ? request : TlvDataMapper.ConvertDataToTlv(answered, true, false, new Dictionary<DataName, Exception>()).Values.Single();
+                    answer.AddRange(sets.Where(tlv => tlv.TlvTag == (ushort)TlvTag.ParameterSet));
                     var bytes = new TlvCommand((ushort)(request.TlvTag | 0x2000), answer).ToByteStream();
                     stream.Write(bytes, 0, bytes.Length);
                 }
             }
         }
 
-        [Fact]
-        public void SentChangeIsTakenIntoTheModelAfterTheEcho()
+        private ModelController ModelOnPeer(Dictionary<DataName, Data> answered, out TlvDeviceIdentityOnline identity)
         {
             new Thread(() =>
             {
                 try
                 {
-                    EchoPeer();
+                    EchoPeer(answered);
                 }
                 catch (Exception)
                 {
@@ -220,12 +222,18 @@ namespace Tests.DomainModel
             }) { IsBackground = true }.Start();
             var port = ((IPEndPoint)_listener.LocalEndpoint).Port;
 
-            var identity = new TlvDeviceIdentityOnline("TREND3", null, "DDA1234567", 200, 2003, "127.0.0.1", ProtocolType.Tlv, ConnectionType.CommTcpIp);
+            identity = new TlvDeviceIdentityOnline("TREND3", null, "DDA1234567", 200, 2003, "127.0.0.1", ProtocolType.Tlv, ConnectionType.CommTcpIp);
             var transporter = new TlvTransporter(new TlvTransmission(new TcpIpConnection("127.0.0.1", port)));
             var events = new CommunicationEvents();
             identity.Communication = new Communication(new TlvTaskRunner(transporter, events, identity), identity, events, StartConnectionCheck.False);
 
-            var model = (ModelController)DomainFactory.CreateDeviceModel(identity, false);
+            return (ModelController)DomainFactory.CreateDeviceModel(identity, false);
+        }
+
+        [Fact]
+        public void SentChangeIsTakenIntoTheModelAfterTheEcho()
+        {
+            var model = ModelOnPeer(null, out var identity);
             var written = new ManualResetEvent(false);
             Dictionary<DataName, Data> writtenValues = null;
             model.ParameterWrittenToDevice += (sender, e) =>
@@ -247,6 +255,25 @@ namespace Tests.DomainModel
             Assert.Null(taken.UserValue);
             // nothing is left to send: the echoed value is the model's value now
             Assert.False(model.SendParameters());
+
+            identity.Communication.Close();
+        }
+
+        [Fact]
+        public void ValueTheDeviceSetInsteadOfTheSentOneIsTakenIntoTheModel()
+        {
+            // the device takes 1250 for the 1200 sent
+            var model = ModelOnPeer(new Dictionary<DataName, Data> { { DataName.Set1InspirationPressure, new IntData(1250, null) } }, out var identity);
+            var written = new ManualResetEvent(false);
+            model.ParameterWrittenToDevice += (sender, e) => written.Set();
+
+            model.SetParameter(DataName.Set1InspirationPressure, new IntData(1200, null), 1);
+            Assert.True(model.SendParameters());
+
+            Assert.True(written.WaitOne(10000));
+            var taken = (ExtendedIntDataParameter)model.GetParameterData(DataName.Set1InspirationPressure);
+            Assert.Equal(1250, taken.Value);
+            Assert.Null(taken.UserValue);
 
             identity.Communication.Close();
         }
