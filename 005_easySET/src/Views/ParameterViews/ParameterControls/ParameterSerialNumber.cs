@@ -576,6 +576,14 @@ namespace easySET.Views.ParameterViews.ParameterControls
             {
                 components.Dispose();
             }
+            if (disposing && _curDeviceModel != null)
+            {
+                _curDeviceModel.ParameterChangedByDevice -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterChangedByDeviceUndone -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterChangedByUser -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterChangedByUserUndone -= On_model_ParameterChanged;
+                _curDeviceModel.ParameterChangedInDomainDueToDependency -= On_model_ParameterChanged;
+            }
 
             base.Dispose(disposing);
         }
