@@ -248,7 +248,7 @@ namespace DorneMex.LayoutControls.QuatenoScrollBar
         {
             float fThumbPosition = 0;
             if (_nRealRange != 0)
-                fThumbPosition = ((float)Value) / (float)_nRealRange;
+                fThumbPosition = ((float)(Value - Minimum)) / (float)_nRealRange;
             _thumbTop = fThumbPosition * _movableTrackHeight;
             Invalidate();
         }
@@ -296,7 +296,7 @@ namespace DorneMex.LayoutControls.QuatenoScrollBar
                     _thumbTop = _movableTrackHeight;
                 else
                     _thumbTop = nThumbShift;
-                Value = (int)((_thumbTop / _movableTrackHeight) * Maximum);
+                Value = Minimum + (int)((_thumbTop / _movableTrackHeight) * (Maximum - Minimum));
                 Refresh();
             }
         }
@@ -411,7 +411,7 @@ namespace DorneMex.LayoutControls.QuatenoScrollBar
                     _thumbTop = _thumbTop - fScrollChange < 0 ? 0 : _thumbTop - fScrollChange;
                 else
                     _thumbTop = _thumbTop + fScrollChange > _movableTrackHeight ? _movableTrackHeight : _thumbTop + fScrollChange;
-                Value = (int)((_thumbTop / _movableTrackHeight) * Maximum);
+                Value = Minimum + (int)((_thumbTop / _movableTrackHeight) * (Maximum - Minimum));
 
                 // Paging stops once the thumb reaches the cursor.
                 if (!_scrollSmallChange)
