@@ -7,6 +7,9 @@ using DorneMex.LayoutControls.QuatenoCaptionContainer;
 using DorneMex.LayoutControls.QuatenoDateTimePicker;
 using DorneMex.LayoutControls.QuatenoTab;
 using DorneMex.LayoutControls.RenbelioCombo;
+using DorneMex.Plots;
+using DorneMex.Plots.TimeDataPlot;
+using ExchangeData;
 using Xunit;
 
 namespace Tests.DorneMex
@@ -220,6 +223,31 @@ namespace Tests.DorneMex
             picker.Year = 2015;
 
             Assert.Equal(new DateTime(2015, 2, 28, 12, 0, 0), picker.Value);
+        }
+
+        [Fact]
+        public void TimePlotWheelZoomsAroundThePointer()
+        {
+            var plot = new TimePlot { Dock = DockStyle.Fill };
+            using (var form = ShowInForm(plot))
+            {
+                var start = new DateTime(2020, 3, 10, 8, 0, 0);
+                plot.MinMaxPair = new MinMaxPair(0, 100);
+                plot.RegionOfInterest = new DateTimeRoi(start, TimeSpan.FromHours(2));
+                var background = (PlotBackground)typeof(TimePlot).GetField("_plotBackground", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(plot);
+                var regions = new System.Collections.Generic.List<DateTimeRoi>();
+                plot.RegionOfInterestChanged += (sender, e) => regions.Add(e.RegionOfInterest);
+
+                // Wheel up in the middle halves the two hours around 9:00; wheel down there doubles them again.
+                Invoke(background, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, background.Width / 2, 10, 120));
+                Invoke(background, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, background.Width / 2, 10, -120));
+
+                Assert.Equal(2, regions.Count);
+                Assert.Equal(TimeSpan.FromHours(1), regions[0].RoiTimeSpan);
+                Assert.Equal(start.AddHours(1), regions[0].Start.AddMinutes(30), TimeSpan.FromMinutes(1));
+                Assert.Equal(TimeSpan.FromHours(2), regions[1].RoiTimeSpan);
+                Assert.Equal(start, regions[1].Start, TimeSpan.FromMinutes(1));
+            }
         }
     }
 }
