@@ -6,6 +6,10 @@ namespace easySET.Views.ParameterViews.ParameterControls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                DeRegisterListener();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
