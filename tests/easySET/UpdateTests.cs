@@ -63,9 +63,13 @@ namespace Tests.easySET
             }
             Version current = AssemblyName.GetAssemblyName(Path.Combine(binDirectory, "easySET.exe")).Version;
             var offered = new Version(current.Major + 1, 0, 0, 0);
+            // The info lists the newest version first; an older update listed after it is not the one offered.
+            var older = new Version(current.Major, current.Minor + 1, 0, 0);
             File.WriteAllText(Path.Combine(_server.RemoteDirectory, "easyset_update.xml"),
                 "<items><item><version>" + offered + "</version><title>easySET</title><changelog>changes.txt</changelog>" +
-                "<url>" + setupName + "</url><md5>" + md5 + "</md5></item></items>");
+                "<url>" + setupName + "</url><md5>" + md5 + "</md5></item>" +
+                "<item><version>" + older + "</version><title>easySET</title><changelog>changes-older.txt</changelog>" +
+                "<url>easySET-setup-older.exe</url><md5>" + md5 + "</md5></item></items>");
             File.WriteAllText(Path.Combine(_server.RemoteDirectory, "changes.txt"), "Changes in " + offered);
             // At first the server holds a damaged file.
             string serverSetup = Path.Combine(_server.RemoteDirectory, setupName);
