@@ -1,385 +1,227 @@
-using System;
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using DorneMex.LayoutControls;
-using DorneMex.LayoutControls.QuatenoScrollBar;
-using TaldaLix;
-using TaldaLix.AbstractDataTypes;
-using TaldaLix.Translation;
-using easySET.Printings;
-using easySET.Properties;
-using easySET.UserManagement;
-using Color = System.Drawing.Color;
-using Point = System.Drawing.Point;
-using Size = System.Drawing.Size;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace easySET.Views.StartMenuViews.PrintingView
 {
-    public partial class PrintOverview : UserControl
+    partial class PrintOverview
     {
-        #region Fields
-
-
-        private bool _noNumberEntered;
-
-
-        private UserManagement.UserManagement _userManagement;
-
-
-        #endregion
-
-        #region Properties
-
-
-        private int SelecetedPageNumber {
-            get { return _previewNumber; }
-            set {
-                var newPreviewNumber = value;
-
-                if (newPreviewNumber <= 0 || newPreviewNumber > Printer.Instance.MaxPageNumber)
-                {
-                    newPreviewNumber = _previewNumber;
-                }
-
-                _previewNumber = newPreviewNumber;
-
-                Printer.Instance.SelectedSheetNumber = _previewNumber;
-
-                _hTBoxPrevNumber.Text = _previewNumber.ToString();
-
-                Refresh();
-                // Mono's Refresh repaints the direct children only; the page lies in the scroll panel.
-                _overviewPage.Refresh();
-            }
-        }
-
-
-        public int PreferredWidth
-        {
-            get { return _hCaption.PreferredSize.Width; }
-        }
-
-
-        #endregion
-
-        #region Constructors
-
-
-        public PrintOverview()
-        {
-            InitializeComponent();
-
-            _userManagement = UserManagement.UserManagement.Instance;
-            _userManagement.UserChanged += On_UserManagement_UserChanged;
-
-            InitStyleguideTheme();
-            InitControls();
-
-            Printer.Instance.PrintContentChanged += On_SelectionContentChanged;
-            Printer.Instance.PageSizeChanged += On_PageSizeChanged;
-
-            Printer.Instance.MaxPageNumberChanged += On_MaxPageNumberChanged;
-        }
-
-        private void InitStyleguideTheme()
-        {
-            _hTBoxPrevNumber.EnabledTextColor = EasySetTheme.White;
-            _hTBoxPrevNumber.DisabledTextColor = EasySetTheme.White;
-            _hTBoxPrevNumber.Font = EasySetTheme.SegoeUiRegular10;
-
-            _hCaption.CaptionFont = EasySetTheme.SegoeUiRegular10;
-            _lblPageTill.Font = EasySetTheme.SegoeUiRegular10;
-        }
-
-        private int _previewNumber = 1;
-
-
-        private void InitControls()
-        {
-            //Left-Arrow Button
-            _btnArrowLeft.BackgroundImage = null;
-            _btnArrowLeft.SetButtonImages(new Dictionary<HControlImageName, Image>
-                                          {
-                                              {HControlImageName.ButtonNormal,   Resources.Druckvorschau_Pfeil_links_normal},
-                                              {HControlImageName.ButtonDisabled, Resources.Druckvorschau_Pfeil_links_inactive},
-                                              {HControlImageName.ButtonPress,    Resources.Druckvorschau_Pfeil_links_active},
-                                              {HControlImageName.ButtonHover,    Resources.Druckvorschau_Pfeil_links_hover},
-                                          });
-
-
-            //Right-Arrow Button
-            _btnArrowRight.BackgroundImage = null;
-            _btnArrowRight.SetButtonImages(new Dictionary<HControlImageName, Image>
-                                           {
-                                               {HControlImageName.ButtonNormal,   Resources.Druckvorschau_Pfeil_rechts_normal},
-                                               {HControlImageName.ButtonDisabled, Resources.Druckvorschau_Pfeil_rechts_inactive},
-                                               {HControlImageName.ButtonPress,    Resources.Druckvorschau_Pfeil_rechts_active},
-                                               {HControlImageName.ButtonHover,    Resources.Druckvorschau_Pfeil_rechts_hover},
-                                           });
-
-            _hTBoxPrevNumber.SetBackGroundImages(new Dictionary<HControlImageName, Image>
-                                                 {
-                                                     { HControlImageName.TextBoxLeftMarkerNormal   , Resources.PrintPreviewBubbleLeft },
-                                                     { HControlImageName.TextBoxBodyMarkerNormal   , Resources.PrintPreviewBubbleCenter},
-                                                     { HControlImageName.TextBoxRightMarkerNormal  , Resources.PrintPreviewBubbleRight },
-                                                     { HControlImageName.TextBoxLeftMarkerDisabled , Resources.PrintPreviewBubbleLeft },
-                                                     { HControlImageName.TextBoxBodyMarkerDisabled , Resources.PrintPreviewBubbleCenter},
-                                                     { HControlImageName.TextBoxRightMarkerDisabled, Resources.PrintPreviewBubbleRight },
-                                                 }
-                                                );
-
-            _hCaption.Controls.Add(_btnArrowLeft);
-            _hCaption.Controls.Add(_hTBoxPrevNumber);
-            _hCaption.Controls.Add(_lblPageTill);
-            _hCaption.Controls.Add(_btnArrowRight);
-
-            _btnArrowLeft.Dock = DockStyle.Left;
-            _hTBoxPrevNumber.Dock = DockStyle.Left;
-            _lblPageTill.Dock = DockStyle.Left;
-            _btnArrowRight.Dock = DockStyle.Left;
-
-            _btnArrowLeft.BringToFront();
-            _hTBoxPrevNumber.BringToFront();
-            _lblPageTill.BringToFront();
-            _btnArrowRight.BringToFront();
-
-            SelecetedPageNumber = 1;
-
-            _hTBoxPrevNumber.TextBox.KeyDown += On_PrevTextBox_KeyDown;
-            _hTBoxPrevNumber.TextBox.KeyPress += On_PrevTextBox_KeyPress;
-            _hTBoxPrevNumber.TextBox.Leave += On_PrevTextBox_Leave;
-
-            _hSliderZoom.SetBackGroundImages(new Dictionary<HControlImageName, Image>
-                                             {
-                                                 { HControlImageName.SliderLeftMarkerNormal   , Resources.PreviewZoomSliderLeft },
-                                                 { HControlImageName.SliderBodyMarkerNormal   , Resources.PreviewZoomSliderCenter},
-                                                 { HControlImageName.SliderRightMarkerNormal  , Resources.PreviewZoomSliderRight },
-                                                 { HControlImageName.SliderLeftMarkerDisabled , Resources.PreviewZoomSliderLeft },
-                                                 { HControlImageName.SliderBodyMarkerDisabled , Resources.PreviewZoomSliderCenter},
-                                                 { HControlImageName.SliderRightMarkerDisabled, Resources.PreviewZoomSliderRight },
-
-                                                 { HControlImageName.SliderCursorNormal,          Resources.PreviewZoomSliderCursor_normal},
-                                                 { HControlImageName.SliderCursorPressed,         Resources.PreviewZoomSliderCursor_active},
-                                                 { HControlImageName.SliderCursorDisabled,        Resources.PreviewZoomSliderCursor_normal},
-                                                 { HControlImageName.SliderCursorHover,           Resources.PreviewZoomSliderCursor_hover},
-                                                 { HControlImageName.SliderActionButtonLeftNormal, Resources.Zoom_Minus_normal},
-                                                 { HControlImageName.SliderActionButtonLeftPressed, Resources.Zoom_Minus_active},
-                                                 { HControlImageName.SliderActionButtonLeftDisabled, Resources.Zoom_Minus_normal},
-                                                 { HControlImageName.SliderActionButtonLeftHover, Resources.Zoom_Minus_hover},
-                                                 { HControlImageName.SliderActionButtonRightNormal, Resources.Zoom_Plus_normal },
-                                                 { HControlImageName.SliderActionButtonRightPressed, Resources.Zoom_Plus_active },
-                                                 { HControlImageName.SliderActionButtonRightDisabled, Resources.Zoom_Plus_normal },
-                                                 { HControlImageName.SliderActionButtonRightHover, Resources.Zoom_Plus_hover }
-                                             }
-                                            );
-
-            _hSliderZoom.Minimum = 10;
-            _hSliderZoom.Maximum = 210;
-            _hSliderZoom.LargeChange = 10;
-            _hSliderZoom.Value = 100;
-
-            _hCaption.Controls.Add(_hSliderZoom);
-            _hSliderZoom.Dock = DockStyle.Right;
-            _hSliderZoom.BringToFront();
-            _hSliderZoom.ValueChanged += On_hSliderZoom_ValueChanged;
-
-            _hCaption.Controls.Add(_pnlPlaceholder);
-            _pnlPlaceholder.Dock = DockStyle.Right;
-            _pnlPlaceholder.SendToBack();
-
-            _btnAutoZoomButton.BackgroundImage = null;
-            _btnAutoZoomButton.SetButtonImages(new Dictionary<HControlImageName, Image>
-                                               {
-                                                   { HControlImageName.ButtonNormal, Resources.Auto_fit_normal},
-                                                   { HControlImageName.ButtonDisabled, Resources.Auto_fit_normal},
-                                                   { HControlImageName.ButtonPress, Resources.Auto_fit_press },
-                                                   { HControlImageName.ButtonHover, Resources.Auto_fit_hover }
-                                               });
-
-            _hCaption.Controls.Add(_btnAutoZoomButton);
-            _btnAutoZoomButton.Dock = DockStyle.Right;
-            _btnAutoZoomButton.SendToBack();
-
-            _overViewScrollPanel.HorizontalScrolling = true;
-            _overViewScrollPanel.PaintCentered = true;
-            _overViewScrollPanel.ScrollContent = _overviewPage;
-
-            SetPreviewPageToZoomValue(_hSliderZoom.Value);
-
-        }
-
-        /// <summary>
-        /// Updates the language of the usercontrol, used to translate after languagechange
+        /// <summary> 
+        /// Required designer variable.
         /// </summary>
-        public void UpdateLanguage()
-        {
-            _hCaption.Text = TranslationProvider.GetTranslation(TranslationEntryId.ComponentCaption_PrintingVorschau);
+        private System.ComponentModel.IContainer components = null;
 
-            _lblPageTill.Text = TranslationProvider.Replace(TranslationProvider.GetTranslation(TranslationEntryId.UiVariable_PageTill),
-                new List<string> { String.Empty, Printer.Instance.MaxPageNumber.ToString() });
-        }
+        private DorneMex.LayoutControls.HCaption _hCaption;
+        private DorneMex.LayoutControls.QuatenoButton _btnArrowLeft;
+        private DorneMex.LayoutControls.QuatenoButton _btnArrowRight;
+        private DorneMex.LayoutControls.HTextBox _hTBoxPrevNumber;
+        private System.Windows.Forms.Label _lblPageTill;
+        private DorneMex.LayoutControls.HSlider _hSliderZoom;
+        private DorneMex.LayoutControls.QuatenoScrollBar.HScrollPanel _overViewScrollPanel;
+        private OverviewPage _overviewPage;
+        private DorneMex.LayoutControls.QuatenoButton _btnAutoZoomButton;
+        private DorneMex.LayoutControls.InnerForm _pnlPlaceholder;
 
-
-        #endregion
-
-        #region Methodes for Methodes for Export Overview
-
-        /// <summary>
-        /// Returns the Size (in pixel) of an zoomed A4 Imag
+        /// <summary> 
+        /// Clean up any resources being used.
         /// </summary>
-        /// <param name="zoomInPercent">Zoom in percent</param>
-        /// <returns></returns>
-        private static Size GetZoomedA4SizeInPixel(int zoomInPercent)
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
         {
-            var h = (int)(Printer.Instance.PaperSize.Height * (zoomInPercent / 100.0f));
-            return new Size((int)(Printer.Instance.PaperSize.Width * (zoomInPercent / 100.0f)), h);
-        }
-
-        private void SetPreviewPageToZoomValue(int zoomValue)
-        {
-            _overViewScrollPanel.ScrollContentHeight = GetZoomedA4SizeInPixel(zoomValue).Height;
-            _overViewScrollPanel.ScrollContentWidth = GetZoomedA4SizeInPixel(zoomValue).Width;
-
-            _overviewPage.ZoomValue = zoomValue;
-            Refresh();
-        }
-        #endregion
-
-        #region Private Methodes
-
-        /// <summary>
-        /// Resizes the page-image to fit in overview window width
-        /// </summary>
-        private void AutoFitOverview()
-        {
-            var fitOverview = _overViewScrollPanel.Size.Height * 100 / Printer.Instance.PaperSize.Height;
-
-            var newSize = GetZoomedA4SizeInPixel(fitOverview);
-
-            if (_overViewScrollPanel.Size.Width < newSize.Width)
+            if (disposing && (components != null))
             {
-                fitOverview = _overViewScrollPanel.Size.Width * 100 / Printer.Instance.PaperSize.Width;
+                components.Dispose();
             }
-            _hSliderZoom.Value = fitOverview; //Aktion im Event On_hSliderZoom_ValueChanged
+            base.Dispose(disposing);
         }
-        #endregion
 
-        #region Event Handling
+        #region Component Designer generated code
 
-        /// <summary>
-        /// Method which handles the sliders events, which notifies certain methods to update the page view
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
         /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void On_hSliderZoom_ValueChanged(object sender, EventArgs e)
+        private void InitializeComponent()
         {
-            SetPreviewPageToZoomValue(_hSliderZoom.Value);
+            this._lblPageTill = new System.Windows.Forms.Label();
+            this._pnlPlaceholder = new DorneMex.LayoutControls.InnerForm();
+            this._btnAutoZoomButton = new DorneMex.LayoutControls.QuatenoButton();
+            this._overViewScrollPanel = new DorneMex.LayoutControls.QuatenoScrollBar.HScrollPanel();
+            this._hSliderZoom = new DorneMex.LayoutControls.HSlider();
+            this._hTBoxPrevNumber = new DorneMex.LayoutControls.HTextBox();
+            this._btnArrowRight = new DorneMex.LayoutControls.QuatenoButton();
+            this._btnArrowLeft = new DorneMex.LayoutControls.QuatenoButton();
+            this._hCaption = new DorneMex.LayoutControls.HCaption();
+            this._overviewPage = new easySET.Views.StartMenuViews.PrintingView.OverviewPage();
+            this.SuspendLayout();
+            // 
+            // _lblPageTill
+            // 
+            this._lblPageTill.AutoSize = true;
+            this._lblPageTill.BackColor = System.Drawing.Color.Transparent;
+            this._lblPageTill.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._lblPageTill.ForeColor = System.Drawing.Color.White;
+            this._lblPageTill.Location = new System.Drawing.Point(172, 6);
+            this._lblPageTill.Margin = new System.Windows.Forms.Padding(0);
+            this._lblPageTill.Name = "_lblPageTill";
+            this._lblPageTill.Padding = new System.Windows.Forms.Padding(2, 5, 0, 0);
+            this._lblPageTill.Size = new System.Drawing.Size(42, 21);
+            this._lblPageTill.TabIndex = 4;
+            this._lblPageTill.Text = "von 5";
+            // 
+            // _pnlPlaceholder
+            // 
+            this._pnlPlaceholder.BackColor = System.Drawing.Color.Transparent;
+            this._pnlPlaceholder.DrawFrame = false;
+            this._pnlPlaceholder.Location = new System.Drawing.Point(508, 0);
+            this._pnlPlaceholder.Margin = new System.Windows.Forms.Padding(0);
+            this._pnlPlaceholder.Name = "_pnlPlaceholder";
+            this._pnlPlaceholder.Size = new System.Drawing.Size(21, 36);
+            this._pnlPlaceholder.TabIndex = 10;
+            // 
+            // _btnAutoZoomButton
+            // 
+            this._btnAutoZoomButton.BackColor = System.Drawing.Color.Transparent;
+            this._btnAutoZoomButton.BackgroundImage = global::easySET.Properties.Resources.Auto_fit_normal;
+            this._btnAutoZoomButton.BorderOffset = 0;
+            this._btnAutoZoomButton.ButtonColor = System.Drawing.Color.Transparent;
+            this._btnAutoZoomButton.DisabledTextColor = System.Drawing.Color.FromArgb(((int)(((byte)(193)))), ((int)(((byte)(193)))), ((int)(((byte)(193)))));
+            this._btnAutoZoomButton.ForeColor = System.Drawing.Color.Transparent;
+            this._btnAutoZoomButton.HoverColor = System.Drawing.Color.Transparent;
+            this._btnAutoZoomButton.Location = new System.Drawing.Point(554, 6);
+            this._btnAutoZoomButton.Margin = new System.Windows.Forms.Padding(0);
+            this._btnAutoZoomButton.Name = "_btnAutoZoomButton";
+            this._btnAutoZoomButton.Size = new System.Drawing.Size(26, 26);
+            this._btnAutoZoomButton.TabIndex = 8;
+            this._btnAutoZoomButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.On_btnAutoZoomButton_MouseClick);
+            this._btnAutoZoomButton.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.On_btnAutoZoomButton_MouseDoubleClick);
+            // 
+            // _overViewScrollPanel
+            // 
+            this._overViewScrollPanel.BackColor = System.Drawing.Color.White;
+            this._overViewScrollPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._overViewScrollPanel.HorizontalScrolling = true;
+            this._overViewScrollPanel.Location = new System.Drawing.Point(0, 36);
+            this._overViewScrollPanel.Margin = new System.Windows.Forms.Padding(0);
+            this._overViewScrollPanel.Name = "_overViewScrollPanel";
+            this._overViewScrollPanel.ScrollContent = null;
+            this._overViewScrollPanel.ScrollContentHeight = 400;
+            this._overViewScrollPanel.ScrollContentWidth = 706;
+            this._overViewScrollPanel.ScrollHPosition = 0;
+            this._overViewScrollPanel.ScrollingActive = true;
+            this._overViewScrollPanel.ScrollVPosition = 0;
+            this._overViewScrollPanel.Size = new System.Drawing.Size(621, 381);
+            this._overViewScrollPanel.SmallHChange = 10;
+            this._overViewScrollPanel.SmallVChange = 10;
+            this._overViewScrollPanel.TabIndex = 6;
+            // 
+            // _hSliderZoom
+            // 
+            this._hSliderZoom.BackColor = System.Drawing.Color.Transparent;
+            this._hSliderZoom.Location = new System.Drawing.Point(347, 5);
+            this._hSliderZoom.Margin = new System.Windows.Forms.Padding(0);
+            this._hSliderZoom.Name = "_hSliderZoom";
+            this._hSliderZoom.Size = new System.Drawing.Size(139, 30);
+            this._hSliderZoom.TabIndex = 5;
+            this._hSliderZoom.Value = 0;
+            // 
+            // _hTBoxPrevNumber
+            // 
+            this._hTBoxPrevNumber.AlignBackgroundMarker = false;
+            this._hTBoxPrevNumber.BackColor = System.Drawing.Color.Transparent;
+            this._hTBoxPrevNumber.DisabledBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(35)))), ((int)(((byte)(35)))), ((int)(((byte)(35)))));
+            this._hTBoxPrevNumber.DisabledTextColor = System.Drawing.Color.White;
+            this._hTBoxPrevNumber.EnabledTextColor = System.Drawing.Color.White;
+            this._hTBoxPrevNumber.Error = false;
+            this._hTBoxPrevNumber.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(35)))), ((int)(((byte)(35)))), ((int)(((byte)(35)))));
+            this._hTBoxPrevNumber.ForeColor = System.Drawing.Color.White;
+            this._hTBoxPrevNumber.Location = new System.Drawing.Point(127, 5);
+            this._hTBoxPrevNumber.Margin = new System.Windows.Forms.Padding(0);
+            this._hTBoxPrevNumber.Name = "_hTBoxPrevNumber";
+            this._hTBoxPrevNumber.NormalBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(35)))), ((int)(((byte)(35)))), ((int)(((byte)(35)))));
+            this._hTBoxPrevNumber.Padding = new System.Windows.Forms.Padding(4, 0, 5, 5);
+            this._hTBoxPrevNumber.PasswordChar = '\0';
+            this._hTBoxPrevNumber.Size = new System.Drawing.Size(25, 26);
+            this._hTBoxPrevNumber.TabIndex = 3;
+            this._hTBoxPrevNumber.TextBoxCausesValidation = true;
+            this._hTBoxPrevNumber.UseSystemPasswordChar = false;
+            // 
+            // _btnArrowRight
+            // 
+            this._btnArrowRight.BackColor = System.Drawing.Color.Transparent;
+            this._btnArrowRight.BackgroundImage = global::easySET.Properties.Resources.Druckvorschau_Pfeil_rechts_normal;
+            this._btnArrowRight.BorderOffset = 0;
+            this._btnArrowRight.ButtonColor = System.Drawing.Color.Transparent;
+            this._btnArrowRight.DisabledTextColor = System.Drawing.Color.FromArgb(((int)(((byte)(193)))), ((int)(((byte)(193)))), ((int)(((byte)(193)))));
+            this._btnArrowRight.ForeColor = System.Drawing.Color.Transparent;
+            this._btnArrowRight.HoverColor = System.Drawing.Color.Transparent;
+            this._btnArrowRight.Location = new System.Drawing.Point(221, 5);
+            this._btnArrowRight.Margin = new System.Windows.Forms.Padding(0);
+            this._btnArrowRight.Name = "_btnArrowRight";
+            this._btnArrowRight.Size = new System.Drawing.Size(25, 25);
+            this._btnArrowRight.TabIndex = 2;
+            this._btnArrowRight.MouseClick += new System.Windows.Forms.MouseEventHandler(this.On_btnArrowRight_MouseClick);
+            this._btnArrowRight.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.On_btnArrowRight_MouseDoubleClick);
+            // 
+            // _btnArrowLeft
+            // 
+            this._btnArrowLeft.BackColor = System.Drawing.Color.Transparent;
+            this._btnArrowLeft.BackgroundImage = global::easySET.Properties.Resources.Druckvorschau_Pfeil_links_normal;
+            this._btnArrowLeft.BorderOffset = 0;
+            this._btnArrowLeft.ButtonColor = System.Drawing.Color.Transparent;
+            this._btnArrowLeft.DisabledTextColor = System.Drawing.Color.FromArgb(((int)(((byte)(193)))), ((int)(((byte)(193)))), ((int)(((byte)(193)))));
+            this._btnArrowLeft.ForeColor = System.Drawing.Color.Transparent;
+            this._btnArrowLeft.HoverColor = System.Drawing.Color.Transparent;
+            this._btnArrowLeft.Location = new System.Drawing.Point(93, 5);
+            this._btnArrowLeft.Margin = new System.Windows.Forms.Padding(0);
+            this._btnArrowLeft.Name = "_btnArrowLeft";
+            this._btnArrowLeft.Size = new System.Drawing.Size(25, 25);
+            this._btnArrowLeft.TabIndex = 1;
+            this._btnArrowLeft.MouseClick += new System.Windows.Forms.MouseEventHandler(this.On_btnArrowLeft_MouseClick);
+            this._btnArrowLeft.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.On_btnArrowLeft_MouseDoubleClick);
+            // 
+            // _hCaption
+            // 
+            this._hCaption.Dock = System.Windows.Forms.DockStyle.Top;
+            this._hCaption.Font = new System.Drawing.Font("Calibri", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._hCaption.Location = new System.Drawing.Point(0, 0);
+            this._hCaption.Margin = new System.Windows.Forms.Padding(0);
+            this._hCaption.Name = "_hCaption";
+            this._hCaption.Padding = new System.Windows.Forms.Padding(4, 5, 15, 3);
+            this._hCaption.Size = new System.Drawing.Size(621, 36);
+            this._hCaption.TabIndex = 0;
+            // 
+            // _overviewPage
+            // 
+            this._overviewPage.BackColor = System.Drawing.Color.White;
+            this._overviewPage.Location = new System.Drawing.Point(53, 53);
+            this._overviewPage.Margin = new System.Windows.Forms.Padding(0);
+            this._overviewPage.Name = "_overviewPage";
+            this._overviewPage.Size = new System.Drawing.Size(476, 313);
+            this._overviewPage.TabIndex = 7;
+            this._overviewPage.ZoomValue = 0;
+            // 
+            // PrintOverview
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.Controls.Add(this._pnlPlaceholder);
+            this.Controls.Add(this._btnAutoZoomButton);
+            this.Controls.Add(this._overviewPage);
+            this.Controls.Add(this._overViewScrollPanel);
+            this.Controls.Add(this._hSliderZoom);
+            this.Controls.Add(this._lblPageTill);
+            this.Controls.Add(this._hTBoxPrevNumber);
+            this.Controls.Add(this._btnArrowRight);
+            this.Controls.Add(this._btnArrowLeft);
+            this.Controls.Add(this._hCaption);
+            this.DoubleBuffered = true;
+            this.Margin = new System.Windows.Forms.Padding(0);
+            this.Name = "PrintOverview";
+            this.Size = new System.Drawing.Size(621, 417);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
         }
 
-        private void On_btnAutoZoomButton_MouseClick(object sender, MouseEventArgs e)
-        {
-            AutoFitOverview();
-        }
-
-        private void On_btnAutoZoomButton_MouseDoubleClick(object sender, MouseEventArgs e)
-        {
-            AutoFitOverview();
-        }
-
-        /// <summary>
-        /// Is called when PrintSizeChangedEvent is fired
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void On_PageSizeChanged(object sender, EventArgs e)
-        {
-            SetPreviewPageToZoomValue(_hSliderZoom.Value);
-        }
-
-        private void On_SelectionContentChanged(object sender, EventArgs e)
-        {
-            _overviewPage.Refresh();
-        }
-
-        /// <summary>
-        /// Is called when MaxPageNumber changed
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void On_MaxPageNumberChanged(object sender, EventArgs e)
-        {
-            var maxPageNumber = Printer.Instance.MaxPageNumber;
-            _lblPageTill.Text = TranslationProvider.Replace(TranslationProvider.GetTranslation(TranslationEntryId.UiVariable_PageTill),
-                new List<string> { String.Empty, maxPageNumber.ToString() });
-
-            if (SelecetedPageNumber > maxPageNumber)
-            {
-                SelecetedPageNumber = maxPageNumber;
-            }
-        }
-
-        /// <summary>
-        /// Method which handles the PreviewPageNumber textbox's event that occures when a key gets pressed
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void On_PrevTextBox_KeyDown(object sender, KeyEventArgs e)
-        {
-            _noNumberEntered = false;
-
-            if ((e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9) && (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9) && e.KeyCode != Keys.Back)
-            {
-                _noNumberEntered = true;
-            }
-
-            if (e.KeyCode == Keys.Enter)
-            {
-                _btnArrowRight.Focus();
-            }
-        }
-
-        private void On_PrevTextBox_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (_noNumberEntered)
-            {
-                // Stop the character from being entered into the control
-                e.Handled = true;
-            }
-        }
-
-        private void On_PrevTextBox_Leave(object sender, EventArgs e)
-        {
-            int enteredNumber;
-            SelecetedPageNumber = Int32.TryParse(_hTBoxPrevNumber.Text, out enteredNumber) ? enteredNumber : _previewNumber;
-        }
-
-        private void On_btnArrowRight_MouseClick(object sender, MouseEventArgs e)
-        {
-            SelecetedPageNumber++;
-        }
-
-        private void On_btnArrowRight_MouseDoubleClick(object sender, MouseEventArgs e)
-        {
-            SelecetedPageNumber++;
-        }
-
-        private void On_btnArrowLeft_MouseClick(object sender, MouseEventArgs e)
-        {
-            SelecetedPageNumber--;
-        }
-
-        private void On_btnArrowLeft_MouseDoubleClick(object sender, MouseEventArgs e)
-        {
-            SelecetedPageNumber--;
-        }
-
-        private void On_UserManagement_UserChanged(object sender, UserChangedArgs e)
-        {
-            if (_overviewPage != null)
-                _overviewPage.Refresh();
-        }
         #endregion
     }
 }
