@@ -134,7 +134,6 @@ namespace DeviceLogs.Compliance
 			int caCnt = -1;
 			int oaCnt = -1;
 			int uaCnt = -1;
-			int leackageSecondsCnt = -1;
 			long leackageMeasureSum = -1;
 			int leackageMeasureCnt = -1;
 			foreach (var dailySum in usageTimes) {
@@ -170,14 +169,6 @@ namespace DeviceLogs.Compliance
 						uaCnt = uapCnt;
 					} else if (uapCnt >= 0) {
 						uaCnt += uapCnt;
-					}
-				}
-				if (dailySum.SecondWithLeakage.Value != -1) {
-					var lakCnt = dailySum.GetProportionalBadMaskFitSecondsCnt();
-					if (leackageSecondsCnt < 0) {
-						leackageSecondsCnt = lakCnt;
-					} else if (lakCnt >= 0) {
-						leackageSecondsCnt += lakCnt;
 					}
 				}
 				if (dailySum.LeakageSum.Value != -1) {
