@@ -24,7 +24,7 @@ namespace TLV
         {
             // The total is checked before anything is added, so the constructor either throws or
             // adds every child.
-            if (tlvObjects.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) > ushort.MaxValue - 2 - 2)
+            if (tlvObjects.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) > ushort.MaxValue - TlvInterpreter.TagSize - TlvInterpreter.LengthSize)
             {
                 throw new ArgumentOutOfRangeException();
             }
@@ -38,7 +38,7 @@ namespace TLV
             set
             {
                 // The sum includes the child at index i as well as the replacement.
-                if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + value.ObjectLength > ushort.MaxValue - 2 - 2)
+                if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + value.ObjectLength > ushort.MaxValue - TlvInterpreter.TagSize - TlvInterpreter.LengthSize)
                 {
                     throw new ArgumentOutOfRangeException();
                 }
@@ -95,7 +95,7 @@ namespace TLV
         /// </summary>
         public new bool Add(ITlvObject item)
         {
-            if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + item.ObjectLength > ushort.MaxValue - 2 - 2)
+            if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + item.ObjectLength > ushort.MaxValue - TlvInterpreter.TagSize - TlvInterpreter.LengthSize)
             {
                 return false;
             }
@@ -112,7 +112,7 @@ namespace TLV
         }
         public new bool Insert(int index, ITlvObject item)
         {
-            if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + item.ObjectLength > ushort.MaxValue - 2 - 2)
+            if (this.Aggregate(0, (current, tlvObject) => current + tlvObject.ObjectLength) + item.ObjectLength > ushort.MaxValue - TlvInterpreter.TagSize - TlvInterpreter.LengthSize)
             {
                 return false;
             }
