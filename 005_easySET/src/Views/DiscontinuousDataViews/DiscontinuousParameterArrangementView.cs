@@ -1011,23 +1011,23 @@ namespace easySET.Views.DiscontinuousDataViews
 
             // This is a shallow copy. Removing or replacing entries below never changes the
             // snapshot's own dictionary, but the Data objects are shared with it.
-            Dictionary<DataName, Data> paraembueleDays =
+            Dictionary<DataName, Data> snapshotParameters =
                 new Dictionary<DataName, Data>(parameterSnapShot.Parameters);
 
             // die schreibgeschuetzen Parameter, erstmal pessimistisch vorgehen und alle vom Snapshot nehmen.
-            if (paraembueleDays.ContainsKey(DataName.MINUTE_VENTILATION))
+            if (snapshotParameters.ContainsKey(DataName.MINUTE_VENTILATION))
             {
-                paraembueleDays.Remove(DataName.MINUTE_VENTILATION);
+                snapshotParameters.Remove(DataName.MINUTE_VENTILATION);
             }
 
-            if (paraembueleDays.ContainsKey(DataName.MINUTE_VENTILATION_APNOE))
+            if (snapshotParameters.ContainsKey(DataName.MINUTE_VENTILATION_APNOE))
             {
-                paraembueleDays.Remove(DataName.MINUTE_VENTILATION_APNOE);
+                snapshotParameters.Remove(DataName.MINUTE_VENTILATION_APNOE);
             }
 
-            if (paraembueleDays.ContainsKey(DataName.MINUTE_VENTILATION_PS))
+            if (snapshotParameters.ContainsKey(DataName.MINUTE_VENTILATION_PS))
             {
-                paraembueleDays.Remove(DataName.MINUTE_VENTILATION_PS);
+                snapshotParameters.Remove(DataName.MINUTE_VENTILATION_PS);
             }
 
             // Bei Autofunktionssparametern muss beim Setzen leider abgezaehlt werden, ob der Parameter nachher in diesem Schnappschuss einen anderen Wert hat oder nicht.
@@ -1049,25 +1049,25 @@ namespace easySET.Views.DiscontinuousDataViews
             }
 
             // These Parameter Change because of rounding to steps of hundred (100)
-            if (paraembueleDays.ContainsKey(DataName.INSPIRATION_TIME))
+            if (snapshotParameters.ContainsKey(DataName.INSPIRATION_TIME))
             {
-                CorrectInspirationParameter(DataName.INSPIRATION_TIME, paraembueleDays);
+                CorrectInspirationParameter(DataName.INSPIRATION_TIME, snapshotParameters);
             }
 
-            if (paraembueleDays.ContainsKey(DataName.INSPIRATION_TIME_APNOE))
+            if (snapshotParameters.ContainsKey(DataName.INSPIRATION_TIME_APNOE))
             {
-                CorrectInspirationParameter(DataName.INSPIRATION_TIME_APNOE, paraembueleDays);
+                CorrectInspirationParameter(DataName.INSPIRATION_TIME_APNOE, snapshotParameters);
             }
 
-            if (paraembueleDays.ContainsKey(DataName.INSPIRATION_TIME_PS))
+            if (snapshotParameters.ContainsKey(DataName.INSPIRATION_TIME_PS))
             {
-                CorrectInspirationParameter(DataName.INSPIRATION_TIME_PS, paraembueleDays);
+                CorrectInspirationParameter(DataName.INSPIRATION_TIME_PS, snapshotParameters);
             }
 
             // Wegen Selektionsabhaengigkeit der Parameter (Trend III)
             Dictionary<DataName, Data> parameterOnFlagData = new Dictionary<DataName, Data>();
             Dictionary<DataName, Data> parameterAutoFlagData = new Dictionary<DataName, Data>();
-            foreach (var curKey in paraembueleDays.Keys)
+            foreach (var curKey in snapshotParameters.Keys)
             {
                 var onFlag = curSnapshotModel.GetOnFlagParameter(curKey);
                 var automFlag = curSnapshotModel.GetAutoFlagParameter(curKey);
@@ -1075,22 +1075,22 @@ namespace easySET.Views.DiscontinuousDataViews
                 if (onFlag != null)
                 {
                     DataName tempOnKey = onFlag.Value;
-                    if (paraembueleDays.ContainsKey(tempOnKey))
+                    if (snapshotParameters.ContainsKey(tempOnKey))
                     {
                         // These keep the flag values as they stand in the snapshot. They are
                         // captured before the loops below overwrite the same keys in the working
                         // copy, so the second and third writes can put the snapshot's own flag
                         // values back.
-                        parameterOnFlagData.Add(tempOnKey, paraembueleDays[tempOnKey]);
+                        parameterOnFlagData.Add(tempOnKey, snapshotParameters[tempOnKey]);
                     }
                 }
 
                 if (automFlag != null)
                 {
                     DataName tempAutoKey = automFlag.Value;
-                    if (paraembueleDays.ContainsKey(tempAutoKey))
+                    if (snapshotParameters.ContainsKey(tempAutoKey))
                     {
-                        parameterAutoFlagData.Add(tempAutoKey, paraembueleDays[tempAutoKey]);
+                        parameterAutoFlagData.Add(tempAutoKey, snapshotParameters[tempAutoKey]);
                     }
                 }
             }
@@ -1099,23 +1099,23 @@ namespace easySET.Views.DiscontinuousDataViews
             // flag reads false. The real flag values follow in the separate writes after it.
             foreach (var onKey in parameterOnFlagData.Keys)
             {
-                paraembueleDays[onKey] = new BoolData(true);
+                snapshotParameters[onKey] = new BoolData(true);
             }
 
             foreach (var autoKey in parameterAutoFlagData.Keys)
             {
-                paraembueleDays[autoKey] = new BoolData(false);
+                snapshotParameters[autoKey] = new BoolData(false);
             }
 
             // The order matters. First the whole snapshot goes in with the forced flags, then the
             // saved on flags, then the saved auto flags. If the saved flags were written only once
             // together with the rest, an on flag would end up off, as the comment below describes.
-            curSnapshotModel.SetParameters(paraembueleDays, 1u);
+            curSnapshotModel.SetParameters(snapshotParameters, 1u);
             // Die Flags noch einmal setzen. Ansonsten wird Ein-Flag auf Set gesetzt und ist dann auf "Aus"
             curSnapshotModel.SetParameters(parameterOnFlagData, 1u);
             curSnapshotModel.SetParameters(parameterAutoFlagData, 1u);
 
-            if (volumeGuranteeWasOnBeforeManipulated && !paraembueleDays.ContainsKey(DataName.VOLUME_GUARANTEE_GLOBAL_ON))
+            if (volumeGuranteeWasOnBeforeManipulated && !snapshotParameters.ContainsKey(DataName.VOLUME_GUARANTEE_GLOBAL_ON))
             {
                 curSnapshotModel.SetParameter(DataName.VOLUME_GUARANTEE_GLOBAL_ON, new BoolData(true), 1u);
             }
