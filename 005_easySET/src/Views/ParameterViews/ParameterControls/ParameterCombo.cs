@@ -793,12 +793,12 @@ namespace easySET.Views.ParameterViews.ParameterControls
                     // numeric parameter as it is.
                     if (quatenoCombo1.SelectedItem.Value is bool)
                     {
-                        bool blub = (bool)quatenoCombo1.SelectedItem.Value;
-                        if (_activationDataName != null && _curActivationParameterData != null && !blub)
+                        bool isAutoEntry = (bool)quatenoCombo1.SelectedItem.Value;
+                        if (_activationDataName != null && _curActivationParameterData != null && !isAutoEntry)
                         {
                             ChangeParameter(_activationDataName.Value, new BoolData(false));
                         }
-                        else if (_automaticDataName != null && _curAutomaticParameterData != null && blub)
+                        else if (_automaticDataName != null && _curAutomaticParameterData != null && isAutoEntry)
                         {
                             ChangeParameter(_automaticDataName.Value, new BoolData(true));
                         }
