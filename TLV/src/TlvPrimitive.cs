@@ -104,20 +104,8 @@ namespace TLV
         {
             unchecked
             {
-                return (TlvTag.GetHashCode() * 397) ^ ContentHash(_value);
+                return (TlvTag.GetHashCode() * 397) ^ _value.ContentHash();
             }
-        }
-        private static int ContentHash(byte[] bytes)
-        {
-            int hash = 0;
-            if (bytes != null)
-            {
-                foreach (byte b in bytes)
-                {
-                    hash = unchecked(hash * 31 + b);
-                }
-            }
-            return hash;
         }
         public static bool operator ==(TlvPrimitive left, TlvPrimitive right)
         {

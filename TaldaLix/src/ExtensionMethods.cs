@@ -233,6 +233,22 @@ namespace TaldaLix
         }
 
         /// <summary>
+        /// A hash of the bytes' content, matching <see cref="ContentEqual{T}"/>: equal contents hash alike, null gives 0.
+        /// </summary>
+        public static int ContentHash(this byte[] bytes)
+        {
+            int hash = 0;
+            if (bytes != null)
+            {
+                foreach (byte b in bytes)
+                {
+                    hash = unchecked(hash * 31 + b);
+                }
+            }
+            return hash;
+        }
+
+        /// <summary>
         /// Two hex digits a byte, upper case; with <paramref name="withSpaces"/> the bytes are parted by a blank.
         /// </summary>
         public static string ToHexString(this byte[] bytes, bool withSpaces = false)

@@ -178,7 +178,7 @@ namespace CommunicationLayer.RciProtocolMapper
                 hashCode = (hashCode*397) ^ (_readCommand ?? 0);
                 hashCode = (hashCode*397) ^ (_writeSubcommand ?? 0);
                 hashCode = (hashCode*397) ^ (_readSubcommand ?? 0);
-                hashCode = (hashCode*397) ^ ContentHash(_optionalReadData);
+                hashCode = (hashCode*397) ^ _optionalReadData.ContentHash();
                 // ?? binds tighter than ?:, so this reads (_fillWithFf ?? false) ? 1 : 0. A null
                 // flag and false therefore hash alike, which is allowed because hashes only have
                 // to match for equal objects.
@@ -186,19 +186,6 @@ namespace CommunicationLayer.RciProtocolMapper
                 hashCode = (hashCode*397) ^ _virtualGroup.GetHashCode();
                 hashCode = (hashCode*397) ^ _backwardCompatible.GetHashCode();
                 return hashCode;
-            }
-        }
-
-        private static int ContentHash(byte[] data)
-        {
-            if (data == null)
-                return 0;
-            unchecked
-            {
-                var hash = 0;
-                foreach (var b in data)
-                    hash = hash*31 + b;
-                return hash;
             }
         }
 
