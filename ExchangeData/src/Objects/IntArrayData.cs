@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using TaldaLix;
 
 namespace ExchangeData.Objects
 {
@@ -23,7 +24,7 @@ namespace ExchangeData.Objects
         public sealed override bool HasSameExchangeDataType(Data obj) => obj.GetType() == typeof(IntArrayData);
 
 
-        public override bool ValueIsTheSameAs(object value) => value == null ? Value == null : value is int[] array && Value != null && System.Linq.Enumerable.SequenceEqual(Value, array);
+        public override bool ValueIsTheSameAs(object value) => value == null ? Value == null : value is int[] array && Value.ContentEqual(array);
 
         public override Data DeepCopy()
         {
