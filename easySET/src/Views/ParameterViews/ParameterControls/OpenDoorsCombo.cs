@@ -80,15 +80,7 @@ namespace easySET.Views.ParameterViews.ParameterControls
         /// </summary>
         private void RegisterListener()
         {
-            // löscht alle delegates des events
-            _curDeviceModel.ParameterChangedByDevice -= On_model_ParameterChanged;
-            _curDeviceModel.ParameterChangedByDeviceUndone -= On_model_ParameterChanged;
-            _curDeviceModel.ParameterChangedByUser -= On_model_ParameterChanged;
-            _curDeviceModel.ParameterChangedByUserUndone -= On_model_ParameterChanged;
-            _curDeviceModel.ParameterChangedInDomainDueToDependency -= On_model_ParameterChanged;
-            _curDeviceModel.ParameterOfDeviceTakenToDomainModel -= On_model_ParameterChanged;
-            _curDeviceModel.ParameterValuesReset -= On_model_ParameterChanged;
-            _curDeviceModel.ParameterWrittenToDevice -= On_model_ParameterChanged;
+            DeRegisterListener();
 
             // fügt den delegate wieder hinzu
             _curDeviceModel.ParameterChangedByDevice += On_model_ParameterChanged;
@@ -100,6 +92,19 @@ namespace easySET.Views.ParameterViews.ParameterControls
             _curDeviceModel.ParameterValuesReset += On_model_ParameterChanged;
             _curDeviceModel.ParameterWrittenToDevice += On_model_ParameterChanged;
 
+        }
+
+        private void DeRegisterListener()
+        {
+            // löscht alle delegates des events
+            _curDeviceModel.ParameterChangedByDevice -= On_model_ParameterChanged;
+            _curDeviceModel.ParameterChangedByDeviceUndone -= On_model_ParameterChanged;
+            _curDeviceModel.ParameterChangedByUser -= On_model_ParameterChanged;
+            _curDeviceModel.ParameterChangedByUserUndone -= On_model_ParameterChanged;
+            _curDeviceModel.ParameterChangedInDomainDueToDependency -= On_model_ParameterChanged;
+            _curDeviceModel.ParameterOfDeviceTakenToDomainModel -= On_model_ParameterChanged;
+            _curDeviceModel.ParameterValuesReset -= On_model_ParameterChanged;
+            _curDeviceModel.ParameterWrittenToDevice -= On_model_ParameterChanged;
         }
 
         // mithilfe der eigenschaften kann bestimmt werden, ob das event überhaupt eintrat,
@@ -521,14 +526,7 @@ namespace easySET.Views.ParameterViews.ParameterControls
         {
             if (disposing && _curDeviceModel != null)
             {
-                _curDeviceModel.ParameterChangedByDevice -= On_model_ParameterChanged;
-                _curDeviceModel.ParameterChangedByDeviceUndone -= On_model_ParameterChanged;
-                _curDeviceModel.ParameterChangedByUser -= On_model_ParameterChanged;
-                _curDeviceModel.ParameterChangedByUserUndone -= On_model_ParameterChanged;
-                _curDeviceModel.ParameterChangedInDomainDueToDependency -= On_model_ParameterChanged;
-                _curDeviceModel.ParameterOfDeviceTakenToDomainModel -= On_model_ParameterChanged;
-                _curDeviceModel.ParameterValuesReset -= On_model_ParameterChanged;
-                _curDeviceModel.ParameterWrittenToDevice -= On_model_ParameterChanged;
+                DeRegisterListener();
             }
             if (disposing && components != null)
             {
