@@ -574,11 +574,9 @@ namespace Storage
             // UnpackTlvFileArchive unpacks into.
             if (_fileInfo != null && FileType == EnumFileSourceType.TlvArchive)
             {
-                var tempDir = System.IO.Path.Combine(System.IO.Path.Combine(
-                    Environment.GetFolderPath(Environment.SpecialFolder.Personal), "easySET"), "Temp");
-                if (Directory.Exists(tempDir))
+                if (Directory.Exists(UnpackFolder))
                 {
-                    Directory.Delete(tempDir, true);
+                    Directory.Delete(UnpackFolder, true);
                 }
             }
         }
@@ -798,6 +796,12 @@ namespace Storage
         }
 
         /// <summary>
+        /// The folder under the user's Personal folder that archives are unpacked into and that Close removes.
+        /// </summary>
+        private static string UnpackFolder => System.IO.Path.Combine(System.IO.Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.Personal), "easySET"), Definitions.TempFolderName);
+
+        /// <summary>
         /// Template: http://msdn.microsoft.com/en-us/library/system.io.binaryreader(v=vs.110).aspx
         /// Methode, die ein .tlv-Archive-Image enthaltende Datei entpackt und dessen Inhalt in einem temporären Ordner ablegt.
         /// </summary>
@@ -805,9 +809,7 @@ namespace Storage
         private string UnpackTlvFileArchive(bool extractSubdirectoriesTo)
         {
             //Erstelle einen neuen Folder für die entpackten Daten
-            var retValTarget = System.IO.Path.Combine(
-                Environment.GetFolderPath(Environment.SpecialFolder.Personal), "easySET");
-            retValTarget = System.IO.Path.Combine(retValTarget, "Temp");
+            var retValTarget = UnpackFolder;
             // This fixed folder under the user's Personal folder is wiped on every call. A second
             // unpack, even from another instance, removes the files of the first.
             if (Directory.Exists(retValTarget))
