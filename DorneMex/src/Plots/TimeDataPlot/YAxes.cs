@@ -234,8 +234,6 @@ namespace DorneMex.Plots.TimeDataPlot
                 int gridLineDifference = (_minMax.Value.Max - _minMax.Value.Min) / gridLineCount;
                 int firstGridLine = _minMax.Value.Min;
 
-                _gridLines = new int[gridLineCount];
-
                 // Rounds the raw step up to 10, 25, 50, 100, 200, 500 or 1000; larger steps stay
                 // unrounded.
                 if (gridLineDifference <= 10)
