@@ -117,6 +117,23 @@ namespace Tests.CommunicationLayer
         }
 
         [Fact]
+        public void AnswerSlowerThanFiveSecondsIsAwaitedWithoutSendingTheRequestAgain()
+        {
+            var sentAgain = true;
+            StartPeer((stream, request) =>
+            {
+                Thread.Sleep(6000);
+                sentAgain = stream.DataAvailable;
+                Write(stream, IdentityAnswer(ApplicationReturnCode.Ok));
+            });
+
+            var result = _transporter.Send(new TlvCommand((ushort)TlvTag.GetDeviceIdentification), 8000);
+
+            Assert.IsType<TlvTransportEventArgs>(result);
+            Assert.False(sentAgain);
+        }
+
+        [Fact]
         public void NoAnswerGivesTheTimeoutError()
         {
             StartPeer((stream, request) => { });

@@ -260,7 +260,8 @@ namespace CommunicationLayer.TransmissionLayer
 
         /// <summary>
         /// Sets up the timeout before the bytes leave, so a fast receipt cannot arrive while the
-        /// timer is still stopped. A first attempt allows 3 sends and one connection reset.
+        /// timer is still stopped. A first attempt allows 3 sends and one connection reset. On
+        /// TCP/IP no receipt comes, so no timeout is set up there.
         /// </summary>
         private void SendDataMessage(bool firstAttempt)
         {
@@ -281,7 +282,10 @@ namespace CommunicationLayer.TransmissionLayer
                 CountdownForResends--;
 
                 Log.Debug("-> " + BaseConnection.Source + ": " + _dataToSend.Buffer.ToHexString(true));
-                StartTimeoutTimer();
+                if(!(BaseConnection is TcpIpConnection))
+                {
+                    StartTimeoutTimer();
+                }
                 BaseConnection.Send(_dataToSend.Buffer);
             }
             else
