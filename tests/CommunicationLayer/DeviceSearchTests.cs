@@ -63,5 +63,36 @@ namespace Tests.CommunicationLayer
                 searcher.UsedDevices = new List<IDeviceIdentityOnline>();
             }
         }
+
+        [Fact]
+        public void DevicesRemovedWhileTheListIsWalkedLeaveTheWalkWhole()
+        {
+            var searcher = DeviceSearcher.GetInstance();
+            Tests.easySET.EasySetFixture.ForgetClosedWindows(searcher);
+            searcher.Stop();
+            var devices = new List<IDeviceIdentityOnline>
+            {
+                new TlvDeviceIdentityOnline("TREND3", "TREND3", "DDA1234567", 200, 2003, "127.0.0.1", ProtocolType.Tlv, ConnectionType.Wlan),
+                new TlvDeviceIdentityOnline("TREND3", "TREND3", "DDA7654321", 200, 2003, "127.0.0.2", ProtocolType.Tlv, ConnectionType.Wlan),
+                new TlvDeviceIdentityOnline("TREND3", "TREND3", "DDA1111111", 200, 2003, "127.0.0.3", ProtocolType.Tlv, ConnectionType.Wlan),
+            };
+            searcher.UsedDevices = new List<IDeviceIdentityOnline>(devices);
+            try
+            {
+                var walked = new List<IDeviceIdentityOnline>();
+                // Each removal asked for applies the one asked for before it.
+                foreach (var identity in searcher.UsedDevices)
+                {
+                    walked.Add(identity);
+                    searcher.RemoveIdentity(identity);
+                }
+
+                Assert.Equal(devices, walked);
+            }
+            finally
+            {
+                searcher.UsedDevices = new List<IDeviceIdentityOnline>();
+            }
+        }
     }
 }

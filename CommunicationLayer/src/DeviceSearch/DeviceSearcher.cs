@@ -310,7 +310,13 @@ namespace CommunicationLayer.DeviceSearch
 
             if (curFoundDeviceIdentities.Any())
             {
-                UsedDevices.AddRange(curFoundDeviceIdentities);
+                // The list is changed as a copy that replaces it, so a caller walking the old list
+                // is not disturbed.
+                lock (LockUsedDevices)
+                {
+                    UsedDevices = new List<IDeviceIdentityOnline>(UsedDevices);
+                    UsedDevices.AddRange(curFoundDeviceIdentities);
+                }
 
                 foreach (var identity in curFoundDeviceIdentities)
                 {
@@ -351,7 +357,11 @@ namespace CommunicationLayer.DeviceSearch
             // This is materialised before RemoveAll so the removal does not depend on the query
             // being re-evaluated.
             var identitiesToRemove = UsedDevices.Where(di => di.Communication.Closed).ToList();
-            UsedDevices.RemoveAll(di => identitiesToRemove.Contains(di));
+            lock (LockUsedDevices)
+            {
+                UsedDevices = new List<IDeviceIdentityOnline>(UsedDevices);
+                UsedDevices.RemoveAll(di => identitiesToRemove.Contains(di));
+            }
 
             // The event is raised only when something was actually removed.
             if (identitiesToRemove.Any())
@@ -362,7 +372,11 @@ namespace CommunicationLayer.DeviceSearch
         {
             if (_identityToRemove != null)
             {
-                UsedDevices.Remove(_identityToRemove);
+                lock (LockUsedDevices)
+                {
+                    UsedDevices = new List<IDeviceIdentityOnline>(UsedDevices);
+                    UsedDevices.Remove(_identityToRemove);
+                }
                 _identityToRemove = null;
                 OnDevicesChanged();
             }
