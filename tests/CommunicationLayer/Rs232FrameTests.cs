@@ -115,6 +115,31 @@ namespace Tests.CommunicationLayer
             Assert.Single(sent);
         }
 
+        [Fact]
+        public void FramesOfReadsInQuickSuccessionArePassedOnInTheirOrder()
+        {
+            var connection = new FedConnection();
+            var transmission = new Rs232TlvTransmission(connection);
+            var received = new List<byte>();
+            var done = new CountdownEvent(6);
+            transmission.DataReceived += (s, e) =>
+            {
+                received.Add(e.Data[e.Data.Length - 1]);
+                // The program's handlers take a while with each message.
+                Thread.Sleep(50);
+                done.Signal();
+            };
+            Func<byte, byte[]> frame = n => Rs232TransmissionHelper.CreateMessageForRs232Transmission(Rs232MessageType.SendProtVersion0,
+                Tlv.Take(Tlv.Length - 1).Concat(new[] { n }).ToArray(), TransmitterId.TlvDevices, TransmitterId.Pc);
+
+            // The first read brings five frames, the next one the sixth.
+            connection.Receive(Enumerable.Range(1, 5).SelectMany(n => frame((byte)n)).ToArray());
+            connection.Receive(frame(6));
+
+            Assert.True(done.Wait(5000));
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6 }, received);
+        }
+
         /// <summary>
         /// A POINT2 that answers the 16 bit identity read (code 0x50) with its 64 bytes: id at 0,
         /// firmware (3 bytes) at 29, serial number at 32.

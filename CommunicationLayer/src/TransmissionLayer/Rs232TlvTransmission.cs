@@ -98,7 +98,7 @@ namespace CommunicationLayer.TransmissionLayer
             // Scanning runs on the reading thread. Interpretation runs in a task, and the serial
             // task queue keeps the batches in arrival order, so receipts and data are handled in
             // the order they were read.
-            _serialTaskQueue.Enqueue(System.Threading.Tasks.Task.Factory.StartNew(
+            _serialTaskQueue.Enqueue(new System.Threading.Tasks.Task(
                 () => { InterpretReceivedDataObjects(tlvRs232DataObjects); }));
         }
 

@@ -3,8 +3,8 @@ using System.Threading.Tasks;
 namespace ExchangeData.TaskScheduler
 {
     /// <summary>
-    /// Keeps tasks in the order they were handed in: the task returned for each one finishes only
-    /// after every task handed in before it has finished.
+    /// Keeps tasks in the order they were handed in: each task, handed in not yet started, is
+    /// started only after every task handed in before it has finished.
     /// </summary>
     public class SerialTaskQueue
     {
@@ -16,7 +16,7 @@ namespace ExchangeData.TaskScheduler
             lock (_lock)
             {
                 var previous = _last;
-                _last = previous.ContinueWith(_ => task, TaskContinuationOptions.ExecuteSynchronously).Unwrap();
+                _last = previous.ContinueWith(_ => { task.Start(); return task; }, TaskContinuationOptions.ExecuteSynchronously).Unwrap();
                 return _last;
             }
         }
