@@ -191,6 +191,48 @@ namespace Tests.CommunicationLayer
             }
         }
 
+        /// <summary>
+        /// The same POINT2 in its updater: offset 0 names the UPDATER (version 1005), offsets 1 and 2
+        /// carry the device's id, firmware and serial number, 131 bytes in all.
+        /// </summary>
+        private static byte[] AnswerUpdaterIdentity(byte[] request)
+        {
+            if (request[0] != 0x50 && request[0] != 0x51)
+            {
+                return null;
+            }
+            var identity = new byte[131];
+            Encoding.ASCII.GetBytes("UPDATER").CopyTo(identity, 0);
+            BitConverter.GetBytes(1005).Take(3).ToArray().CopyTo(identity, 29);
+            Encoding.ASCII.GetBytes("POINT2S20").CopyTo(identity, 64);
+            BitConverter.GetBytes(5260).Take(3).ToArray().CopyTo(identity, 93);
+            Encoding.ASCII.GetBytes("P2000042").CopyTo(identity, 96);
+            var block = identity.Skip(64 * (request[1] | request[2] << 8)).Take(64).ToArray();
+            var answer = new List<byte> { request[0], request[1], request[2], 0x00, (byte)block.Length };
+            answer.AddRange(block);
+            answer.AddRange(Crc16Ccitt.CalculateCcittAsBytes(answer));
+            return answer.ToArray();
+        }
+
+        [Fact]
+        public void UpdaterIsDetectedOnlyWhenAskedForWithTheIdentityItCarries()
+        {
+            Assert.Null(new RciDetectDevice().DetectDevice(new FedConnection { Answer = AnswerUpdaterIdentity }));
+
+            var identity = new RciDetectDevice().DetectDevice(new FedConnection { Answer = AnswerUpdaterIdentity }, true);
+            try
+            {
+                Assert.NotNull(identity);
+                Assert.Equal("POINT2S20", identity.Id);
+                Assert.Equal(5260, identity.FirmwareVersion);
+                Assert.Equal("P2000042", identity.SerialNumber);
+            }
+            finally
+            {
+                identity?.Communication.Close();
+            }
+        }
+
         [Fact]
         public void FirmwareIsSentToTheDeviceAndItsUpdateFinishes()
         {

@@ -38,7 +38,8 @@ namespace CommunicationLayer.DeviceSearch
                             CommandName.DeviceIdentityRead, ProtocolType.Rci), 2, waitTime: 500));
                     }
                 }
-                else
+                // An updater counts only when asked for; its identity is then the 131 bytes read.
+                if (findRciUpdateDevices || rciDeviceIdentityResult.ToByteArray().NullTerminatedAsciiBytesToString(0, 29).TrimEnd() != "UPDATER")
                 {
                     var rciResult = rciDeviceIdentityResult.ToByteArray();
 
