@@ -52,6 +52,20 @@ namespace Tests.ExchangeData
         }
     }
 
+    public class DateTimeDataTests
+    {
+        [Fact]
+        public void EqualDatesHaveTheSameValue()
+        {
+            var clock = new DateTime(2024, 3, 1, 8, 30, 15);
+
+            Assert.True(new DateTimeData(clock).HasSameValue(new DateTimeData(clock)));
+            Assert.True(new DateTimeDataParameter(clock).HasSameValue(new DateTimeData(clock)));
+            Assert.True(new DateTimeData(clock).ValueIsTheSameAs(clock));
+            Assert.False(new DateTimeData(clock).HasSameValue(new DateTimeData(clock.AddSeconds(1))));
+        }
+    }
+
     public class TlvDataMapperTests
     {
         [Fact]

@@ -11,6 +11,10 @@ namespace ExchangeData.Objects
 
         public override string ToString() => Value.HasValue ? Value.ToString() : "DateTime is null";
 
+        public override bool HasSameValue(Data obj) => obj is DateTimeData data && Value == data.Value;
+
+        public override bool ValueIsTheSameAs(object value) => value == null ? Value == null : value is DateTime date && Value == date;
+
         public override Data DeepCopy()
         {
             if (Value.HasValue)
