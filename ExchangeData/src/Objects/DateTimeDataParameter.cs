@@ -8,12 +8,11 @@ namespace ExchangeData.Objects
         public DateTime? DeviceValue { get; }
 
         /// <summary>
-        /// Nullable comparison, so a null UserValue with a non-null Value counts as a change,
-        /// unlike the integer parameters.
+        /// A null UserValue means no change from that side, as for the integer parameters.
         /// </summary>
-        public bool UserChange => UserValue != Value;
+        public bool UserChange => UserValue != null && UserValue != Value;
 
-        public bool DeviceChange => DeviceValue != Value;
+        public bool DeviceChange => DeviceValue != null && DeviceValue != Value;
 
         public DateTime? Min { get; }
         public DateTime? Max { get; }
