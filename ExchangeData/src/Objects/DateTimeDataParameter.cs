@@ -37,9 +37,9 @@ namespace ExchangeData.Objects
         public override Data DeepCopy() => new DateTimeDataParameter(Value, UserValue, DeviceValue, Min, Max, Ticks);
 
         /// <summary>
-        /// Replaces Value with UserValue even when UserValue is null, erasing the stored value.
+        /// Value becomes UserValue; if UserValue is null, Value is kept.
         /// </summary>
-        public Data GetSynchUserValue() => new DateTimeDataParameter(UserValue, UserValue, DeviceValue, Min, Max, Ticks);
+        public Data GetSynchUserValue() => new DateTimeDataParameter(UserValue ?? Value, UserValue, DeviceValue, Min, Max, Ticks);
 
         public Data SetUserValue(object value) => new DateTimeDataParameter(Value, (DateTime?)value, DeviceValue, Min, Max, Ticks);
     }
