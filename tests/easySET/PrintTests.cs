@@ -314,6 +314,67 @@ namespace Tests.easySET
             Assert.All(events, name => Assert.Contains(name, text));
         }
 
+        [Fact]
+        public void PrintoutOfTheEventsAroundTheSelectedOneHoldsJustThoseOnBothSheets()
+        {
+            // 120 events a minute apart from 08:01; the one of 09:40 is selected, 80 around it are
+            // chosen: 08:40 to 10:00, which take two sheets.
+            DateTime first = TherapyStart.Date.AddHours(8);
+            var names = new[] { ValuesEvent.SuperVac, ValuesEvent.LowBattery, ValuesEvent.Failure };
+            Write(Path.Combine(_folder, "EVENT", "EVENT001.LOG"),
+                new ITlvObject[] { C(TlvTag.FileHeaderEventLog, P(TlvTag.UnixTimeStamp, Time(TherapyStart.Date)), P(TlvTag.SerialNumber, Str(SerialNumber)), P(TlvTag.DeviceID, Str("TREND3"))) }
+                    .Concat(Enumerable.Range(1, 120).Select(minute =>
+                        C(TlvTag.EventLogEntry, P(TlvTag.Event, Int((int)names[minute % 3])), P(TlvTag.UnixTimeStamp, Time(first.AddMinutes(minute)))))).ToArray());
+
+            string outputFolder = CupsPdfQueue.Start();
+            Settings.Default.Printer = CupsPdfQueue.Name;
+            Settings.Default.SelectedPrintContent = new StringCollection();
+            Settings.Default.EventCountBeforeAfter = 80;
+            Settings.Default.Save();
+
+            DateTime printed = DateTime.MinValue;
+            EasySetFixture.RunOnUiThread(() =>
+            {
+                ClosedWindows.Detach();
+                var processor = new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage);
+                IDomainModel model = DomainFactory.CreateDeviceModel(processor.GetFileIdentity(), true);
+                BaseDeviceLog logs = LogFactory.CreateInterpreter(model);
+                processor.ReadDeviceLogs(logs);
+
+                using (var form = new Form { ClientSize = new Size(1200, 900), StartPosition = FormStartPosition.Manual, Location = Point.Empty })
+                using (var eventView = new DiscontinuousDataView { Discontinuous = logs.Discontinuous })
+                {
+                    eventView.FiltersChanged(logs.Discontinuous.ActiveEventGroups);
+                    Assert.Equal(120, eventView.LogEntries.Count());
+                    EasySetFixture.Invoke(eventView, "On_logEntry_Selected", eventView,
+                        new SelectedLogEntryEventArgs(eventView.LogEntries.Single(entry => entry.TimeStamp == first.AddMinutes(100))));
+                    EasySetFixture.Pump(300);
+
+                    var view = new PrintingMainView { Dock = DockStyle.Fill };
+                    form.Controls.Add(view);
+                    form.Show();
+                    Printer.Instance.DeviceModel = model;
+                    Printer.Instance.PatientModell = BaseSingleton<PatientDataProvider>.Instance.GetDeviceSpecificPatientModel(model.DeviceIdentity);
+                    view.DeviceModel = model;
+                    EasySetFixture.Pump(300);
+
+                    // The user ticks the events around the selected one in the content selection.
+                    Field<HTreeNode>(Field<PrintContentSelection>(view, "_printContentSelection"), "_nodeSelectedEvent").Checked = true;
+                    EasySetFixture.Pump(300);
+
+                    printed = DateTime.Now;
+                    view.GetType().GetMethod("On_btnPrint_MouseClick", Private)
+                        .Invoke(view, new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                }
+                ClosedWindows.Detach();
+            });
+
+            string pdf = CupsPdfQueue.WaitForOutput(outputFolder, printed);
+            Assert.Matches(@"Pages:\s+2\s", Tool("pdfinfo", "\"" + pdf + "\""));
+            string[] times = Regex.Matches(Tool("pdftotext", "\"" + pdf + "\" -"), @" - (\d\d:\d\d:\d\d)").Cast<Match>().Select(match => match.Groups[1].Value).ToArray();
+            Assert.Equal(Enumerable.Range(40, 81).Select(minute => first.AddMinutes(minute).ToString("HH:mm:ss")), times);
+        }
+
         /// <summary>
         /// The number of dark pixels of the preview page as it paints itself.
         /// </summary>

@@ -1165,8 +1165,8 @@ namespace easySET.Printings
         /// <summary>
         /// Draws the events of the index window until space runs out. With isTestPage true, nothing
         /// is consumed, so the same call can first measure on a throwaway bitmap. On a real page
-        /// the drawn entries are removed, and the counter keeps the index position for the next
-        /// sheet.
+        /// the drawn entries and those skipped before the window are removed, and the counter
+        /// keeps the index position for the next sheet.
         /// </summary>
         private RectangleF PaintAlarmsAndEvents(RectangleF restPaintingRegion, Graphics g, float zoomFactor, bool isTestPage)
         {
@@ -1179,6 +1179,7 @@ namespace easySET.Printings
             float curTextHeight = headlineTop;
             long curLogEntryCount = _curEventPrintCounter;
             var usedLogEntryItems = new List<LogEntry>();
+            var skippedLogEntryItems = new List<LogEntry>();
 
             if (!_alertsEvensHeadlinePrinted)
             {
@@ -1324,13 +1325,18 @@ namespace easySET.Printings
                     }
                     usedLogEntryItems.Add(curDiscontiLog);
                 }
+                else if (curLogEntryCount < _firstEventIndexToPrint)
+                {
+                    // Entries before the window leave the list too, so the counter matches the list on the next sheet.
+                    skippedLogEntryItems.Add(curDiscontiLog);
+                }
                 curLogEntryCount++;              
             }  
 
             if (!isTestPage)
             {
                 _curEventPrintCounter = curLogEntryCount;
-                foreach (LogEntry curUsedLogEntryItem in usedLogEntryItems)
+                foreach (LogEntry curUsedLogEntryItem in usedLogEntryItems.Concat(skippedLogEntryItems))
                 {
                     _curDiscontiLogEntries.Remove(curUsedLogEntryItem);
                 }
