@@ -150,10 +150,11 @@ namespace Tests.Online
         /// <summary>
         /// The stand-in as a CARATpro over USB with the parameter version, loaded in the main window after
         /// the milliseconds given; the job runs on its session, and no error message (the program's own
-        /// or a message box) comes up meanwhile. As the program's start may do, the search is paused while
+        /// or a message box) comes up meanwhile (with jobAnswersDialogs, only while it loads: the job
+        /// answers its own). As the program's start may do, the search is paused while
         /// it first lists the device: the entry is dropped with its connection and listed anew.
         /// </summary>
-        private static void RunWithCaratPro(int parameterVersion, Action<MainView, IDomainModel> job, int loadAfter = 0)
+        private static void RunWithCaratPro(int parameterVersion, Action<MainView, IDomainModel> job, int loadAfter = 0, bool jobAnswersDialogs = false)
         {
             using (var standIn = new RunningStandIn(usb: true, identity: device =>
             {
@@ -183,6 +184,7 @@ namespace Tests.Online
                     RunProgram(mainView =>
                     {
                         string error = null;
+                        bool loaded = false;
                         WhileOpen<Form>(message =>
                         {
                             error = message is MessageView ? Field<Control>(message, "lblMessageContent").Text : message.GetType().Name;
@@ -190,8 +192,10 @@ namespace Tests.Online
                         }, () =>
                         {
                             Pump(loadAfter);
-                            job(mainView, LoadInProgram(mainView, standIn.Device.SerialNumber).Item1);
-                        }, form => form.Modal);
+                            var model = LoadInProgram(mainView, standIn.Device.SerialNumber).Item1;
+                            loaded = true;
+                            job(mainView, model);
+                        }, form => form.Modal && !(jobAnswersDialogs && loaded));
                         Assert.Null(error);
                     });
                 }
@@ -359,6 +363,43 @@ namespace Tests.Online
                     Assert.NotSame(model, LoadInProgram(mainView, standIn.Device.SerialNumber).Item1);
                 });
             }
+        }
+
+        [Fact]
+        public void ClockRowOfTheCompareWindowStopsWhenTheWindowIsClosed()
+        {
+            RunWithCaratPro(1001, (mainView, model) =>
+            {
+                // The device clock set an hour ahead: the compare window shows it as a running clock.
+                model.SetParameter(DataName.DeviceClock, new DateTimeDataParameter(DateTime.Now.AddHours(1), null, null, null, null, true), 1);
+                Pump(300);
+                var startMenu = Field<StartMenu>(mainView, "_startMenuView");
+                var click = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+
+                List<ChangedParaInfo> clocks = null;
+                int ticks = 0, ticksWhileOpen = 0;
+                WhileOpen<CompareBeforeSendView>(compare =>
+                {
+                    clocks = Field<CompareBeforeSendContent>(compare, "compareBeforeSendContent").DataContent
+                        .SelectMany(category => category.ParaInfo).Where(info => info is ChangedParaClockInfo).ToList();
+                    clocks.ForEach(clock => clock.ValueChanged += (sender, e) => System.Threading.Interlocked.Increment(ref ticks));
+                    Pump(1500);
+                    ticksWhileOpen = ticks;
+                    Invoke(compare, "_btnCancel_MouseClick", compare, click);
+                }, () => WhileOpen<MessageView>(message => Invoke(message, "hButtonOkYes_Click", message, EventArgs.Empty),
+                    () => Invoke(startMenu, "OnCloseButtonClicked", Field<object>(startMenu, "_buttonClose"), click)));
+                Assert.NotEmpty(clocks);
+                Assert.NotEqual(0, ticksWhileOpen);
+
+                // Closed, the window's clock no longer runs.
+                Pump(300);
+                int ticksAtClose = ticks;
+                Pump(1500);
+                Assert.Equal(ticksAtClose, ticks);
+
+                WhileOpen<MessageView>(message => Invoke(message, "hButtonNo_Click", message, EventArgs.Empty),
+                    () => Invoke(startMenu, "OnCloseButtonClicked", Field<object>(startMenu, "_buttonClose"), click));
+            }, jobAnswersDialogs: true);
         }
 
         [Fact]

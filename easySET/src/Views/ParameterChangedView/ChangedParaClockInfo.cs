@@ -10,7 +10,7 @@ namespace easySET.Views.ParameterChangedView
     /// Shows a changed clock or date parameter whose PC and device values keep advancing in real
     /// time while the view is open.
     /// </summary>
-    class ChangedParaClockInfo : ChangedParaInfo
+    class ChangedParaClockInfo : ChangedParaInfo, IDisposable
     {
         Timer _timer;
         DateTime? _value;
@@ -87,6 +87,14 @@ namespace easySET.Views.ParameterChangedView
             return (styleName == ParameterStyle.Default)
                 ? TranslationMapping.GetTranslation(dataName)
                 : TranslationMapping.GetTranslation(styleName);
+        }
+
+        /// <summary>
+        /// Stops the running clock; the view that shows the row calls this when it is disposed.
+        /// </summary>
+        public void Dispose()
+        {
+            _timer?.Dispose();
         }
 
         void ResetValueTimeStamps()

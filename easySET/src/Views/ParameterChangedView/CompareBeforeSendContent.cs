@@ -202,6 +202,7 @@ namespace easySET.Views.ParameterChangedView
             if (disposing)
             {
                 ForEachInfo(info => info.ValueChanged -= On_ParaInfo_ValueChanged);
+                ForEachInfo(info => (info as IDisposable)?.Dispose());
             }
             base.Dispose(disposing);
         }

@@ -380,12 +380,14 @@ namespace easySET.Views.StartMenuViews
                 DialogResult res = MessageView.Show(TranslationProvider.GetTranslation(TranslationEntryId.Message_SendDeviceParameters), MessageView.Kind.Warning, MessageView.MessageButtons.YesNo);
                 if (res == DialogResult.Yes)
                 {
-                    CompareBeforeSendView view = new CompareBeforeSendView(_deviceModelOfCurSession);
-                    if (view.ShowDialog() != DialogResult.OK || view.UserResult != CompareBeforeSendView.Results.SendPcChanges)
+                    using (CompareBeforeSendView view = new CompareBeforeSendView(_deviceModelOfCurSession))
                     {
-                        return DialogResult.Cancel;
+                        if (view.ShowDialog() != DialogResult.OK || view.UserResult != CompareBeforeSendView.Results.SendPcChanges)
+                        {
+                            return DialogResult.Cancel;
+                        }
+                        return DialogResult.OK;
                     }
-                    return DialogResult.OK;
                 }
             }
             return DialogResult.No;
