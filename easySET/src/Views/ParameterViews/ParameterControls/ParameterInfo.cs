@@ -105,7 +105,7 @@ namespace easySET.Views.ParameterViews.ParameterControls
         private void Init()
         {
 
-            ResumeLayout();
+            SuspendLayout();
 
             // set the tags of the child controls, to determine them later in the child controls width calculation
             _lblName.Tag = KindOfChildControl.Name;
@@ -119,7 +119,7 @@ namespace easySET.Views.ParameterViews.ParameterControls
             // update the content of the control
             RefreshContent();
 
-            SuspendLayout();
+            ResumeLayout();
 
         }
 
