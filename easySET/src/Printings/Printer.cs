@@ -1760,7 +1760,7 @@ namespace easySET.Printings
             {
                 foreach (CurveEventInfoPaintingData curEventInfoBar in usedEventInfoBar)
                 {
-                    if (curEventInfoBar.XcoordFrom > diagramRect.Width) { break; }
+                    if (curEventInfoBar.XcoordFrom > diagramRect.Right) { break; }
                     float barLeft  = curEventInfoBar.XcoordFrom - diagramRect.Left < 0 ? diagramRect.Left : curEventInfoBar.XcoordFrom;
                     float barRight = diagramRect.Right - curEventInfoBar.XcoordTill < 0 ? diagramRect.Right : curEventInfoBar.XcoordTill;
                     var eventInfoBarRect = new RectangleF(barLeft, curveSetModeBottom, barRight - barLeft, yScaleTop - curveSetModeBottom);
