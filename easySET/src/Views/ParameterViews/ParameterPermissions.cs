@@ -950,7 +950,7 @@ namespace easySET.Views.ParameterViews
                 },
                 {
                     DataName.INCREASE_PHIGH_MAX_P,
-                    new List<ValuesTherapyMode> {ValuesTherapyMode.TherapyMode_MPVP}
+                    new List<ValuesTherapyMode> {ValuesTherapyMode.TM_HIGH_FLOW}
                 }
             };
 
