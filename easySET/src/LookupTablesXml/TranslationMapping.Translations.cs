@@ -35,6 +35,8 @@ namespace easySET.LookupTablesXml
             _dictParaToTranslation[DataName.Parameter_FME1_Unimportant7] = TranslationEntryId.PausephaseDauerMitMaske;
             _dictParaToTranslation[DataName.Parameter_FME1_Unimportant9] = TranslationEntryId.PausephaseDauerOhneMaske;
             _dictParaToTranslation[DataName.Parameter_FME1_Unimportant90] = TranslationEntryId.AhiUebernachtungZurechenbar;
+            // The Navi threshold has no default label; only AutoSV_Advanced sets one below.
+            _dictParaToTranslation.Remove(DataName.Parameter_DB1_unImportant_1);
             _dictEntryTypeToTranslation[EventGroupName.RampTherapieAnderungsmotivLeakErkennung] = TranslationEntryId.RamptherapieAnderungsmotivLeakErkennung;
             _dictEntryTypeToTranslation[EventGroupName.RampOhneManuelleTherapieVorgabe] = TranslationEntryId.RampOhneManuelleTherapieVorgabe;
             // AutoSV and AutoSV_Advanced share these two overrides. The single-group blocks that
