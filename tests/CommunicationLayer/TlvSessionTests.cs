@@ -145,6 +145,20 @@ namespace Tests.CommunicationLayer
         }
 
         [Fact]
+        public void CommandWithoutAnswerTagGivesTheUnknownAnswerTagError()
+        {
+            // An answer tag given as the command (e.g. in debug data) has no answer tag of its own.
+            var transmission = new TlvTransmission(new TcpIpConnection("127.0.0.1", ((IPEndPoint)_listener.LocalEndpoint).Port));
+            var session = new Session(transmission, 7, new TlvCommand((ushort)TlvTag.AnswerGetDeviceIdentification), 500, 32000);
+
+            session.Start();
+
+            Assert.True(session.WaitOne());
+            var error = Assert.IsType<TlvTransporterException>(Assert.IsType<TransportErrorEventArgs>(session.ReturnValue).Value);
+            Assert.Equal("Answer contains unknown Tlv-Tag, maybe device works not correctly.", error.Message);
+        }
+
+        [Fact]
         public void ConnectionClosedByThePeerIsOpenedAgain()
         {
             var connection = new TcpIpConnection("127.0.0.1", ((IPEndPoint)_listener.LocalEndpoint).Port);

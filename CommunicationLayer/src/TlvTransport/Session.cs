@@ -138,7 +138,8 @@ namespace CommunicationLayer.TlvTransport
         public void Start()
         {
             StartSession = DateTime.Now;
-            _dataSendSession.Start();
+            // Null when the answer tag is unknown: the constructor has already set the error.
+            _dataSendSession?.Start();
         }
 
         /// <summary>
