@@ -159,6 +159,17 @@ namespace Tests.CommunicationLayer
         }
 
         [Fact]
+        public void SendOfACommandWithoutAnswerTagReturnsTheUnknownAnswerTagError()
+        {
+            _transporter = new TlvTransporter(new TlvTransmission(new TcpIpConnection("127.0.0.1", ((IPEndPoint)_listener.LocalEndpoint).Port)));
+
+            var result = _transporter.Send(new TlvCommand((ushort)TlvTag.AnswerGetDeviceIdentification), 500);
+
+            var error = Assert.IsType<TlvTransporterException>(Assert.IsType<TransportErrorEventArgs>(result).Value);
+            Assert.Equal("Answer contains unknown Tlv-Tag, maybe device works not correctly.", error.Message);
+        }
+
+        [Fact]
         public void ConnectionClosedByThePeerIsOpenedAgain()
         {
             var connection = new TcpIpConnection("127.0.0.1", ((IPEndPoint)_listener.LocalEndpoint).Port);

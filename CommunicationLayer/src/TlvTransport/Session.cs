@@ -168,9 +168,13 @@ namespace CommunicationLayer.TlvTransport
             _receiveSession?.Close();
             _receiveSession = null;
             // Unsubscribes from the transmission; without this the shared transmission would keep
-            // routing traffic to a closed session.
-            _transmission.DataReceived -= BaseTransmissionDataReceived;
-            _transmission.FinishSent -= BaseTransmissionFinishSent;
+            // routing traffic to a closed session. Unset (and nothing registered) when the answer
+            // tag is unknown.
+            if (_transmission != null)
+            {
+                _transmission.DataReceived -= BaseTransmissionDataReceived;
+                _transmission.FinishSent -= BaseTransmissionFinishSent;
+            }
         }
 
         public void ReceiveControlCommand(TlvCommand controlCommand)
