@@ -134,6 +134,29 @@ namespace Tests.CommunicationLayer
         }
 
         [Fact]
+        public void BurstMessageBeforeAnyBeginBurstIsPassedOverAndTheAnswerStillArrives()
+        {
+            StartPeer((stream, request) =>
+            {
+                var burst = new TlvCommand((ushort)TlvTag.TransferBurst, new List<ITlvObject>
+                {
+                    new TlvPrimitive((ushort)TlvTag.RequestHandle, BitConverter.GetBytes((short)7)),
+                });
+                // One write, so both come in one read.
+                var bytes = burst.ToByteStream().Concat(IdentityAnswer(ApplicationReturnCode.Ok).ToByteStream()).ToArray();
+                stream.Write(bytes, 0, bytes.Length);
+            });
+            var session = new Session(_transporter.BaseTransmission, 7, new TlvCommand((ushort)TlvTag.GetDeviceIdentification), 1000, 32000);
+
+            session.Start();
+
+            Assert.True(session.WaitOne());
+            var answer = Assert.IsType<TlvTransportEventArgs>(session.ReturnValue).Value as TlvCommand;
+            Assert.Equal((ushort)TlvTag.AnswerGetDeviceIdentification, answer.TlvTag);
+            session.Close();
+        }
+
+        [Fact]
         public void NoAnswerGivesTheTimeoutError()
         {
             StartPeer((stream, request) => { });

@@ -316,9 +316,9 @@ namespace CommunicationLayer.TlvTransport
                         if (requestHandle != null && TransmitId == requestHandle)
                         {
                             BurstSequenceReceived?.Invoke(this, new EventArgs());
-                            // Assumes a receive session already exists; a burst or finish message
-                            // with this handle before a begin-burst would fail here.
-                            _receiveSession.GetAnswer(tlvCommmand);
+                            // A burst or finish message with this handle before a begin-burst, or
+                            // after Close, has no receive session and is passed over.
+                            _receiveSession?.GetAnswer(tlvCommmand);
                         }
                     }
                 }
