@@ -104,6 +104,22 @@ namespace Tests.easySET
         }
 
         [Fact]
+        public void EventViewListsTheOperatorAbortAmongTheTherapyAlarms()
+        {
+            Write(Path.Combine(_folder, "EVENT", "EVENT002.LOG"),
+                Header(TlvTag.FileHeaderEventLog),
+                C(TlvTag.EventLogEntry, P(TlvTag.Event, Int((int)ValuesEvent.operatorabortequalsemergencystop)), P(TlvTag.UnixTimeStamp, Time(TherapyStart.AddHours(2)))));
+            EasySetFixture.RunOnUiThread(() =>
+            {
+                var deviceLog = ReadLogs();
+                var view = new DiscontinuousDataView { Discontinuous = deviceLog.Discontinuous };
+
+                view.FiltersChanged(new List<EventGroupName> { EventGroupName.TherapyAlarm });
+                Assert.Equal(new[] { DataName.ErrorMSG10 }, view.LogEntries.Select(entry => entry.Name).ToArray());
+            });
+        }
+
+        [Fact]
         public void StatisticViewScalesTheBoxPlotOverAllDays()
         {
             EasySetFixture.RunOnUiThread(() =>

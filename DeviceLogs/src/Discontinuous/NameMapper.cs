@@ -767,6 +767,7 @@ namespace DeviceLogs.Discontinuous
                 case DataName.ErrorMSG1:
                 case DataName.ErrorMSG2:
                 case DataName.ErrorMSG3:
+                case DataName.ErrorMSG10:
                 case DataName.ProtocolMSGUF:
                 case DataName.ProtocolMSGIsNoBolus:
                 case DataName.ErrorMSG11:
