@@ -156,14 +156,20 @@ namespace Storage
       // restarts only if still in Start state.
       _timer?.Stop();
 
-      ReadFileIdentitiesFromChangeableDrives();
-      // Only USB storage identities can be removed here; identities read from workspace files are
-      // never dropped by polling.
-      DeleteLostIdentities(ConnectionType.UsbStorage);
-
-      if (_timer != null && SearchingStatus == Enums.EnumDevSearcherStatus.Start)
+      try
       {
-        _timer.Start();
+        ReadFileIdentitiesFromChangeableDrives();
+        // Only USB storage identities can be removed here; identities read from workspace files are
+        // never dropped by polling.
+        DeleteLostIdentities(ConnectionType.UsbStorage);
+      }
+      finally
+      {
+        // Restarted also after a failed scan (e.g. an unreadable folder), so polling goes on.
+        if (_timer != null && SearchingStatus == Enums.EnumDevSearcherStatus.Start)
+        {
+          _timer.Start();
+        }
       }
     }
 
