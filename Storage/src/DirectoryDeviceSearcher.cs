@@ -26,6 +26,8 @@ namespace Storage
     /// counts as lost.
     /// </summary>
     private readonly List<IDeviceIdentity> _curSearchingLoopFoundFileIdentities;
+    /// <summary>Guards both identity lists: the timer's pool thread and the callers change them.</summary>
+    private readonly object _identitiesLock = new object();
     private Timer _timer;
     
     private Enums.EnumDevSearcherStatus _deviceSearcherStatus = Enums.EnumDevSearcherStatus.Stop;
@@ -77,7 +79,10 @@ namespace Storage
         // if some cleaning of available identities is necessary
         if (_foundFileIdentities != null && _deviceSearcherStatus != Enums.EnumDevSearcherStatus.Pause)
         {
-          _foundFileIdentities.Clear();
+          lock (_identitiesLock)
+          {
+            _foundFileIdentities.Clear();
+          }
         }
         _deviceSearcherStatus = Enums.EnumDevSearcherStatus.Start;
 
@@ -93,7 +98,10 @@ namespace Storage
     {
       if (_deviceSearcherStatus != Enums.EnumDevSearcherStatus.Stop)
       {
-        _foundFileIdentities?.Clear();
+        lock (_identitiesLock)
+        {
+          _foundFileIdentities?.Clear();
+        }
         _deviceSearcherStatus = Enums.EnumDevSearcherStatus.Stop;
         SetupTimer(automaticSearch: false);
         DeviceSearcherStatusChanged?.Invoke(this, new DeviceSearcherStatusChangedArgs(Enums.EnumDevSearcherStatus.Stop));
@@ -116,7 +124,10 @@ namespace Storage
     /// <returns> Instance of IEnumerable with DeviceIdentityContainers for the found devices. </returns>
     public IEnumerable<IDeviceIdentity> GetAvailableDevices()
     {
-      return _foundFileIdentities.ToList();
+      lock (_identitiesLock)
+      {
+        return _foundFileIdentities.ToList();
+      }
     }
 
     /// <summary>
@@ -176,34 +187,43 @@ namespace Storage
     private void DeleteLostIdentities(ConnectionType fileConnectionType)
     {
       List<IDeviceIdentity> delIdentity = new List<IDeviceIdentity>();
-      foreach (var foundFiles in _foundFileIdentities)
+      DeviceIdentitiesArgs changedArgs = null;
+      lock (_identitiesLock)
       {
-        var add = true;
-        foreach (var currentLoopFound in _curSearchingLoopFoundFileIdentities)
+        foreach (var foundFiles in _foundFileIdentities)
         {
-          if (currentLoopFound.Equals(foundFiles))
+          var add = true;
+          foreach (var currentLoopFound in _curSearchingLoopFoundFileIdentities)
           {
-            add = false;
-            break;
+            if (currentLoopFound.Equals(foundFiles))
+            {
+              add = false;
+              break;
+            }
+          }
+
+          if (add && foundFiles.ConnectionType == fileConnectionType)
+          {
+            delIdentity.Add(foundFiles);
           }
         }
 
-        if (add && foundFiles.ConnectionType == fileConnectionType)
+        // Lost identities are removed only when a DevicesChanged handler is attached; without one
+        // they stay in the list.
+        if (delIdentity.Count > 0 && DevicesChanged != null)
         {
-          delIdentity.Add(foundFiles);
+          _foundFileIdentities = _foundFileIdentities.Except(delIdentity).ToList();
+          changedArgs = new DeviceIdentitiesArgs(
+            new System.Collections.ObjectModel.ReadOnlyCollection<IDeviceIdentity>(_foundFileIdentities.ToList()));
         }
+        // Cleared every tick, so an identity must be reported again on each scan to stay listed.
+        _curSearchingLoopFoundFileIdentities.Clear();
       }
-
-      // Lost identities are removed only when a DevicesChanged handler is attached; without one
-      // they stay in the list.
-      if (delIdentity.Count > 0 && DevicesChanged != null)
+      // Raised outside the lock: a handler may wait for the UI thread, which may wait for the lock.
+      if (changedArgs != null)
       {
-        _foundFileIdentities = _foundFileIdentities.Except(delIdentity).ToList();
-        DevicesChanged(this, new DeviceIdentitiesArgs(
-          new System.Collections.ObjectModel.ReadOnlyCollection<IDeviceIdentity>(_foundFileIdentities)));
+        DevicesChanged?.Invoke(this, changedArgs);
       }
-      // Cleared every tick, so an identity must be reported again on each scan to stay listed.
-      _curSearchingLoopFoundFileIdentities.Clear();
     }
 
     private void ReadFileIdentitiesFromWorkspaces()
@@ -300,17 +320,25 @@ namespace Storage
     {
       if (sender is IDirectoryProcessor && e.DeviceIdentity != null)
       {
-        // Uses Equals to avoid adding an identity twice, and listeners are told only about new
-        // ones.
-        if (!_foundFileIdentities.Any(fileDeviceIdentity => fileDeviceIdentity.Equals(e.DeviceIdentity)))
+        DeviceIdentitiesArgs changedArgs = null;
+        lock (_identitiesLock)
         {
-          _foundFileIdentities.Add(e.DeviceIdentity);
-          DevicesChanged?.Invoke(this, new DeviceIdentitiesArgs(
-            new System.Collections.ObjectModel.ReadOnlyCollection<IDeviceIdentity>(_foundFileIdentities)));
+          // Uses Equals to avoid adding an identity twice, and listeners are told only about new
+          // ones.
+          if (!_foundFileIdentities.Any(fileDeviceIdentity => fileDeviceIdentity.Equals(e.DeviceIdentity)))
+          {
+            _foundFileIdentities.Add(e.DeviceIdentity);
+            changedArgs = new DeviceIdentitiesArgs(
+              new System.Collections.ObjectModel.ReadOnlyCollection<IDeviceIdentity>(_foundFileIdentities.ToList()));
+          }
+          // Recorded even when already known, so DeleteLostIdentities sees the device as still
+          // present.
+          _curSearchingLoopFoundFileIdentities.Add(e.DeviceIdentity);
         }
-        // Recorded even when already known, so DeleteLostIdentities sees the device as still
-        // present.
-        _curSearchingLoopFoundFileIdentities.Add(e.DeviceIdentity);
+        if (changedArgs != null)
+        {
+          DevicesChanged?.Invoke(this, changedArgs);
+        }
       }
     }
   }

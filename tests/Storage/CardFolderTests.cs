@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using DeviceLogs;
 using DeviceLogs.Compliance;
 using DomainModel;
 using ExchangeData;
 using ExchangeData.DeviceIdentity;
 using ExchangeData.Enums;
+using ExchangeData.EventArgs;
 using ExchangeData.Objects;
 using ExchangeData.TLV;
 using Storage;
@@ -172,6 +175,79 @@ namespace Tests.Storage
             var files = FileOpening.OpenTlvFileData(preset).ToList();
             Assert.Equal(identityBytes, files.OfType<TlvDeviceIdFileData>().Single().RawData);
             Assert.Equal(parameterBytes, files.OfType<TlvParameterFileData>().Single().RawData);
+        }
+
+        [Fact]
+        public void DriveSearchKeepsItsListWhileTheStartMenuStartsAndPausesItDuringATick()
+        {
+            // Cards on a changeable drive, which a timer tick walks on its pool thread, and a saved
+            // file among the recently used ones, which each Start reads on the caller's thread.
+            var drive = Path.Combine(_root, "DRIVE");
+            for (int i = 0; i < 20; i++)
+            {
+                WriteCardFolder(Path.Combine(drive, "CARD" + i));
+            }
+            new TlvDirectoryProcessor(_folder, ConnectionType.UsbStorage).SaveSdCardDeviceData(_archive, false);
+
+            var searcher = DirectoryDeviceSearcher.GetInstance();
+            var status = searcher.SearchingStatus;
+            var handlers = typeof(DirectoryDeviceSearcher).GetField("DevicesChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+            var savedHandlers = handlers.GetValue(searcher);
+            // As the start menu does: the handler reads the identities it is given.
+            handlers.SetValue(searcher, (EventHandler<DeviceIdentitiesArgs>)((sender, e) => e.DeviceIdentities.Count()));
+            searcher.AddWorkspaces(new List<string> { _archive });
+            searcher.Stop();
+
+            Exception tickFailure = null;
+            var ticking = true;
+            var tick = new Thread(() =>
+            {
+                try
+                {
+                    while (Volatile.Read(ref ticking))
+                    {
+                        // What a tick does with a changeable drive's root.
+                        Invoke(searcher, "TraverseWorkspace", drive, ConnectionType.UsbStorage);
+                        Invoke(searcher, "DeleteLostIdentities", ConnectionType.UsbStorage);
+                    }
+                }
+                catch (TargetInvocationException ex)
+                {
+                    tickFailure = ex.InnerException;
+                }
+            });
+            try
+            {
+                tick.Start();
+                for (int i = 0; i < 3000 && Volatile.Read(ref tickFailure) == null; i++)
+                {
+                    searcher.Start();
+                    Assert.DoesNotContain(null, searcher.GetAvailableDevices());
+                    searcher.Pause();
+                }
+            }
+            finally
+            {
+                Volatile.Write(ref ticking, false);
+                tick.Join();
+                searcher.Stop();
+                if (status != EnumDevSearcherStatus.Stop)
+                {
+                    searcher.Start();
+                }
+                if (status == EnumDevSearcherStatus.Pause)
+                {
+                    searcher.Pause();
+                }
+                handlers.SetValue(searcher, savedHandlers);
+            }
+
+            Assert.Null(tickFailure);
+        }
+
+        private static void Invoke(object target, string method, params object[] arguments)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments);
         }
 
         private static BaseDeviceLog ReadLogs(TlvDirectoryProcessor processor, IDeviceIdentity identity)
